@@ -1,0 +1,29 @@
+namespace Newtonsoft.Json.Converters
+{
+    internal interface IXmlDeclaration : IXmlNode
+    {
+        string Version { get; }
+
+        string Encoding { get; set; }
+
+        string Standalone { get; set; }
+    }
+
+    internal interface IXmlElement : IXmlNode
+    {
+        void SetAttributeNode(IXmlNode attribute);
+
+        string GetPrefixOfNamespace(string namespaceURI);
+    }
+
+    /// <summary>
+    /// Local is 0, so an unset mode means Local. RoundtripKind is 3.
+    /// </summary>
+    public enum JsonDateTimeSerializationMode
+    {
+        Local = 0,
+        Utc = 1,
+        Unspecified = 2,
+        RoundtripKind = 3,
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ShaderList : MonoBehaviour {
+
+	public Shader[] shaderList;
+		
+}

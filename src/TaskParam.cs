@@ -1,0 +1,19 @@
+#region USINGDIRECTIVE
+
+using GameProtocol;
+using UnityEngine;
+
+using GameUI;
+
+using LITJSON;
+
+#endregion
+
+/// <summary>
+/// Holds a resource-load callback together with the parameters that belong to it.
+/// </summary>
+public class TaskParam
+{
+    public ResLoadDelegate _cb;
+    public ResLoadParams _param;
+}

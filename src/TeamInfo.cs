@@ -1,0 +1,11 @@
+using Protocol;
+using CSProtocol;
+using ProtoTable;
+using Module.Log;
+
+    #region Delegates
+    /// <summary>
+    /// Takes no arguments, so listeners must read team state themselves.
+    /// </summary>
+    public delegate void TeamInfoEvent();
+    #endregion

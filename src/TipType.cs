@@ -1,0 +1,31 @@
+using ProtoTable;
+using UnityEngine;
+using GameClient;
+using Module.Log;
+using Protocol;
+using CSProtocol;
+using Scripts.UI;
+
+    /// <summary>
+    /// 气泡界面数据类型
+    /// </summary>
+    public enum TipType
+    {
+        /// <summary>
+        /// Item is 0, so an unset TipType shows as Item. Adding members anywhere but the end
+        /// renumbers later kinds.
+        /// </summary>
+        Item,
+        TempItem,       // 临时物品（GM工具等地方临时添加的物品）
+        Skill,
+        PassiveSkill,
+        Fuwen,
+        FuwenSimple,
+        Fashion,
+        RoleTipFashion,
+        ChatLinkFuwen,
+        PetEquip,
+        PetBook,
+        SourceItem,
+        DivineEquipItem
+    }

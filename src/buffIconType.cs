@@ -1,0 +1,19 @@
+using UnityEngine;
+using Module.Log;
+using ProtoTable;
+using Engine.Utility;
+using Protocol;
+using StateNodes;
+
+using Module.DotweenAction;
+    /// <summary>
+    /// 技能Icon显示类型
+    /// </summary>
+    public enum buffIconType
+    {
+        /// <summary>
+        /// buffIcon_Common is 0 and is the default. buffIcon_Fmt is 1.
+        /// </summary>
+        buffIcon_Common,
+        buffIcon_Fmt,
+    }

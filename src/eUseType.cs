@@ -1,0 +1,22 @@
+using UnityEngine;
+using Engine.Utility;
+using Engine;
+using Engine.Helper;
+using CSProtocol;
+using Protocol;
+using Module.Log;
+using ProtoTable;
+using Scripts.UI;
+
+    /// <summary>
+    /// 出售面板背包物品类型
+    /// </summary>
+    public enum eUseType : int
+    {
+        /// <summary>
+        /// eUT_Invalid is 0, so an unset value is invalid rather than eUT_Normal.
+        /// </summary>
+        eUT_Invalid,
+        eUT_Normal,
+        eUT_OpenTreasure,
+    }

@@ -1,0 +1,10 @@
+using UnityEngine;
+/// <summary>
+/// Draw result window; it has no behaviour yet.
+/// </summary>
+public class sdPetDrawcardResultWnd : MonoBehaviour {
+
+	void Awake()
+	{
+	}
+}
