@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CliProto;
+using static CliProto;
 using UnityEngine;
 public class ActivityOnline : Singleton<ActivityOnline>
 {
@@ -1442,7 +1442,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
             goRedPoint.SetActive(false);
             sdNewInfo goRedPointInfo = goRedPoint.GetComponent<sdNewInfo>();
             Singleton<sdNewInfoMgr>.Instance.RemoveItem(goRedPointInfo);
-            goRedPointInfo.type = NewInfoType.Activity1 + itemclass.iIndex;
+            goRedPointInfo.type = NewInfoType.Type_ActivityBigItem + itemclass.iIndex;
             Singleton<sdNewInfoMgr>.Instance.ClearNewInfo(goRedPointInfo.type);
             Singleton<sdNewInfoMgr>.Instance.Register(goRedPointInfo);
 
@@ -1583,22 +1583,22 @@ public class ActivityOnline : Singleton<ActivityOnline>
 
             if (m_activitylst[i].nType == 1)
             {
-                goRedPointInfo.type = NewInfoType.OnlineType2 + onlineredpoind_2;
+                goRedPointInfo.type = NewInfoType.Type_chongzhi + onlineredpoind_2;
                 onlineredpoind_2++;
             }
             else if (m_activitylst[i].nType == 2)
             {
-                goRedPointInfo.type = NewInfoType.OnlineType3 + onlineredpoind_3;
+                goRedPointInfo.type = NewInfoType.Type_cost + onlineredpoind_3;
                 onlineredpoind_3++;
             }
             else if (m_activitylst[i].nType == 3)
             {
-                goRedPointInfo.type = NewInfoType.OnlineType1 + onlineredpoind_1;
+                goRedPointInfo.type = NewInfoType.Type_denglu + onlineredpoind_1;
                 onlineredpoind_1++;
             }
             else if (m_activitylst[i].nType == 7)  // 活动类型7	任务
             {
-                goRedPointInfo.type = NewInfoType.Task1 + onlineredpoind_7;
+                goRedPointInfo.type = NewInfoType.Type_task + onlineredpoind_7;
                 onlineredpoind_7++;
             }
             else
@@ -2567,7 +2567,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                 }
             }
 
-            type = NewInfoType.OnlineType2 + tempindex;
+            type = NewInfoType.Type_chongzhi + tempindex;
         }
         else if (acttype == 2)                   // boss type
         {
@@ -2592,7 +2592,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                 }
             }
 
-            type = NewInfoType.OnlineType3 + tempindex;
+            type = NewInfoType.Type_cost + tempindex;
         }
         else if (acttype == 3)              // 强化宝珠type
         {
@@ -2617,7 +2617,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                 }
             }
 
-            type = NewInfoType.OnlineType1 + tempindex;
+            type = NewInfoType.Type_denglu + tempindex;
         }
         else if (acttype == 7)   // 新手任务类型
         {
@@ -2642,7 +2642,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                 }
             }
 
-            type = NewInfoType.Task1 + tempindex;
+            type = NewInfoType.Type_task + tempindex;
         }
 
         if (bHasRewards)
@@ -2693,7 +2693,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                     bool bHasRewards2 = CheckRewards(item.ID);
 
 
-                    NewInfoType bigclassType = NewInfoType.Activity1 + itemclass.iIndex;
+                    NewInfoType bigclassType = NewInfoType.Type_ActivityBigItem + itemclass.iIndex;
                     if (bHasRewards2)
                     {
                         bHasRewards = true;

@@ -1,5 +1,5 @@
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 using System;
 using System.Collections;
 using System.Collections.Generic;

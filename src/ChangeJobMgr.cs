@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Net.Sockets;
-using CliProto;
 using System.Collections.Generic;
-using CSProtocol;
 
-public delegate void NotifyChangeJobOKDelegate(int fromJobID, int toJobID);
 public class ChangeJobMgr : Singleton<ChangeJobMgr>
 {
     public static bool ChangeJobIng = false;

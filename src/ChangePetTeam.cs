@@ -1,4 +1,4 @@
-using CliProto;
+using static CliProto;
 using UnityEngine;
 
 /// <summary>
@@ -16,7 +16,7 @@ public class ChangePetTeam : MonoBehaviour
         UpdatePet();
         // Only the reset button registers the ack handler, so each reply is handled once.
         if (gameObject.name == "bt_resettimes")
-            SDNetGlobal.setCallBackFunc((int)eCliMsgType.SC_RESET_LEVEL_ACK, OnMessage_SC_RESET_LEVEL_ACK);
+            SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_RESET_LEVEL_ACK, OnMessage_SC_RESET_LEVEL_ACK);
 	}
     // Update is called once per frame
     private void Update () {

@@ -1,7 +1,6 @@
 using UnityEngine;
-using CliProto;
+using static CliProto;
 using System.Collections.Generic;
-using SDMsg;
 using System;
 using System.Text;
 

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 using System.Text;
 using System.Collections.Generic;
 using System.Collections;

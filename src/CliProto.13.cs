@@ -36,13 +36,11 @@ public partial class CliProto
 	public static int EncodeSC_VIP_MONTHCARD_GETITEM_ACK (CMessage msg, ref CNetData poNetData) 
 	{
 		SC_VIP_MONTHCARD_GETITEM_ACK Info = (SC_VIP_MONTHCARD_GETITEM_ACK)msg;	
-		// The result travels as 16 bits, so an m_Result value above 65535 is truncated by the cast
-		// before sending.
-		if (poNetData.Add((UInt16)Info.m_Result) == -1)
+		if (poNetData.Add(Info.m_Result) == -1)
 		{
 			return -1;
 		}
-		if (poNetData.Add((ulong)Info.m_UId) == -1)
+		if (poNetData.Add(Info.m_UId) == -1)
 		{
 			return -1;
 		}
@@ -129,7 +127,7 @@ public partial class CliProto
 		SC_VIP_PAY_NTF Info = (SC_VIP_PAY_NTF)msg;	
 		// The field order here is account, four strings, time, cash, card id. DecodeSC_VIP_PAY_NTF
 		// reads in exactly this order.
-		if (poNetData.Add((int)Info.m_AccountId) == -1)
+		if (poNetData.Add(Info.m_AccountId) == -1)
 		{
 			return -1;
 		}
@@ -151,7 +149,7 @@ public partial class CliProto
 		{
 			return -1;
 		}
-		if (poNetData.Add((uint)Info.m_Time) == -1)
+		if (poNetData.Add(Info.m_Time) == -1)
 		{
 			return -1;
 		}
@@ -267,11 +265,11 @@ public partial class CliProto
 	public static int EncodeCS_VIP_PAYINFO_REQ (CMessage msg, ref CNetData poNetData) 
 	{
 		CS_VIP_PAYINFO_REQ Info = (CS_VIP_PAYINFO_REQ)msg;	
-		if (poNetData.Add((UInt16)Info.m_Len) == -1)
+		if (poNetData.Add(Info.m_Len) == -1)
 		{
 			return -1;
 		}
-		// The cap is checked only after the two-byte length is already in the buffer, so on -1 the
+		// The cap is checked only after the four-byte length is already in the buffer, so on -1 the
 		// caller's buffer holds that partial write. The cap applies to the declared length, not to
 		// the array size. For example, a length of 20 writes a prefix of 20 and then 20 elements
 		// of m_PayInfo.
@@ -291,7 +289,7 @@ public partial class CliProto
 		{
 			return -1;
 		}
-		if (poNetData.Add((UInt16)Info.m_SignLen) == -1)
+		if (poNetData.Add(Info.m_SignLen) == -1)
 		{
 			return -1;
 		}
@@ -412,7 +410,7 @@ public partial class CliProto
 		{
 			return -1;
 		}
-		if (poNetData.Add((uint)Info.m_MiFlag) == -1)
+		if (poNetData.Add(Info.m_MiFlag) == -1)
 		{
 			return -1;
 		}
@@ -420,9 +418,7 @@ public partial class CliProto
 		{
 			return -1;
 		}
-		// This is the only one-byte field in the block. Widening it changes every later offset,
-		// including the trailing fields of SC_PVP_RETULT_ACK.
-		if (poNetData.Add((Byte)Info.m_DayReFlag) == -1)
+		if (poNetData.Add(Info.m_DayReFlag) == -1)
 		{
 			return -1;
 		}
@@ -522,7 +518,7 @@ public partial class CliProto
 	public static int EncodeCS_ENTER_PVP_REQ (CMessage msg, ref CNetData poNetData) 
 	{
 		CS_ENTER_PVP_REQ Info = (CS_ENTER_PVP_REQ)msg;	
-		if (poNetData.Add((uint)Info.m_RoleID) == -1)
+		if (poNetData.Add(Info.m_RoleID) == -1)
 		{
 			return -1;
 		}
@@ -545,7 +541,7 @@ public partial class CliProto
 		// The result is written first, then seven nested layouts in a fixed order: base
 		// properties, pets, skills, equipment, guild techs, robot buffs and title info. The
 		// decoder below reads them back in the same sequence.
-		if (poNetData.Add((UInt16)Info.m_Result) == -1)
+		if (poNetData.Add(Info.m_Result) == -1)
 		{
 			return -1;
 		}
@@ -581,13 +577,12 @@ public partial class CliProto
 	public static int EncodeCS_PVP_RETULT_REQ (CMessage msg, ref CNetData poNetData) 
 	{
 		CS_PVP_RETULT_REQ Info = (CS_PVP_RETULT_REQ)msg;	
-		// Result and timeout are single bytes ahead of the used-item structure, so both must stay
-		// one byte wide on both sides.
-		if (poNetData.Add((Byte)Info.m_Result) == -1)
+		// Result and timeout come ahead of the used-item structure, each at its field's width.
+		if (poNetData.Add(Info.m_Result) == -1)
 		{
 			return -1;
 		}
-		if (poNetData.Add((Byte)Info.m_Timeout) == -1)
+		if (poNetData.Add(Info.m_Timeout) == -1)
 		{
 			return -1;
 		}
@@ -613,9 +608,9 @@ public partial class CliProto
 	public static int EncodeSC_PVP_RETULT_ACK (CMessage msg, ref CNetData poNetData) 
 	{
 		SC_PVP_RETULT_ACK Info = (SC_PVP_RETULT_ACK)msg;	
-		// The result byte comes first. It is followed by the complete SC_SELF_PVP_PRO_ACK layout,
+		// The result comes first. It is followed by the complete SC_SELF_PVP_PRO_ACK layout,
 		// and only after that by the points and repute ints.
-		if (poNetData.Add((Byte)Info.m_Result) == -1)
+		if (poNetData.Add(Info.m_Result) == -1)
 		{
 			return -1;
 		}
@@ -669,11 +664,11 @@ public partial class CliProto
 	public static int EncodeSC_GET_PVP_MILITARY_REWARD_ACK (CMessage msg, ref CNetData poNetData) 
 	{
 		SC_GET_PVP_MILITARY_REWARD_ACK Info = (SC_GET_PVP_MILITARY_REWARD_ACK)msg;	
-		if (poNetData.Add((UInt16)Info.m_Result) == -1)
+		if (poNetData.Add(Info.m_Result) == -1)
 		{
 			return -1;
 		}
-		if (poNetData.Add((uint)Info.m_MiFlag) == -1)
+		if (poNetData.Add(Info.m_MiFlag) == -1)
 		{
 			return -1;
 		}
@@ -697,8 +692,7 @@ public partial class CliProto
 	public static int EncodeCS_GET_PVP_REPUTE_REWARD_REQ (CMessage msg, ref CNetData poNetData) 
 	{
 		CS_GET_PVP_REPUTE_REWARD_REQ Info = (CS_GET_PVP_REPUTE_REWARD_REQ)msg;	
-		// The reward id is a single byte, so ids above 255 do not survive the cast.
-		if (poNetData.Add((Byte)Info.m_RewardId) == -1)
+		if (poNetData.Add(Info.m_RewardId) == -1)
 		{
 			return -1;
 		}
@@ -718,7 +712,7 @@ public partial class CliProto
 	public static int EncodeSC_GET_PVP_REPUTE_REWARD_ACK (CMessage msg, ref CNetData poNetData) 
 	{
 		SC_GET_PVP_REPUTE_REWARD_ACK Info = (SC_GET_PVP_REPUTE_REWARD_ACK)msg;	
-		if (poNetData.Add((UInt16)Info.m_Result) == -1)
+		if (poNetData.Add(Info.m_Result) == -1)
 		{
 			return -1;
 		}
@@ -726,7 +720,7 @@ public partial class CliProto
 		{
 			return -1;
 		}
-		if (poNetData.Add((Byte)Info.m_DayReFlag) == -1)
+		if (poNetData.Add(Info.m_DayReFlag) == -1)
 		{
 			return -1;
 		}
@@ -800,7 +794,7 @@ public partial class CliProto
 	public static int EncodeSC_PVP_BUY_CHALLENGE_TIMES_ACK (CMessage msg, ref CNetData poNetData) 
 	{
 		SC_PVP_BUY_CHALLENGE_TIMES_ACK Info = (SC_PVP_BUY_CHALLENGE_TIMES_ACK)msg;	
-		if (poNetData.Add((UInt16)Info.m_Result) == -1)
+		if (poNetData.Add(Info.m_Result) == -1)
 		{
 			return -1;
 		}
@@ -836,7 +830,7 @@ public partial class CliProto
 	public static int EncodeSC_PVP_TIME_NTF (CMessage msg, ref CNetData poNetData) 
 	{
 		SC_PVP_TIME_NTF Info = (SC_PVP_TIME_NTF)msg;	
-		if (poNetData.Add((uint)Info.m_Time) == -1)
+		if (poNetData.Add(Info.m_Time) == -1)
 		{
 			return -1;
 		}
@@ -856,7 +850,7 @@ public partial class CliProto
 	public static int EncodeCS_GET_PVP_ROLE_INFO_REQ (CMessage msg, ref CNetData poNetData) 
 	{
 		CS_GET_PVP_ROLE_INFO_REQ Info = (CS_GET_PVP_ROLE_INFO_REQ)msg;	
-		if (poNetData.Add((uint)Info.m_RoleID) == -1)
+		if (poNetData.Add(Info.m_RoleID) == -1)
 		{
 			return -1;
 		}
@@ -876,12 +870,12 @@ public partial class CliProto
 	public static int EncodeSC_GET_PVP_ROLE_INFO_ACK (CMessage msg, ref CNetData poNetData) 
 	{
 		SC_GET_PVP_ROLE_INFO_ACK Info = (SC_GET_PVP_ROLE_INFO_ACK)msg;	
-		if (poNetData.Add((UInt16)Info.m_Result) == -1)
+		if (poNetData.Add(Info.m_Result) == -1)
 		{
 			return -1;
 		}
-		// Attack is sent as 64 bits ahead of the equipment, pets and skills.
-		if (poNetData.Add((ulong)Info.m_Attack) == -1)
+		// Attack is sent ahead of the equipment, pets and skills.
+		if (poNetData.Add(Info.m_Attack) == -1)
 		{
 			return -1;
 		}

@@ -1,5 +1,3 @@
-using MsgBuff;
-
 public partial class CliProto
 {
   //定义玩家发起的队伍成员信息结构

@@ -1,7 +1,5 @@
 using System.Xml.Serialization;
 using UnityEngine;
-using Framework;
-using Network;
 
 public partial class CliProto
 {

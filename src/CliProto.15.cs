@@ -1,4 +1,3 @@
-using SaveObject;
 using UnityEngine;
 
 public partial class CliProto

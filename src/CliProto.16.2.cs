@@ -1,5 +1,4 @@
 using System;
-using MsgBuff;
 
 public partial class CliProto
 {

@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using ColibriLib;
 using UnityEngine;
 
 public partial class CliProto

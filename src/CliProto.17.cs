@@ -1,6 +1,4 @@
 using UnityEngine;
-using LuaInterface;
-using LT.CompressLib;
 
 /// <summary>
 /// 客户端协议处理流程.

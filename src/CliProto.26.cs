@@ -1,10 +1,6 @@
 using System;
 using System.IO;
 
-using thelib.net;
-using thelib.mem;
-using thelib.Coding;
-using thelib.Coding.XML;
 
 
 public partial class CliProto

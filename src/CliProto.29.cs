@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using ProtoNetwork;
 using System.Security;
-using SyncEngineLib;
 
 public partial class CliProto
 {

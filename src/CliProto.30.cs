@@ -1,6 +1,5 @@
 using System;
 
-using ProtoTable;
 
 public partial class CliProto
 {

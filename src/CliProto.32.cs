@@ -1023,9 +1023,9 @@ public partial class CliProto {
         {
             id = static_id;
             // The array length and the count in GetDesc both come from
-            // constant.MAX_MONSTER_IN_LEVEL, so the two always stay equal. The slots start as
+            // MAX_MONSTER_IN_LEVEL, so the two always stay equal. The slots start as
             // null.
-            m_MonsterInfo = new CliProto.SMonsterAppearInfo[(int)constant.MAX_MONSTER_IN_LEVEL];
+            m_MonsterInfo = new CliProto.SMonsterAppearInfo[MAX_MONSTER_IN_LEVEL];
         }
         public static ushort static_id=2397;
         public override sMemberInfo[] GetDesc() {
@@ -1038,7 +1038,7 @@ public partial class CliProto {
             m[1].type = sMemberInfo.MIType.eMessage;
             m[1].size = 0;
             // This must stay the same expression as the allocation in the constructor.
-            m[1].count = (int)constant.MAX_MONSTER_IN_LEVEL;
+            m[1].count = MAX_MONSTER_IN_LEVEL;
             return m;
         }
         public override object GetMemberValue(int idx) {

@@ -1,5 +1,3 @@
-using Phantom;
-
 public partial class CliProto
 {
 	public partial class ITEMUP_COST : CMessage

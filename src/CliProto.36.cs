@@ -1,6 +1,4 @@
 using System;
-using Proto;
-using MelraTix;
 
 public partial class CliProto
 {

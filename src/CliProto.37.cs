@@ -1,5 +1,4 @@
 using UnityEngine;
-using Torbedex.Util;
 public partial class CliProto
 {
     ///    <summary>
@@ -494,8 +493,9 @@ public partial class CliProto
 		public CS_VIP_PAYINFO_REQ()
 		{
 			id = static_id;
-			// The 16000 here must match the count in GetDesc entry 1.
+			// The 16000 here must match the counts in GetDesc entries 1 and 4.
 			m_PayInfo = new byte[16000];
+			m_Sign = new byte[16000];
 		}
 		public static ushort static_id = 3550;
 		public override sMemberInfo[] GetDesc()

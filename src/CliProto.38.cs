@@ -1,5 +1,4 @@
 using System;
-using CLPackLib;
 public partial class CliProto
 {
     /// <summary>

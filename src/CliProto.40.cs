@@ -1,5 +1,3 @@
-using sProtocol;
-
 public partial class CliProto {
 
     public partial class CS_GUILD_CHANGE_AIM_REQ : CMessage {

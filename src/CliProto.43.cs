@@ -1,5 +1,3 @@
-using MsgBuff;
-
 public partial class CliProto
 {
   //定义服务器回应玩家购买商品的协议

@@ -1,7 +1,5 @@
 using System;
 
-using Lang;
-using SRPCCore;
 
 public partial class CliProto
 {

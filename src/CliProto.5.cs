@@ -1,6 +1,3 @@
-using libx;
-using GameClient;
-
 public partial class CliProto
 {
 

@@ -1,6 +1,3 @@
-using SampleClassLibrary;
-
-
 
 public partial class CliProto
 {

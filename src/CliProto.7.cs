@@ -1,5 +1,3 @@
-using Serialize;
-
 public partial class CliProto
 {
     // 使用潜力丹请求

@@ -1,7 +1,19 @@
-using com.tencent.pandora;
-
 public partial class CliProto
 {
+    public const int LG_SIG_LEN = 32;
+    public const int LG_USERNAME_LEN = 64;
+    public const int MAX_DYNCODE_LEN = 256;
+    public const int MAX_ERROR_STRING_LEN = 256;
+    public const int MAX_PATH_LEN = 260;
+    public const int MAX_MONSTER_IN_LEVEL = 100;
+    public const int GS_MAX_SYNC_PET_COUNT = 20;
+    public const int MAX_GM_OPERATE_COUNT = 50;
+    public const int MAX_SMELT_DATA_COUNT = 10;
+    public const int MAX_GATHER_ITEM_COUNT = 20;
+    public const int MAX_INITIAL_BUFF_COUNT = 10;
+    public const int CSPROTO_BEGIN = 2000;
+    public const int CLIPROTO_MSGID_RANGE = 6977;
+
     /// <summary>
     /// Ties each message id to the function pair that writes and reads that message, one call per
     /// id. Run this before any message with one of these ids is built or parsed. An id with no call

@@ -28,11 +28,11 @@ public partial class CliProto
 		if( poNetData.Del<int>( ref Msg.m_Level ) == -1 ) return null; 
 		// NonMoney and NonCash are read as long, 8 bytes each, while Cash right after is a 4-byte
 		// int. These widths must stay as they are for the rest of the message to line up.
-		if( poNetData.Del<long>( ref Msg.m_NonMoney ) == -1 ) return null; 
-		if( poNetData.Del<long>( ref Msg.m_NonCash ) == -1 ) return null; 
-		if( poNetData.Del<int>( ref Msg.m_Cash ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_NonMoney ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_NonCash ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_Cash ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_EP ) == -1 ) return null; 
-		if( poNetData.Del<int>( ref Msg.m_Experience ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_Experience ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_AP ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_NewCoin1 ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_NewCoin2 ) == -1 ) return null; 
@@ -175,20 +175,20 @@ public partial class CliProto
 			// Order and widths mirror EncodeSC_SELF_BASE_PRO. Job and Sex are read through TJob
 			// and TSex, so their size on the wire follows those types.
 			SC_SELF_BASE_PRO Msg = new SC_SELF_BASE_PRO();
-		if( poNetData.Del<int>( ref Msg.m_ObjID ) == -1 ) return null; 
-		if( poNetData.Del<int>( ref Msg.m_DBID ) == -1 ) return null; 
-		if( poNetData.Del<byte>( ref Msg.m_RoleIndex ) == -1 ) return null; 
-		if( poNetData.Del<long>( ref Msg.m_DigitID ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_ObjID ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_DBID ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_RoleIndex ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_DigitID ) == -1 ) return null; 
 		if( poNetData.DelString( ref Msg.m_Name ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_TotalAttack ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_Level ) == -1 ) return null; 
-		if( poNetData.Del<int>( ref Msg.m_BaseJob ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_BaseJob ) == -1 ) return null; 
 		if( poNetData.Del<TJob>( ref Msg.m_Job ) == -1 ) return null; 
 		if( poNetData.Del<TSex>( ref Msg.m_Sex ) == -1 ) return null; 
-		if( poNetData.Del<int>( ref Msg.m_Experience ) == -1 ) return null; 
-		if( poNetData.Del<long>( ref Msg.m_NonMoney ) == -1 ) return null; 
-		if( poNetData.Del<long>( ref Msg.m_NonCash ) == -1 ) return null; 
-		if( poNetData.Del<int>( ref Msg.m_Cash ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_Experience ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_NonMoney ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_NonCash ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_Cash ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_HP ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_SP ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_EP ) == -1 ) return null; 
@@ -245,7 +245,7 @@ public partial class CliProto
 		if( poNetData.Del<int>( ref Msg.m_MilitaryLevel ) == -1 ) return null; 
 		if( poNetData.Del<byte>( ref Msg.m_WithHat ) == -1 ) return null; 
 		if( poNetData.Del<byte>( ref Msg.m_WithAvatar ) == -1 ) return null; 
-		if( poNetData.Del<byte>( ref Msg.m_VIPLevel ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_VIPLevel ) == -1 ) return null; 
 			return Msg;
 		}
 	
@@ -324,14 +324,14 @@ public partial class CliProto
 			// BattlePos, Br and Lock are single bytes. Every other scalar before the nested blocks
 			// is a 4-byte int.
 			SPetInfo Msg = new SPetInfo();
-		if( poNetData.Del<int>( ref Msg.m_DBID ) == -1 ) return null; 
-		if( poNetData.Del<byte>( ref Msg.m_BattlePos ) == -1 ) return null; 
-		if( poNetData.Del<int>( ref Msg.m_TemplateID ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_DBID ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_BattlePos ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_TemplateID ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_Level ) == -1 ) return null; 
-		if( poNetData.Del<int>( ref Msg.m_Experience ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_Experience ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_Up ) == -1 ) return null; 
-		if( poNetData.Del<byte>( ref Msg.m_Br ) == -1 ) return null; 
-		if( poNetData.Del<byte>( ref Msg.m_Lock ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_Br ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_Lock ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_HP ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_SP ) == -1 ) return null; 
 		if( poNetData.Del<int>( ref Msg.m_TotalAttack ) == -1 ) return null; 
@@ -434,7 +434,7 @@ public partial class CliProto
 			SC_PETS_RECORD_NTF Msg = new SC_PETS_RECORD_NTF();
 		// A count above MAX_SMELT_DATA_COUNT or below zero rejects the message before any record
 		// is read. This keeps m_Record from being indexed past that limit.
-		if( poNetData.Del<int>( ref Msg.m_PetRecordCount ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_PetRecordCount ) == -1 ) return null; 
 			if( Msg.m_PetRecordCount > CliProto.MAX_SMELT_DATA_COUNT || Msg.m_PetRecordCount < 0)
 			{
 				return null;
@@ -482,7 +482,7 @@ public partial class CliProto
 		// PetCount arrives as one byte, so values 61 to 255 can be read but are then rejected by
 		// the limit of 60. For example, a count of 2 reads two SPetInfo blocks back to back into
 		// m_PetsInfo[0] and m_PetsInfo[1].
-		if( poNetData.Del<byte>( ref Msg.m_PetCount ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_PetCount ) == -1 ) return null; 
 			if( Msg.m_PetCount > 60 || Msg.m_PetCount < 0)
 			{
 				return null;
@@ -524,7 +524,7 @@ public partial class CliProto
 			SC_USER_JOIN_PETS Msg = new SC_USER_JOIN_PETS();
 		// The count is one byte with a limit of 4. For example, a count of 3 reads three SPetInfo
 		// blocks in order and leaves m_PetsInfo[3] as constructed.
-		if( poNetData.Del<byte>( ref Msg.m_PetCount ) == -1 ) return null; 
+		if( poNetData.Del( ref Msg.m_PetCount ) == -1 ) return null; 
 			if( Msg.m_PetCount > 4 || Msg.m_PetCount < 0)
 			{
 				return null;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using UnityEngine;
-using galvidor.game;
 public class CommonMemmory : Singleton<CommonMemmory>
 {
 	private float lastGCTime;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using SampleClassLibrary;
 
 public class FashionBuyWnd : MonoBehaviour
 {

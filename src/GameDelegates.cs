@@ -2,21 +2,8 @@ public delegate void CSVLoadCallBack(string key, sdCSVFile csv);
 public delegate void CompressCSV2LoadCallBack(string key, object context);
 public delegate void CompressCSVLoadCallBack(string key, sdCompressCSV csv);
 public delegate void ConfigLoadDelegate(string name, object obj);
-/// <summary>
-/// The net data is passed by ref so that a decoder can update it in place, for example to advance
-/// its read position.
-/// </summary>
-public delegate CMessage DecoderFunc(ref CNetData poNetData);
 public delegate void DelayCallback(object[] userdata);
-/// <summary>
-/// Returns an int result of encoding, and writes the output through the ref argument.
-/// </summary>
-public delegate int EncoderFunc(CMessage msg, ref CNetData poNetData);
 public delegate void GuildListSortEvent();
-/// <summary>
-/// The message is passed by ref, so a handler can replace the caller's message.
-/// </summary>
-public delegate void MessageCallback(int iMsgID, ref CMessage msg);
 public delegate void MovePointNotify(int ActionID);
 /// <summary>
 /// The id is a ushort, which limits message ids to the range 0 to 65535.

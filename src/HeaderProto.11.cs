@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using SampleClassLibrary;
 
 public partial class HeaderProto
 {

@@ -1459,4 +1459,113 @@ public partial class HeaderProto
         {
         }
     }
+
+	// 编解码: the records above in their GetDesc order; a counted array writes its count field's number of elements.
+	public static int EncodeSROLE_SUIT(CMessage msg, ref CNetData poNetData)
+	{
+		SROLE_SUIT param1 = (SROLE_SUIT)msg;
+		if (poNetData.Add(param1.m_SuitID) == -1) return -1;
+		if (poNetData.Add(param1.m_SuitCount) == -1) return -1;
+		if (param1.m_SuitCount > 0x14 || param1.m_SuitCount < 0) return -1;
+		for (int i = 0; i < param1.m_SuitCount; i++)
+		{
+			if (param1.m_SuitItem[i] == null || EncodeSROLE_SUIT_ITEM(param1.m_SuitItem[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSROLE_SUIT(ref CNetData poNetData)
+	{
+		SROLE_SUIT param1 = new SROLE_SUIT();
+		if (poNetData.Del(ref param1.m_SuitID) == -1) return null;
+		if (poNetData.Del(ref param1.m_SuitCount) == -1) return null;
+		if (param1.m_SuitCount > 0x14 || param1.m_SuitCount < 0) return null;
+		for (int i = 0; i < param1.m_SuitCount; i++)
+		{
+			param1.m_SuitItem[i] = (SROLE_SUIT_ITEM)DecodeSROLE_SUIT_ITEM(ref poNetData);
+			if (param1.m_SuitItem[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSRoleInfoWithEquip(CMessage msg, ref CNetData poNetData)
+	{
+		SRoleInfoWithEquip param1 = (SRoleInfoWithEquip)msg;
+		if (param1.m_RoleInfo == null || EncodeSRoleInfo(param1.m_RoleInfo, ref poNetData) == -1) return -1;
+		if (param1.m_Equip == null || EncodeROLE_SXITEMS(param1.m_Equip, ref poNetData) == -1) return -1;
+		if (poNetData.Add(param1.m_WithHat) == -1) return -1;
+		if (poNetData.Add(param1.m_WithAvatar) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRoleInfoWithEquip(ref CNetData poNetData)
+	{
+		SRoleInfoWithEquip param1 = new SRoleInfoWithEquip();
+		param1.m_RoleInfo = (SRoleInfo)DecodeSRoleInfo(ref poNetData);
+		if (param1.m_RoleInfo == null) return null;
+		param1.m_Equip = (ROLE_SXITEMS)DecodeROLE_SXITEMS(ref poNetData);
+		if (param1.m_Equip == null) return null;
+		if (poNetData.Del(ref param1.m_WithHat) == -1) return null;
+		if (poNetData.Del(ref param1.m_WithAvatar) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSServerInfo(CMessage msg, ref CNetData poNetData)
+	{
+		SServerInfo param1 = (SServerInfo)msg;
+		if (poNetData.Add(param1.m_ServerID) == -1) return -1;
+		if (poNetData.Add(param1.m_ListenIP) == -1) return -1;
+		if (poNetData.Add(param1.m_ListenPort) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSServerInfo(ref CNetData poNetData)
+	{
+		SServerInfo param1 = new SServerInfo();
+		if (poNetData.Del(ref param1.m_ServerID) == -1) return null;
+		if (poNetData.Del(ref param1.m_ListenIP) == -1) return null;
+		if (poNetData.Del(ref param1.m_ListenPort) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSXPSKILLS(CMessage msg, ref CNetData poNetData)
+	{
+		SXPSKILLS param1 = (SXPSKILLS)msg;
+		if (poNetData.Add(param1.m_Count) == -1) return -1;
+		if (param1.m_Count > 12 || param1.m_Count < 0) return -1;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			if (param1.m_Skills[i] == null || EncodeSXPSKILL(param1.m_Skills[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSXPSKILLS(ref CNetData poNetData)
+	{
+		SXPSKILLS param1 = new SXPSKILLS();
+		if (poNetData.Del(ref param1.m_Count) == -1) return null;
+		if (param1.m_Count > 12 || param1.m_Count < 0) return null;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			param1.m_Skills[i] = (SXPSKILL)DecodeSXPSKILL(ref poNetData);
+			if (param1.m_Skills[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSROLE_SUIT_ITEM(CMessage msg, ref CNetData poNetData)
+	{
+		SROLE_SUIT_ITEM param1 = (SROLE_SUIT_ITEM)msg;
+		if (poNetData.Add(param1.m_ItemUUID) == -1) return -1;
+		if (poNetData.Add(param1.m_ItemID) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSROLE_SUIT_ITEM(ref CNetData poNetData)
+	{
+		SROLE_SUIT_ITEM param1 = new SROLE_SUIT_ITEM();
+		if (poNetData.Del(ref param1.m_ItemUUID) == -1) return null;
+		if (poNetData.Del(ref param1.m_ItemID) == -1) return null;
+		return param1;
+	}
 }

@@ -871,4 +871,527 @@ public partial class HeaderProto
 			return list;
 		}
 	}
+
+	// 编解码: the records above in their GetDesc order; a counted array writes its count field's number of elements.
+	public static int EncodeMonthCardInfo(CMessage msg, ref CNetData poNetData)
+	{
+		MonthCardInfo param1 = (MonthCardInfo)msg;
+		if (poNetData.Add(param1.m_UId) == -1) return -1;
+		if (poNetData.Add(param1.m_BTm) == -1) return -1;
+		if (poNetData.Add(param1.m_Days) == -1) return -1;
+		if (poNetData.Add(param1.m_UTm) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeMonthCardInfo(ref CNetData poNetData)
+	{
+		MonthCardInfo param1 = new MonthCardInfo();
+		if (poNetData.Del(ref param1.m_UId) == -1) return null;
+		if (poNetData.Del(ref param1.m_BTm) == -1) return null;
+		if (poNetData.Del(ref param1.m_Days) == -1) return null;
+		if (poNetData.Del(ref param1.m_UTm) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSBattleInfo(CMessage msg, ref CNetData poNetData)
+	{
+		SBattleInfo param1 = (SBattleInfo)msg;
+		if (poNetData.Add(param1.m_BattleID) == -1) return -1;
+		if (poNetData.Add(param1.m_GetStars) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSBattleInfo(ref CNetData poNetData)
+	{
+		SBattleInfo param1 = new SBattleInfo();
+		if (poNetData.Del(ref param1.m_BattleID) == -1) return null;
+		if (poNetData.Del(ref param1.m_GetStars) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSCHAT(CMessage msg, ref CNetData poNetData)
+	{
+		SCHAT param1 = (SCHAT)msg;
+		if (poNetData.Add(param1.m_ChatType) == -1) return -1;
+		if (poNetData.AddString(param1.m_Who) == -1) return -1;
+		if (poNetData.Add(param1.m_WhoRoleDBID) == -1) return -1;
+		if (poNetData.AddString(param1.m_ToWho) == -1) return -1;
+		if (poNetData.AddString(param1.m_Content) == -1) return -1;
+		if (poNetData.Add(param1.m_GmLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_SpeakerVIPLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_WhoSex) == -1) return -1;
+		if (poNetData.Add(param1.m_WhoBaseJob) == -1) return -1;
+		if (poNetData.Add(param1.m_WhoSkinColor) == -1) return -1;
+		if (poNetData.Add(param1.m_WhoHairStyle) == -1) return -1;
+		if (poNetData.Add(param1.m_WhoLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_WhoGuildDBID) == -1) return -1;
+		if (poNetData.Add(param1.m_WhoMilitaryLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_ChatDataType) == -1) return -1;
+		if (poNetData.AddString(param1.m_ChatUserData) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSCHAT(ref CNetData poNetData)
+	{
+		SCHAT param1 = new SCHAT();
+		if (poNetData.Del(ref param1.m_ChatType) == -1) return null;
+		if (poNetData.DelString(ref param1.m_Who) == -1) return null;
+		if (poNetData.Del(ref param1.m_WhoRoleDBID) == -1) return null;
+		if (poNetData.DelString(ref param1.m_ToWho) == -1) return null;
+		if (poNetData.DelString(ref param1.m_Content) == -1) return null;
+		if (poNetData.Del(ref param1.m_GmLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_SpeakerVIPLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_WhoSex) == -1) return null;
+		if (poNetData.Del(ref param1.m_WhoBaseJob) == -1) return null;
+		if (poNetData.Del(ref param1.m_WhoSkinColor) == -1) return null;
+		if (poNetData.Del(ref param1.m_WhoHairStyle) == -1) return null;
+		if (poNetData.Del(ref param1.m_WhoLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_WhoGuildDBID) == -1) return null;
+		if (poNetData.Del(ref param1.m_WhoMilitaryLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_ChatDataType) == -1) return null;
+		if (poNetData.DelString(ref param1.m_ChatUserData) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSItemList(CMessage msg, ref CNetData poNetData)
+	{
+		SItemList param1 = (SItemList)msg;
+		if (poNetData.Add(param1.m_Count) == -1) return -1;
+		if (param1.m_Count > 600 || param1.m_Count < 0) return -1;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			if (param1.m_ItemList[i] == null || EncodeSUUItemInfo(param1.m_ItemList[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSItemList(ref CNetData poNetData)
+	{
+		SItemList param1 = new SItemList();
+		if (poNetData.Del(ref param1.m_Count) == -1) return null;
+		if (param1.m_Count > 600 || param1.m_Count < 0) return null;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			param1.m_ItemList[i] = (SUUItemInfo)DecodeSUUItemInfo(ref poNetData);
+			if (param1.m_ItemList[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSLMAccountInfo(CMessage msg, ref CNetData poNetData)
+	{
+		SLMAccountInfo param1 = (SLMAccountInfo)msg;
+		if (poNetData.Add(param1.m_AccountId) == -1) return -1;
+		if (poNetData.Add(param1.m_AccountType) == -1) return -1;
+		if (poNetData.Add(param1.m_RMBCount) == -1) return -1;
+		if (poNetData.Add(param1.m_RMBSum) == -1) return -1;
+		if (poNetData.Add(param1.m_Cash) == -1) return -1;
+		if (poNetData.Add(param1.m_VIPLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_GMLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_MonthCardCount) == -1) return -1;
+		if (param1.m_MonthCardCount > 100 || param1.m_MonthCardCount < 0) return -1;
+		for (int i = 0; i < param1.m_MonthCardCount; i++)
+		{
+			if (param1.m_MonthCardInfos[i] == null || EncodeMonthCardInfo(param1.m_MonthCardInfos[i], ref poNetData) == -1) return -1;
+		}
+		if (poNetData.Add(param1.m_ForbiddenTime) == -1) return -1;
+		if (poNetData.Add(param1.m_TalkCoolTime) == -1) return -1;
+		if (param1.m_PayProductList == null || EncodeSRPay(param1.m_PayProductList, ref poNetData) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSLMAccountInfo(ref CNetData poNetData)
+	{
+		SLMAccountInfo param1 = new SLMAccountInfo();
+		if (poNetData.Del(ref param1.m_AccountId) == -1) return null;
+		if (poNetData.Del(ref param1.m_AccountType) == -1) return null;
+		if (poNetData.Del(ref param1.m_RMBCount) == -1) return null;
+		if (poNetData.Del(ref param1.m_RMBSum) == -1) return null;
+		if (poNetData.Del(ref param1.m_Cash) == -1) return null;
+		if (poNetData.Del(ref param1.m_VIPLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_GMLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_MonthCardCount) == -1) return null;
+		if (param1.m_MonthCardCount > 100 || param1.m_MonthCardCount < 0) return null;
+		for (int i = 0; i < param1.m_MonthCardCount; i++)
+		{
+			param1.m_MonthCardInfos[i] = (MonthCardInfo)DecodeMonthCardInfo(ref poNetData);
+			if (param1.m_MonthCardInfos[i] == null) return null;
+		}
+		if (poNetData.Del(ref param1.m_ForbiddenTime) == -1) return null;
+		if (poNetData.Del(ref param1.m_TalkCoolTime) == -1) return null;
+		param1.m_PayProductList = (SRPay)DecodeSRPay(ref poNetData);
+		if (param1.m_PayProductList == null) return null;
+		return param1;
+	}
+
+	public static int EncodeSLevelInfo(CMessage msg, ref CNetData poNetData)
+	{
+		SLevelInfo param1 = (SLevelInfo)msg;
+		if (poNetData.Add(param1.m_LevelID) == -1) return -1;
+		if (poNetData.Add(param1.m_Crystal) == -1) return -1;
+		if (poNetData.Add(param1.m_UsedTimes) == -1) return -1;
+		if (poNetData.Add(param1.m_ResetTimes) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSLevelInfo(ref CNetData poNetData)
+	{
+		SLevelInfo param1 = new SLevelInfo();
+		if (poNetData.Del(ref param1.m_LevelID) == -1) return null;
+		if (poNetData.Del(ref param1.m_Crystal) == -1) return null;
+		if (poNetData.Del(ref param1.m_UsedTimes) == -1) return null;
+		if (poNetData.Del(ref param1.m_ResetTimes) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRPay(CMessage msg, ref CNetData poNetData)
+	{
+		SRPay param1 = (SRPay)msg;
+		if (poNetData.Add(param1.m_PayLen) == -1) return -1;
+		if (param1.m_PayLen > 50 || param1.m_PayLen < 0) return -1;
+		for (int i = 0; i < param1.m_PayLen; i++)
+		{
+			if (param1.m_PayProduct[i] == null || EncodeSProduct(param1.m_PayProduct[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRPay(ref CNetData poNetData)
+	{
+		SRPay param1 = new SRPay();
+		if (poNetData.Del(ref param1.m_PayLen) == -1) return null;
+		if (param1.m_PayLen > 50 || param1.m_PayLen < 0) return null;
+		for (int i = 0; i < param1.m_PayLen; i++)
+		{
+			param1.m_PayProduct[i] = (SProduct)DecodeSProduct(ref poNetData);
+			if (param1.m_PayProduct[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSRSRoleEquipData(CMessage msg, ref CNetData poNetData)
+	{
+		SRSRoleEquipData param1 = (SRSRoleEquipData)msg;
+		if (poNetData.Add(param1.m_Count) == -1) return -1;
+		if (param1.m_Count > 39 || param1.m_Count < 0) return -1;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			if (param1.m_EquipInfo[i] == null || EncodeSXITEM(param1.m_EquipInfo[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSRoleEquipData(ref CNetData poNetData)
+	{
+		SRSRoleEquipData param1 = new SRSRoleEquipData();
+		if (poNetData.Del(ref param1.m_Count) == -1) return null;
+		if (param1.m_Count > 39 || param1.m_Count < 0) return null;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			param1.m_EquipInfo[i] = (SXITEM)DecodeSXITEM(ref poNetData);
+			if (param1.m_EquipInfo[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSRSRolePetData(CMessage msg, ref CNetData poNetData)
+	{
+		SRSRolePetData param1 = (SRSRolePetData)msg;
+		if (poNetData.Add(param1.m_Count) == -1) return -1;
+		if (param1.m_Count > 4 || param1.m_Count < 0) return -1;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			if (param1.m_PetInfo[i] == null || EncodeSFriendPetInfo(param1.m_PetInfo[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSRolePetData(ref CNetData poNetData)
+	{
+		SRSRolePetData param1 = new SRSRolePetData();
+		if (poNetData.Del(ref param1.m_Count) == -1) return null;
+		if (param1.m_Count > 4 || param1.m_Count < 0) return null;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			param1.m_PetInfo[i] = (SFriendPetInfo)DecodeSFriendPetInfo(ref poNetData);
+			if (param1.m_PetInfo[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSVIPHongbaoNtf(CMessage msg, ref CNetData poNetData)
+	{
+		SVIPHongbaoNtf param1 = (SVIPHongbaoNtf)msg;
+		if (poNetData.Add(param1.m_Count) == -1) return -1;
+		if (param1.m_Count > 1000 || param1.m_Count < 0) return -1;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			if (param1.m_Hongbaos[i] == null || EncodeSHongBao(param1.m_Hongbaos[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSVIPHongbaoNtf(ref CNetData poNetData)
+	{
+		SVIPHongbaoNtf param1 = new SVIPHongbaoNtf();
+		if (poNetData.Del(ref param1.m_Count) == -1) return null;
+		if (param1.m_Count > 1000 || param1.m_Count < 0) return null;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			param1.m_Hongbaos[i] = (SHongBao)DecodeSHongBao(ref poNetData);
+			if (param1.m_Hongbaos[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSVIPHongbaoReceiveAck(CMessage msg, ref CNetData poNetData)
+	{
+		SVIPHongbaoReceiveAck param1 = (SVIPHongbaoReceiveAck)msg;
+		if (poNetData.Add(param1.m_UId) == -1) return -1;
+		if (poNetData.Add(param1.m_RId) == -1) return -1;
+		if (poNetData.AddString(param1.m_RNm) == -1) return -1;
+		if (poNetData.Add(param1.m_Result) == -1) return -1;
+		if (poNetData.Add(param1.m_ItemId) == -1) return -1;
+		if (poNetData.Add(param1.m_ItemNum) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSVIPHongbaoReceiveAck(ref CNetData poNetData)
+	{
+		SVIPHongbaoReceiveAck param1 = new SVIPHongbaoReceiveAck();
+		if (poNetData.Del(ref param1.m_UId) == -1) return null;
+		if (poNetData.Del(ref param1.m_RId) == -1) return null;
+		if (poNetData.DelString(ref param1.m_RNm) == -1) return null;
+		if (poNetData.Del(ref param1.m_Result) == -1) return null;
+		if (poNetData.Del(ref param1.m_ItemId) == -1) return null;
+		if (poNetData.Del(ref param1.m_ItemNum) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSVIPHongbaoReceiveReq(CMessage msg, ref CNetData poNetData)
+	{
+		SVIPHongbaoReceiveReq param1 = (SVIPHongbaoReceiveReq)msg;
+		if (poNetData.Add(param1.m_UId) == -1) return -1;
+		if (poNetData.Add(param1.m_RId) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSVIPHongbaoReceiveReq(ref CNetData poNetData)
+	{
+		SVIPHongbaoReceiveReq param1 = new SVIPHongbaoReceiveReq();
+		if (poNetData.Del(ref param1.m_UId) == -1) return null;
+		if (poNetData.Del(ref param1.m_RId) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSVIPHongbaoReq(CMessage msg, ref CNetData poNetData)
+	{
+		SVIPHongbaoReq param1 = (SVIPHongbaoReq)msg;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSVIPHongbaoReq(ref CNetData poNetData)
+	{
+		SVIPHongbaoReq param1 = new SVIPHongbaoReq();
+		return param1;
+	}
+
+	public static int EncodeSUUItemInfo(CMessage msg, ref CNetData poNetData)
+	{
+		SUUItemInfo param1 = (SUUItemInfo)msg;
+		if (poNetData.Add(param1.m_Count) == -1) return -1;
+		if (poNetData.Add(param1.m_TemplateId) == -1) return -1;
+		if (poNetData.Add(param1.m_UUID) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSUUItemInfo(ref CNetData poNetData)
+	{
+		SUUItemInfo param1 = new SUUItemInfo();
+		if (poNetData.Del(ref param1.m_Count) == -1) return null;
+		if (poNetData.Del(ref param1.m_TemplateId) == -1) return null;
+		if (poNetData.Del(ref param1.m_UUID) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSProduct(CMessage msg, ref CNetData poNetData)
+	{
+		SProduct param1 = (SProduct)msg;
+		if (poNetData.AddString(param1.m_ProductID) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSProduct(ref CNetData poNetData)
+	{
+		SProduct param1 = new SProduct();
+		if (poNetData.DelString(ref param1.m_ProductID) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSFriendPetInfo(CMessage msg, ref CNetData poNetData)
+	{
+		SFriendPetInfo param1 = (SFriendPetInfo)msg;
+		if (poNetData.Add(param1.m_TemplateID) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSFriendPetInfo(ref CNetData poNetData)
+	{
+		SFriendPetInfo param1 = new SFriendPetInfo();
+		if (poNetData.Del(ref param1.m_TemplateID) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeURSRoleProperty(CMessage msg, ref CNetData poNetData)
+	{
+		URSRoleProperty param1 = (URSRoleProperty)msg;
+		if (param1.m_Null == null || EncodeSRSNull(param1.m_Null, ref poNetData) == -1) return -1;
+		if (param1.m_Base == null || EncodeSRSRoleBaseData(param1.m_Base, ref poNetData) == -1) return -1;
+		if (param1.m_Equip == null || EncodeSRSRoleEquipData(param1.m_Equip, ref poNetData) == -1) return -1;
+		if (param1.m_Pet == null || EncodeSRSRolePetData(param1.m_Pet, ref poNetData) == -1) return -1;
+		if (param1.m_Online == null || EncodeSRSRoleOnlineData(param1.m_Online, ref poNetData) == -1) return -1;
+		if (param1.m_Skill == null || EncodeSRSRoleSkillData(param1.m_Skill, ref poNetData) == -1) return -1;
+		if (param1.m_Chaos == null || EncodeSRSRoleChaosData(param1.m_Chaos, ref poNetData) == -1) return -1;
+		if (param1.m_Solo == null || EncodeSRSRoleSoloData(param1.m_Solo, ref poNetData) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeURSRoleProperty(ref CNetData poNetData)
+	{
+		URSRoleProperty param1 = new URSRoleProperty();
+		param1.m_Null = (SRSNull)DecodeSRSNull(ref poNetData);
+		if (param1.m_Null == null) return null;
+		param1.m_Base = (SRSRoleBaseData)DecodeSRSRoleBaseData(ref poNetData);
+		if (param1.m_Base == null) return null;
+		param1.m_Equip = (SRSRoleEquipData)DecodeSRSRoleEquipData(ref poNetData);
+		if (param1.m_Equip == null) return null;
+		param1.m_Pet = (SRSRolePetData)DecodeSRSRolePetData(ref poNetData);
+		if (param1.m_Pet == null) return null;
+		param1.m_Online = (SRSRoleOnlineData)DecodeSRSRoleOnlineData(ref poNetData);
+		if (param1.m_Online == null) return null;
+		param1.m_Skill = (SRSRoleSkillData)DecodeSRSRoleSkillData(ref poNetData);
+		if (param1.m_Skill == null) return null;
+		param1.m_Chaos = (SRSRoleChaosData)DecodeSRSRoleChaosData(ref poNetData);
+		if (param1.m_Chaos == null) return null;
+		param1.m_Solo = (SRSRoleSoloData)DecodeSRSRoleSoloData(ref poNetData);
+		if (param1.m_Solo == null) return null;
+		return param1;
+	}
+
+	public static int EncodeSHongBao(CMessage msg, ref CNetData poNetData)
+	{
+		SHongBao param1 = (SHongBao)msg;
+		if (poNetData.Add(param1.m_UId) == -1) return -1;
+		if (poNetData.Add(param1.m_RId) == -1) return -1;
+		if (poNetData.AddString(param1.m_RNm) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSHongBao(ref CNetData poNetData)
+	{
+		SHongBao param1 = new SHongBao();
+		if (poNetData.Del(ref param1.m_UId) == -1) return null;
+		if (poNetData.Del(ref param1.m_RId) == -1) return null;
+		if (poNetData.DelString(ref param1.m_RNm) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSNull(CMessage msg, ref CNetData poNetData)
+	{
+		SRSNull param1 = (SRSNull)msg;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSNull(ref CNetData poNetData)
+	{
+		SRSNull param1 = new SRSNull();
+		return param1;
+	}
+
+	public static int EncodeSRSRoleBaseData(CMessage msg, ref CNetData poNetData)
+	{
+		SRSRoleBaseData param1 = (SRSRoleBaseData)msg;
+		if (poNetData.Add(param1.m_Level) == -1) return -1;
+		if (poNetData.Add(param1.m_Attack) == -1) return -1;
+		if (poNetData.Add(param1.m_PVPWins) == -1) return -1;
+		if (poNetData.Add(param1.m_PVPRepute) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSRoleBaseData(ref CNetData poNetData)
+	{
+		SRSRoleBaseData param1 = new SRSRoleBaseData();
+		if (poNetData.Del(ref param1.m_Level) == -1) return null;
+		if (poNetData.Del(ref param1.m_Attack) == -1) return null;
+		if (poNetData.Del(ref param1.m_PVPWins) == -1) return null;
+		if (poNetData.Del(ref param1.m_PVPRepute) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSRoleOnlineData(CMessage msg, ref CNetData poNetData)
+	{
+		SRSRoleOnlineData param1 = (SRSRoleOnlineData)msg;
+		if (poNetData.Add(param1.m_IsOnline) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSRoleOnlineData(ref CNetData poNetData)
+	{
+		SRSRoleOnlineData param1 = new SRSRoleOnlineData();
+		if (poNetData.Del(ref param1.m_IsOnline) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSRoleSkillData(CMessage msg, ref CNetData poNetData)
+	{
+		SRSRoleSkillData param1 = (SRSRoleSkillData)msg;
+		if (param1.m_Skills == null || EncodeSSkillInfos(param1.m_Skills, ref poNetData) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSRoleSkillData(ref CNetData poNetData)
+	{
+		SRSRoleSkillData param1 = new SRSRoleSkillData();
+		param1.m_Skills = (SSkillInfos)DecodeSSkillInfos(ref poNetData);
+		if (param1.m_Skills == null) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSRoleChaosData(CMessage msg, ref CNetData poNetData)
+	{
+		SRSRoleChaosData param1 = (SRSRoleChaosData)msg;
+		if (poNetData.Add(param1.m_Level) == -1) return -1;
+		if (poNetData.Add(param1.m_Kill) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxCombolKill) == -1) return -1;
+		if (poNetData.Add(param1.m_Point) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSRoleChaosData(ref CNetData poNetData)
+	{
+		SRSRoleChaosData param1 = new SRSRoleChaosData();
+		if (poNetData.Del(ref param1.m_Level) == -1) return null;
+		if (poNetData.Del(ref param1.m_Kill) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxCombolKill) == -1) return null;
+		if (poNetData.Del(ref param1.m_Point) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSRoleSoloData(CMessage msg, ref CNetData poNetData)
+	{
+		SRSRoleSoloData param1 = (SRSRoleSoloData)msg;
+		if (poNetData.Add(param1.m_Win) == -1) return -1;
+		if (poNetData.Add(param1.m_Lose) == -1) return -1;
+		if (poNetData.Add(param1.m_Tie) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSRoleSoloData(ref CNetData poNetData)
+	{
+		SRSRoleSoloData param1 = new SRSRoleSoloData();
+		if (poNetData.Del(ref param1.m_Win) == -1) return null;
+		if (poNetData.Del(ref param1.m_Lose) == -1) return null;
+		if (poNetData.Del(ref param1.m_Tie) == -1) return null;
+		return param1;
+	}
 }

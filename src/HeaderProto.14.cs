@@ -1,5 +1,3 @@
-using PBSerializer;
-
 public partial class HeaderProto
 {
     // 响应玩家属性
@@ -976,4 +974,308 @@ public partial class HeaderProto
         }
     }
 
+
+	// 编解码: the records above in their GetDesc order; a counted array writes its count field's number of elements.
+	public static int EncodeSDBPET(CMessage msg, ref CNetData poNetData)
+	{
+		SDBPET param1 = (SDBPET)msg;
+		if (poNetData.Add(param1.m_UID) == -1) return -1;
+		if (poNetData.Add(param1.m_TID) == -1) return -1;
+		if (poNetData.Add(param1.m_LV) == -1) return -1;
+		if (poNetData.Add(param1.m_EXP) == -1) return -1;
+		if (poNetData.Add(param1.m_HP) == -1) return -1;
+		if (poNetData.Add(param1.m_SP) == -1) return -1;
+		if (poNetData.Add(param1.m_UP) == -1) return -1;
+		if (poNetData.Add(param1.m_Br) == -1) return -1;
+		if (poNetData.Add(param1.m_LOCK) == -1) return -1;
+		if (poNetData.Add(param1.m_TotalAttack) == -1) return -1;
+		if (poNetData.Add(param1.m_MoveSpeed) == -1) return -1;
+		if (poNetData.Add(param1.m_AttSpeed) == -1) return -1;
+		if (poNetData.Add(param1.m_Str) == -1) return -1;
+		if (poNetData.Add(param1.m_Int) == -1) return -1;
+		if (poNetData.Add(param1.m_Dex) == -1) return -1;
+		if (poNetData.Add(param1.m_Sta) == -1) return -1;
+		if (poNetData.Add(param1.m_Fai) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxHP) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxSP) == -1) return -1;
+		if (poNetData.Add(param1.m_HPTick) == -1) return -1;
+		if (poNetData.Add(param1.m_SPTick) == -1) return -1;
+		if (poNetData.Add(param1.m_AtkDmgMin) == -1) return -1;
+		if (poNetData.Add(param1.m_AtkDmgMax) == -1) return -1;
+		if (poNetData.Add(param1.m_Def) == -1) return -1;
+		if (poNetData.Add(param1.m_IceAtt) == -1) return -1;
+		if (poNetData.Add(param1.m_FireAtt) == -1) return -1;
+		if (poNetData.Add(param1.m_PoisonAtt) == -1) return -1;
+		if (poNetData.Add(param1.m_ThunderAtt) == -1) return -1;
+		if (poNetData.Add(param1.m_IceDef) == -1) return -1;
+		if (poNetData.Add(param1.m_FireDef) == -1) return -1;
+		if (poNetData.Add(param1.m_PoisonDef) == -1) return -1;
+		if (poNetData.Add(param1.m_ThunderDef) == -1) return -1;
+		if (poNetData.Add(param1.m_Pierce) == -1) return -1;
+		if (poNetData.Add(param1.m_Hit) == -1) return -1;
+		if (poNetData.Add(param1.m_Dodge) == -1) return -1;
+		if (poNetData.Add(param1.m_Cri) == -1) return -1;
+		if (poNetData.Add(param1.m_Flex) == -1) return -1;
+		if (poNetData.Add(param1.m_CriDmg) == -1) return -1;
+		if (poNetData.Add(param1.m_CriDmgDef) == -1) return -1;
+		if (poNetData.Add(param1.m_BodySize) == -1) return -1;
+		if (poNetData.Add(param1.m_AttSize) == -1) return -1;
+		if (poNetData.Add(param1.m_AttSpeedModPer) == -1) return -1;
+		if (poNetData.Add(param1.m_MoveSpeedModPer) == -1) return -1;
+		if (poNetData.Add(param1.m_PiercePer) == -1) return -1;
+		if (poNetData.Add(param1.m_HitPer) == -1) return -1;
+		if (poNetData.Add(param1.m_DodgePer) == -1) return -1;
+		if (poNetData.Add(param1.m_CriPer) == -1) return -1;
+		if (poNetData.Add(param1.m_FlexPer) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxEP) == -1) return -1;
+		if (poNetData.Add(param1.m_AP) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxAP) == -1) return -1;
+		if (poNetData.Add(param1.m_ExpPer) == -1) return -1;
+		if (poNetData.Add(param1.m_MoneyPer) == -1) return -1;
+		if (poNetData.Add(param1.m_PVPROLE) == -1) return -1;
+		if (poNetData.Add(param1.m_PVPPET) == -1) return -1;
+		if (param1.m_EQ == null || EncodePET_SXITEMS(param1.m_EQ, ref poNetData) == -1) return -1;
+		if (param1.m_SK == null || EncodeSXPSKILLS(param1.m_SK, ref poNetData) == -1) return -1;
+		if (param1.m_BK == null || EncodeSXPSKILLS(param1.m_BK, ref poNetData) == -1) return -1;
+		if (param1.m_PT == null || EncodePET_TRAIN(param1.m_PT, ref poNetData) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSDBPET(ref CNetData poNetData)
+	{
+		SDBPET param1 = new SDBPET();
+		if (poNetData.Del(ref param1.m_UID) == -1) return null;
+		if (poNetData.Del(ref param1.m_TID) == -1) return null;
+		if (poNetData.Del(ref param1.m_LV) == -1) return null;
+		if (poNetData.Del(ref param1.m_EXP) == -1) return null;
+		if (poNetData.Del(ref param1.m_HP) == -1) return null;
+		if (poNetData.Del(ref param1.m_SP) == -1) return null;
+		if (poNetData.Del(ref param1.m_UP) == -1) return null;
+		if (poNetData.Del(ref param1.m_Br) == -1) return null;
+		if (poNetData.Del(ref param1.m_LOCK) == -1) return null;
+		if (poNetData.Del(ref param1.m_TotalAttack) == -1) return null;
+		if (poNetData.Del(ref param1.m_MoveSpeed) == -1) return null;
+		if (poNetData.Del(ref param1.m_AttSpeed) == -1) return null;
+		if (poNetData.Del(ref param1.m_Str) == -1) return null;
+		if (poNetData.Del(ref param1.m_Int) == -1) return null;
+		if (poNetData.Del(ref param1.m_Dex) == -1) return null;
+		if (poNetData.Del(ref param1.m_Sta) == -1) return null;
+		if (poNetData.Del(ref param1.m_Fai) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxHP) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxSP) == -1) return null;
+		if (poNetData.Del(ref param1.m_HPTick) == -1) return null;
+		if (poNetData.Del(ref param1.m_SPTick) == -1) return null;
+		if (poNetData.Del(ref param1.m_AtkDmgMin) == -1) return null;
+		if (poNetData.Del(ref param1.m_AtkDmgMax) == -1) return null;
+		if (poNetData.Del(ref param1.m_Def) == -1) return null;
+		if (poNetData.Del(ref param1.m_IceAtt) == -1) return null;
+		if (poNetData.Del(ref param1.m_FireAtt) == -1) return null;
+		if (poNetData.Del(ref param1.m_PoisonAtt) == -1) return null;
+		if (poNetData.Del(ref param1.m_ThunderAtt) == -1) return null;
+		if (poNetData.Del(ref param1.m_IceDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_FireDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_PoisonDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_ThunderDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_Pierce) == -1) return null;
+		if (poNetData.Del(ref param1.m_Hit) == -1) return null;
+		if (poNetData.Del(ref param1.m_Dodge) == -1) return null;
+		if (poNetData.Del(ref param1.m_Cri) == -1) return null;
+		if (poNetData.Del(ref param1.m_Flex) == -1) return null;
+		if (poNetData.Del(ref param1.m_CriDmg) == -1) return null;
+		if (poNetData.Del(ref param1.m_CriDmgDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_BodySize) == -1) return null;
+		if (poNetData.Del(ref param1.m_AttSize) == -1) return null;
+		if (poNetData.Del(ref param1.m_AttSpeedModPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_MoveSpeedModPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_PiercePer) == -1) return null;
+		if (poNetData.Del(ref param1.m_HitPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_DodgePer) == -1) return null;
+		if (poNetData.Del(ref param1.m_CriPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_FlexPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxEP) == -1) return null;
+		if (poNetData.Del(ref param1.m_AP) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxAP) == -1) return null;
+		if (poNetData.Del(ref param1.m_ExpPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_MoneyPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_PVPROLE) == -1) return null;
+		if (poNetData.Del(ref param1.m_PVPPET) == -1) return null;
+		param1.m_EQ = (PET_SXITEMS)DecodePET_SXITEMS(ref poNetData);
+		if (param1.m_EQ == null) return null;
+		param1.m_SK = (SXPSKILLS)DecodeSXPSKILLS(ref poNetData);
+		if (param1.m_SK == null) return null;
+		param1.m_BK = (SXPSKILLS)DecodeSXPSKILLS(ref poNetData);
+		if (param1.m_BK == null) return null;
+		param1.m_PT = (PET_TRAIN)DecodePET_TRAIN(ref poNetData);
+		if (param1.m_PT == null) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSRoleProperty(CMessage msg, ref CNetData poNetData)
+	{
+		SRSRoleProperty param1 = (SRSRoleProperty)msg;
+		if (poNetData.Add(param1.m_Type) == -1) return -1;
+		if (param1.m_Property == null || EncodeURSRoleProperty(param1.m_Property, ref poNetData) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSRoleProperty(ref CNetData poNetData)
+	{
+		SRSRoleProperty param1 = new SRSRoleProperty();
+		if (poNetData.Del(ref param1.m_Type) == -1) return null;
+		param1.m_Property = (URSRoleProperty)DecodeURSRoleProperty(ref poNetData);
+		if (param1.m_Property == null) return null;
+		return param1;
+	}
+
+	public static int EncodeSRoleBaseInfo(CMessage msg, ref CNetData poNetData)
+	{
+		SRoleBaseInfo param1 = (SRoleBaseInfo)msg;
+		if (poNetData.Add(param1.m_DBIdx) == -1) return -1;
+		if (poNetData.Add(param1.m_DGID) == -1) return -1;
+		if (poNetData.Add(param1.m_DBID) == -1) return -1;
+		if (poNetData.AddString(param1.m_Name) == -1) return -1;
+		if (poNetData.Add(param1.m_SkinColor) == -1) return -1;
+		if (poNetData.Add(param1.m_Sex) == -1) return -1;
+		if (poNetData.Add(param1.m_HairStyle) == -1) return -1;
+		if (poNetData.Add(param1.m_Level) == -1) return -1;
+		if (poNetData.Add(param1.m_BaseJob) == -1) return -1;
+		if (poNetData.Add(param1.m_Job) == -1) return -1;
+		if (poNetData.Add(param1.m_Attack) == -1) return -1;
+		if (poNetData.Add(param1.m_PVPWins) == -1) return -1;
+		if (poNetData.Add(param1.m_PVPRepute) == -1) return -1;
+		if (poNetData.Add(param1.m_IsOnline) == -1) return -1;
+		if (poNetData.Add(param1.m_VIPLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_Experience) == -1) return -1;
+		if (poNetData.Add(param1.m_NonMoney) == -1) return -1;
+		if (poNetData.Add(param1.m_NonCash) == -1) return -1;
+		if (poNetData.Add(param1.m_Cash) == -1) return -1;
+		if (poNetData.Add(param1.m_HP) == -1) return -1;
+		if (poNetData.Add(param1.m_SP) == -1) return -1;
+		if (poNetData.Add(param1.m_EP) == -1) return -1;
+		if (poNetData.Add(param1.m_MoveSpeed) == -1) return -1;
+		if (poNetData.Add(param1.m_AttSpeed) == -1) return -1;
+		if (poNetData.Add(param1.m_Str) == -1) return -1;
+		if (poNetData.Add(param1.m_Int) == -1) return -1;
+		if (poNetData.Add(param1.m_Dex) == -1) return -1;
+		if (poNetData.Add(param1.m_Sta) == -1) return -1;
+		if (poNetData.Add(param1.m_Fai) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxHP) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxSP) == -1) return -1;
+		if (poNetData.Add(param1.m_HPTick) == -1) return -1;
+		if (poNetData.Add(param1.m_SPTick) == -1) return -1;
+		if (poNetData.Add(param1.m_AtkDmgMin) == -1) return -1;
+		if (poNetData.Add(param1.m_AtkDmgMax) == -1) return -1;
+		if (poNetData.Add(param1.m_Def) == -1) return -1;
+		if (poNetData.Add(param1.m_IceAtt) == -1) return -1;
+		if (poNetData.Add(param1.m_FireAtt) == -1) return -1;
+		if (poNetData.Add(param1.m_PoisonAtt) == -1) return -1;
+		if (poNetData.Add(param1.m_ThunderAtt) == -1) return -1;
+		if (poNetData.Add(param1.m_IceDef) == -1) return -1;
+		if (poNetData.Add(param1.m_FireDef) == -1) return -1;
+		if (poNetData.Add(param1.m_PoisonDef) == -1) return -1;
+		if (poNetData.Add(param1.m_ThunderDef) == -1) return -1;
+		if (poNetData.Add(param1.m_Pierce) == -1) return -1;
+		if (poNetData.Add(param1.m_Hit) == -1) return -1;
+		if (poNetData.Add(param1.m_Dodge) == -1) return -1;
+		if (poNetData.Add(param1.m_Cri) == -1) return -1;
+		if (poNetData.Add(param1.m_Flex) == -1) return -1;
+		if (poNetData.Add(param1.m_CriDmg) == -1) return -1;
+		if (poNetData.Add(param1.m_CriDmgDef) == -1) return -1;
+		if (poNetData.Add(param1.m_BodySize) == -1) return -1;
+		if (poNetData.Add(param1.m_AttSize) == -1) return -1;
+		if (poNetData.Add(param1.m_AttSpeedModPer) == -1) return -1;
+		if (poNetData.Add(param1.m_MoveSpeedModPer) == -1) return -1;
+		if (poNetData.Add(param1.m_PiercePer) == -1) return -1;
+		if (poNetData.Add(param1.m_HitPer) == -1) return -1;
+		if (poNetData.Add(param1.m_DodgePer) == -1) return -1;
+		if (poNetData.Add(param1.m_CriPer) == -1) return -1;
+		if (poNetData.Add(param1.m_FlexPer) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxEP) == -1) return -1;
+		if (poNetData.Add(param1.m_AP) == -1) return -1;
+		if (poNetData.Add(param1.m_MaxAP) == -1) return -1;
+		if (poNetData.Add(param1.m_ExpPer) == -1) return -1;
+		if (poNetData.Add(param1.m_MoneyPer) == -1) return -1;
+		if (poNetData.Add(param1.m_PVPROLE) == -1) return -1;
+		if (poNetData.Add(param1.m_PVPPET) == -1) return -1;
+		if (poNetData.Add(param1.m_MilitaryLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_WithHat) == -1) return -1;
+		if (poNetData.Add(param1.m_WithAvatar) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRoleBaseInfo(ref CNetData poNetData)
+	{
+		SRoleBaseInfo param1 = new SRoleBaseInfo();
+		if (poNetData.Del(ref param1.m_DBIdx) == -1) return null;
+		if (poNetData.Del(ref param1.m_DGID) == -1) return null;
+		if (poNetData.Del(ref param1.m_DBID) == -1) return null;
+		if (poNetData.DelString(ref param1.m_Name) == -1) return null;
+		if (poNetData.Del(ref param1.m_SkinColor) == -1) return null;
+		if (poNetData.Del(ref param1.m_Sex) == -1) return null;
+		if (poNetData.Del(ref param1.m_HairStyle) == -1) return null;
+		if (poNetData.Del(ref param1.m_Level) == -1) return null;
+		if (poNetData.Del(ref param1.m_BaseJob) == -1) return null;
+		if (poNetData.Del(ref param1.m_Job) == -1) return null;
+		if (poNetData.Del(ref param1.m_Attack) == -1) return null;
+		if (poNetData.Del(ref param1.m_PVPWins) == -1) return null;
+		if (poNetData.Del(ref param1.m_PVPRepute) == -1) return null;
+		if (poNetData.Del(ref param1.m_IsOnline) == -1) return null;
+		if (poNetData.Del(ref param1.m_VIPLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_Experience) == -1) return null;
+		if (poNetData.Del(ref param1.m_NonMoney) == -1) return null;
+		if (poNetData.Del(ref param1.m_NonCash) == -1) return null;
+		if (poNetData.Del(ref param1.m_Cash) == -1) return null;
+		if (poNetData.Del(ref param1.m_HP) == -1) return null;
+		if (poNetData.Del(ref param1.m_SP) == -1) return null;
+		if (poNetData.Del(ref param1.m_EP) == -1) return null;
+		if (poNetData.Del(ref param1.m_MoveSpeed) == -1) return null;
+		if (poNetData.Del(ref param1.m_AttSpeed) == -1) return null;
+		if (poNetData.Del(ref param1.m_Str) == -1) return null;
+		if (poNetData.Del(ref param1.m_Int) == -1) return null;
+		if (poNetData.Del(ref param1.m_Dex) == -1) return null;
+		if (poNetData.Del(ref param1.m_Sta) == -1) return null;
+		if (poNetData.Del(ref param1.m_Fai) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxHP) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxSP) == -1) return null;
+		if (poNetData.Del(ref param1.m_HPTick) == -1) return null;
+		if (poNetData.Del(ref param1.m_SPTick) == -1) return null;
+		if (poNetData.Del(ref param1.m_AtkDmgMin) == -1) return null;
+		if (poNetData.Del(ref param1.m_AtkDmgMax) == -1) return null;
+		if (poNetData.Del(ref param1.m_Def) == -1) return null;
+		if (poNetData.Del(ref param1.m_IceAtt) == -1) return null;
+		if (poNetData.Del(ref param1.m_FireAtt) == -1) return null;
+		if (poNetData.Del(ref param1.m_PoisonAtt) == -1) return null;
+		if (poNetData.Del(ref param1.m_ThunderAtt) == -1) return null;
+		if (poNetData.Del(ref param1.m_IceDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_FireDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_PoisonDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_ThunderDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_Pierce) == -1) return null;
+		if (poNetData.Del(ref param1.m_Hit) == -1) return null;
+		if (poNetData.Del(ref param1.m_Dodge) == -1) return null;
+		if (poNetData.Del(ref param1.m_Cri) == -1) return null;
+		if (poNetData.Del(ref param1.m_Flex) == -1) return null;
+		if (poNetData.Del(ref param1.m_CriDmg) == -1) return null;
+		if (poNetData.Del(ref param1.m_CriDmgDef) == -1) return null;
+		if (poNetData.Del(ref param1.m_BodySize) == -1) return null;
+		if (poNetData.Del(ref param1.m_AttSize) == -1) return null;
+		if (poNetData.Del(ref param1.m_AttSpeedModPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_MoveSpeedModPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_PiercePer) == -1) return null;
+		if (poNetData.Del(ref param1.m_HitPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_DodgePer) == -1) return null;
+		if (poNetData.Del(ref param1.m_CriPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_FlexPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxEP) == -1) return null;
+		if (poNetData.Del(ref param1.m_AP) == -1) return null;
+		if (poNetData.Del(ref param1.m_MaxAP) == -1) return null;
+		if (poNetData.Del(ref param1.m_ExpPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_MoneyPer) == -1) return null;
+		if (poNetData.Del(ref param1.m_PVPROLE) == -1) return null;
+		if (poNetData.Del(ref param1.m_PVPPET) == -1) return null;
+		if (poNetData.Del(ref param1.m_MilitaryLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_WithHat) == -1) return null;
+		if (poNetData.Del(ref param1.m_WithAvatar) == -1) return null;
+		return param1;
+	}
 }

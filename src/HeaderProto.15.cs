@@ -1524,28 +1524,6 @@ public partial class HeaderProto
     }
     public partial class SFriendInfo:CMessage
     {
-        // Fields
-        public ulong m_RoleDBID;
-        public uint m_Head;
-        public byte[] m_Name;
-        public byte m_SkinColor;
-        public byte m_Sex;
-        public byte m_HairStyle;
-        public ushort m_Level;
-        public byte m_Job;
-        public uint m_Attack;
-        /// <summary>
-        /// The field declaration order here differs from SSimpleFriendInfo, where MiLevel and VIP
-        /// come last. Declaration order alone sets no wire order.
-        /// </summary>
-        public int m_MiLevel;
-        public int m_VIP;
-        public byte m_IsOnline;
-        public uint m_ActionPoint;
-        public byte m_CanDonateActionPoint;
-        public HeaderProto.SRSRoleEquipData m_Equip = new HeaderProto.SRSRoleEquipData();
-        public HeaderProto.SRSRolePetData m_Pet = new HeaderProto.SRSRolePetData();
-        public HeaderProto.SRSBattlePets m_BattlePets = new HeaderProto.SRSBattlePets();
 
         // Methods
 
@@ -1556,4 +1534,262 @@ public partial class HeaderProto
             return;
         }
     }
+
+	// 编解码: the records above in their GetDesc order; a counted array writes its count field's number of elements.
+	public static int EncodeHDSSTARHOLE(CMessage msg, ref CNetData poNetData)
+	{
+		HDSSTARHOLE param1 = (HDSSTARHOLE)msg;
+		if (poNetData.Add(param1.m_Level) == -1) return -1;
+		if (param1.m_Pet == null || EncodeHDSSTARPET(param1.m_Pet, ref poNetData) == -1) return -1;
+		if (poNetData.Add(param1.m_Open) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeHDSSTARHOLE(ref CNetData poNetData)
+	{
+		HDSSTARHOLE param1 = new HDSSTARHOLE();
+		if (poNetData.Del(ref param1.m_Level) == -1) return null;
+		param1.m_Pet = (HDSSTARPET)DecodeHDSSTARPET(ref poNetData);
+		if (param1.m_Pet == null) return null;
+		if (poNetData.Del(ref param1.m_Open) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeHDSSTARSAP(CMessage msg, ref CNetData poNetData)
+	{
+		HDSSTARSAP param1 = (HDSSTARSAP)msg;
+		if (poNetData.Add(param1.m_SAPID) == -1) return -1;
+		if (poNetData.Add(param1.m_Open) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeHDSSTARSAP(ref CNetData poNetData)
+	{
+		HDSSTARSAP param1 = new HDSSTARSAP();
+		if (poNetData.Del(ref param1.m_SAPID) == -1) return null;
+		if (poNetData.Del(ref param1.m_Open) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSBattlePets(CMessage msg, ref CNetData poNetData)
+	{
+		SRSBattlePets param1 = (SRSBattlePets)msg;
+		if (poNetData.Add(param1.m_Team) == -1) return -1;
+		if (poNetData.Add(param1.m_PetUUID, 4) == -1) return -1;
+		if (poNetData.Add(param1.m_Count) == -1) return -1;
+		if (param1.m_Count > 4 || param1.m_Count < 0) return -1;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			if (param1.m_Pets[i] == null || EncodeSDBPET(param1.m_Pets[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSBattlePets(ref CNetData poNetData)
+	{
+		SRSBattlePets param1 = new SRSBattlePets();
+		if (poNetData.Del(ref param1.m_Team) == -1) return null;
+		if (poNetData.Del(ref param1.m_PetUUID, 4) == -1) return null;
+		if (poNetData.Del(ref param1.m_Count) == -1) return null;
+		if (param1.m_Count > 4 || param1.m_Count < 0) return null;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			param1.m_Pets[i] = (SDBPET)DecodeSDBPET(ref poNetData);
+			if (param1.m_Pets[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSRSChaosRank(CMessage msg, ref CNetData poNetData)
+	{
+		SRSChaosRank param1 = (SRSChaosRank)msg;
+		if (poNetData.Add(param1.m_Rank) == -1) return -1;
+		if (poNetData.Add(param1.m_TotalKill) == -1) return -1;
+		if (poNetData.Add(param1.m_CombolKill) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSChaosRank(ref CNetData poNetData)
+	{
+		SRSChaosRank param1 = new SRSChaosRank();
+		if (poNetData.Del(ref param1.m_Rank) == -1) return null;
+		if (poNetData.Del(ref param1.m_TotalKill) == -1) return null;
+		if (poNetData.Del(ref param1.m_CombolKill) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSGuildTechs(CMessage msg, ref CNetData poNetData)
+	{
+		SRSGuildTechs param1 = (SRSGuildTechs)msg;
+		if (poNetData.Add(param1.m_HasGuild) == -1) return -1;
+		if (poNetData.Add(param1.m_GuildID) == -1) return -1;
+		if (poNetData.AddString(param1.m_GuildName) == -1) return -1;
+		if (poNetData.Add(param1.m_GuildPVPLevel) == -1) return -1;
+		if (poNetData.Add(param1.m_Count) == -1) return -1;
+		if (param1.m_Count > 100 || param1.m_Count < 0) return -1;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			if (param1.m_GuildTechs[i] == null || EncodeSRSGuildTech(param1.m_GuildTechs[i], ref poNetData) == -1) return -1;
+		}
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSGuildTechs(ref CNetData poNetData)
+	{
+		SRSGuildTechs param1 = new SRSGuildTechs();
+		if (poNetData.Del(ref param1.m_HasGuild) == -1) return null;
+		if (poNetData.Del(ref param1.m_GuildID) == -1) return null;
+		if (poNetData.DelString(ref param1.m_GuildName) == -1) return null;
+		if (poNetData.Del(ref param1.m_GuildPVPLevel) == -1) return null;
+		if (poNetData.Del(ref param1.m_Count) == -1) return null;
+		if (param1.m_Count > 100 || param1.m_Count < 0) return null;
+		for (int i = 0; i < param1.m_Count; i++)
+		{
+			param1.m_GuildTechs[i] = (SRSGuildTech)DecodeSRSGuildTech(ref poNetData);
+			if (param1.m_GuildTechs[i] == null) return null;
+		}
+		return param1;
+	}
+
+	public static int EncodeSRSSkyRank(CMessage msg, ref CNetData poNetData)
+	{
+		SRSSkyRank param1 = (SRSSkyRank)msg;
+		if (poNetData.Add(param1.m_Rank) == -1) return -1;
+		if (poNetData.Add(param1.m_Data1) == -1) return -1;
+		if (poNetData.Add(param1.m_Data2) == -1) return -1;
+		if (poNetData.Add(param1.m_Data3) == -1) return -1;
+		if (poNetData.Add(param1.m_Data4) == -1) return -1;
+		if (poNetData.Add(param1.m_WsMoney) == -1) return -1;
+		if (poNetData.Add(param1.m_WsTime) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSSkyRank(ref CNetData poNetData)
+	{
+		SRSSkyRank param1 = new SRSSkyRank();
+		if (poNetData.Del(ref param1.m_Rank) == -1) return null;
+		if (poNetData.Del(ref param1.m_Data1) == -1) return null;
+		if (poNetData.Del(ref param1.m_Data2) == -1) return null;
+		if (poNetData.Del(ref param1.m_Data3) == -1) return null;
+		if (poNetData.Del(ref param1.m_Data4) == -1) return null;
+		if (poNetData.Del(ref param1.m_WsMoney) == -1) return null;
+		if (poNetData.Del(ref param1.m_WsTime) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSTitleInfo(CMessage msg, ref CNetData poNetData)
+	{
+		SRSTitleInfo param1 = (SRSTitleInfo)msg;
+		if (poNetData.Add(param1.m_InstallTitleID) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSTitleInfo(ref CNetData poNetData)
+	{
+		SRSTitleInfo param1 = new SRSTitleInfo();
+		if (poNetData.Del(ref param1.m_InstallTitleID) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSV15V15Info(CMessage msg, ref CNetData poNetData)
+	{
+		SRSV15V15Info param1 = (SRSV15V15Info)msg;
+		if (poNetData.Add(param1.m_Rank) == -1) return -1;
+		if (poNetData.Add(param1.m_Point) == -1) return -1;
+		if (poNetData.Add(param1.m_Win) == -1) return -1;
+		if (poNetData.Add(param1.m_Lose) == -1) return -1;
+		if (poNetData.Add(param1.m_Tie) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSV15V15Info(ref CNetData poNetData)
+	{
+		SRSV15V15Info param1 = new SRSV15V15Info();
+		if (poNetData.Del(ref param1.m_Rank) == -1) return null;
+		if (poNetData.Del(ref param1.m_Point) == -1) return null;
+		if (poNetData.Del(ref param1.m_Win) == -1) return null;
+		if (poNetData.Del(ref param1.m_Lose) == -1) return null;
+		if (poNetData.Del(ref param1.m_Tie) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSV1V1Info(CMessage msg, ref CNetData poNetData)
+	{
+		SRSV1V1Info param1 = (SRSV1V1Info)msg;
+		if (poNetData.Add(param1.m_Rank) == -1) return -1;
+		if (poNetData.Add(param1.m_Point) == -1) return -1;
+		if (poNetData.Add(param1.m_Win) == -1) return -1;
+		if (poNetData.Add(param1.m_Lose) == -1) return -1;
+		if (poNetData.Add(param1.m_Tie) == -1) return -1;
+		if (poNetData.Add(param1.m_TotalTM) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSV1V1Info(ref CNetData poNetData)
+	{
+		SRSV1V1Info param1 = new SRSV1V1Info();
+		if (poNetData.Del(ref param1.m_Rank) == -1) return null;
+		if (poNetData.Del(ref param1.m_Point) == -1) return null;
+		if (poNetData.Del(ref param1.m_Win) == -1) return null;
+		if (poNetData.Del(ref param1.m_Lose) == -1) return null;
+		if (poNetData.Del(ref param1.m_Tie) == -1) return null;
+		if (poNetData.Del(ref param1.m_TotalTM) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSV3V3Info(CMessage msg, ref CNetData poNetData)
+	{
+		SRSV3V3Info param1 = (SRSV3V3Info)msg;
+		if (poNetData.Add(param1.m_Rank) == -1) return -1;
+		if (poNetData.Add(param1.m_Point) == -1) return -1;
+		if (poNetData.Add(param1.m_Win) == -1) return -1;
+		if (poNetData.Add(param1.m_Lose) == -1) return -1;
+		if (poNetData.Add(param1.m_Tie) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSV3V3Info(ref CNetData poNetData)
+	{
+		SRSV3V3Info param1 = new SRSV3V3Info();
+		if (poNetData.Del(ref param1.m_Rank) == -1) return null;
+		if (poNetData.Del(ref param1.m_Point) == -1) return null;
+		if (poNetData.Del(ref param1.m_Win) == -1) return null;
+		if (poNetData.Del(ref param1.m_Lose) == -1) return null;
+		if (poNetData.Del(ref param1.m_Tie) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeHDSSTARPET(CMessage msg, ref CNetData poNetData)
+	{
+		HDSSTARPET param1 = (HDSSTARPET)msg;
+		if (poNetData.Add(param1.m_PetUUID) == -1) return -1;
+		if (poNetData.Add(param1.m_PetTID) == -1) return -1;
+		if (poNetData.Add(param1.m_PetAttack) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeHDSSTARPET(ref CNetData poNetData)
+	{
+		HDSSTARPET param1 = new HDSSTARPET();
+		if (poNetData.Del(ref param1.m_PetUUID) == -1) return null;
+		if (poNetData.Del(ref param1.m_PetTID) == -1) return null;
+		if (poNetData.Del(ref param1.m_PetAttack) == -1) return null;
+		return param1;
+	}
+
+	public static int EncodeSRSGuildTech(CMessage msg, ref CNetData poNetData)
+	{
+		SRSGuildTech param1 = (SRSGuildTech)msg;
+		if (poNetData.Add(param1.m_TechID) == -1) return -1;
+		if (poNetData.Add(param1.m_Level) == -1) return -1;
+		return poNetData.GetDataLen();
+	}
+
+	public static CMessage DecodeSRSGuildTech(ref CNetData poNetData)
+	{
+		SRSGuildTech param1 = new SRSGuildTech();
+		if (poNetData.Del(ref param1.m_TechID) == -1) return null;
+		if (poNetData.Del(ref param1.m_Level) == -1) return null;
+		return param1;
+	}
 }

@@ -9,7 +9,7 @@ public partial class HeaderProto
     /// <summary>
     /// Full friend record used in search results, add-friend replies and assist selection.
     /// </summary>
-    public class SFriendInfo : CMessage
+    public partial class SFriendInfo : CMessage
     {
         /// <summary>
         /// Scalar fields are initialised with new T(), which is zero. A fresh message therefore

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ProtoCsMessage;
 public partial class HeaderProto
 {
     public partial class SPVPRobot : CMessage

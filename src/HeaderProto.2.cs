@@ -1,5 +1,3 @@
-using Action;
-
 public partial class HeaderProto
 {
 	/// <summary>

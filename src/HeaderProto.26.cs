@@ -3,7 +3,7 @@ using UnityEngine;
 /// Nested enums shared across the client. Many are sent as raw integers, so changing an existing
 /// value changes what is sent.
 /// </summary>
-public class HeaderProto
+public partial class HeaderProto
 {
 
 	/// <summary>

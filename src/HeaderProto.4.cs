@@ -273,7 +273,7 @@ public partial class HeaderProto
 			return -1;
 		}
 			
-		if(poNetData.Add((System.Int64)krSAbyssRsServerInfo.m_Blood) == -1)
+		if(poNetData.Add(krSAbyssRsServerInfo.m_Blood) == -1)
 		{
 			return -1;
 		}
@@ -326,18 +326,17 @@ public partial class HeaderProto
 			return -1;
 		}
 			
-		if(poNetData.Add((System.Int32)krSAbyssRsServerInfo.m_EntranceExistTime) == -1)
+		if(poNetData.Add(krSAbyssRsServerInfo.m_EntranceExistTime) == -1)
 		{
 			return -1;
 		}
 			
-		if(poNetData.Add((System.Int32)krSAbyssRsServerInfo.m_AbyssExistTime) == -1)
+		if(poNetData.Add(krSAbyssRsServerInfo.m_AbyssExistTime) == -1)
 		{
 			return -1;
 		}
 			
-		// This flag is one byte on the wire because of the SByte cast.
-		if(poNetData.Add((System.SByte)krSAbyssRsServerInfo.m_IsRoleAtk) == -1)
+		if(poNetData.Add(krSAbyssRsServerInfo.m_IsRoleAtk) == -1)
 		{
 			return -1;
 		}
@@ -684,8 +683,8 @@ public partial class HeaderProto
 			return -1;
 		}
 			
-		// The open time is sent as a 4-byte UInt32.
-		if(poNetData.Add((System.UInt32)krAbyss_Open_Req.m_OpenTime) == -1)
+		// The open time is sent as an 8-byte value, the width of the field.
+		if(poNetData.Add(krAbyss_Open_Req.m_OpenTime) == -1)
 		{
 			return -1;
 		}
@@ -1245,15 +1244,15 @@ public partial class HeaderProto
 	}
 
 	/// <summary>
-	/// Mail record layout: Int32 type, Int64 id, Int32 money, Int64 send and read times, four
-	/// strings in the order Sender, Receiver, Title, Content, then an Int32 item count and up to 5
+	/// Mail record layout: byte type, Int64 id, Int32 money, UInt32 send and read times, four
+	/// strings in the order Sender, Receiver, Title, Content, then a byte item count and up to 5
 	/// items.
 	/// </summary>
 	public static int EncodeSMailDetail(CMessage msg, ref CNetData poNetData)
 	{
 		HeaderProto.SMailDetail krSMailDetail = (HeaderProto.SMailDetail)msg;
 
-		if(poNetData.Add((System.Int32)krSMailDetail.m_Type) == -1)
+		if(poNetData.Add(krSMailDetail.m_Type) == -1)
 		{
 			return -1;
 		}
@@ -1268,12 +1267,12 @@ public partial class HeaderProto
 			return -1;
 		}
 			
-		if(poNetData.Add((System.Int64)krSMailDetail.m_SendTime) == -1)
+		if(poNetData.Add(krSMailDetail.m_SendTime) == -1)
 		{
 			return -1;
 		}
 			
-		if(poNetData.Add((System.Int64)krSMailDetail.m_ReadTime) == -1)
+		if(poNetData.Add(krSMailDetail.m_ReadTime) == -1)
 		{
 			return -1;
 		}
@@ -1299,7 +1298,7 @@ public partial class HeaderProto
 		}
 
 			
-		if(poNetData.Add((System.Int32)krSMailDetail.m_ItemCount) == -1)
+		if(poNetData.Add(krSMailDetail.m_ItemCount) == -1)
 		{
 			return -1;
 		}
@@ -1417,7 +1416,7 @@ public partial class HeaderProto
 	{
 		HeaderProto.MAIL_LIST krMail_List = (HeaderProto.MAIL_LIST)msg;
 
-		if(poNetData.Add((System.Int32)krMail_List.m_Count) == -1)
+		if(poNetData.Add(krMail_List.m_Count) == -1)
 		{
 			return -1;
 		}

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 public class sdItemMgr
 {

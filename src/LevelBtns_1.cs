@@ -1,6 +1,4 @@
 using UnityEngine;
-using CliProto;
-using sdEngine;
 
 /// <summary>
 /// One campaign level button. m_iBtnIdx is one-based, while LevelWnd_1.m_ActiveBtn holds the

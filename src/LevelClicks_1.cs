@@ -1,6 +1,5 @@
 using UnityEngine;
-using sdEngine;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// One script is shared by many widgets and each click is dispatched on the GameObject name.

@@ -1,5 +1,4 @@
 using System.Collections;
-using SampleClassLibrary;
 
 /// <summary>
 /// Sorts items by templateID ascending; equal IDs compare as 0, so sorting keeps no particular

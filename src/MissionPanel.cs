@@ -2,9 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using HeaderProto;
-using CliProto;
-using UdpLib;
+using static HeaderProto;
+using static CliProto;
 
 using UnityEngine;
 

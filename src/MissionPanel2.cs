@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CliProto;
+using static CliProto;
 using UnityEngine;
 
 public class MissionPanel2 : Singleton<MissionPanel2>

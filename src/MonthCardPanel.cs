@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using HeaderProto;
-using CliProto;
+using static HeaderProto;
+using static CliProto;
 using UnityEngine;
 
 /// <summary>

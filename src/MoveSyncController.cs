@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using sdcommon;
 /// <summary>
 /// One buffered update; Move reads m_time at 10,000,000 units per second.
 /// </summary>

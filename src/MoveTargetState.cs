@@ -121,7 +121,7 @@ public class MoveTargetState : BehaviourState
     /// </summary>
     protected void OnPathFind(AutoFight kAutoFight, EPathFindType result)
     {
-        if (result == EPathFindType.PFT_NotExist)
+        if (result == EPathFindType.Failed)
         {
             if (target != null)
             {

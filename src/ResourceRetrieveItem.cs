@@ -68,13 +68,13 @@ public class ResourceRetrieveItem : MonoBehaviour {
 	}
 	
     /// <summary>
-    /// Item_Unkown hides the row and leaves everything else alone. Every other type fixes the slot
+    /// Item_None hides the row and leaves everything else alone. Every other type fixes the slot
     /// count (exp 1, reputation 2, pet stone 4) before the title and icons are redrawn.
     /// </summary>
     public void ReflashItem(ResourceRetrieveItemType type)
     {
     	m_ItemType = type;
-    	if (m_ItemType == ResourceRetrieveItemType.Item_Unkown)
+    	if (m_ItemType == ResourceRetrieveItemType.Item_None)
     	{	
 			gameObject.SetActive(false);
 			return;

@@ -1,6 +1,3 @@
-using HeaderProto;
-using Proto;
-using SampleClassLibrary;
 using UnityEngine;
 
 public class RollState : BehaviourState

@@ -1,5 +1,5 @@
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 public class SClientPetProperty

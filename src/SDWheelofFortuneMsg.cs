@@ -1,7 +1,7 @@
 using UnityEngine;
 
 using System;
-using CliProto;
+using static CliProto;
 
 public class sdWheelofFortuneMsg : Singleton<sdWheelofFortuneMsg>
 {
@@ -22,10 +22,10 @@ public class sdWheelofFortuneMsg : Singleton<sdWheelofFortuneMsg>
 	{
 		SDGlobal.Log("sdWheelofFortune.init");
 
-		SDNetGlobal.setCallBackFunc((UInt16)CliProto.MSGID.MSG_SC_LUCKY_WHEEL_ROLL_ACK, msg_SC_LUCKY_WHEEL_ROLL_ACK);
-		SDNetGlobal.setCallBackFunc((UInt16)CliProto.MSGID.MSG_SC_LUCKY_WHEEL_NTF, msg_SC_LUCKY_WHEEL_NTF);
-		SDNetGlobal.setCallBackFunc((UInt16)CliProto.MSGID.MSG_SC_LUCKY_WHEEL_REFRESH_ACK, msg_SC_LUCKY_WHEEL_REFRESH_ACK);
-		SDNetGlobal.setCallBackFunc((UInt16)CliProto.MSGID.MSG_SC_LUCKY_WHEEL_ACK, msg_SC_LUCKY_WHEEL_ACK);
+		SDNetGlobal.setCallBackFunc((UInt16)CliProto.EN_CliProto_MessageID.SCID_LUCKY_WHEEL_ROLL_ACK, msg_SC_LUCKY_WHEEL_ROLL_ACK);
+		SDNetGlobal.setCallBackFunc((UInt16)CliProto.EN_CliProto_MessageID.SCID_LUCKY_WHEEL_NTF, msg_SC_LUCKY_WHEEL_NTF);
+		SDNetGlobal.setCallBackFunc((UInt16)CliProto.EN_CliProto_MessageID.SCID_LUCKY_WHEEL_REFRESH_ACK, msg_SC_LUCKY_WHEEL_REFRESH_ACK);
+		SDNetGlobal.setCallBackFunc((UInt16)CliProto.EN_CliProto_MessageID.SCID_LUCKY_WHEEL_ACK, msg_SC_LUCKY_WHEEL_ACK);
 
 		return true;
 	}

@@ -3,7 +3,6 @@ using UnityEngine;
 using System;
 
 using System.Xml.Serialization;
-using VG;
 
 /// <summary>
 /// Shows the server experience bonus while the widget is held.
@@ -76,7 +75,7 @@ public class sdexpTip : MonoBehaviour {
         if (flag)
         {
             int autoLevel = 0;
-            sdHashtable data = VG.sdConfDataMgr.Instance().GetTable("dmdsnewbeeexpbonusconfig.newbee_expbonus");
+            sdHashtable data = sdConfDataMgr.Instance().GetTable("dmdsnewbeeexpbonusconfig.newbee_expbonus");
 
             // The tip needs the first ranking list; without it the tip stays hidden.
             if (Singleton<sdRankListMgr>.Instance.m_Avatar[0] == null)

@@ -1,11 +1,8 @@
 #region USINGDIRECTIVE
 
-using GameProtocol;
 using UnityEngine;
 
-using GameUI;
 
-using LITJSON;
 
 #endregion
 

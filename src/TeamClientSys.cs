@@ -1,13 +1,4 @@
 using System;
-using CSProtocol;
-using Protocol;
-using ProtoTable;
-using Module.Log;
-using GameClient;
-using Network;
-using Ladder;
-using Double_SpawnPoint;
-using Loader;
 
     /// <summary>
     /// Value type; teamId is unsigned 64-bit and is 0 in a default instance.

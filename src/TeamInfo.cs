@@ -1,7 +1,3 @@
-using Protocol;
-using CSProtocol;
-using ProtoTable;
-using Module.Log;
 
     #region Delegates
     /// <summary>

@@ -1,8 +1,3 @@
-using Protocol;
-using ProtoTable;
-using CSProtocol;
-using Module.Log;
-using StateNodes;
 
     #region Delegates
     /// <summary>

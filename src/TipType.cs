@@ -1,10 +1,4 @@
-using ProtoTable;
 using UnityEngine;
-using GameClient;
-using Module.Log;
-using Protocol;
-using CSProtocol;
-using Scripts.UI;
 
     /// <summary>
     /// 气泡界面数据类型

@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Xml.Serialization;
-using ProtoTable;
-using Module.Log;
-using GameClient;
 
     //陷阱摆撞
     public enum TrapMoveType

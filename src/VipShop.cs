@@ -1,7 +1,3 @@
-using Protocol;
-using ProtoTable;
-using CSProtocol;
-using Module.Log;
 
     /// <summary>
     /// 普通商城配置（VIP商城）

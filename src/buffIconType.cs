@@ -1,11 +1,5 @@
 using UnityEngine;
-using Module.Log;
-using ProtoTable;
-using Engine.Utility;
-using Protocol;
-using StateNodes;
 
-using Module.DotweenAction;
     /// <summary>
     /// 技能Icon显示类型
     /// </summary>

@@ -1,12 +1,5 @@
 using System.Collections.Generic;
-using ProtoTable;
-using Module.Log;
-using GameClient;
 using UnityEngine;
-using Protocol;
-using CSProtocol;
-using UT;
-using Loader;
 
 
     /// <summary>

@@ -1,11 +1,4 @@
-using Protocol;
-using Network;
 using UnityEngine;
-using CSProtocol;
-using Module.Log;
-using Engine.Utility;
-using ProtoTable;
-using Module.Pool;
 
     /// <summary>
     /// 主界面关闭时转移到哪个界面

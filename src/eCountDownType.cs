@@ -1,13 +1,4 @@
 using UnityEngine;
-using Engine.Utility;
-using Engine;
-using Engine.Helper;
-using CSProtocol;
-using Protocol;
-using Module.Log;
-using ProtoTable;
-using Loader;
-using UT;
 
     /// <summary>
     /// 倒计时类型

@@ -1,12 +1,4 @@
-using Protocol;
-using Network;
 using UnityEngine;
-using CSProtocol;
-using Scripts.UI;
-using Module.Log;
-using Engine.Utility;
-using ProtoTable;
-using Module.Pool;
 
     /// <summary>
     /// UILevelTip Notify type.

@@ -1,11 +1,4 @@
-using Protocol;
-using Network;
 using UnityEngine;
-using CSProtocol;
-using Module.Log;
-using Engine.Utility;
-using ProtoTable;
-using Module.Pool;
 
     /// <summary>
     /// UIMenu打开时会带标签参数

@@ -1,11 +1,4 @@
-using Protocol;
-using Network;
 using UnityEngine;
-using CSProtocol;
-using Module.Log;
-using Engine.Utility;
-using ProtoTable;
-using Module.Pool;
 
     /// <summary>
     /// HeaderProto.Edun_Shop

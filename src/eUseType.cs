@@ -1,12 +1,4 @@
 using UnityEngine;
-using Engine.Utility;
-using Engine;
-using Engine.Helper;
-using CSProtocol;
-using Protocol;
-using Module.Log;
-using ProtoTable;
-using Scripts.UI;
 
     /// <summary>
     /// 出售面板背包物品类型

@@ -1,17 +1,4 @@
 using UnityEngine;
-using Engine.Utility;
-using Engine;
-using Engine.Helper;
-using ProtoTable;
-using Module.Log;
-using GameClient;
-using Module.Pool;
-using Module.Pool;
-using Module.DOTweenEx;
-using DG.Tweening;
-using Module.DotweenAction;
-using Scripts.UI;
-using UI;
 
     /// <summary>
     /// Wnd动画类型

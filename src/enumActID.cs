@@ -1,20 +1,4 @@
 using UnityEngine;
-using Engine.Utility;
-using Engine;
-using Engine.Helper;
-using CSProtocol;
-using Protocol;
-using Module.Log;
-using ProtoTable;
-using Double_SpawnPoint;
-using UI;
-using Scripts.UI;
-using Network;
-using Ladder;
-using XLua;
-using Message = Google.Protobuf.IMessage;
-using GameClient;
-using Loader;
 
     /// <summary>
     /// 玩法ID

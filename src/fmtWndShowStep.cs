@@ -1,5 +1,3 @@
-using Protocol;
-using Network;
 using UnityEngine;
 
     /// <summary>

@@ -1,3 +1,7 @@
+global using sMemberInfo = CMessage.sMemberInfo;
+
+public partial class CMessage
+{
     /// <summary>
     /// 结构体成员数据结构
     /// </summary>
@@ -7,6 +11,14 @@
         public MIType type;
         public int size;
         public int count;
+
+        public sMemberInfo(string name, MIType type, int size, int count)
+        {
+            this.name = name;
+            this.type = type;
+            this.size = size;
+            this.count = count;
+        }
 
         /// <summary>
         /// 成员类型
@@ -31,3 +43,4 @@
             eMessage,
         };
     }
+}

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Text;
 using UnityEngine;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// Static handlers for actor sync, chaos modes, duels, titles and rewards. The message objects
@@ -124,86 +124,86 @@ public class sdActorMsg : UnityEngine.Object
     public static bool init()
     {
         SDGlobal.Log("sdRoleMsg.init");
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_TIME_INFO_NTF, new MessageCallback(msg_CHAOS_TIME_INFO_NTF));        
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_BUY_TIMES_ACK, new MessageCallback(msg_CHAOS_BUY_TIMES_ACK));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_INFO_ACK, new MessageCallback(msg_CHAOS_INFO_ACK));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_CANCLE_APPLY_ACK, new MessageCallback(msg_CHAOS_CANCLE_APPLY_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_TIME_INFO_NTF, new MessageCallback(msg_CHAOS_TIME_INFO_NTF));        
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_BUY_TIMES_ACK, new MessageCallback(msg_CHAOS_BUY_TIMES_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_INFO_ACK, new MessageCallback(msg_CHAOS_INFO_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_CALCLE_APPLY_ACK, new MessageCallback(msg_CHAOS_CANCLE_APPLY_ACK));
 
         //角色进入场景
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_OTHER_APPEAR, new MessageCallback(msg_SCID_OTHER_APPEAR));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_OTHER_DISAPPEAR, new MessageCallback(msg_SCID_OTHER_DISAPPEAR));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_OTHER_UPDATE, new MessageCallback(msg_SCID_OTHER_UPDATE));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_OTHER_APPEAR, new MessageCallback(msg_SCID_OTHER_APPEAR));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_OTHER_DISAPPEAR, new MessageCallback(msg_SCID_OTHER_DISAPPEAR));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_OTHER_UPDATE, new MessageCallback(msg_SCID_OTHER_UPDATE));
 
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_MOVE, new MessageCallback(msg_SCID_MOVE));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.GSPKG_KICKOUT_NTF, new MessageCallback(msgGSPKG_KICKOUT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MOVE_SYNC_NTF, new MessageCallback(msg_SCID_MOVE));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.GSID_KICKOUT_NTF, new MessageCallback(msgGSPKG_KICKOUT_NTF));
 
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_PLAY_ANIMATION_NTF, new MessageCallback(msg_CHAOS_PLAY_ANIMATION_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_STOP_ANIMATION_NTF, new MessageCallback(msg_CHAOS_STOP_ANIMATION_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_PLAY_EFFECT_NTF, new MessageCallback(msg_CHAOS_PLAY_EFFECT_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_PLAY_HIT_EFFECT_NTF, new MessageCallback(msg_CHAOS_PLAY_HIT_EFFECT_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_PLAY_BUFF_EFFECT_NTF, new MessageCallback(msg_CHAOS_PLAY_BUFF_EFFECT_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_PLAY_AUDIO_NTF, new MessageCallback(msg_CHAOS_PLAY_AUDIO_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_SUMMON_BORN_NTF, new MessageCallback(msg_CHAOS_SUMMON_BORN_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_SUMMON_DEAD_NTF, new MessageCallback(msg_CHAOS_SUMMON_DEAD_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_DAMAGE_NTF, new MessageCallback(msg_CHAOS_DAMAGE_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_ADD_BUFF_CAST_ACTOR_NTF, new MessageCallback(msg_CHAOS_ADD_BUFF_CAST_ACTOR_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_REMOVE_BUFF_CAST_ACTOR_NTF, new MessageCallback(msg_CHAOS_REMOVE_BUFF_CAST_ACTOR_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_BASE_PRO_NTF, new MessageCallback(msg_CHAOS_BASE_PRO_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_TELEPORT_NTF, new MessageCallback(msg_CHAOS_TELEPORT_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_OPT_STATE_NTF, new MessageCallback(msg_CHAOS_OPT_STATE_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_OBJ_PRO_CHANGE_NTF, new MessageCallback(msg_CHAOS_OBJ_PRO_CHANGE_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_APPLY_ACK, new MessageCallback(msg_CHAOS_APPLY_ACK));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_SC_CHAOS_START_NTF, new MessageCallback(msg_SC_CHAOS_START_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_RESULT_NTF, new MessageCallback(msg_CHAOS_RESULT_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_KILL_NTF, new MessageCallback(msg_CHAOS_KILL_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_BATTLE_DATA_NTF, new MessageCallback(msg_CHAOS_BATTLE_DATA_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_RELIVE_ACK, new MessageCallback(msg_CHAOS_RELIVE_ACK));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_EAT_BUFF_ACK, new MessageCallback(msg_EAT_BUFF_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_PLAY_ANIMATION_NTF, new MessageCallback(msg_CHAOS_PLAY_ANIMATION_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_STOP_ANIMATION_NTF, new MessageCallback(msg_CHAOS_STOP_ANIMATION_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_PLAY_EFFECT_NTF, new MessageCallback(msg_CHAOS_PLAY_EFFECT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_PLAY_HIT_EFFECT_NTF, new MessageCallback(msg_CHAOS_PLAY_HIT_EFFECT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_PLAY_BUFF_EFFECT_NTF, new MessageCallback(msg_CHAOS_PLAY_BUFF_EFFECT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_PLAY_AUDIO_NTF, new MessageCallback(msg_CHAOS_PLAY_AUDIO_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_SUMMON_BORN_NTF, new MessageCallback(msg_CHAOS_SUMMON_BORN_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_SUMMON_DEAD_NTF, new MessageCallback(msg_CHAOS_SUMMON_DEAD_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_DAMAGE_NTF, new MessageCallback(msg_CHAOS_DAMAGE_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_ADD_BUFF_CAST_ACTOR_NTF, new MessageCallback(msg_CHAOS_ADD_BUFF_CAST_ACTOR_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_REMOVE_BUFF_CAST_ACTOR_NTF, new MessageCallback(msg_CHAOS_REMOVE_BUFF_CAST_ACTOR_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_BASE_PRO_NTF, new MessageCallback(msg_CHAOS_BASE_PRO_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_TELEPORT_NTF, new MessageCallback(msg_CHAOS_TELEPORT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_OPT_STATE_NTF, new MessageCallback(msg_CHAOS_OPT_STATE_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_OBJ_PRO_CHANGE_NTF, new MessageCallback(msg_CHAOS_OBJ_PRO_CHANGE_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_APPLY_ACK, new MessageCallback(msg_CHAOS_APPLY_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_START_NTF, new MessageCallback(msg_SC_CHAOS_START_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_RESULT_NTF, new MessageCallback(msg_CHAOS_RESULT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_KILL_NTF, new MessageCallback(msg_CHAOS_KILL_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_BATTLE_DATA_NTF, new MessageCallback(msg_CHAOS_BATTLE_DATA_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_RELIVE_ACK, new MessageCallback(msg_CHAOS_RELIVE_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_EAT_BUFF_ACK, new MessageCallback(msg_EAT_BUFF_ACK));
         
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_FRESH_BUFF_NTF, new MessageCallback(msg_CHAOS_FRESH_BUFF_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_ROBOT_NTF, new MessageCallback(msg_CHAOS_ROBOT_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_FRESH_BUFF_NTF, new MessageCallback(msg_FRESH_BUFF_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_CLIENT_INFO_REQ, new MessageCallback(msg_CHAOS_CLIENT_INFO_REQ));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_FRESH_BUFF_NTF, new MessageCallback(msg_CHAOS_FRESH_BUFF_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_ROBOT_NTF, new MessageCallback(msg_CHAOS_ROBOT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FRESH_BUFF_NTF, new MessageCallback(msg_FRESH_BUFF_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_CLIENT_INFO_REQ, new MessageCallback(msg_CHAOS_CLIENT_INFO_REQ));
 
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_OBJ_DISAPPEAR_FLAG_NTF, new MessageCallback(msg_OBJ_DISAPPEAR_FLAG_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_OBJ_DISAPPEAR_FLAG_NTF, new MessageCallback(msg_OBJ_DISAPPEAR_FLAG_NTF));
         
-		SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_SET_HAT_ACK,  new MessageCallback(msg_SCID_SET_HAT_ACK));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_SET_AVATAR_ACK, new MessageCallback(msg_SCID_SET_AVATAR_ACK));
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SET_HAT_ACK,  new MessageCallback(msg_SCID_SET_HAT_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SET_AVATAR_ACK, new MessageCallback(msg_SCID_SET_AVATAR_ACK));
         
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_MONSTER_APPEAR, new MessageCallback(msg_SCID_MONSTER_APPEAR));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_USE_SKILL_NTF, new MessageCallback(msg_SCID_USE_SKILL_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MONSTER_APPEAR, new MessageCallback(msg_SCID_MONSTER_APPEAR));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_USE_SKILL_NTF, new MessageCallback(msg_SCID_USE_SKILL_NTF));
         
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_CAMP_NTF, new MessageCallback(msg_SCID_CHAOS_CAMP_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_PET_APPEAR, new MessageCallback(msg_SCID_PET_APPEAR));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_CAMP_NTF, new MessageCallback(msg_SCID_CHAOS_CAMP_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_PET_APPEAR, new MessageCallback(msg_SCID_PET_APPEAR));
 
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_SOLO_APPLY_ACK, new MessageCallback(msg_SCID_SOLO_APPLY_ACK));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_SOLO_APPLY_NTF, new MessageCallback(msg_SCID_SOLO_APPLY_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_SOLO_REPLY_NTF, new MessageCallback(msg_SCID_SOLO_REPLY_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_SOLO_RESULT_NTF, new MessageCallback(msg_SCID_SOLO_RESULT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SOLO_APPLY_ACK, new MessageCallback(msg_SCID_SOLO_APPLY_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SOLO_APPLY_NTF, new MessageCallback(msg_SCID_SOLO_APPLY_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SOLO_REPLY_NTF, new MessageCallback(msg_SCID_SOLO_REPLY_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SOLO_RESULT_NTF, new MessageCallback(msg_SCID_SOLO_RESULT_NTF));
 
         // 角色头顶姓名板更改名字或头衔
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.GSPKG_CHANGEROLENAME_ACK, new MessageCallback(msg_GSPKG_CHANGEROLENAME_ACK));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.GSPKG_CHANGEROLENAME_NTF, new MessageCallback(msg_GSPKG_CHANGEROLENAME_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.GSID_CHANGEROLENAME_ACK, new MessageCallback(msg_GSPKG_CHANGEROLENAME_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.GSID_CHANGEROLENAME_NTF, new MessageCallback(msg_GSPKG_CHANGEROLENAME_NTF));
 
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SC_TITLE_USE_TITLE_ACK, new MessageCallback(msg_SC_TITLE_USE_TITLE_ACK));        
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_TITLE_TITLE_LIST_NTF, new MessageCallback(msg_SCID_TITLE_TITLE_LIST_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_UPTATEROLETITLE_NTF, new MessageCallback(msg_SCID_UPTATEROLETITLE_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHANGEROLETITLE_NTF, new MessageCallback(msg_SCID_CHANGEROLETITLE_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_TITLE_INSTALL_ACK, new MessageCallback(msg_SC_TITLE_USE_TITLE_ACK));        
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_TITLE_TITLE_LIST_NTF, new MessageCallback(msg_SCID_TITLE_TITLE_LIST_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_TITLE_UPDATE_NTF, new MessageCallback(msg_SCID_UPTATEROLETITLE_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_TITLE_BROADCAST_NTF, new MessageCallback(msg_SCID_CHANGEROLETITLE_NTF));
 
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_SUMMON_APPEAR, new MessageCallback(msg_SCID_SUMMON_APPEAR));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.CSSCID_CHAOS_REBIRTH_SUMMON_NTF, new MessageCallback(msg_CSSCID_CHAOS_REBIRTH_SUMMON_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_POS_NTF, new MessageCallback(msg_SCID_CHAOS_POS_NTF));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_CHAOS_RECONNECT_NTF, new MessageCallback(msg_SCID_CHAOS_RECONNECT_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SUMMON_APPEAR, new MessageCallback(msg_SCID_SUMMON_APPEAR));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_REBIRTH_SUMMON_NTF, new MessageCallback(msg_CSSCID_CHAOS_REBIRTH_SUMMON_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_POS_NTF, new MessageCallback(msg_SCID_CHAOS_POS_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CHAOS_RECONNECT_NTF, new MessageCallback(msg_SCID_CHAOS_RECONNECT_NTF));
 
         //version check
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_RESOURCE_VERSION_NTF, new MessageCallback(msg_SCID_RESOURCE_VERSION_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_RESOURCE_VERSION_NTF, new MessageCallback(msg_SCID_RESOURCE_VERSION_NTF));
 
         //Open-Lab Rewards
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SC_OL_GET_REWARDS_ACK,             new MessageCallback(msg_SC_OL_GET_RESOURCE_REWARDS_ACK));
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SCID_OL_EXPREWARD_INFO_ACK,           new MessageCallback(msg_SCID_OL_EXPREWARD_INFO_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_OL_GET_REWARDS_ACK,             new MessageCallback(msg_SC_OL_GET_RESOURCE_REWARDS_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_OL_REWARDS_INFO_ACK,           new MessageCallback(msg_SCID_OL_EXPREWARD_INFO_ACK));
 
         //Recommend
-        SDNetGlobal.setCallBackFunc((int)REASON_ID.SC_RECOMMEND_INFO_ACK, new MessageCallback(msg_SC_RECOMMEND_INFO_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_RECOMMEND_INFO_ACK, new MessageCallback(msg_SC_RECOMMEND_INFO_ACK));
         return true;
     }
 
@@ -956,7 +956,7 @@ public class sdActorMsg : UnityEngine.Object
                     msg_SCID_MOVE_BEGIN(refMsg);
                     break;
                 }
-            case (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_STOP:
+            case (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_INSTANT:
                 {
                     msg_SCID_MOVE_BEGIN(refMsg);
                     break;
@@ -1690,17 +1690,17 @@ public class sdActorMsg : UnityEngine.Object
         for (int i = 0; i < refMSG.m_Count; ++i)
         {
             int enumValue = refMSG.m_PropertyEnum[i];
-            if (enumValue == (int)EUnitProp.HP)
+            if (enumValue == (int)HeaderProto.EProperty.PROPERTY_HP)
             {
                 cur = refMSG.m_PropertyData[i];
             }
-            else if (enumValue == (int)EUnitProp.MAX_HP)
+            else if (enumValue == (int)HeaderProto.EProperty.PROPERTY_MaxHP)
             {
                 max = refMSG.m_PropertyData[i];
             }
             // Only HP and SP are written back; other fields in the message are ignored for these
             // actor types.
-            if (enumValue == (int)EUnitProp.HP || enumValue == (int)EUnitProp.SP)
+            if (enumValue == (int)HeaderProto.EProperty.PROPERTY_HP || enumValue == (int)HeaderProto.EProperty.PROPERTY_SP)
             {
                 int realValue = refMSG.m_PropertyData[i];
                 if (actor.Property != null)
@@ -1739,7 +1739,7 @@ public class sdActorMsg : UnityEngine.Object
                 actor.MotionController.enabled = true;
                 // Damage messages for the main character are accepted again once its first
                 // property sync lands.
-                SDNetGlobal.RemoveIgnoreMsg((int)REASON_ID.SCID_CHAOS_DAMAGE_NTF);
+                SDNetGlobal.RemoveIgnoreMsg((int)CliProto.EN_CliProto_MessageID.CSSCID_CHAOS_DAMAGE_NTF);
             }
             else if (actor.GetType() == typeof(sdOtherPVPChar))
             {
@@ -2408,7 +2408,7 @@ public class sdActorMsg : UnityEngine.Object
             }
             // HP damage to an invincible receiver is never sent, so other clients do not show
             // damage that did not land.
-            if (receiver.CheckDebuffState(ECreatureActionState.CREATURE_ACTION_STATE_UNBEAT) && dr.DamageEffect == ESkillEffect.SE_HP_DAMAGE)
+            if (receiver.CheckDebuffState(ECreatureActionState.CREATURE_ACTION_STATE_UNBEAT) && dr.DamageEffect == ESkillEffect.SKILL_EFFECT_DAMAGE_HP)
             {
                 return;
             }
@@ -2571,7 +2571,7 @@ public class sdActorMsg : UnityEngine.Object
             }
             receiver = (sdGameActor)userdata[1];
         }
-        if (receiver.CheckDebuffState(ECreatureActionState.CREATURE_ACTION_STATE_UNBEAT) && dr.DamageEffect == ESkillEffect.SE_HP_DAMAGE)
+        if (receiver.CheckDebuffState(ECreatureActionState.CREATURE_ACTION_STATE_UNBEAT) && dr.DamageEffect == ESkillEffect.SKILL_EFFECT_DAMAGE_HP)
         {
             return;
         }
@@ -3059,7 +3059,7 @@ public class sdActorMsg : UnityEngine.Object
                 sdGameLevel.instance.tuiTuLogic.AllSceneBuff.Clear();
                 sdGameLevel.instance.tuiTuLogic.GetallSceneBuffUid().Clear();
             }
-            else if (type == (ECHaosBuffFreshType.ECHaosBuffFreshType_Create))
+            else if (type == (ECHaosBuffFreshType.ECHaosBuffFreshType_Born))
             {
                 ResLoadParams param = new ResLoadParams();
                 param.pos = ServerPos2Client(refMSG.m_Buffs[i].m_Position);
@@ -4002,7 +4002,7 @@ public class sdActorMsg : UnityEngine.Object
                 if (roleInfoTable != null)
                     Singleton<sdGlobalDatabase>.Instance.mainChar.RemoveBuff((int)roleInfoTable["buffID"]);
 
-                sdRoleTitleWnd_1 wndScr = Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd_1>();
+                sdRoleTitleWnd wndScr = Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd>();
                 if (wndScr != null)
                 {
                     sdGlobalDatabase.Instance.mainChar.TitleID = -1;
@@ -4062,7 +4062,7 @@ public class sdActorMsg : UnityEngine.Object
 
             if (Singleton<sdUICharacter>.Instance.roleTitleWnd != null)
             {
-                sdRoleTitleWnd_1 wndScr = Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd_1>();
+                sdRoleTitleWnd wndScr = Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd>();
                 sdGlobalDatabase.Instance.mainChar.TitleID = titleID;
                 Singleton<sdRoleTitleMgr>.Instance.curUsedId = titleID;
                 wndScr.MarkObtRoleTitle(true);
@@ -4412,7 +4412,7 @@ public class sdActorMsg : UnityEngine.Object
 
         if (refMSG.m_Result == 0)//success
         {
-            if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGETOLREWARDTYPE_EXP)//exp OK
+            if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreeExp)//exp OK
             {
                 if (Singleton<ResourceRetrieveMsg>.Instance.m_Exp > 0)
                 {
@@ -4433,7 +4433,7 @@ public class sdActorMsg : UnityEngine.Object
                     }
                 }
             }
-            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGETOLREWARDTYPE_FREEREPUTE)//free reputaion OK
+            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreePVP)//free reputaion OK
             {
                 if (Singleton<ResourceRetrieveMsg>.Instance.m_FreeRepute > 0)
                 {
@@ -4454,7 +4454,7 @@ public class sdActorMsg : UnityEngine.Object
                     }
                 }
             }
-            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGETOLREWARDTYPE_FREEPT)//Free SoulStone OK
+            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreePT)//Free SoulStone OK
             {
                 //判断免费魂晶获取数量是否 > 0
                 if ((Singleton<ResourceRetrieveMsg>.Instance.m_PTFreeReward1 > 0) && (Singleton<ResourceRetrieveMsg>.Instance.m_PTFreeReward2 > 0))
@@ -4478,7 +4478,7 @@ public class sdActorMsg : UnityEngine.Object
                     }
                 }
             }
-            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGETOLREWARDTYPE_BUYREPUTE)//diamond get reputaion OK
+            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_BuyPVP)//diamond get reputaion OK
             {
                 if (Singleton<ResourceRetrieveMsg>.Instance.m_BuyRepute > 0)
                 {
@@ -4504,7 +4504,7 @@ public class sdActorMsg : UnityEngine.Object
                     }
                 }
             }
-            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGETOLREWARDTYPE_BUYPT)//diamond get petstone OK
+            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_BuyPT)//diamond get petstone OK
             {
                 //判断购买的魂晶获取数量是否 > 0
                 if ((Singleton<ResourceRetrieveMsg>.Instance.m_PTBuyReward1 > 0) && (Singleton<ResourceRetrieveMsg>.Instance.m_PTBuyReward2 > 0))
@@ -4533,7 +4533,7 @@ public class sdActorMsg : UnityEngine.Object
                     }
                 }
             }
-            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGETOLREWARDTYPE_ALLFREE)//all free OK
+            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreeAll)//all free OK
             {
                 int type_num = Singleton<ResourceRetrieveMsg>.Instance.m_NumOfItems;
                 int ShowNum = Singleton<ResourceRetrieveMsg>.Instance.GetFreeIconNums();
@@ -4588,7 +4588,7 @@ public class sdActorMsg : UnityEngine.Object
                     }
                 }
             }
-            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGETOLREWARDTYPE_ALLDIAMOND)//all diamond OK
+            else if (refMSG.m_Type == (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_BuyAll)//all diamond OK
             {
                 int type_num = Singleton<ResourceRetrieveMsg>.Instance.m_NumOfItems;
                 int ShowNum = Singleton<ResourceRetrieveMsg>.Instance.GetDiamondIconNums();

@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 using System.Text;
 
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// Recovery in checker must finish before a new purchase can start. Native results come back as

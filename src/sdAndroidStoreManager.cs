@@ -1,5 +1,5 @@
 using System;
-using CliProto;
+using static CliProto;
 using UnityEngine;
 
 /// <summary>

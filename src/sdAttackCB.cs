@@ -1,5 +1,3 @@
-using SDNetWork;
-using NetBuff;
 
 /// <summary>
 /// Melee callback base whose defaults do nothing. OnHit returns 0 unless overridden.

@@ -1,9 +1,8 @@
 using System;
 using System.Text;
 using UnityEngine;
-using proto;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 public class sdBattleWnd : MonoBehaviour
 {

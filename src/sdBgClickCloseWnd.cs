@@ -34,7 +34,7 @@ public class sdBgClickCloseWnd : MonoBehaviour {
             if(parentWnd != null)
             {
                 // An emOpenType value not handled in this branch leaves the window open.
-                if(emOpenType == emWndAnmType.wndAni_HideWndImm)
+                if(emOpenType == emWndAnmType.wndAni_None)
                 {
                     parentWnd.SetActive(false);
                 }
@@ -159,7 +159,7 @@ public class sdBgClickCloseWnd : MonoBehaviour {
             // are not handled here and leave the window shown.
             if (parentWnd != null)
             {
-                if (emOpenType == emWndAnmType.wndAni_HideWndImm)
+                if (emOpenType == emWndAnmType.wndAni_None)
                 {
                     parentWnd.SetActive(false);
                 }

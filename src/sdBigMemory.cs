@@ -182,7 +182,7 @@ public class sdBigMemory : MonoBehaviour
         {
             if(sdChatControl.m_ChatBigPanel != null)
             {
-                sdChatBigPanel_1 kChatBigPanel = sdChatControl.m_ChatBigPanel.GetComponent<sdChatBigPanel_1>();
+                sdChatBigPanel kChatBigPanel = sdChatControl.m_ChatBigPanel.GetComponent<sdChatBigPanel>();
                 if(kChatBigPanel != null)
                 {
                     kChatBigPanel.DestoryLinkObj();

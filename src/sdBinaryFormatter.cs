@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
-using HeaderProto;
+using static HeaderProto;
 using UnityEngine;
 using Object = System.Object;
 

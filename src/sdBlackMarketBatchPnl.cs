@@ -1,6 +1,4 @@
-using Common.Utils;
-using HeaderProto;
-using sdEventSystem;
+using static HeaderProto;
 using UnityEngine;
 
 /// <summary>

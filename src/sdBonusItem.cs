@@ -1,12 +1,5 @@
 using System;
-using Net;
-using ProtoTable;
 using UnityEngine;
-using Module.Log;
-using GameClient;
-using Protocol;
-using CSProtocol;
-using Scripts.UI;
 
     /// <summary>
     /// In a default instance, uid is 0 and fromName is null.

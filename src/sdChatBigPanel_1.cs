@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using HeaderProto;
-public class sdChatBigPanel_1 : MonoBehaviour
+using static HeaderProto;
+public class sdChatBigPanel : MonoBehaviour
 {
     public GameObject m_preWnd;
 
@@ -244,7 +244,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
 
     void OnSendChat()
     {
-        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSMSG)//当前聊天为系统消息
+        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSTEM)//当前聊天为系统消息
         {
             Singleton<sdUICharacter>.Instance.ShowMsgLine("此頻道僅供查看系統消息,不可發言！", Color.yellow, 0, false);
             return;
@@ -558,7 +558,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
                     // The wait shown to the player is truncated. For example, with the last world
                     // send at 100 s and now at 112 s, time is 12 and the message reports (int)(30
                     // - 12) = 18 seconds.
-                    float time = UnityEngine.Time.time - sdChatBigPanel_1.sendTime_World;
+                    float time = UnityEngine.Time.time - sdChatBigPanel.sendTime_World;
                     if (time < 30)
                     {
                         Singleton<sdUICharacter>.Instance.ShowMsgLine(string.Format(sdConfDataMgr.Instance().GetShowStr("ChatTime"),
@@ -570,7 +570,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
                 //场景频道时间间隔判断
                 if (sendChatInfo.channelType == (byte)EChatType.CHAT_TYPE_SCENE)
                 {
-                    float time = UnityEngine.Time.time - sdChatBigPanel_1.sendTime_Scene;
+                    float time = UnityEngine.Time.time - sdChatBigPanel.sendTime_Scene;
                     if (time < 5)
                     {
                         Singleton<sdUICharacter>.Instance.ShowMsgLine(string.Format(sdConfDataMgr.Instance().GetShowStr("ChatTime"),
@@ -590,7 +590,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
                     {
                         // For GMs, a message starting with '@' is sent on the system channel
                         // rather than the one selected.
-                        sendChatInfo.channelType = (byte)EChatType.CHAT_TYPE_SYSMSG;
+                        sendChatInfo.channelType = (byte)EChatType.CHAT_TYPE_SYSTEM;
                         sdChatMsg.SendChat(sendChatInfo);
                     }
                     else
@@ -617,9 +617,9 @@ public class sdChatBigPanel_1 : MonoBehaviour
 
             //第一次说话也算
             if (sendChatInfo.channelType == (byte)EChatType.CHAT_TYPE_WORLD)
-                sdChatBigPanel_1.sendTime_World = UnityEngine.Time.time;
+                sdChatBigPanel.sendTime_World = UnityEngine.Time.time;
             else if (sendChatInfo.channelType == (byte)EChatType.CHAT_TYPE_SCENE)
-                sdChatBigPanel_1.sendTime_Scene = UnityEngine.Time.time;
+                sdChatBigPanel.sendTime_Scene = UnityEngine.Time.time;
         }
     }
 
@@ -686,7 +686,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
     //显示链接面板
     public void OnShowLinkWnd()
     {
-        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSMSG)
+        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSTEM)
         {
             Singleton<sdUICharacter>.Instance.ShowMsgLine("不能在系統頻道發送消息！", MSGCOLOR.Yellow);
             return;
@@ -714,7 +714,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
 
     public void OnClickEmBtn()
     {
-        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSMSG)
+        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSTEM)
         {
             Singleton<sdUICharacter>.Instance.ShowMsgLine("不能在系統頻道發送消息！", MSGCOLOR.Yellow);
             return;
@@ -866,7 +866,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
 
     public void OnPreBtnClick()
     {
-        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSMSG)
+        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSTEM)
         {
             Singleton<sdUICharacter>.Instance.ShowMsgLine("系統頻道不支持切換歷史消息！", MSGCOLOR.Yellow);
             return;
@@ -935,7 +935,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
             sysHint.SetActive(false);
         }
 
-        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSMSG)       //系统频道
+        if (Singleton<sdChatMgr>.Instance.curChatType == EChatType.CHAT_TYPE_SYSTEM)       //系统频道
         {
             //chatType显示图片设置
             if (chatType != null)
@@ -1589,7 +1589,7 @@ public class sdChatBigPanel_1 : MonoBehaviour
                     return;
                 }
                 else if (Singleton<WebAPI>.Instance.myMsgType != WebAPI.MsgType.Coming
-                    && Singleton<WebAPI>.Instance.myMsgType != WebAPI.MsgType.Null)
+                    && Singleton<WebAPI>.Instance.myMsgType != WebAPI.MsgType.None)
                 {
                     Singleton<WebAPI>.Instance.QuitKeFu();
                 }

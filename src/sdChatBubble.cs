@@ -1,5 +1,4 @@
 using UnityEngine;
-using CSProtocol;
 
 /// <summary>
 /// Bubble over this object; its window is loaded on the first SetInfo and reused by later calls.

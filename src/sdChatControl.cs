@@ -1,13 +1,5 @@
 using UnityEngine;
 
-//界面类型
-public enum EChatPanelType
-{
-    chatSmallPanel,
-    chatMiddlePanel,
-    chatBigPanel,
-};
-
 //聊天控件
 public class sdChatControl : Singleton<sdChatControl>
 {

@@ -1,4 +1,3 @@
-using CliProto;
 using System;
 using System.Collections;
 using System.Collections.Generic;

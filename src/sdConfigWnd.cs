@@ -1,4 +1,4 @@
-using CliProto;
+using static CliProto;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

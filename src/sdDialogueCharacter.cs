@@ -1,4 +1,3 @@
-using Mono.Xml;
 using System.Collections;
 using UnityEngine;
 

@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// 封魔塔消息处理
@@ -29,14 +29,14 @@ public class sdFmTowerMsg:UnityEngine.Object
 	{
 		SDGlobal.Log("sdFmTowerMsg.init");
 		
-		SDNetGlobal.setCallBackFunc((int)CliProto.MSG.MSG_SC_FMTOWER_INFO_ACK,				            msg_SC_FMTOWER_INFO_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.MSG.MSG_SC_FMTOWER_OPENLEVEL_ACK,			            msg_SC_FMTOWER_OPENLEVEL_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.MSG.MSG_SC_FMTOWER_ENTERLEVEL_ACK,			        msg_SC_FMTOWER_ENTERLEVEL_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.MSG.MSG_SC_FMTOWER_RESULT_ACK,					    msg_SC_FMTOWER_RESULT_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.MSG.MSG_SC_FMTOWER_FRESH_ACK,					        msg_SC_FMTOWER_FRESH_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.MSG.MSG_SC_FMTOWER_BUY_TIME_ACK,					    msg_SC_FMTOWER_BUY_TIME_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.MSG.MSG_SC_FMTOWER_STEP_NEXT_ACK,					    msg_SC_FMTOWER_STEP_NEXT_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.MSG.MSG_SC_FMTOWER_UNLOCK_ACK,					    msg_SC_FMTOWER_UNLOCK_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_INFO_ACK,				            msg_SC_FMTOWER_INFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_OPENLEVEL_ACK,			            msg_SC_FMTOWER_OPENLEVEL_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_ENTERLEVEL_ACK,			        msg_SC_FMTOWER_ENTERLEVEL_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_RESULT_ACK,					    msg_SC_FMTOWER_RESULT_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_FRESH_ACK,					        msg_SC_FMTOWER_FRESH_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_BUY_TIME_ACK,					    msg_SC_FMTOWER_BUY_TIME_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_STEP_NEXT_ACK,					    msg_SC_FMTOWER_STEP_NEXT_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_UNLOCK_ACK,					    msg_SC_FMTOWER_UNLOCK_ACK);
 		
 		return true;
 	}
@@ -77,7 +77,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 	/// <param name='msg'>
 	/// Message.
 	/// </param>
-	private static void msg_SC_FMTOWER_INFO_ACK(int iMsgID, ref CliProto.CMessage msg)
+	private static void msg_SC_FMTOWER_INFO_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_FMTOWER_INFO_ACK	refMsg	= (CliProto.SC_FMTOWER_INFO_ACK)msg;
 		
@@ -89,7 +89,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 		// When the info arrives on a box floor that already has kills, the client advances
 		// straight away. This keeps the player from stopping on a box that has already been
 		// handled.
-		if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_BOX && sdFmTowerManager.Instance.m_CurKillCount > 0 )
+		if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Treasure && sdFmTowerManager.Instance.m_CurKillCount > 0 )
 		{
 			Send_CS_FMTOWER_STEP_NEXT_REQ();
 		}
@@ -132,7 +132,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 	/// Msgs the C_ FMTOWE r_ OPENLEVE l_ A.
 	/// 服务器返回的打开关卡请求
 	/// </summary>
-	private static void msg_SC_FMTOWER_OPENLEVEL_ACK(int iMsgID, ref CliProto.CMessage msg)
+	private static void msg_SC_FMTOWER_OPENLEVEL_ACK(int iMsgID, ref CMessage msg)
 	{
 		sdUILoading.ActiveSmallLoadingUI(false);
 		
@@ -142,12 +142,12 @@ public class sdFmTowerMsg:UnityEngine.Object
 		{
 			sdFmTowerManager.Instance.SetFmTowerCurBattleInfo(refMsg.m_Cur);
 			
-			if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_GUANKA )
+			if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Battle )
 			{
 				sdUIFmTowerControl.Instance.ActiveFmTowerKillWnd(null);
 				sdFmTowerManager.Instance.FmTowerGetKillerDataReq();
 			}
-			else if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_BUFF )
+			else if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Buff )
 			{
 				if( sdUIFmTowerControl.m_UIFmTowerWnd != null )
 				{
@@ -165,7 +165,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 					}
 				}
 			}
-			else if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_BOX )
+			else if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Treasure )
 			{
 				sdUIFmTowerControl.Instance.ActiveFmTowerBoxWnd(null);
 			}
@@ -190,7 +190,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 		sdUILoading.ActiveSmallLoadingUI(true);
 		
 		//设置开启宝箱的状态
-		if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_BOX )
+		if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Treasure )
 		{
 			bOpenBoxing		= true;
 		}
@@ -202,13 +202,13 @@ public class sdFmTowerMsg:UnityEngine.Object
 	/// Msgs the C_ FMTOWE r_ ENTERLEVE l_ A.
 	/// 服务器响应进入关卡请求
 	/// </summary>
-	private static void msg_SC_FMTOWER_ENTERLEVEL_ACK(int iMsgID, ref CliProto.CMessage msg)
+	private static void msg_SC_FMTOWER_ENTERLEVEL_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_FMTOWER_ENTERLEVEL_ACK		refMsg			= (CliProto.SC_FMTOWER_ENTERLEVEL_ACK)msg;
 		
 		if( refMsg.m_Result == 0 )
 		{
-			if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_GUANKA )
+			if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Battle )
 			{
 				// A sweep result is requested directly, with no scene load. An ordinary entry
 				// switches to the tower scene, and its result is sent after the battle.
@@ -273,7 +273,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 		// Unlike the other requests, this one waits for MSG_SC_FMTOWER_RESULT_ACK.
 		SDNetGlobal.SendMessageWaitRecv( 
 			msg, 
-			(int)CliProto.MSG.MSG_SC_FMTOWER_RESULT_ACK	);
+			(int)CliProto.EN_CliProto_MessageID.SCID_FMTOWER_RESULT_ACK	);
 
 		sdUILoading.ActiveSmallLoadingUI(true);
 		
@@ -284,7 +284,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 	/// Msgs the C_ FMTOWE r_ RESUL t_ A.
 	/// 服务器响应通关结果请求
 	/// </summary>
-	private static void msg_SC_FMTOWER_RESULT_ACK(int iMsgID, ref CliProto.CMessage msg)
+	private static void msg_SC_FMTOWER_RESULT_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_FMTOWER_RESULT_ACK		refMsg			= (CliProto.SC_FMTOWER_RESULT_ACK)msg;
 		
@@ -294,7 +294,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 
 			sdFmTowerManager.Instance.m_fastkill_cost_level = refMsg.m_MoenySDCurCount;
 			
-			if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_GUANKA )
+			if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Battle )
 			{
 				
 				// m_IsSaoDang values 2 and 3 mark a sweep. msg_SC_FMTOWER_STEP_NEXT_ACK sends 2
@@ -437,7 +437,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 					Send_CS_FMTOWER_STEP_NEXT_REQ();
 				}
 			}
-			else if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_BUFF )  //如果是BUFF的关卡，继续下一关卡
+			else if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Buff )  //如果是BUFF的关卡，继续下一关卡
 			{
 				msgList.Clear();
 				// iNeedStar and iBuffID are static values that the UI fills in before the buff
@@ -458,7 +458,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 				
 				Send_CS_FMTOWER_STEP_NEXT_REQ();
 			}
-			else if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_BOX )  //如果是宝箱的关卡，刷新宝箱界面
+			else if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Treasure )  //如果是宝箱的关卡，刷新宝箱界面
 			{
 				msgList.Clear();
 				if( sdUIFmTowerControl.m_UIFmTowerWnd != null && sdUIFmTowerControl.m_UIFmTowerBoxWnd != null )
@@ -638,7 +638,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 	/// Msgs the C_ FMTOWE r_ FRES h_ A.
 	/// 服务器响应重置封魔塔请求
 	/// </summary>
-	private static void msg_SC_FMTOWER_FRESH_ACK(int iMsgID, ref CliProto.CMessage msg)
+	private static void msg_SC_FMTOWER_FRESH_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_FMTOWER_FRESH_ACK		refMsg			= (CliProto.SC_FMTOWER_FRESH_ACK)msg;
 		
@@ -672,7 +672,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 	/// Msgs the C_ FMTOWE r_ BU y_ TIM e_ A.
 	/// 服务器响应购买重置封魔塔次数
 	/// </summary>
-	private static void msg_SC_FMTOWER_BUY_TIME_ACK(int iMsgID, ref CliProto.CMessage msg)
+	private static void msg_SC_FMTOWER_BUY_TIME_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_FMTOWER_BUY_TIME_ACK		refMsg			= (CliProto.SC_FMTOWER_BUY_TIME_ACK)msg;
 		
@@ -713,7 +713,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 	/// Msgs the C_ FMTOWE r_ UNLOC k_ A.
 	/// 服务器响应重新选择对手请求
 	/// </summary>
-	private static void msg_SC_FMTOWER_UNLOCK_ACK(int iMsgID, ref CliProto.CMessage msg)
+	private static void msg_SC_FMTOWER_UNLOCK_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_FMTOWER_UNLOCK_ACK		refMsg			= (CliProto.SC_FMTOWER_UNLOCK_ACK)msg;
 		
@@ -754,7 +754,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 		return true;
 	}
 	
-	private static void msg_SC_FMTOWER_STEP_NEXT_ACK(int iMsgID, ref CliProto.CMessage msg)
+	private static void msg_SC_FMTOWER_STEP_NEXT_ACK(int iMsgID, ref CMessage msg)
 	{
 		sdUILoading.ActiveSmallLoadingUI(false);
 		
@@ -781,7 +781,7 @@ public class sdFmTowerMsg:UnityEngine.Object
 			
 			// Arriving on a buff floor clears the buff list and hides the icon for the buff that
 			// is currently held.
-			if( sdFmTowerManager.Instance.m_CurTowerType == sdFmTowerManager.FM_TOWER_TYPE_BUFF )
+			if( sdFmTowerManager.Instance.m_CurTowerType == (int)HeaderProto.EFMTowerType.EFMTowerType_Buff )
 			{
 				sdFmTowerManager.Instance.m_BuffList.Clear();
 				

@@ -156,7 +156,7 @@ public class sdGuildBossBtn : MonoBehaviour
                             // m_Count must not exceed the array length.
                             for (int i = 0; i < gbs.bossServerItem.m_Count; i++)
                             {
-                                HeaderProto.SGuildDragonAttender p = gbs.bossServerItem.m_Participants[i];
+                                HeaderProto.SBossParticipant p = gbs.bossServerItem.m_Participants[i];
                                 if (p.m_RoleDBID == dbid)
                                 {
                                     iAttackCount = p.m_AttackCount;

@@ -153,7 +153,7 @@ public class sdGuildBossCard : MonoBehaviour
             int iAttackCount = 0;
             for (int i = 0; i < bossServerItem.m_Count; i++)
             {
-                HeaderProto.SGuildDragonAttender p = bossServerItem.m_Participants[i];
+                HeaderProto.SBossParticipant p = bossServerItem.m_Participants[i];
                 if (p.m_RoleDBID == dbid)
                 {
                     iAttackCount = p.m_AttackCount;

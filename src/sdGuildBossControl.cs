@@ -1,5 +1,4 @@
 using UnityEngine;
-using CustomCharacter;
 using System;
 
 /// <summary>

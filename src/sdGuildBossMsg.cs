@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// Static message layer for guild boss fights: handlers are registered once by init and run on
@@ -18,15 +18,15 @@ public class sdGuildBossMsg : UnityEngine.Object
 		SDGlobal.Log("sdGuildBossMsg.init");
 
 		//4-2-92
-		SDNetGlobal.setCallBackFunc((int)Definition.CliToCenter.SC_GUILD_BOSSES_NTF, msg_SC_GUILD_BOSSES_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_BOSSES_NTF, msg_SC_GUILD_BOSSES_NTF);
 		//4-2-93
-		SDNetGlobal.setCallBackFunc((int)Definition.CliToCenter.SC_GUILD_BOSS_NTF, msg_SC_GUILD_BOSS_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_BOSS_NTF, msg_SC_GUILD_BOSS_NTF);
 		//4-2-95
-		SDNetGlobal.setCallBackFunc((int)Definition.CliToCenter.SC_GUILD_BOSS_OPEN_ACK, msg_SC_GUILD_BOSS_OPEN_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_BOSS_OPEN_ACK, msg_SC_GUILD_BOSS_OPEN_ACK);
 		//4-2-97
-		SDNetGlobal.setCallBackFunc((int)Definition.CliToCenter.SC_GUILD_BOSS_ENTER_ACK, msg_SC_GUILD_BOSS_ENTER_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_BOSS_ENTER_ACK, msg_SC_GUILD_BOSS_ENTER_ACK);
 		//4-2-99
-		SDNetGlobal.setCallBackFunc((int)Definition.CliToCenter.SC_GUILD_BOSS_RESULT_ACK, msg_SC_GUILD_BOSS_RESULT_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_BOSS_RESULT_ACK, msg_SC_GUILD_BOSS_RESULT_ACK);
 
 
 		return true;
@@ -271,7 +271,7 @@ public class sdGuildBossMsg : UnityEngine.Object
 		sdActGameMsg.SetPetDrugUseTimes(ref kSendMsg.m_Req.m_UseItem);
 		// The request waits for SC_GUILD_BOSS_RESULT_ACK; StopPK follows the send, so this fight's
 		// damage is read before the battle is stopped.
-		SDNetGlobal.SendMessageWaitRecv(kSendMsg, (int)Definition.CliToCenter.SC_GUILD_BOSS_RESULT_ACK);
+		SDNetGlobal.SendMessageWaitRecv(kSendMsg, (int)CliProto.EN_CliProto_MessageID.SCID_GUILD_BOSS_RESULT_ACK);
 
 		sdGuildBossMgr.Instance.StopPK();
 		return true;

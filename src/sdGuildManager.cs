@@ -3,7 +3,7 @@ using System.Text;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// 公会管理器

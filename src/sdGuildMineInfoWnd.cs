@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using HeaderProto;
+using static HeaderProto;
 
 public class sdGuildMineInfoWnd : MonoBehaviour
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using HeaderProto;
 
 /// <summary>
 /// One slot in the guild mine list. It shows a single mine of one type as empty, being mined or

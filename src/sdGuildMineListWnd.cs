@@ -1,5 +1,4 @@
 using UnityEngine;
-using HeaderProto;
 
 /// <summary>
 /// The paged list of one mine type, with the player's own mines, the guild contribution, and raid

@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 public class sdGuildMineMgr : Singleton<sdGuildMineMgr> {
     // 秘境数据

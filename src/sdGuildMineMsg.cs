@@ -1,8 +1,7 @@
 using UnityEngine;
 using System;
 using System.Text;
-using ProtoBuf;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Static-only message hub for the guild mine feature. It registers the server callbacks and holds
@@ -38,21 +37,21 @@ public class sdGuildMineMsg : UnityEngine.Object
 
         // Each server message id is bound to its handler here. A reply whose id is not registered
         // gets no handler from this class, and the small loading UI would stay up.
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_MINE_LIST_NTF, msg_SC_GUILD_MINE_LIST_NTF);                //矿脉列表推送
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_MINE_UPDATE_NTF, msg_SC_GUILD_MINE_UPDATE_NTF);            //更新一个矿脉信息
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_PICK_MINE_ACK, msg_SC_GUILD_PICK_MINE_ACK);              //派遣防守战魂响应
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_GAIN_MINE_ACK, msg_SC_GUILD_GAIN_MINE_ACK);                //收获资源响应
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_MINE_LIST_NTF, msg_SC_GUILD_MINE_LIST_NTF);                //矿脉列表推送
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_MINE_UPDATE_NTF, msg_SC_GUILD_MINE_UPDATE_NTF);            //更新一个矿脉信息
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PICK_MINE_ACK, msg_SC_GUILD_PICK_MINE_ACK);              //派遣防守战魂响应
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_GAIN_MINE_ACK, msg_SC_GUILD_GAIN_MINE_ACK);                //收获资源响应
 
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_TROOP_PET_ACK, msg_SC_GUILD_TROOP_PET_ACK);
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_RETREAT_PET_ACK, msg_SC_GUILD_RETREAT_PET_ACK);
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_SEARCH_ENEMY_ACK, msg_SC_GUILD_SEARCH_ENEMY_ACK);			//搜索敌人响应
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_PIRATE_MINE_ACK, msg_SC_GUILD_PIRATE_MINE_ACK);			//掠夺矿脉响应
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_PIRATE_MINE_RESULT_NTF, msg_SC_GUILD_PIRATE_MINE_RESULT_NTF);//掠夺矿脉结果通知
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_PIRATE_MINE_BUY_TIMES_ACK, msg_SC_GUILD_PIRATE_MINE_BUY_TIMES_ACK);//掠夺购买次数响应
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_MAP_BUY_TIMES_NTF, msg_SC_GUILD_MAP_BUY_TIMES_NTF);			//矿脉掠夺、购买次数通知
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_GET_MINE_LOG_NTF, msg_SC_GUILD_GET_MINE_LOG_NTF);			//矿脉日志列表响应
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_MINE_BLACK_LIST_ACK, msg_SC_GUILD_MINE_BLACK_LIST_ACK);     //公会复仇黑名单响应
-        SDNetGlobal.setCallBackFunc((int)ProtoIndexDef.SC_GUILD_MINE_Detail_ACK, msg_SC_GUILD_MINE_Detail_ACK);            //公会矿脉攻略响应
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_TROOP_PET_ACK, msg_SC_GUILD_TROOP_PET_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_RETREAT_PET_ACK, msg_SC_GUILD_RETREAT_PET_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_SEARCH_ENEMY_ACK, msg_SC_GUILD_SEARCH_ENEMY_ACK);			//搜索敌人响应
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PIRATE_MINE_ACK, msg_SC_GUILD_PIRATE_MINE_ACK);			//掠夺矿脉响应
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PIRATE_MINE_RESULT_NTF, msg_SC_GUILD_PIRATE_MINE_RESULT_NTF);//掠夺矿脉结果通知
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PIRATE_MINE_BUY_TIMES_ACK, msg_SC_GUILD_PIRATE_MINE_BUY_TIMES_ACK);//掠夺购买次数响应
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_MAP_BUY_TIMES_NTF, msg_SC_GUILD_MAP_BUY_TIMES_NTF);			//矿脉掠夺、购买次数通知
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_GET_MINE_LOG_NTF, msg_SC_GUILD_GET_MINE_LOG_NTF);			//矿脉日志列表响应
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_MINE_BLACK_LIST_ACK, msg_SC_GUILD_MINE_BLACK_LIST_ACK);     //公会复仇黑名单响应
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_MINE_DETAIL_ACK, msg_SC_GUILD_MINE_Detail_ACK);            //公会矿脉攻略响应
 
         return true;
     }
@@ -857,7 +856,7 @@ public class sdGuildMineMsg : UnityEngine.Object
 
                 // This send waits for SC_GUILD_PIRATE_MINE_RESULT_NTF specifically, not for a
                 // matching ACK.
-                SDNetGlobal.SendMessageWaitRecv(kMsg, (Int32)ProtoIndexDef.SC_GUILD_PIRATE_MINE_RESULT_NTF);
+                SDNetGlobal.SendMessageWaitRecv(kMsg, (Int32)CliProto.EN_CliProto_MessageID.SCID_GUILD_PIRATE_MINE_RESULT_NTF);
                 sdUILoading.ActiveSmallLoadingUI(true, 60);
             }
         }

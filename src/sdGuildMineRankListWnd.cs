@@ -1,5 +1,5 @@
-using HeaderProto;
-using CliProto;using UnityEngine;
+using static HeaderProto;
+using static CliProto;using UnityEngine;
 using System.Collections.Generic;
 using System;
 

@@ -1,6 +1,6 @@
 using System;
-using HeaderProto;
-using CliProto;
+using static HeaderProto;
+using static CliProto;
 using System.Text;
 using UnityEngine;
 
@@ -17,54 +17,54 @@ public class sdGuildMsg : UnityEngine.Object {
 	/// </summary>
 	public static bool init() {
 		SDGlobal.Log("sdGuildMsg.init");
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_LIST_ACK, msg_SC_GUILD_LIST_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_ENTER_ACK, msg_SC_GUILD_ENTER_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_LEAVE_ACK, msg_SC_GUILD_LEAVE_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_BASEINFO_ACK, msg_SC_GUILD_BASEINFO_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_LOG_ACK, msg_SC_GUILD_LOG_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_LIST_ACK, msg_SC_GUILD_LIST_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_ENTER_ACK, msg_SC_GUILD_ENTER_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_LEAVE_ACK, msg_SC_GUILD_LEAVE_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_BASEINFO_ACK, msg_SC_GUILD_BASEINFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_LOG_ACK, msg_SC_GUILD_LOG_ACK);
 		
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_DETAIL_ACK, msg_SC_GUILD_DETAIL_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_ENTERLIST_ACK, msg_SC_GUILD_ENTERLIST_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_ENTER_ACCEPT_ACK, msg_SC_GUILD_ENTER_ACCEPT_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_ENTER_CLEAR_ACK, msg_SC_GUILD_ENTER_CLEAR_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_DETAIL_ACK, msg_SC_GUILD_DETAIL_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_ENTERLIST_ACK, msg_SC_GUILD_ENTERLIST_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_ENTER_ACCEPT_ACK, msg_SC_GUILD_ENTER_ACCEPT_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_ENTER_CLEAR_ACK, msg_SC_GUILD_ENTER_CLEAR_ACK);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_CREATE_ACK, msg_SCID_GUILD_CREATE_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_SEARCH_ACK, msg_SCID_GUILD_SEARCH_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_CHANGE_NOTICE_ACK, msg_SCID_GUILD_CHANGE_NOTICE_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_CREATE_ACK, msg_SCID_GUILD_CREATE_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_SEARCH_ACK, msg_SCID_GUILD_SEARCH_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_CHANGE_NOTICE_ACK, msg_SCID_GUILD_CHANGE_NOTICE_ACK);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_PRAY_INFO_ACK, msg_SCID_GUILD_PRAY_INFO_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_PRAY_ACK, msg_SCID_GUILD_PRAY_ACK); 
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PRAY_INFO_ACK, msg_SCID_GUILD_PRAY_INFO_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PRAY_ACK, msg_SCID_GUILD_PRAY_ACK); 
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_CHANGE_AIM_ACK, msg_SCID_GUILD_CHANGE_AIM_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_CHANGE_AIM_ACK, msg_SCID_GUILD_CHANGE_AIM_ACK);
 
-        SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_ROLE_INF_ACK, msg_SCID_ROLE_INF_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_SET_POSITION_ACK, msg_SCID_GUILD_SET_POSITION_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_KICKOUT_ACK, msg_SCID_GUILD_KICKOUT_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_ROLE_INF_ACK, msg_SCID_ROLE_INF_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_SET_POSITION_ACK, msg_SCID_GUILD_SET_POSITION_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_KICKOUT_ACK, msg_SCID_GUILD_KICKOUT_ACK);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_PRESIDENT_IMPEACH_ACK, msg_SCID_GUILD_PRESIDENT_IMPEACH_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PRESIDENT_IMPEACH_ACK, msg_SCID_GUILD_PRESIDENT_IMPEACH_ACK);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_PARTIES_NTF, msg_SCID_GUILD_PARTIES_NTF);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_PARTY_NTF, msg_SCID_GUILD_PARTY_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PARTIES_NTF, msg_SCID_GUILD_PARTIES_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PARTY_NTF, msg_SCID_GUILD_PARTY_NTF);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_PARTY_OPEN_ACK, msg_SCID_GUILD_PARTY_OPEN_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_PARTY_ENTER_ACK, msg_SCID_GUILD_PARTY_ENTER_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_PARTY_ADDSAUCE_ACK, msg_SCID_GUILD_PARTY_ADDSAUCE_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PARTY_OPEN_ACK, msg_SCID_GUILD_PARTY_OPEN_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PARTY_ENTER_ACK, msg_SCID_GUILD_PARTY_ENTER_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_PARTY_ADDSAUCE_ACK, msg_SCID_GUILD_PARTY_ADDSAUCE_ACK);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_DAY_ACTIVITY_ACK, msg_SCID_GUILD_DAY_ACTIVITY_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_DAY_ACTIVITY_GIFT_ACK, msg_SCID_GUILD_DAY_ACTIVITY_GIFT_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_DAY_ACTIVITY_ACK, msg_SCID_GUILD_DAY_ACTIVITY_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_DAY_ACTIVITY_GIFT_ACK, msg_SCID_GUILD_DAY_ACTIVITY_GIFT_ACK);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_TECH_ACK, msg_SCID_GUILD_TECH_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_TECH_UP_ACK, msg_SCID_GUILD_TECH_UP_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_TECH_ACK, msg_SCID_GUILD_TECH_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_TECH_UP_ACK, msg_SCID_GUILD_TECH_UP_ACK);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_SELF_INFO, msg_SCID_GUILD_SELF_INFO);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_SELF_INFO, msg_SCID_GUILD_SELF_INFO);
 
 		
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_QUICKADD_ACK, msg_SCID_GUILD_QUICKADD_ACK);
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_GUILD_QUICKADD_REQ, msg_SCID_GUILD_QUICKADD_REQ);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_QUICKADD_ACK, msg_SCID_GUILD_QUICKADD_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_QUICKADD_REQ, msg_SCID_GUILD_QUICKADD_REQ);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_REDPOINT_NTF, msg_SCID_REDPOINT_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_REDPOINT_NTF, msg_SCID_REDPOINT_NTF);
 
-		SDNetGlobal.setCallBackFunc((int)SceneProto.EMsgID.SCID_TEAM2_LIST_ACK,msg_SCID_TEAM2_LIST_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_TEAM2_LIST_ACK,msg_SCID_TEAM2_LIST_ACK);
 		return true;
 	}
 
@@ -265,7 +265,7 @@ public class sdGuildMsg : UnityEngine.Object {
         {
 			// Requests from the treasure-tower killer ranking only feed that manager and open no
 			// role tip window.
-			if(ack.m_Ack.m_ReqType == (int)ERankType.RankType_TowerOfTreasureKiller)
+			if(ack.m_Ack.m_ReqType == (int)ERankType.RANKTYPE_FMTOWER)
 			{
 				Singleton<sdFmTowerManager>.Instance.SetFmTowerKillerList(ack.m_Ack.m_Info);
 				return;

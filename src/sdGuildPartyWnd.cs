@@ -268,7 +268,7 @@ public class sdGuildPartyWnd : MonoBehaviour {
         // Hosting needs character level 30; below that only a message is shown.
         if(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level < 30)
         {
-            Singleton<sdUICharacter>.Instance.ShowMsgLine("角色等級達到30級才能舉辦大餐！", sdWndBase.MSGCOLOR.Yellow);
+            Singleton<sdUICharacter>.Instance.ShowMsgLine("角色等級達到30級才能舉辦大餐！", MSGCOLOR.Yellow);
 
             return;
         }
@@ -294,7 +294,7 @@ public class sdGuildPartyWnd : MonoBehaviour {
         {
             if (Singleton<sdGuildManager>.Instance.m_lstParty[k].bIn && k != nIndex)
             {
-                Singleton<sdUICharacter>.Instance.ShowMsgLine("您已經參加其他宴會！", sdWndBase.MSGCOLOR.Yellow);
+                Singleton<sdUICharacter>.Instance.ShowMsgLine("您已經參加其他宴會！", MSGCOLOR.Yellow);
                 return;
             }
         }

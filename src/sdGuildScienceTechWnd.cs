@@ -1,7 +1,7 @@
 using UnityEngine;
 
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// Guild technology window: lists the guild's techs of one category as a horizontal row of cards

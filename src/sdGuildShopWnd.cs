@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// Guild shop window: shows the guild or guild-war shop's goods, prices and purchase limits, and

@@ -127,7 +127,7 @@ public class sdGuildWorldBossMgr :Singleton<sdGuildWorldBossMgr> {
 			
 			int	iStatus	= Singleton<sdGuildWorldBossMgr>.Instance.m_GuildWorldBossInfo.m_Status;
 			
-			if(iStatus==(int)GuildWorldBossStatus.GW_Continue)
+			if(iStatus==(int)HeaderProto.GUILD_WORLD_BOSS_STATUS_TYPE.GUILD_WORLD_BOSS_STATUS_TYPE_BEGIN)
 			{
 				// A rank above zero means the player has already attacked this boss, so the
 				// reminder is cleared.

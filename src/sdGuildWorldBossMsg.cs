@@ -1,8 +1,8 @@
 using UnityEngine;
 using System;
-using CliProto;
+using static CliProto;
 using System.Text;
-using HeaderProto;
+using static HeaderProto;
 
 
 public class sdGuildWorldBossMsg : UnityEngine.Object
@@ -19,13 +19,13 @@ public class sdGuildWorldBossMsg : UnityEngine.Object
 	public static bool init()
 	{	
 		SDGlobal.Log("sdGuildWorldBossMsg.init");
-		SDNetGlobal.setCallBackFunc((int)CliProto.Pt.SC_GUILD_WB_INFO_REFRESH_ACK,	 msg_SC_GUILD_WB_INFO_REFRESH_ACK);	
-		SDNetGlobal.setCallBackFunc((int)CliProto.Pt.SC_GUILD_WB_ADD_BUF_ACK,		 msg_SC_GUILD_WB_ADD_BUF_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.Pt.SC_GUILD_WB_KILLED_NTF,		 msg_SC_GUILD_WB_KILLED_NTF);
-		SDNetGlobal.setCallBackFunc((int)CliProto.Pt.SC_GUILD_WB_RUN_NTF,			 msg_SC_GUILD_WB_RUN_NTF);
-		SDNetGlobal.setCallBackFunc((int)CliProto.Pt.SC_GUILD_WB_ENTER_ACK,		 msg_SC_GUILD_WB_ENTER_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.Pt.SC_GUILD_WB_RESULT_ACK,		 msg_SC_GUILD_WB_RESULT_ACK);
-		SDNetGlobal.setCallBackFunc((int)CliProto.Pt.SC_GUILD_WB_GUILD_ATKLIST_ACK, msg_SC_GUILD_WB_GUILD_ATKLIST_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_WB_INFO_REFRESH_ACK,	 msg_SC_GUILD_WB_INFO_REFRESH_ACK);	
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_WB_ADD_BUF_ACK,		 msg_SC_GUILD_WB_ADD_BUF_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_WB_KILLED_NTF,		 msg_SC_GUILD_WB_KILLED_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_WB_RUN_NTF,			 msg_SC_GUILD_WB_RUN_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_WB_ENTER_ACK,		 msg_SC_GUILD_WB_ENTER_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_WB_RESULT_ACK,		 msg_SC_GUILD_WB_RESULT_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GUILD_WB_GUILD_ATKLIST_ACK, msg_SC_GUILD_WB_GUILD_ATKLIST_ACK);
 		
 		return true;
 	}
@@ -245,7 +245,7 @@ public class sdGuildWorldBossMsg : UnityEngine.Object
 			sdActGameMsg.SetPetDrugUseTimes (ref kMsg.m_UseItem);			
 			// This send waits for SC_GUILD_WB_RESULT_ACK, unlike the other requests here, which
 			// only show the small loading indicator.
-			SDNetGlobal.SendMessageWaitRecv (kMsg, (int)Pt.SC_GUILD_WB_RESULT_ACK);
+			SDNetGlobal.SendMessageWaitRecv (kMsg, (int)CliProto.EN_CliProto_MessageID.SCID_GUILD_WB_RESULT_ACK);
 
             // Enemies are frozen only after the result has been sent, so no further damage lands
             // once the reported damage is fixed.

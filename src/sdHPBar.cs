@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Protocol;
 using System;
 
-public class sdHPBar : MonoBehaviour { 
+public class sdHPBar_1 : MonoBehaviour { 
 	private static int texSize = 256;
 	private static int[] texcoord = new int[] {
 		42,118,30,23,//高手

@@ -42,7 +42,7 @@ public class sdLinkItem : MonoBehaviour
 
     void OnClick()
     {
-        if (linkType == sdLinkType.None)
+        if (linkType == sdLinkType.Disabled)
             return;
 
         switch (linkType)

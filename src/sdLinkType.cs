@@ -1,17 +1,6 @@
 using System;
-using Engine.Utility;
-using Engine;
-using Engine.Helper;
-using CSProtocol;
-using Protocol;
-using Module.Log;
-using ProtoTable;
-using Scripts.UI;
-using Module.Pool;
 using UnityEngine;
 using System.Text;
-using GameClient;
-using UI.CrossServerPvp;
 
     /// <summary>
     /// ChatItemClick Type.

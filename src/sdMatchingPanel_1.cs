@@ -1,5 +1,5 @@
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 using System.Text;
 
 public class sdMatchingPanel_1 : MonoBehaviour {

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 
-using CliProto;
+using static CliProto;
 
-using HeaderProto;
+using static HeaderProto;
 
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 using UnityEngine;
 
 
@@ -23,9 +23,9 @@ public class sdMysteryShopMsg : UnityEngine.Object
         // IDs.
         SDGlobal.Log("sdMysteryshopmsg.init");
 
-        SDNetGlobal.setCallBackFunc((int)MessageDefine.SCID_COMMON_SHOP_NTF, msg_SCID_COMMON_SHOP_NTF);
-        SDNetGlobal.setCallBackFunc((int)MessageDefine.SCID_COMMON_SHOP_GOODS_ACK, msg_SCID_COMMON_SHOP_GOODS_ACK);
-        SDNetGlobal.setCallBackFunc((int)MessageDefine.SCID_COMMON_SHOP_BUY_ACK, msg_SCID_COMMON_SHOP_BUY_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_COMMON_SHOP_NTF, msg_SCID_COMMON_SHOP_NTF);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_COMMON_SHOP_GOODS_ACK, msg_SCID_COMMON_SHOP_GOODS_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_COMMON_SHOP_BUY_ACK, msg_SCID_COMMON_SHOP_BUY_ACK);
         return true;
     }
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-using CliProto;
 
-using HeaderProto;
 
 /// <summary>
 /// Plays the opening sequence. Step 1 shows the title sprites until 1.5 s, step 2 waits until 3 s,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Xml.Serialization;
-using CliProto;
 
 /// <summary>
 /// Handles every button in the treasure-hunt windows. One script is shared by all of them, and it

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Xml.Serialization;
-using CliProto;
 
 /// <summary>
 /// Cave tab button. m_iCaveID must match a treasure-hole config ID.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using CliProto;
+using static CliProto;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using HeaderProto;
-using CliProto;
+using static HeaderProto;
+using static CliProto;
 using UnityEngine;
 
 /// <summary>
@@ -20,10 +20,10 @@ public class sdOfflineAwardMsg : UnityEngine.Object
     {
         SDGlobal.Log("sdOfflineAwardMsg.init");
 
-        SDNetGlobal.setCallBackFunc((int)MessageDefine.SCID_PT_TREASURE_INFO_ACK, msg_SC_PT_TREASURE_INFO_ACK);
-        SDNetGlobal.setCallBackFunc((int)MessageDefine.SCID_PT_TREASURE_START_ACK, msg_SC_PT_TREASURE_START_ACK);
-        SDNetGlobal.setCallBackFunc((int)MessageDefine.SCID_PT_TREASURE_RESULT_ACK, msg_SC_PT_TREASURE_RESULT_ACK);
-        SDNetGlobal.setCallBackFunc((int)MessageDefine.SCID_PT_TREASURE_GET_FORTUNE_ACK, msg_SC_PT_TREASURE_GET_FORTUNE_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_PT_TREASURE_INFO_ACK, msg_SC_PT_TREASURE_INFO_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_PT_TREASURE_START_ACK, msg_SC_PT_TREASURE_START_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_PT_TREASURE_RESULT_ACK, msg_SC_PT_TREASURE_RESULT_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_PT_TREASURE_GET_FORTUNE_ACK, msg_SC_PT_TREASURE_GET_FORTUNE_ACK);
 
         return true;
     }

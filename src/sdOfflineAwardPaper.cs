@@ -1,5 +1,5 @@
 using UnityEngine;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// Button for one treasure map; m_iMapID is set per button in the scene, and the sprite names below

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CliProto;
 
 /// <summary>
 /// Card for one pet slot. m_uuDBID holds the pet's database ID; 0 means a hidden slot and all bits

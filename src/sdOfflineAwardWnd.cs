@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// One line of the expedition log and the time after which it may be shown.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using skillInfo;
-using HeaderProto;
+using static HeaderProto;
 
 public class sdPTManager : Singleton<sdPTManager>
 {   

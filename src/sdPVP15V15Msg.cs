@@ -1,8 +1,7 @@
 using UnityEngine;
 using System;
-using Games.Events;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 /// <summary>
 /// Handles every 15v15 arena message; init must run once before any handler here can fire.
@@ -53,7 +52,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		SDNetGlobal.SendMessage(smg);
 	}
 
-	private static void msg_SC_15V15_INFO_ACK(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SC_15V15_INFO_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_INFO_ACK info = (CliProto.SC_15V15_INFO_ACK)msg;
 		sdUILoading.ActiveSmallLoadingUI(false);
@@ -77,7 +76,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		SDNetGlobal.SendMessage(smg);
 	}
 
-	private static void msg_SC_15V15_APPLY_ACK(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SC_15V15_APPLY_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_APPLY_ACK info = (CliProto.SC_15V15_APPLY_ACK)msg;
 		sdUILoading.ActiveSmallLoadingUI(false);
@@ -103,7 +102,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
         SDNetGlobal.SendMessage(smg);
     }
 
-    private static void msg_SC_15V15_CANCEL_ACK(int iMsgID, ref CSProto.CMessage msg)
+    private static void msg_SC_15V15_CANCEL_ACK(int iMsgID, ref CMessage msg)
     {
         CliProto.SC_15V15_CANCEL_ACK info = (CliProto.SC_15V15_CANCEL_ACK)msg;
 		sdUILoading.ActiveSmallLoadingUI(false);
@@ -117,7 +116,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
         }
     }
 
-	private static void msg_SC_15V15_MATCH_NTF(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SC_15V15_MATCH_NTF(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_MATCH_NTF info = (CliProto.SC_15V15_MATCH_NTF)msg;
 
@@ -141,7 +140,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
         return true;
     }
 
-	private static void msg_SCID_15V15_REWARD_ACK(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SCID_15V15_REWARD_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_REWARD_ACK info = (CliProto.SC_15V15_REWARD_ACK)msg;
 
@@ -224,7 +223,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		
 	}
 
-	private static void msg_SCID_15V15_RESOURCE_INFO_NTF(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SCID_15V15_RESOURCE_INFO_NTF(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_RESOURCE_INFO_NTF info = (CliProto.SC_15V15_RESOURCE_INFO_NTF)msg;
 		// Keeps the whole message; the kill update below writes into this same object, so it must
@@ -242,7 +241,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		}
 	}
 	
-	private static void msg_SCID_15V15_KILL_RESOURCE_NTF(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SCID_15V15_KILL_RESOURCE_NTF(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_KILL_RESOURCE_NTF info = (CliProto.SC_15V15_KILL_RESOURCE_NTF)msg;
 		// Overwrites only resources and kills, keeping every other field from the last full info.
@@ -272,7 +271,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		return true;
 	}
 
-	private static void msg_SCID_15V15_RELIVE_ACK(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SCID_15V15_RELIVE_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_RELIVE_ACK info = (CliProto.SC_15V15_RELIVE_ACK)msg;
 		if(info.m_Result == 0) //復活成功
@@ -281,7 +280,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		}
 	}
 
-	private static void msg_SCID_15V15_RESULT_NTF(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SCID_15V15_RESULT_NTF(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_RESULT_NTF info = (CliProto.SC_15V15_RESULT_NTF)msg;
 
@@ -399,7 +398,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		return true;
 	}
 
-	private static void msg_SCID_15V15_BUY_BUFF_ACK(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SCID_15V15_BUY_BUFF_ACK(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_BUY_BUFF_ACK info = (CliProto.SC_15V15_BUY_BUFF_ACK)msg;
 		if(info.m_Result == 0)
@@ -418,7 +417,7 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		}
 	}
 
-	private static void msg_SCID_15V15_BUY_BUFF_NTF(int iMsgID, ref CSProto.CMessage msg)
+	private static void msg_SCID_15V15_BUY_BUFF_NTF(int iMsgID, ref CMessage msg)
 	{
 		CliProto.SC_15V15_BUY_BUFF_NTF info = (CliProto.SC_15V15_BUY_BUFF_NTF)msg;
 		// The server sends the full list, so the local one is rebuilt from empty.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Games.Events;
-using CliProto;
 
 /// <summary>
 /// Registers itself in the first empty capture-point slot; with all slots full it is not recorded.

@@ -1,5 +1,5 @@
 using UnityEngine;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// End-of-match window: shows the result effect, then after m_fEndTime the score and rewards, then

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CliProto;
+using static CliProto;
 
 public class sdPVP15V15SmallMap : MonoBehaviour {
 

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
-using CliProto;
-using Games.Item;
-using HeaderProto;
-using SDK;
+using static CliProto;
+using static HeaderProto;
 using UnityEngine;
 
 /// <summary>

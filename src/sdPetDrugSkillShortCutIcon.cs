@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol.SkillProto;
 
 class sdPetDrugSkillShortCutIcon : sdShortCutIcon
 {

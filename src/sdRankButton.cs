@@ -17,8 +17,3 @@ public class sdRankButton : MonoBehaviour
         }
     }
 }
-public class JobAtlasInfo
-{
-    public string jobname;
-    public UISprite sprite;
-}

@@ -32,8 +32,8 @@ public class sdRefereeAwardItem : MonoBehaviour {
 	public void ReflashItem(RefereeType type,int index)
 	{
 		m_ItemType = type;
-		// Type_NULL or index -1 marks an unused slot, and the row is hidden.
-		if(type == RefereeType.Type_NULL || index == -1)
+		// Type_None or index -1 marks an unused slot, and the row is hidden.
+		if(type == RefereeType.Type_None || index == -1)
 		{
 			gameObject.SetActive(false);
 		}

@@ -1,4 +1,4 @@
-using HeaderProto;
+using static HeaderProto;
 using System.Collections;
 using System.Text;
 using UnityEngine;

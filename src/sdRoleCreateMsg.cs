@@ -1,8 +1,5 @@
 using System;
 using UnityEngine;
-using Ldr;
-using CliProto;
-using HeaderProto;
 
 public class sdRoleCreateMsg : UnityEngine.Object
 {

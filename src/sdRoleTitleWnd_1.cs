@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Display component for one title row. TitleState is 0 for not earned, 1 for earned and 2 for the
 /// title currently worn. TitleType 0, 1 and 2 pick the time rule used by GetTimeTypeInfo and by the
-/// countdown in sdRoleTitleWnd_1.
+/// countdown in sdRoleTitleWnd.
 /// </summary>
 public class sdUIRoleTitleIcon : MonoBehaviour
 {
@@ -266,7 +266,7 @@ public class sdUIRoleTitleIcon : MonoBehaviour
 /// Title window. It keeps pools of earned and unearned row objects keyed 0..n-1 and fills them from
 /// sdRoleTitleMgr's lists.
 /// </summary>
-public class sdRoleTitleWnd_1 : MonoBehaviour
+public class sdRoleTitleWnd : MonoBehaviour
 {
     public GameObject m_RoleTitleInfo;
     public GameObject m_RoleTitleFtr;

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using sdActor;
-using sdBag; 
 
 /// <summary>
 /// Character window. One live instance is reachable through Instance; it drives the bag, equipment,

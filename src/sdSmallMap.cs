@@ -1,5 +1,5 @@
 using UnityEngine;
-using CliProto;
+using static CliProto;
 using System.Collections.Generic;
 
 public class sdSmallMap  : MonoBehaviour

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using PztLib;
 
 /// <summary>
 /// One script serves every button in the panel; each instance branches on its GameObject name, so

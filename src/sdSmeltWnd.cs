@@ -1,8 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using GCCliProto;
 using System.Collections.Generic;
-using HeaderProto;
+using static HeaderProto;
 using System;
 
 /// <summary>

@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
-using CliProto;
-using SPack;
-using ProtoObject;
-using Sphere.Plugging.StoryDrama;
-using CommonMessage;
+using static CliProto;
 
 /// <summary>
 /// Routes the constellation server replies to local state and windows, and builds the outgoing
@@ -29,14 +25,14 @@ public class sdStarArrayMsg:Singleton<sdStarArrayMsg>
     {
         SDGlobal.Log("starArray.init");
 
-        SDNetGlobal.setCallBackFunc((int)ActiveCode.SC_LEARN_STAR_HOLE_ACK,new MessageCallback(msg_SC_LEARN_STAR_HOLE_ACK));
-        SDNetGlobal.setCallBackFunc((int)ActiveCode.SC_REPLACE_STAR_SAP_ACK, new MessageCallback(msg_SC_REPLACE_STAR_SAP_ACK));
-        SDNetGlobal.setCallBackFunc((int)ActiveCode.SC_REFRESH_STAR_SAP_ACK, new MessageCallback(msg_SC_REFRESH_STAR_SAP_ACK));
-        SDNetGlobal.setCallBackFunc((int)ActiveCode.SC_PUSH_PET2STAR_ACK, new MessageCallback(msg_SC_PUSH_PET2STAR_ACK));
-        SDNetGlobal.setCallBackFunc((int)ActiveCode.SC_STAR_LIST_NTF, new MessageCallback(msg_SC_STAR_LIST_NTF));
-        SDNetGlobal.setCallBackFunc((int)ActiveCode.SC_OPEN_STAR_ACK, new MessageCallback(msg_SC_OPEN_STAR_ACK));
-        SDNetGlobal.setCallBackFunc((int)ActiveCode.SC_OPEN_STAR_HOLE_ACK, new MessageCallback(msg_SC_OPEN_STAR_HOLE_ACK));
-        SDNetGlobal.setCallBackFunc((int)ActiveCode.SC_SET_STAR_ACK, new MessageCallback(msg_SC_SET_STAR_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEARN_STAR_HOLE_ACK,new MessageCallback(msg_SC_LEARN_STAR_HOLE_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_REPLACE_STAR_SAP_ACK, new MessageCallback(msg_SC_REPLACE_STAR_SAP_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_REFRESH_STAR_SAP_ACK, new MessageCallback(msg_SC_REFRESH_STAR_SAP_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_PUSH_PET2STAR_ACK, new MessageCallback(msg_SC_PUSH_PET2STAR_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_STAR_LIST_NTF, new MessageCallback(msg_SC_STAR_LIST_NTF));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_OPEN_STAR_ACK, new MessageCallback(msg_SC_OPEN_STAR_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_OPEN_STAR_HOLE_ACK, new MessageCallback(msg_SC_OPEN_STAR_HOLE_ACK));
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SET_STAR_ACK, new MessageCallback(msg_SC_SET_STAR_ACK));
         return true;
     }
     public void SendActiveStarArrayMsg(bool active)

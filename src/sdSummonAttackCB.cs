@@ -1,4 +1,4 @@
-using HeaderProto;
+using static HeaderProto;
 
 public class sdSummonAttackCB : sdAttackCB
 {

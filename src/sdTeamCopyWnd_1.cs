@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Dungeon group window: picks a dungeon, builds or shows the current team, lists online friends or
@@ -154,7 +154,7 @@ public class sdTeamCopyWnd_1 : MonoBehaviour
             sdChatMgr.Instance.OnPveChat();
         }
 
-        if (Singleton<sdTeamMgr>.Instance.CreateTeamType == EDSTeamSceneType.EDSTeamSceneType_Normal)
+        if (Singleton<sdTeamMgr>.Instance.CreateTeamType == EDSTeamSceneType.EDSTeamSceneType_PVE)
         {
             ticketIcon.spriteName = "menpiao0";
             ticketNum.text = Singleton<sdTeamMgr>.Instance.Ticket.ToString();
@@ -279,7 +279,7 @@ public class sdTeamCopyWnd_1 : MonoBehaviour
             // The tip compares the ticket type matching the team type against the dungeon's cost
             // and shows a warning when short.
             int needCount = int.Parse(info["CostItemCount"].ToString());
-            if (Singleton<sdTeamMgr>.Instance.CreateTeamType == EDSTeamSceneType.EDSTeamSceneType_Normal)
+            if (Singleton<sdTeamMgr>.Instance.CreateTeamType == EDSTeamSceneType.EDSTeamSceneType_PVE)
             {
                 if (Singleton<sdTeamMgr>.Instance.Ticket < needCount)
                 {

@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using CliProto;
+using static CliProto;
 using System.Collections;
-using HeaderProto;
-using Games.Mission;
+using static HeaderProto;
 /// <summary>
 /// 客户端队伍管理
 /// </summary>

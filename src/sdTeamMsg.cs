@@ -2,8 +2,8 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 public class sdTeamMsg : UnityEngine.Object
 {
@@ -15,57 +15,57 @@ public class sdTeamMsg : UnityEngine.Object
 	{
 		SDGlobal.Log("sdTeamMsg.init");
 
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_ENTER_NTF, msg_SCID_TEAM_ENTER_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_BROADCAST_NTF, msg_SCID_TEAM_BROADCAST_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_LEAVE_NTF, msg_SCID_TEAM_LEAVE_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_STARTGAME_NTF, msg_SCID_TEAM_STARTGAME_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_INVITE_NTF, msg_SCID_TEAM_INVITE_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_KILL_NTF, msg_SCID_TEAM_KILL_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_ENGGAME_NTF, msg_SCID_TEAM_ENGGAME_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_ENGGAME_DROP_NTF, msg_SCID_TEAM_ENGGAME_DROP_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_SELF_NTF, msg_SCID_TEAM_SELF_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_INVITE_ACK, msg_SCID_TEAM_INVITE_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_ENTER_NTF, msg_SCID_TEAM_ENTER_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_BROADCAST_NTF, msg_SCID_TEAM_BROADCAST_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_LEAVE_NTF, msg_SCID_TEAM_LEAVE_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_STARTGAME_NTF, msg_SCID_TEAM_STARTGAME_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_INVITE_NTF, msg_SCID_TEAM_INVITE_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_KILL_NTF, msg_SCID_TEAM_KILL_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_ENGGAME_NTF, msg_SCID_TEAM_ENGGAME_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_ENGGAME_DROP_NTF, msg_SCID_TEAM_ENGGAME_DROP_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_SELF_NTF, msg_SCID_TEAM_SELF_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_INVITE_ACK, msg_SCID_TEAM_INVITE_ACK );
 
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_3V3_RESULT_NTF, msg_SCID_3V3_RESULT_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_3V3_INFO_ACK, msg_SCID_3V3_INFO_ACK );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_3V3_REWARD_ACK, msg_SCID_3V3_REWARD_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_3V3_RESULT_NTF, msg_SCID_3V3_RESULT_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_3V3_INFO_ACK, msg_SCID_3V3_INFO_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_3V3_REWARD_ACK, msg_SCID_3V3_REWARD_ACK );
 
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_CAMP_MATCH_NTF, msg_SCID_CAMP_MATCH_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_STARTMATCH_NTF, msg_SCID_TEAM_STARTMATCH_NTF );
-		SDNetGlobal.setCallBackFunc((int)SCPROTOCOL.SCID_LEAVE_CHAOS_SCENE_NTF, msg_SCID_LEAVE_CHAOS_SCENE_NTF);
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_CAMP_MATCH_NTF, msg_SCID_CAMP_MATCH_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_STARTMATCH_NTF, msg_SCID_TEAM_STARTMATCH_NTF );
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEAVE_CHAOS_SCENE_NTF, msg_SCID_LEAVE_CHAOS_SCENE_NTF);
 
 		//1.5需求新增
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_CREATE_ACK, msg_SCID_TEAM_CREATE_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_CREATE_ACK, msg_SCID_TEAM_CREATE_ACK );
 
 		// 1v1相关
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_1V1_APPLY_ACK, msg_SCID_1V1_APPLY_ACK );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_1V1_CANCEL_ACK, msg_SCID_1V1_CANCEL_ACK );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_1V1_RESULT_NTF, msg_SCID_1V1_RESULT_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_1V1_INFO_ACK, msg_SCID_1V1_INFO_ACK );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_1V1_REWARD_ACK, msg_SCID_1V1_REWARD_ACK );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_1V1_LEAVE_GAME_ACK, msg_SCID_1V1_LEAVE_GAME_ACK );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_1V1_MATCH_NTF, msg_SCID_1V1_MATCH_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_1V1_APPLY_ACK, msg_SCID_1V1_APPLY_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_1V1_CANCEL_ACK, msg_SCID_1V1_CANCEL_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_1V1_RESULT_NTF, msg_SCID_1V1_RESULT_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_1V1_INFO_ACK, msg_SCID_1V1_INFO_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_1V1_REWARD_ACK, msg_SCID_1V1_REWARD_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_1V1_LEAVE_GAME_ACK, msg_SCID_1V1_LEAVE_GAME_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_1V1_MATCH_NTF, msg_SCID_1V1_MATCH_NTF );
 		// 5V5相关
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_5V5_RESULT_NTF, msg_SCID_5V5_RESULT_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_5V5_DATA_NTF, msg_SCID_5V5_DATA_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_5V5_EVENT_NTF, msg_SCID_5V5_EVENT_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_MATCH_NTF, msg_SCID_TEAM_MATCH_NTF );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_5V5_CAMP_FLAG_NTF, msg_SCID_5V5_CAMP_FLAG_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_5V5_RESULT_NTF, msg_SCID_5V5_RESULT_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_5V5_DATA_NTF, msg_SCID_5V5_DATA_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_5V5_EVENT_NTF, msg_SCID_5V5_EVENT_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_MATCH_NTF, msg_SCID_TEAM_MATCH_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_5V5_CAMP_FLAG_NTF, msg_SCID_5V5_CAMP_FLAG_NTF );
 
-		SDNetGlobal.setCallBackFunc((int)SCPROTOCOL.SCID_CROSS_PVPRESULT_NTF, msg_SCID_CROSS_PVPRESULT_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_CROSS_PVPRESULT_NTF, msg_SCID_CROSS_PVPRESULT_NTF);
 
 		// 组队竞技场排行榜
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_CH_RANK_ACK, msg_SCID_TEAM_CH_RANK_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_CH_RANK_ACK, msg_SCID_TEAM_CH_RANK_ACK );
 
 		// 组队竞技场买鼓舞(时间)
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_CH_BUY_TIME_ACK, msg_SCID_TEAM_CH_BUY_TIME_ACK );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_CH_BUY_TIME_NTF, msg_SCID_TEAM_CH_BUY_TIME_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_CH_BUY_TIME_ACK, msg_SCID_TEAM_CH_BUY_TIME_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_CH_BUY_TIME_NTF, msg_SCID_TEAM_CH_BUY_TIME_NTF );
 
 		// 组队竞技场买鼓舞(buff)
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_CH_BUY_BUFF_ACK, msg_SCID_TEAM_CH_BUY_BUFF_ACK );
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_CH_BUY_BUFF_NTF, msg_SCID_TEAM_CH_BUY_BUFF_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_CH_BUY_BUFF_ACK, msg_SCID_TEAM_CH_BUY_BUFF_ACK );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_CH_BUY_BUFF_NTF, msg_SCID_TEAM_CH_BUY_BUFF_NTF );
 		// 组队竞技场击杀首领广播
-		SDNetGlobal.setCallBackFunc( (int)SCPROTOCOL.SCID_TEAM_CH_BOSS_KILL_NTF, msg_SCID_TEAM_CH_BOSS_KILL_NTF );
+		SDNetGlobal.setCallBackFunc( (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_CH_BOSS_KILL_NTF, msg_SCID_TEAM_CH_BOSS_KILL_NTF );
 
 
 		return true;
@@ -252,10 +252,10 @@ public class sdTeamMsg : UnityEngine.Object
 			// and no sound are played.
 			for(int i = 0; i < info.m_OurCount; i++)
 			{
-				if(refmsg.m_RoleDBID == (info.m_OurCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+				if(refmsg.m_RoleDBID == (info.m_OurCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 				{
 					str += ("[0096ff]");
-					str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+					str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 					str += "[ffffff]";
 					str += "拿到對方權杖！";
 					find = true;
@@ -266,10 +266,10 @@ public class sdTeamMsg : UnityEngine.Object
 			{
 				for(int i = 0; i < info.m_EnemyCount; i++)
 				{
-					if(refmsg.m_RoleDBID == (info.m_EnemyCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+					if(refmsg.m_RoleDBID == (info.m_EnemyCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 					{
 						str += ("[ff0000]");
-						str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+						str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 						str += "[ffffff]";
 						str += "拿到己方權杖！";
 						find = true;
@@ -296,11 +296,11 @@ public class sdTeamMsg : UnityEngine.Object
 			bool find = false;
 			for(int i = 0; i < info.m_OurCount; i++)
 			{
-				if(refmsg.m_RoleDBID == (info.m_OurCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+				if(refmsg.m_RoleDBID == (info.m_OurCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 				{
 					str += "[ffffff]";
 					str += "己方隊員[0096ff]";
-					str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+					str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 					str += "[ffffff]";
 					str += "殺死";
 					// find becomes true only when both the killer and the victim resolve to
@@ -308,10 +308,10 @@ public class sdTeamMsg : UnityEngine.Object
 					// nothing.
 					for(int j = 0; j < info.m_EnemyCount; j++)
 					{
-						if(refmsg.m_RoleDBID2 == (info.m_EnemyCamps[j] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+						if(refmsg.m_RoleDBID2 == (info.m_EnemyCamps[j] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 						{
 							str += "對方隊員[ff0000]";
-							str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[j] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+							str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[j] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 							str += "[ffffff]";
 							str += "，己方權杖回營地！";
 							find = true;
@@ -326,19 +326,19 @@ public class sdTeamMsg : UnityEngine.Object
 			{
 				for(int i = 0; i < info.m_EnemyCount; i++)
 				{
-					if(refmsg.m_RoleDBID == (info.m_EnemyCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+					if(refmsg.m_RoleDBID == (info.m_EnemyCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 					{
 						str += "[ffffff]";
 						str += "對方隊員[ff0000]";
-						str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+						str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 						str += "[ffffff]";
 						str += "殺死";
 						for(int j = 0; j < info.m_OurCount; j++)
 						{
-							if(refmsg.m_RoleDBID2 == (info.m_OurCamps[j] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+							if(refmsg.m_RoleDBID2 == (info.m_OurCamps[j] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 							{
 								str += "己方隊員[0096ff]";
-								str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[j] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+								str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[j] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 								str += "[ffffff]";
 								str += "，對方權杖回營地！";
 								find = true;
@@ -367,10 +367,10 @@ public class sdTeamMsg : UnityEngine.Object
 			bool find = false;
 			for(int i = 0; i < info.m_OurCount; i++)
 			{
-				if(refmsg.m_RoleDBID == (info.m_OurCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+				if(refmsg.m_RoleDBID == (info.m_OurCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 				{
 					str += ("[0096ff]");
-					str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+					str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 					str += "[ffffff]";
 					str += "扛回對方權杖！";
 					find = true;
@@ -381,10 +381,10 @@ public class sdTeamMsg : UnityEngine.Object
 			{
 				for(int i = 0; i < info.m_EnemyCount; i++)
 				{
-					if(refmsg.m_RoleDBID == (info.m_EnemyCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+					if(refmsg.m_RoleDBID == (info.m_EnemyCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 					{
 						str += ("[ff0000]");
-						str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+						str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 						str += "[ffffff]";
 						str += "扛回己方權杖！";
 						find = true;
@@ -411,19 +411,19 @@ public class sdTeamMsg : UnityEngine.Object
 			bool find = false;
 			for(int i = 0; i < info.m_OurCount; i++)
 			{
-				if(refmsg.m_RoleDBID == (info.m_OurCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+				if(refmsg.m_RoleDBID == (info.m_OurCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 				{
 					str += "[ffffff]";
 					str += "己方隊員[0096ff]";
-					str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+					str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 					str += "[ffffff]";
 					str += "殺死";
 					for(int j = 0; j < info.m_EnemyCount; j++)
 					{
-						if(refmsg.m_RoleDBID2 == (info.m_EnemyCamps[j] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+						if(refmsg.m_RoleDBID2 == (info.m_EnemyCamps[j] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 						{
 							str += "對方隊員[ff0000]";
-							str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[j] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+							str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[j] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 							find = true;
 							break;
 						}
@@ -436,19 +436,19 @@ public class sdTeamMsg : UnityEngine.Object
 			{
 				for(int i = 0; i < info.m_EnemyCount; i++)
 				{
-					if(refmsg.m_RoleDBID == (info.m_EnemyCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+					if(refmsg.m_RoleDBID == (info.m_EnemyCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 					{
 						str += "[ffffff]";
 						str += "對方隊員[ff0000]";
-						str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[i] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+						str += System.Text.Encoding.UTF8.GetString((info.m_EnemyCamps[i] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 						str += "[ffffff]";
 						str += "殺死";
 						for(int j = 0; j < info.m_OurCount; j++)
 						{
-							if(refmsg.m_RoleDBID2 == (info.m_OurCamps[j] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_DBID)
+							if(refmsg.m_RoleDBID2 == (info.m_OurCamps[j] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_DBID)
 							{
 								str += "己方隊員[0096ff]";
-								str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[j] as CliProto.TEAM_ROLE_INFO).m_BaseInfo.m_Name).Trim('\0');
+								str += System.Text.Encoding.UTF8.GetString((info.m_OurCamps[j] as HeaderProto.SRoleRsServerInfo).m_BaseInfo.m_Name).Trim('\0');
 								find = true;
 								break;
 							}
@@ -543,7 +543,7 @@ public class sdTeamMsg : UnityEngine.Object
 		req.m_TeamID = TeamId;
 		// Waits for the matching leave notice before it counts as complete, unlike the other sends
 		// in this class.
-		SDNetGlobal.SendMessageWaitRecv(req, (int)CliProto.SCPROTOCOL.SCID_TEAM_LEAVE_NTF);
+		SDNetGlobal.SendMessageWaitRecv(req, (int)CliProto.EN_CliProto_MessageID.SCID_TEAM_LEAVE_NTF);
 		return true;
 	}
 
@@ -1343,7 +1343,7 @@ public class sdTeamMsg : UnityEngine.Object
 		if( netMsg.m_Error == 0)
 		{
 			// 胜利/平局
-			if(Singleton<sdTeamMgr>.Instance.CreateTeamType == EDSTeamSceneType.EDSTeamSceneType_Normal)
+			if(Singleton<sdTeamMgr>.Instance.CreateTeamType == EDSTeamSceneType.EDSTeamSceneType_PVE)
 			{
 				Singleton<sdUICharacter>.Instance.ShowTeamResult(TeamResultType.Win, false);
 			}
@@ -2026,7 +2026,7 @@ public class sdTeamMsg : UnityEngine.Object
 		// SELF applies to the actor only. Any other target type searches actors of that type
 		// within 10000 units of the actor, and each one found gets the buff, with the actor as
 		// caster.
-		if((HeaderProto.ESkillObjType)targetType == ESkillObjType.SKILL_OBJ_TYPE_SELF)
+		if((HeaderProto.ESkillObjType)targetType == ESkillObjType.SKILL_OBJ_SELF)
 		{
 			actor.AddBuff(buffID, 0, actor);
 		}

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
-using ProtoBuf;
-using HeaderProto;
-using CliProto;
-using ActionProto;
-using sp2;
+using static HeaderProto;
+using static CliProto;
 
 public class sdTeamPVPWnd_1 : MonoBehaviour 
 {

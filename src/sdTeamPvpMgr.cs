@@ -113,7 +113,7 @@ public class sdTeamPvPMgr : Singleton<sdTeamPvPMgr>
         sdDmgInfo2 info = new sdDmgInfo2();
         if (sdGameLevel.instance.levelType != sdGameLevel.LevelType.PVP_TeamSync && sdGameLevel.instance.levelType != sdGameLevel.LevelType.GuildWar)
             return;
-        CliProto.C_2_TimerCountDown data = Singleton<sdTeamMgr>.Instance.pvpInfo;
+        CliProto.SC_CAMP_MATCH_NTF data = Singleton<sdTeamMgr>.Instance.pvpInfo;
         if (data == null)
             return;
         // Overflow beyond the real effect is taken off. For example, 1200 cast damage with 200

@@ -2,11 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using SampleClassLib;
 using UnityEngine;
 
 
-class sdTown : MonoBehaviour
+class sdTown_1 : MonoBehaviour
 {
     public GameObject m_MainCity;
     public GameObject m_WorldMap;
@@ -27,7 +26,7 @@ class sdTown : MonoBehaviour
     public UILabel m_lbMysteryShopLeftTime;
     public GameObject mainTaskEffect;
     private float m_fMainTaskEffectTime = 0.0f;
-    public sdItemIcon useItem;
+    public sdItemIcon_1 useItem;
     public GameObject bonusBtn;
     bool[] bShow;
     bool[] bActivity;

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using HeaderProto;
+using static HeaderProto;
 
 public class charInfo
 {

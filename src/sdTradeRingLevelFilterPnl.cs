@@ -52,19 +52,19 @@ public class sdTradeRingLevelFilterPnl : MonoBehaviour
     }
 
     /// <summary>
-    /// typeIndex is a TradeRingItemType value; None hides the whole panel, other values show only
+    /// typeIndex is a TradeRingLevelFilterType value; Type_None hides the whole panel, other values show only
     /// the matching popup.
     /// </summary>
     public void OpenPnl(int typeIndex)
     {
         // The popup always starts closed; a level click toggles it open later.
         ShowLevelInfoPopPnl(false);
-        if (typeIndex == (int)TradeRingItemType.None)
+        if (typeIndex == (int)TradeRingLevelFilterType.Type_None)
         {
             m_TypeIndex = TradeRingLevelFilterType.Type_None;
             gameObject.SetActive(false);
         }
-        else if (typeIndex == (int)TradeRingItemType.DivineEquipItem)
+        else if (typeIndex == (int)TradeRingLevelFilterType.DivineEquipItem)
         {
             m_TypeIndex = TradeRingLevelFilterType.DivineEquipItem;
             m_DivineEquipPopPnl.SetActive(true);
@@ -72,7 +72,7 @@ public class sdTradeRingLevelFilterPnl : MonoBehaviour
             m_GemPopPnl.SetActive(false);
             RefreshDivineEquipPopPnl();
         }
-        else if (typeIndex == (int)TradeRingItemType.PetEquipItem)
+        else if (typeIndex == (int)TradeRingLevelFilterType.PetEquipItem)
         {
             m_TypeIndex = TradeRingLevelFilterType.PetEquipItem;
             m_DivineEquipPopPnl.SetActive(false);
@@ -80,7 +80,7 @@ public class sdTradeRingLevelFilterPnl : MonoBehaviour
             m_GemPopPnl.SetActive(false);
             RefreshPetEquipPopPnl();
         }
-        else if (typeIndex == (int)TradeRingItemType.GemItem)
+        else if (typeIndex == (int)TradeRingLevelFilterType.GemItem)
         {
             m_TypeIndex = TradeRingLevelFilterType.GemItem;
             m_DivineEquipPopPnl.SetActive(false);

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System;
 using System.Text;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Singleton holding the client's copy of the trading market and auction data, plus the window

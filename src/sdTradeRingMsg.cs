@@ -2,9 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CliProto;
-using HeaderProto;
-using Engine.Utility;
 
 /// <summary>
 /// 交易系统消息处理类
@@ -20,21 +17,21 @@ public class sdTradeRingMsg : UnityEngine.Object
     {
         SDGlobal.Log("sdTradeRingMsg.init");
 
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_GET_ACTIVITY_STATUS_ACK, msg_SC_GET_ACTIVITY_STATUS_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_ACTIVITY_STATUS_ACK, msg_SC_GET_ACTIVITY_STATUS_ACK);
 
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_MARKET_ITEM_INFO_ACK, msg_SC_MARKET_ITEM_INFO_ACK);
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_MARKET_ITEM_SELL_ACK, msg_SC_MARKET_ITEM_SELL_ACK);
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_MARKET_GET_OUTDATE_ITEM_ACK, msg_SC_MARKET_GET_OUTDATE_ITEM_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MARKET_ITEM_INFO_ACK, msg_SC_MARKET_ITEM_INFO_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MARKET_ITEM_SELL_ACK, msg_SC_MARKET_ITEM_SELL_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MARKET_GET_OUTDATE_ITEM_ACK, msg_SC_MARKET_GET_OUTDATE_ITEM_ACK);
 
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_MARKET_ITEM_BUY_ACK, msg_SC_MARKET_ITEM_BUY_ACK);
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_MARKET_ITEM_SELL_INFO_ACK, msg_SC_MARKET_ITEM_SELL_INFO_ACK);
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_MARKET_ITEM_DETAIL_ACK, msg_SC_MARKET_ITEM_DETAIL_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MARKET_ITEM_BUY_ACK, msg_SC_MARKET_ITEM_BUY_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MARKET_ITEM_SELL_INFO_ACK, msg_SC_MARKET_ITEM_SELL_INFO_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MARKET_ITEM_DETAIL_ACK, msg_SC_MARKET_ITEM_DETAIL_ACK);
 
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_BLACK_MARKET_ITEM_INFO_ACK, msg_SC_BLACK_MARKET_ITEM_INFO_ACK);
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_BLACK_MARKET_BIDDING_ACK, msg_SC_BLACK_MARKET_BIDDING_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_BLACK_MARKET_ITEM_INFO_ACK, msg_SC_BLACK_MARKET_ITEM_INFO_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_BLACK_MARKET_BIDDING_ACK, msg_SC_BLACK_MARKET_BIDDING_ACK);
 
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_MARKET_ITEM_COUNT_ACK, msg_SC_MARKET_ITEM_COUNT_ACK);
-        SDNetGlobal.setCallBackFunc(CliProto.PROTO_DEF.SC_MARKET_TIME_ACK, msg_SC_MARKET_TIME_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MARKET_ITEM_COUNT_ACK, msg_SC_MARKET_ITEM_COUNT_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MARKET_TIME_ACK, msg_SC_MARKET_TIME_ACK);
 
         return true;
     }

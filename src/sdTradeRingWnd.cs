@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using HeaderProto;
 using System;
 using System.Collections.Generic;
-using H2CodeCommon;
 
 public class sdTradeRingWnd : MonoBehaviour
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using NetMsg;
-using HeaderProto;
-using AwardCenterProto;
-using GuildProto;
+using static HeaderProto;
 
 /// <summary>
 /// One card in the activity centre, filled by ReflashCardUI from the activity-table row whose iUID

@@ -1,4 +1,3 @@
-using NetProto;
 using UnityEngine;
 
 /// <summary>

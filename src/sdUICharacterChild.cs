@@ -1,4 +1,3 @@
-using VG;
 
 /**
  * @brief 角色子控件

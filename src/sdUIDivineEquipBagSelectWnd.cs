@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GF_File_Data;
 
 public class sdUIDivineEquipBagSelectWnd : MonoBehaviour
 {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Networking;
-using DashFire;
-using ThreeKingdoms;
 
 /// <summary>
 /// Click router for every button in the artifact screens. Each button is identified only by its

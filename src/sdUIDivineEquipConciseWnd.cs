@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using System;
-using SampleClassLibrary;
 
 // 神器洗练界面与洗练请求
 class sdUIDivineEquipConciseWnd : MonoBehaviour {

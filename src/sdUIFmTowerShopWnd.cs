@@ -1,5 +1,5 @@
 using UnityEngine;
-using HeaderProto;
+using static HeaderProto;
 
 /// <summary>
 /// Tower shop window: shows currency balances and the goods list, and lets the player pay to
@@ -7,7 +7,7 @@ using HeaderProto;
 /// </summary>
 public class sdUIFmTowerShopWnd : MonoBehaviour {
 	
-	public static int m_ShopType = (int)HeaderProto.ENCommonShopType.ENSHOPTYPE_COMMON_TOWER;
+	public static int m_ShopType = (int)eShopType.eST_FMTower;
 
 	public GameObject m_preWnd;
 	

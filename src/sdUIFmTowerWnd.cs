@@ -192,7 +192,7 @@ public class sdUIFmTowerWnd : MonoBehaviour
         // transition.
         if (Singleton<sdFmTowerManager>.Instance.m_LastTowerID != Singleton<sdFmTowerManager>.Instance.m_CurTowerID)
         {
-            if (m_showStep == fmtWndShowStep.fmtWnd_ShowStep_Start)
+            if (m_showStep == fmtWndShowStep.fmtWnd_ShowStep_RcvMsg)
             {   
                 // -1 means the window opened with no previous floor. Nothing is shown to retire,
                 // so the right panel slide and the dead animation are skipped. ActiveFmTowerWnd
@@ -614,13 +614,13 @@ public class sdUIFmTowerWnd : MonoBehaviour
     /// <summary>
     /// Resets every animation flag and timer before the new data is requested, so nothing from an
     /// earlier visit carries over. The window first draws the previous floor. The transition to
-    /// m_CurTowerID starts when m_showStep is later set to Start.
+    /// m_CurTowerID starts when m_showStep is later set to RcvMsg.
     /// </summary>
     public void ActiveFmTowerWnd(GameObject PreWnd, int iLastTowerID)
     {        
         m_preWnd = PreWnd;
 
-        // Starts at End, so no transition plays until someone sets m_showStep to Start.
+        // Starts at End, so no transition plays until someone sets m_showStep to RcvMsg.
         m_showStep = fmtWndShowStep.fmtWnd_ShowStep_End;
         m_fmtshowstepTime = 0;
         Singleton<sdFmTowerManager>.Instance.m_LastTowerID = iLastTowerID ;

@@ -232,7 +232,7 @@ public class sdUIPetBookWnd : MonoBehaviour
 	{
 		if(m_PropSinglePnl!=null)
 		{
-			sdUIPetBookProp pnlscript=m_PropSinglePnl.GetComponent<sdUIPetBookProp>();
+			sdUIPetBookProp_1 pnlscript=m_PropSinglePnl.GetComponent<sdUIPetBookProp_1>();
 			if(pnlscript!=null)
 			{
 				// Book ID 0 is passed when nothing is picked.

@@ -526,7 +526,7 @@ public class sdUIPetBtnClick : MonoBehaviour
             }
             else if (sdUIPetControl.m_UIPetChatLinkPnl != null && sdUIPetControl.m_UIPetChatLinkPnl.activeInHierarchy)
             {
-                sdUIPetChatLinkPnl tmpPetChatLinkPnl = sdUIPetControl.m_UIPetChatLinkPnl.GetComponent<sdUIPetChatLinkPnl>();
+                sdUIPetChatLinkPnl_1 tmpPetChatLinkPnl = sdUIPetControl.m_UIPetChatLinkPnl.GetComponent<sdUIPetChatLinkPnl_1>();
                 if (tmpPetChatLinkPnl)
                 {
                     tmpPetChatLinkPnl.PropUIShow(2);
@@ -545,7 +545,7 @@ public class sdUIPetBtnClick : MonoBehaviour
             }
             else if (sdUIPetControl.m_UIPetChatLinkPnl != null && sdUIPetControl.m_UIPetChatLinkPnl.activeInHierarchy)
             {
-                sdUIPetChatLinkPnl tmpPetChatLinkPnl = sdUIPetControl.m_UIPetChatLinkPnl.GetComponent<sdUIPetChatLinkPnl>();
+                sdUIPetChatLinkPnl_1 tmpPetChatLinkPnl = sdUIPetControl.m_UIPetChatLinkPnl.GetComponent<sdUIPetChatLinkPnl_1>();
                 if (tmpPetChatLinkPnl)
                 {
                     tmpPetChatLinkPnl.PropUIShow(3);
@@ -564,7 +564,7 @@ public class sdUIPetBtnClick : MonoBehaviour
             }
             else if (sdUIPetControl.m_UIPetChatLinkPnl != null && sdUIPetControl.m_UIPetChatLinkPnl.activeInHierarchy)
             {
-                sdUIPetChatLinkPnl tmpPetChatLinkPnl = sdUIPetControl.m_UIPetChatLinkPnl.GetComponent<sdUIPetChatLinkPnl>();
+                sdUIPetChatLinkPnl_1 tmpPetChatLinkPnl = sdUIPetControl.m_UIPetChatLinkPnl.GetComponent<sdUIPetChatLinkPnl_1>();
                 if (tmpPetChatLinkPnl)
                 {
                     tmpPetChatLinkPnl.PropUIShow(4);
@@ -583,7 +583,7 @@ public class sdUIPetBtnClick : MonoBehaviour
             }
             else if (sdUIPetControl.m_UIPetChatLinkPnl != null && sdUIPetControl.m_UIPetChatLinkPnl.activeInHierarchy)
             {
-                sdUIPetChatLinkPnl tmpPetChatLinkPnl = sdUIPetControl.m_UIPetChatLinkPnl.GetComponent<sdUIPetChatLinkPnl>();
+                sdUIPetChatLinkPnl_1 tmpPetChatLinkPnl = sdUIPetControl.m_UIPetChatLinkPnl.GetComponent<sdUIPetChatLinkPnl_1>();
                 if (tmpPetChatLinkPnl)
                 {
                     tmpPetChatLinkPnl.PropUIShow(5);

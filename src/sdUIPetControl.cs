@@ -229,7 +229,7 @@ public class sdUIPetControl : Singleton<sdUIPetControl>
         }
         m_UIPetGrowPnl.SetActive(true);
 
-        sdUIPetGrowPnl_1 growControl = m_UIPetGrowPnl.GetComponentInChildren<sdUIPetGrowPnl_1>();
+        sdUIPetGrowPnl growControl = m_UIPetGrowPnl.GetComponentInChildren<sdUIPetGrowPnl>();
         if (growControl != null)
         {
             growControl.ActivePetGrowPnl(PreWnd, uuDBID, iShowIndex);
@@ -349,7 +349,7 @@ public class sdUIPetControl : Singleton<sdUIPetControl>
         {
             // Only the two known info types fill the panel; any other value shows the panel
             // without calling either setup method.
-            if (infoType == PetInfoType.ChatLinkType)
+            if (infoType == PetInfoType.ChatType)
             {
                 petChatLinkPnlControl.ActivePetChatLinkPnl(PreWnd, petProp);
             }

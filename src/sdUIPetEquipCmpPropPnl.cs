@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using MSGCOLOR = PinkLabel.MSGCOLOR;
 
 /// <summary>
 /// Panel that lists the stat changes from swapping a pet's worn equipment for a candidate: gains
@@ -43,7 +42,7 @@ public class sdUIPetEquipCmpPropPnl : MonoBehaviour
 	{
 		if (sdUIPetControl.m_UIPetGrowPnl == null)
 			return;
-		sdUIPetGrowPnl_1 petGrowPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+		sdUIPetGrowPnl petGrowPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 		if (petGrowPnl == null)
 			return;
 		sdPetProperty petProp = petGrowPnl.m_PetInfo;

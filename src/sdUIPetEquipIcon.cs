@@ -1,6 +1,4 @@
 using UnityEngine;
-using PW;
-using MSGCOLOR = PinkLabel.MSGCOLOR;
 
 /// <summary>
 /// One icon slot in the pet screens; m_type decides what a click, a long press and the refresh
@@ -111,11 +109,11 @@ public class sdUIPetEquipIcon : MonoBehaviour
 		if (!gameObject.activeSelf)
 			return;
 		//已装备icon
-		if (m_type == EPetEquipIconType.EPEIT_TypeWord)
+		if (m_type == EPetEquipIconType.EPEIT_GrowWnd)
 		{
 			if (sdUIPetControl.m_UIPetGrowPnl != null && sdUIPetControl.m_UIPetGrowPnl.activeSelf)
 			{
-				sdUIPetGrowPnl_1 petGrowPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl petGrowPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (petGrowPnl != null)
 				{
 					petGrowPnl.m_iEquipSelectedIndex = m_iEquipIndex;
@@ -223,7 +221,7 @@ public class sdUIPetEquipIcon : MonoBehaviour
 		{
 			if (sdUIPetControl.m_UIPetGrowPnl != null)
 			{
-				sdUIPetGrowPnl_1 petGrowPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl petGrowPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (petGrowPnl)
 				{
 					petGrowPnl.SetPetModelVisible(false);
@@ -245,7 +243,7 @@ public class sdUIPetEquipIcon : MonoBehaviour
 		{
 			if (sdUIPetControl.m_UIPetGrowPnl != null && sdUIPetControl.m_UIPetGrowPnl.activeSelf)
 			{
-				sdUIPetGrowPnl_1 petGrowPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl petGrowPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (petGrowPnl != null)
 				{
 					// Choosing another book is blocked while the engraving effect plays

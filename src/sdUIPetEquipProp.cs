@@ -135,7 +135,7 @@ public class sdUIPetEquipProp : MonoBehaviour
             // CurrentPetTID stays 0.
             if (sdUIPetControl.m_UIPetGrowPnl != null && sdUIPetControl.m_UIPetGrowPnl.activeSelf)
             {
-                sdUIPetGrowPnl_1 tmpPanel = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+                sdUIPetGrowPnl tmpPanel = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
                 if (tmpPanel != null)
                 {
                     if (tmpPanel.m_PetInfo != null)
@@ -279,7 +279,7 @@ public class sdUIPetEquipProp : MonoBehaviour
 
             if (sdUIPetControl.m_UIPetGrowPnl != null && sdUIPetControl.m_UIPetGrowPnl.activeSelf)
             {
-                sdUIPetGrowPnl_1 tmpPanel = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+                sdUIPetGrowPnl tmpPanel = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
                 if (tmpPanel != null)
                 {
                     if (tmpPanel.m_PetInfo != null)
@@ -393,7 +393,7 @@ public class sdUIPetEquipProp : MonoBehaviour
         {
             if (sdUIPetControl.m_UIPetGrowPnl != null && sdUIPetControl.m_UIPetGrowPnl.activeSelf)
             {
-                sdUIPetGrowPnl_1 tmpPanel = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+                sdUIPetGrowPnl tmpPanel = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
                 if (tmpPanel != null)
                 {
                     if (tmpPanel.m_PetInfo != null)
@@ -520,7 +520,7 @@ public class sdUIPetEquipProp : MonoBehaviour
 
             if (sdUIPetControl.m_UIPetGrowPnl != null && sdUIPetControl.m_UIPetGrowPnl.activeSelf)
             {
-                sdUIPetGrowPnl_1 tmpPanel = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+                sdUIPetGrowPnl tmpPanel = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
                 if (tmpPanel != null)
                 {
                     if (tmpPanel.m_PetInfo != null)

@@ -2,10 +2,10 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using HeaderProto;
-using CliProto;
+using static HeaderProto;
+using static CliProto;
 
-public class sdUIPetGrowPnl_1 : MonoBehaviour
+public class sdUIPetGrowPnl : MonoBehaviour
 {
     public ulong m_uuDBID = 0xffffffffffffffff;
     public const float EXP_MOVE_MAX_TIME = 0.5f;
@@ -272,7 +272,7 @@ public class sdUIPetGrowPnl_1 : MonoBehaviour
         {
             if (sdUIPetControl.m_UIPetGrowPnl != null)
             {
-                sdUIPetGrowPnl_1 growPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+                sdUIPetGrowPnl growPnl = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
                 if (growPnl)
                 {
                     GameObject rider1_0 = growPnl.GetPetModel();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using HeaderProto;
 
 public class sdUIPetSkillEvent : MonoBehaviour
 {
@@ -98,7 +97,7 @@ public class sdUIPetSkillEvent : MonoBehaviour
 		// 记录当前要升级的技能
 		if(sdUIPetControl.m_UIPetGrowPnl != null)
 		{
-			sdUIPetGrowPnl_1 script = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+			sdUIPetGrowPnl script = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 			if(script)
 			{
 				sdPetMsg.iPetSkillIndex = script.m_iCurSelectSkillIndex;

@@ -78,7 +78,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
         {
 			if (sdUIPetControl.m_UIPetGrowPnl != null && sdUIPetControl.m_UIPetGrowPnl.activeSelf)
 			{
-				sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				// The hold works only while the level-up panel shows; once it closes the hold is
 				// dropped, so feeding does not go on in the background.
 				if(scr!=null && scr.IsPetLevelupPanelShowed())
@@ -160,7 +160,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 		{
 			if(sdUIPetControl.m_UIPetGrowPnl != null)
 			{
-				sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (scr)
 				{
 					scr.OnClickEatPetLevelWater(510);
@@ -171,7 +171,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 		{
 			if(sdUIPetControl.m_UIPetGrowPnl != null)
 			{
-				sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (scr)
 				{
 					scr.OnClickEatPetLevelWater(511);
@@ -182,7 +182,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 		{
 			if(sdUIPetControl.m_UIPetGrowPnl != null)
 			{
-				sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (scr)
 				{
 					scr.OnClickEatPetLevelWater(512);
@@ -193,7 +193,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 		{
 			if(sdUIPetControl.m_UIPetGrowPnl != null)
 			{
-				sdUIPetGrowPnl_1 scr  = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl scr  = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (scr)
 				{
 					scr.OnClickEatPetLevelWater(513);
@@ -204,7 +204,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 		{
 			if(sdUIPetControl.m_UIPetGrowPnl != null)
 			{
-				sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (scr)
 				{
 					scr.OnClickChooseButton(1);
@@ -215,7 +215,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 		{
 			if(sdUIPetControl.m_UIPetGrowPnl != null)
 			{
-				sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (scr)
 				{
 					scr.OnClickChooseButton(2);
@@ -226,7 +226,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 		{
 			if(sdUIPetControl.m_UIPetGrowPnl != null)
 			{
-				sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+				sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 				if (scr)
 				{
 					scr.OnClickChooseButton(3);
@@ -278,7 +278,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 	{
 		if(sdUIPetControl.m_UIPetGrowPnl != null)
 		{
-			sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+			sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 			if (scr)
 			{
 				scr.OnClickEatPetLevelWater(m_iPetWaterID);
@@ -290,7 +290,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 	{
 		if(sdUIPetControl.m_UIPetGrowPnl != null)
 		{
-			sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+			sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 			if (scr)
 			{
 				// The panel's current stats are stored before the request goes out, so the result
@@ -305,7 +305,7 @@ public class sdUIPetWaterEvent : MonoBehaviour {
 	{
 		if(sdUIPetControl.m_UIPetGrowPnl != null)
 		{
-			sdUIPetGrowPnl_1 scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl_1>();
+			sdUIPetGrowPnl scr = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 			if (scr)
 			{
 				scr.SetOldPetPropForTupo();

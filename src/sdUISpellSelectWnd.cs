@@ -1,13 +1,8 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using com.nucleus;
 using System.Collections.Generic;
 using System.Timers;
-using com.sdframework.logic.command;
-using com.ralsavo.common;
-using com.ralsavo.service;
-using com.u8.u3d;
 
 /// <summary>
 /// Window that lists unlocked runes in a grid, tracks which instance IDs are selected for smelting,

@@ -1,11 +1,7 @@
 using System;
 using UnityEngine;
-using com.nucleus;
 using System.Collections.Generic;
 using System.Timers;
-using com.sdframework.logic.command;
-using com.ralsavo.common;
-using com.ralsavo.service;
 
 	/// <summary>
 	/// Tooltip panel for one rune template. It lays out rows top-down from titleItem0's y position,

@@ -537,7 +537,7 @@ public class sdVoiceMgr : Singleton<sdVoiceMgr>
         voice_msg.m_WhoMilitaryLevel = Singleton<sdGlobalDatabase>.Instance.mainChar.MilitaryLevel;
         voice_msg.m_WhoLevel = Singleton<sdGlobalDatabase>.Instance.mainChar.Level;
         voice_msg.m_WhoGuildDBID = Singleton<sdGlobalDatabase>.Instance.mainChar.GuildID;
-        voice_msg.m_ChatDataType = (int)HeaderProto.EChatDataType.EChatData_VOICEINFO;
+        voice_msg.m_ChatDataType = (int)HeaderProto.EChatDataType.CHAT_DATA_TYPE_VOICE;
 
         HeaderProto.EChatType channeltype = (HeaderProto.EChatType)voice_msg.channelType;
 

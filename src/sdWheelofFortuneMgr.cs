@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using CliProto;
+using static CliProto;
 
 /// <summary>
 /// Keeps the last lucky wheel notification, the reward index from the latest roll and the single

@@ -1,8 +1,7 @@
 using System;
 using UnityEngine;
-using Ldr;
-using CliProto;
-using HeaderProto;
+using static CliProto;
+using static HeaderProto;
 
 public class sdWorldHeroMsg : UnityEngine.Object 
 {
@@ -10,12 +9,12 @@ public class sdWorldHeroMsg : UnityEngine.Object
 	public static bool init()
 	{
 		SDGlobal.Log("sdWorldHeroMsg.init");
-        SDNetGlobal.setCallBackFunc((int)MsgID.SCID_SKY_RANK_RECORD_NTF, msg_SCID_SKY_RANK_RECORD_NTF);
-        SDNetGlobal.setCallBackFunc((int)MsgID.SCID_SKY_RANK_WAR_ACK,    msg_SCID_SKY_RANK_WAR_ACK);
-        SDNetGlobal.setCallBackFunc((int)MsgID.SCID_SKY_RANK_REVENGE_ACK,msg_SCID_SKY_RANK_REVENGE_ACK);
-        SDNetGlobal.setCallBackFunc((int)MsgID.SCID_SKY_RANK_SELF_NTF,   msg_SCID_SKY_RANK_SELF_NTF);
-        SDNetGlobal.setCallBackFunc((int)MsgID.SCID_SKY_RANK_BUY_ACK,    msg_CSID_SKY_RANK_BUY_ACK);
-        SDNetGlobal.setCallBackFunc((int)MsgID.SCID_SKY_WAR_BUY_ACK,     msg_SCID_SKY_WAR_BUY_ACK);//"购买排行榜pk次数"消息返回
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SKY_RANK_RECORD_NTF, msg_SCID_SKY_RANK_RECORD_NTF);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SKY_RANK_WAR_ACK,    msg_SCID_SKY_RANK_WAR_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SKY_RANK_REVENGE_ACK,msg_SCID_SKY_RANK_REVENGE_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSID_SKY_RANK_SELF_NTF,   msg_SCID_SKY_RANK_SELF_NTF);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.CSID_SKY_RANK_BUY_ACK,    msg_CSID_SKY_RANK_BUY_ACK);
+        SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_SKY_WAR_BUY_ACK,     msg_SCID_SKY_WAR_BUY_ACK);//"购买排行榜pk次数"消息返回
         return true;
 	}
     static void msg_SCID_SKY_RANK_RECORD_NTF(int iMsgID, ref CMessage msg)
@@ -246,8 +245,8 @@ public class sdWorldHeroMsg : UnityEngine.Object
         CliProto.CS_SKY_RANK_WAR_RESULT_RPT msg = new CliProto.CS_SKY_RANK_WAR_RESULT_RPT();
         msg.m_Enemy = roleID;
         msg.m_Result.m_Result = nResult;
-        // Sent with SCID_SKY_RANK_NTF named as the reply to wait for.
-        SDNetGlobal.SendMessageWaitRecv(msg, (int)MsgID.SCID_SKY_RANK_NTF);
+        // Sent with SCID_SKY_RANK_RECORD_NTF named as the reply to wait for.
+        SDNetGlobal.SendMessageWaitRecv(msg, (int)CliProto.EN_CliProto_MessageID.SCID_SKY_RANK_RECORD_NTF);
         return true;
     }
     //复仇请求
@@ -271,7 +270,7 @@ public class sdWorldHeroMsg : UnityEngine.Object
         CliProto.CS_SKY_RANK_REVENGE_RESULT_RPT msg = new CliProto.CS_SKY_RANK_REVENGE_RESULT_RPT();
         msg.m_Enemy = roleID;
         msg.m_Result.m_Result = nResult;
-        SDNetGlobal.SendMessageWaitRecv(msg, (int)MsgID.SCID_SKY_RANK_NTF);
+        SDNetGlobal.SendMessageWaitRecv(msg, (int)CliProto.EN_CliProto_MessageID.SCID_SKY_RANK_RECORD_NTF);
         return true;
     }
     //膜拜请求

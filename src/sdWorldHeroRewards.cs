@@ -1,5 +1,4 @@
 using UnityEngine;
-using cmd;
 
 public class sdWorldHeroRewards : MonoBehaviour
 {

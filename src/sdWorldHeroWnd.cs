@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using CliProto;
+using static CliProto;
 using System.Text;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using HeaderProto;
+using static HeaderProto;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -587,7 +587,7 @@ public class sdWorldHeroesMgr : Singleton<sdWorldHeroesMgr>
         // world map.
         m_bShowInJiesuan = true;
         Singleton<sdUICharacter>.Instance.SetJiesuanInfo
-            (bFail ? ResultType.RT_Dead : ResultType.RT_Success, "jx", null, "zdtj", statistics, true, "jxtz", back, "fhzc", jump );
+            (bFail ? ResultType.Fail : ResultType.Success, "jx", null, "zdtj", statistics, true, "jxtz", back, "fhzc", jump );
 
         mbWin = !bFail;
         Singleton<sdUICharacter>.Instance.ShowCountDownTime2(false, 0.0f, null);

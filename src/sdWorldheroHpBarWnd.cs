@@ -1,5 +1,4 @@
 using UnityEngine;
-using VG;
 
 public class sdWorldheroHpBarWnd : MonoBehaviour {
     UILabel m_lbName;

@@ -1,12 +1,7 @@
 using UnityEngine;
-using Protocol;
-using ProtoTable;
 using System;
 using System.Collections.Generic;
-using CSProtocol;
-using Module.Log;
 using System.Timers;
-using Module.Pool;
 using Type = System.Type;
 
     /// <summary>

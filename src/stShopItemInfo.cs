@@ -1,8 +1,4 @@
-using Protocol;
-using Network;
 using UnityEngine;
-using GameClient;
-using CSProtocol;
 
     /// <summary>
     /// In an unset value, bPayEnable is false and templateID is 0.

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (see README): AudioBehaviour.
+// Stand-in for the Unity engine (see README): AudioBehaviour, the base of audio components.
 namespace UnityEngine
 {
 	public class AudioBehaviour : Behaviour

@@ -1,7 +1,24 @@
-// Stand-in for the Unity engine (see README): Physics.
+// Stand-in for the Unity engine (see README): Physics. There is no physics world, so no ray hits anything.
 namespace UnityEngine
 {
 	public static class Physics
 	{
+		public const int DefaultRaycastLayers = -5;
+
+		public static bool Raycast(Ray ray) => false;
+		public static bool Raycast(Ray ray, float maxDistance) => false;
+		public static bool Raycast(Ray ray, float maxDistance, int layerMask) => false;
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = default; return false; }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = default; return false; }
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction) => false;
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) => false;
+		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) => false;
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { hitInfo = default; return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { hitInfo = default; return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = default; return false; }
+		public static RaycastHit[] RaycastAll(Ray ray) => new RaycastHit[0];
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) => new RaycastHit[0];
+		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => new RaycastHit[0];
 	}
 }

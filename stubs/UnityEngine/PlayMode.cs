@@ -1,7 +1,9 @@
-// Stand-in for the Unity engine (see README): PlayMode.
+// Stand-in for the Unity engine (see README): PlayMode, which animations Animation.Play stops.
 namespace UnityEngine
 {
 	public enum PlayMode
 	{
+		StopSameLayer = 0,
+		StopAll = 4,
 	}
 }

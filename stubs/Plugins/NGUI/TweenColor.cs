@@ -1,0 +1,28 @@
+// Stand-in for the NGUI plug-in (see README): TweenColor, changes the colour of the widget on the object.
+using UnityEngine;
+
+public class TweenColor : UITweener
+{
+	public Color from = Color.white;
+	public Color to = Color.white;
+
+	public Color value
+	{
+		get
+		{
+			UIWidget w = GetComponent<UIWidget>();
+			return w != null ? w.color : Color.white;
+		}
+		set
+		{
+			UIWidget w = GetComponent<UIWidget>();
+			if (w != null)
+				w.color = value;
+		}
+	}
+
+	protected override void OnUpdate(float factor, bool isFinished)
+	{
+		value = Color.Lerp(from, to, factor);
+	}
+}

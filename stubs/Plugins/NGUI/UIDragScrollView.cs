@@ -1,0 +1,34 @@
+// Stand-in for the NGUI plug-in (see README): UIDragScrollView, passes presses and drags on an item to its scroll view.
+using UnityEngine;
+
+public class UIDragScrollView : MonoBehaviour
+{
+	/// <summary>The scroll view to drag; the nearest one above this object when not set.</summary>
+	public UIScrollView scrollView;
+
+	UIScrollView FindScrollView()
+	{
+		if (scrollView == null)
+		{
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				scrollView = t.GetComponent<UIScrollView>();
+				if (scrollView != null)
+					break;
+			}
+		}
+		return scrollView;
+	}
+
+	void OnPress(bool pressed)
+	{
+		if (enabled && FindScrollView() != null)
+			scrollView.Press(pressed);
+	}
+
+	void OnDrag(Vector2 delta)
+	{
+		if (enabled && FindScrollView() != null)
+			scrollView.Drag(delta);
+	}
+}

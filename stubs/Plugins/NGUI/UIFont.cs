@@ -1,0 +1,8 @@
+// Stand-in for the NGUI plug-in (see README): UIFont, a bitmap font.
+using UnityEngine;
+
+public class UIFont : MonoBehaviour
+{
+	public UIAtlas atlas;
+	public int defaultSize = 16;
+}

@@ -1,0 +1,60 @@
+// Stand-in for the Unity engine (see README): Resources, assets by path. Text assets are files under data/; any other
+// path gives a blank placeholder object named after the path's last part, which fills itself in as it is used.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public class Resources
+	{
+		static readonly Dictionary<string, Object> s_Loaded = new Dictionary<string, Object>();
+		static readonly string[] s_TextExtensions = { "", ".txt", ".bytes", ".json", ".xml", ".csv", ".tsv" };
+
+		public static Object Load(string path) => Load(path, typeof(Object));
+		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (path == null)
+				return null;
+			string key = systemTypeInstance.FullName + ":" + path;
+			if (s_Loaded.TryGetValue(key, out Object loaded) && !Object.IsNull(loaded))
+				return loaded;
+			Object asset = null;
+			string file = FindDataFile(path);
+			if (file != null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+				asset = new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file));
+			else if (systemTypeInstance.IsAssignableFrom(typeof(GameObject)))
+			{
+				GameObject go = new GameObject(LastPart(path), false);
+				go.m_Lenient = true;
+				asset = go;
+			}
+			else if (typeof(Object).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract && systemTypeInstance != typeof(TextAsset)
+				&& !typeof(Component).IsAssignableFrom(systemTypeInstance) && systemTypeInstance.GetConstructor(Type.EmptyTypes) != null)
+			{
+				asset = (Object)Activator.CreateInstance(systemTypeInstance);
+				asset.m_Name = LastPart(path);
+			}
+			if (asset != null)
+				s_Loaded[key] = asset;
+			return asset;
+		}
+
+		static string LastPart(string path) => path.Substring(path.LastIndexOf('/') + 1);
+
+		// data/<path>, as given or with a usual text extension.
+		static string FindDataFile(string path)
+		{
+			foreach (string ext in s_TextExtensions)
+			{
+				string file = Path.Combine(PlayerLoop.DataPath, path + ext);
+				if (File.Exists(file))
+					return file;
+			}
+			return null;
+		}
+
+		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { m_Done = true };
+	}
+}
