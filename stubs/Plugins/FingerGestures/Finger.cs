@@ -23,9 +23,4 @@ public class Finger
 	public Vector2 Position { get; set; }
 
 	public FingerPhase Phase { get; set; }
-
-	public bool IsDown
-	{
-		get { return Phase == FingerPhase.Began || Phase == FingerPhase.Moved || Phase == FingerPhase.Stationary; }
-	}
 }

@@ -8,12 +8,6 @@ public abstract class FingerGestures : MonoBehaviour
 	/// <summary>How many fingers the source tracks.</summary>
 	public abstract int MaxFingers { get; }
 
-	/// <summary>The finger with the given index, or null.</summary>
-	public Finger GetFinger(int index)
-	{
-		return index >= 0 && index < mFingers.Length ? mFingers[index] : null;
-	}
-
 	protected virtual void Start()
 	{
 		mFingers = new Finger[MaxFingers];

@@ -14,11 +14,6 @@ public class EventDelegate
 		mCallback = call;
 	}
 
-	public bool isValid
-	{
-		get { return mCallback != null; }
-	}
-
 	/// <summary>Runs the callback; false when there is none.</summary>
 	public bool Execute()
 	{
@@ -32,7 +27,7 @@ public class EventDelegate
 	public override bool Equals(object obj)
 	{
 		if (obj == null)
-			return !isValid;
+			return mCallback == null;
 		if (obj is Callback)
 			return Equals(mCallback, (Callback)obj);
 		EventDelegate other = obj as EventDelegate;
@@ -73,14 +68,6 @@ public class EventDelegate
 		return del;
 	}
 
-	public static void Set(List<EventDelegate> list, EventDelegate del)
-	{
-		if (list == null)
-			return;
-		list.Clear();
-		list.Add(del);
-	}
-
 	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
 	{
 		return Add(list, callback, false);
@@ -103,13 +90,8 @@ public class EventDelegate
 		return del;
 	}
 
-	public static void Add(List<EventDelegate> list, EventDelegate ev)
-	{
-		Add(list, ev, ev != null && ev.oneShot);
-	}
-
 	/// <summary>Adds a copy of the delegate unless the list already calls its callback.</summary>
-	public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot)
+	public static void Add(List<EventDelegate> list, EventDelegate ev, bool oneShot = false)
 	{
 		if (list == null || ev == null)
 			return;

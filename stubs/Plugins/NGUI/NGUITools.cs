@@ -19,4 +19,12 @@ public static class NGUITools
 			SetChildLayer(child, layer);
 		}
 	}
+
+	// The first component of type T on the object, or null; unlike GetComponent, never makes one
+	// on a placeholder object.
+	internal static T Find<T>(GameObject go) where T : class
+	{
+		T[] all = go.GetComponents<T>();
+		return all != null && all.Length > 0 ? all[0] : null;
+	}
 }

@@ -3,9 +3,9 @@ using UnityEngine;
 
 public class RealTime : MonoBehaviour
 {
-	/// <summary>Seconds since start, unaffected by Time.timeScale.</summary>
+	/// <summary>Seconds the player loop has run, unaffected by Time.timeScale.</summary>
 	public static float time
 	{
-		get { return Time.realtimeSinceStartup; }
+		get { return Time.unscaledTime; }
 	}
 }

@@ -14,9 +14,13 @@ public class TweenAlpha : UITweener
 		{
 			if (mRect == null)
 			{
-				mRect = GetComponent<UIRect>();
+				mRect = NGUITools.Find<UIRect>(gameObject);
 				if (mRect == null)
-					mRect = GetComponentInChildren<UIRect>();
+				{
+					UIRect[] below = GetComponentsInChildren<UIRect>();
+					if (below != null && below.Length > 0)
+						mRect = below[0];
+				}
 			}
 			return mRect;
 		}

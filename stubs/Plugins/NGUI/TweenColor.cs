@@ -10,12 +10,12 @@ public class TweenColor : UITweener
 	{
 		get
 		{
-			UIWidget w = GetComponent<UIWidget>();
+			UIWidget w = NGUITools.Find<UIWidget>(gameObject);
 			return w != null ? w.color : Color.white;
 		}
 		set
 		{
-			UIWidget w = GetComponent<UIWidget>();
+			UIWidget w = NGUITools.Find<UIWidget>(gameObject);
 			if (w != null)
 				w.color = value;
 		}

@@ -10,12 +10,12 @@ public class TweenFOV : UITweener
 	{
 		get
 		{
-			Camera cam = GetComponent<Camera>();
+			Camera cam = NGUITools.Find<Camera>(gameObject);
 			return cam != null ? cam.fieldOfView : 0f;
 		}
 		set
 		{
-			Camera cam = GetComponent<Camera>();
+			Camera cam = NGUITools.Find<Camera>(gameObject);
 			if (cam != null)
 				cam.fieldOfView = value;
 		}

@@ -10,12 +10,12 @@ public class TweenWidth : UITweener
 	{
 		get
 		{
-			UIWidget w = GetComponent<UIWidget>();
+			UIWidget w = NGUITools.Find<UIWidget>(gameObject);
 			return w != null ? w.width : 0;
 		}
 		set
 		{
-			UIWidget w = GetComponent<UIWidget>();
+			UIWidget w = NGUITools.Find<UIWidget>(gameObject);
 			if (w != null)
 				w.width = value;
 		}

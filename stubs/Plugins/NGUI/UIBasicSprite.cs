@@ -15,12 +15,6 @@ public abstract class UIBasicSprite : UIWidget
 	public Type mType = Type.Simple;
 	public float mFillAmount = 1f;
 
-	public Type type
-	{
-		get { return mType; }
-		set { mType = value; }
-	}
-
 	/// <summary>Visible part of a filled sprite, 0 to 1.</summary>
 	public float fillAmount
 	{

@@ -4,9 +4,6 @@ using UnityEngine;
 
 public class UIButton : UIButtonColor
 {
-	/// <summary>The button being clicked while its onClick list runs.</summary>
-	public static UIButton current;
-
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 	public bool mIsEnabled = true;
 
@@ -21,7 +18,7 @@ public class UIButton : UIButtonColor
 		}
 	}
 
-	/// <summary>Sprite name of the target sprite in the normal state.</summary>
+	/// <summary>Sprite name of the sprite on the button's object in the normal state.</summary>
 	public string normalSprite
 	{
 		get
@@ -39,23 +36,14 @@ public class UIButton : UIButtonColor
 
 	UISprite GetTargetSprite()
 	{
-		GameObject go = tweenTarget != null ? tweenTarget : gameObject;
-		return go.GetComponent<UISprite>();
+		return NGUITools.Find<UISprite>(gameObject);
 	}
 
 	/// <summary>Runs the onClick list (the engine's SendMessage("OnClick") reaches it).</summary>
 	protected virtual void OnClick()
 	{
-		if (current != null || !isEnabled)
+		if (!isEnabled)
 			return;
-		current = this;
-		try
-		{
-			EventDelegate.Execute(onClick);
-		}
-		finally
-		{
-			current = null;
-		}
+		EventDelegate.Execute(onClick);
 	}
 }

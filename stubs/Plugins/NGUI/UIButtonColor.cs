@@ -1,4 +1,4 @@
-// Stand-in for the NGUI plug-in (see README): UIButtonColor, tints a target widget by the button's state.
+// Stand-in for the NGUI plug-in (see README): UIButtonColor, tints the widget on its object by the button's state.
 using UnityEngine;
 
 public class UIButtonColor : UIWidgetContainer
@@ -11,10 +11,8 @@ public class UIButtonColor : UIWidgetContainer
 		Disabled,
 	}
 
-	/// <summary>The object whose widget is tinted; this object when not set.</summary>
-	public GameObject tweenTarget;
-	public Color hover = new Color(225f / 255f, 200f / 255f, 150f / 255f, 1f);
-	public Color pressed = new Color(183f / 255f, 163f / 255f, 123f / 255f, 1f);
+	public Color hover = Color.white;
+	public Color pressed = new Color(0.75f, 0.75f, 0.75f, 1f);
 	public Color disabledColor = Color.grey;
 	public Color mDefaultColor = Color.white;
 	public State mState = State.Normal;
@@ -31,13 +29,7 @@ public class UIButtonColor : UIWidgetContainer
 		}
 	}
 
-	public State state
-	{
-		get { return mState; }
-		set { SetState(value); }
-	}
-
-	public virtual void SetState(State s)
+	protected virtual void SetState(State s)
 	{
 		mState = s;
 		switch (s)
@@ -51,8 +43,7 @@ public class UIButtonColor : UIWidgetContainer
 
 	protected UIWidget GetTargetWidget()
 	{
-		GameObject go = tweenTarget != null ? tweenTarget : gameObject;
-		return go.GetComponent<UIWidget>();
+		return NGUITools.Find<UIWidget>(gameObject);
 	}
 
 	protected void ApplyColor(Color c)

@@ -3,20 +3,13 @@ using UnityEngine;
 
 public class UIDragScrollView : MonoBehaviour
 {
-	/// <summary>The scroll view to drag; the nearest one above this object when not set.</summary>
-	public UIScrollView scrollView;
+	// The scroll view to drag: the nearest one above this object.
+	UIScrollView scrollView;
 
 	UIScrollView FindScrollView()
 	{
 		if (scrollView == null)
-		{
-			for (Transform t = transform; t != null; t = t.parent)
-			{
-				scrollView = t.GetComponent<UIScrollView>();
-				if (scrollView != null)
-					break;
-			}
-		}
+			scrollView = GetComponentInParent<UIScrollView>();
 		return scrollView;
 	}
 

@@ -6,7 +6,6 @@ public class UIEventListener : MonoBehaviour
 	public delegate void VoidDelegate(GameObject go);
 	public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
-	public object parameter;
 	public VoidDelegate onClick;
 	public VectorDelegate onDrag;
 

@@ -3,6 +3,4 @@ using UnityEngine;
 
 public class UIFont : MonoBehaviour
 {
-	public UIAtlas atlas;
-	public int defaultSize = 16;
 }

@@ -42,7 +42,7 @@ public class UIGrid : UIWidgetContainer
 	}
 
 	/// <summary>The children that take a cell, in layout order.</summary>
-	public List<Transform> GetChildList()
+	List<Transform> GetChildList()
 	{
 		List<Transform> list = new List<Transform>();
 		Transform t = transform;

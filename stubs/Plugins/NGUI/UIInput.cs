@@ -7,8 +7,6 @@ public class UIInput : MonoBehaviour
 	/// <summary>Decides the character added at charIndex; returning 0 rejects it.</summary>
 	public delegate char OnValidate(string text, int charIndex, char addedChar);
 
-	/// <summary>The input whose onChange/onSubmit list is running.</summary>
-	public static UIInput current;
 	/// <summary>The input that has the focus.</summary>
 	public static UIInput selection;
 
@@ -20,8 +18,8 @@ public class UIInput : MonoBehaviour
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 
 	public string mValue = "";
-	public int mSelectionStart = 0;
-	public int mSelectionEnd = 0;
+	int mSelectionStart = 0;
+	int mSelectionEnd = 0;
 
 	public string value
 	{
@@ -37,10 +35,7 @@ public class UIInput : MonoBehaviour
 			mSelectionStart = mSelectionEnd = v.Length;
 			if (label != null)
 				label.text = v;
-			UIInput prev = current;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = prev;
 		}
 	}
 
@@ -66,9 +61,6 @@ public class UIInput : MonoBehaviour
 	/// <summary>Runs the onSubmit list, as pressing Enter does.</summary>
 	public void Submit()
 	{
-		UIInput prev = current;
-		current = this;
 		EventDelegate.Execute(onSubmit);
-		current = prev;
 	}
 }

@@ -4,10 +4,6 @@ using UnityEngine;
 
 public class UIProgressBar : UIWidgetContainer
 {
-	public static UIProgressBar current;
-
-	/// <summary>Widget that shows the filled part; a filled sprite gets the value as its fill amount.</summary>
-	public UIWidget foregroundWidget;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	public float mValue = 1f;
 
@@ -20,13 +16,7 @@ public class UIProgressBar : UIWidgetContainer
 			if (mValue == v)
 				return;
 			mValue = v;
-			UIBasicSprite sp = foregroundWidget as UIBasicSprite;
-			if (sp != null)
-				sp.fillAmount = v;
-			UIProgressBar prev = current;
-			current = this;
 			EventDelegate.Execute(onChange);
-			current = prev;
 		}
 	}
 }

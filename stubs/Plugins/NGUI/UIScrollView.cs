@@ -12,7 +12,7 @@ public class UIScrollView : MonoBehaviour
 		Unrestricted,
 	}
 
-	public Movement movement = Movement.Horizontal;
+	public Movement movement = Movement.Unrestricted;
 	public UIProgressBar horizontalScrollBar;
 	public UIProgressBar verticalScrollBar;
 	public OnDragNotification onDragStarted;
@@ -121,7 +121,7 @@ public class UIScrollView : MonoBehaviour
 	}
 
 	/// <summary>A press on the contents starts a drag; its release ends it (see UIDragScrollView).</summary>
-	public void Press(bool pressed)
+	internal void Press(bool pressed)
 	{
 		if (pressed)
 		{
@@ -137,7 +137,7 @@ public class UIScrollView : MonoBehaviour
 	}
 
 	/// <summary>Moves the contents with the pointer while pressed, along the allowed direction.</summary>
-	public void Drag(Vector2 delta)
+	internal void Drag(Vector2 delta)
 	{
 		if (!mPressed || !enabled)
 			return;

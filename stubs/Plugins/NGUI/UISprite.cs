@@ -19,7 +19,7 @@ public class UISprite : UIBasicSprite
 	}
 
 	/// <summary>The sprite's data in its atlas, or null.</summary>
-	public UISpriteData GetAtlasSprite()
+	UISpriteData GetAtlasSprite()
 	{
 		return mAtlas != null ? mAtlas.GetSprite(mSpriteName) : null;
 	}

@@ -4,13 +4,10 @@ using UnityEngine;
 
 public class UIToggle : UIWidgetContainer
 {
-	public static List<UIToggle> list = new List<UIToggle>();
-	public static UIToggle current;
+	static List<UIToggle> list = new List<UIToggle>();
 
 	/// <summary>Toggles with the same non-zero group switch each other off.</summary>
 	public int group = 0;
-	/// <summary>Widget shown while the toggle is on.</summary>
-	public UIWidget activeSprite;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	public bool mIsActive = false;
 
@@ -37,7 +34,7 @@ public class UIToggle : UIWidgetContainer
 			value = group != 0 ? true : !value;
 	}
 
-	public void Set(bool state)
+	void Set(bool state)
 	{
 		if (mIsActive == state)
 			return;
@@ -51,11 +48,6 @@ public class UIToggle : UIWidgetContainer
 			}
 		}
 		mIsActive = state;
-		if (activeSprite != null)
-			activeSprite.alpha = state ? 1f : 0f;
-		UIToggle prev = current;
-		current = this;
 		EventDelegate.Execute(onChange);
-		current = prev;
 	}
 }

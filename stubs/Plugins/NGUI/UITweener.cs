@@ -35,8 +35,7 @@ public abstract class UITweener : MonoBehaviour
 	/// <summary>Lets callers tell apart several tweens on one object.</summary>
 	public int tweenGroup = 0;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
-	/// <summary>Object sent the callWhenFinished message when a one-time tween ends (this object when not set).</summary>
-	public GameObject eventReceiver;
+	/// <summary>Message sent to this object when a one-time tween ends.</summary>
 	public string callWhenFinished;
 
 	bool mStarted = false;
@@ -115,10 +114,7 @@ public abstract class UITweener : MonoBehaviour
 		{
 			EventDelegate.Execute(onFinished);
 			if (!string.IsNullOrEmpty(callWhenFinished))
-			{
-				GameObject receiver = eventReceiver != null ? eventReceiver : gameObject;
-				receiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
-			}
+				gameObject.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
 		}
 		finally
 		{

@@ -34,12 +34,6 @@ public class UIWidget : UIRect
 		set { mColor.a = value; }
 	}
 
-	public Pivot pivot
-	{
-		get { return mPivot; }
-		set { mPivot = value; }
-	}
-
 	public int width
 	{
 		get { return mWidth; }
@@ -64,7 +58,7 @@ public class UIWidget : UIRect
 	}
 
 	/// <summary>Offset of the pivot within the rectangle: (0,0) bottom-left to (1,1) top-right.</summary>
-	public Vector2 pivotOffset
+	internal Vector2 pivotOffset
 	{
 		get
 		{

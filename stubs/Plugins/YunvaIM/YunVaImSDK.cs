@@ -31,16 +31,9 @@ namespace YunvaIM
 
 		string mRecordPath;
 		bool mRecording;
-
-		public bool isRecording
-		{
-			get { return mRecording; }
-		}
-
-		/// <summary>Recognition language and output script, as set by SpeechSetLanguage (the caller's
-		/// enum values).</summary>
-		public int speechLanguage { get; private set; }
-		public int speechOutLanguage { get; private set; }
+		// Recognition language and output script (the caller's enum values).
+		int mSpeechLanguage;
+		int mSpeechOutLanguage;
 
 		/// <summary>Logs in to the voice service, then to its channels. Answers that login failed.</summary>
 		public void YunVaOnLogin(string tt, string gameServerID, string[] wildCard, int readStatus, Action<ImThirdLoginResp> loginCallback, Action<ImChannelLoginResp> channelCallback)
@@ -52,8 +45,8 @@ namespace YunvaIM
 		/// <summary>Takes the caller's language enums (YunvaIM.Yvimspeech_language, yvimspeech_outlanguage).</summary>
 		public void SpeechSetLanguage(Enum language, Enum outLanguage)
 		{
-			speechLanguage = Convert.ToInt32(language);
-			speechOutLanguage = Convert.ToInt32(outLanguage);
+			mSpeechLanguage = Convert.ToInt32(language);
+			mSpeechOutLanguage = Convert.ToInt32(outLanguage);
 		}
 
 		/// <summary>Starts recording into the given file.</summary>
