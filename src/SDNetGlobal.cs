@@ -25,6 +25,7 @@ public class SDNetGlobal
 	public static string AccountID = string.Empty;
 	public static ulong lastSelectDBID = 0;
 	public static int lastSelectRole = 0;
+	public static List<sdPlayerInfo> playerList = new List<sdPlayerInfo>();
 	// 不为0时打印每条收发的消息
 	public static int LogNetMessage = 0;
 
@@ -262,10 +263,29 @@ public class SDNetGlobal
 		func(iMsgID, ref msg);
 	}
 
+	public static sdPlayerInfo GetLastSelectRole()
+	{
+		return lastSelectRole >= 0 && lastSelectRole < playerList.Count ? playerList[lastSelectRole] : null;
+	}
+
 	// 角色列表
 	static void OnRoleList(CliProto.GC_ROLELIST msg)
 	{
 		m_RoleList = msg;
+		playerList.Clear();
+		for (int i = 0; i < msg.m_Count; i++)
+		{
+			HeaderProto.SRoleInfo role = msg.m_RoleInfoList[i].m_RoleInfo;
+			sdPlayerInfo info = new sdPlayerInfo();
+			info.mDBID = role.m_DBRoleId;
+			int len = Array.IndexOf(role.m_RoleName, (byte)0);
+			info.mRoleName = System.Text.Encoding.UTF8.GetString(role.m_RoleName, 0, len < 0 ? role.m_RoleName.Length : len);
+			info.mLevel = role.m_Level;
+			info.mGender = role.m_Gender;
+			info.mHairStyle = role.m_HairStyle;
+			info.mSkinColor = role.m_SkinColor;
+			playerList.Add(info);
+		}
 		lastSelectRole = msg.m_LastSelect < msg.m_Count ? msg.m_LastSelect : 0;
 		lastSelectDBID = msg.m_Count > 0 ? msg.m_RoleInfoList[lastSelectRole].m_RoleInfo.m_DBRoleId : 0;
 	}

@@ -108,20 +108,13 @@ public class NetworkTests : IClassFixture<GameServerProcess>
 	[Fact]
 	public void CreatedRole_AppearsInRoleList()
 	{
-		bool found = false;
-		SDNetGlobal.setCallBackFunc(CliProto.GC_ROLELIST.static_id, (int id, ref CMessage msg) =>
-		{
-			CliProto.GC_ROLELIST list = (CliProto.GC_ROLELIST)msg;
-			for (int i = 0; i < list.m_Count; i++)
-				found |= Encoding.UTF8.GetString(list.m_RoleInfoList[i].m_RoleInfo.m_RoleName).TrimEnd('\0') == "Tester";
-		});
 		Assert.True(SDNetGlobal.doGateLogin(false));
 
 		CliProto.CG_CREATEROLE create = new CliProto.CG_CREATEROLE();
 		Encoding.UTF8.GetBytes("Tester").CopyTo(create.m_RoleInfo.m_RoleName, 0);
 		Assert.True(SDNetGlobal.SendMessage(create));
 
-		Assert.True(PumpUntil(() => found));
+		Assert.True(PumpUntil(() => SDNetGlobal.playerList.Exists(role => role.mRoleName == "Tester")));
 	}
 
 	[Fact]

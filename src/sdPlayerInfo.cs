@@ -1,0 +1,12 @@
+/// <summary>
+/// 角色列表里的一个角色 (SDNetGlobal.playerList, 由 GC_ROLELIST 填)
+/// </summary>
+public class sdPlayerInfo
+{
+	public ulong mDBID;
+	public string mRoleName = string.Empty;
+	public int mLevel;
+	public int mGender;
+	public int mHairStyle;
+	public int mSkinColor;
+}
