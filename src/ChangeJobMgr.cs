@@ -86,7 +86,7 @@ public class ChangeJobMgr : Singleton<ChangeJobMgr>
         Singleton<sdUICharacter>.Instance.DestroySkillWnd();
         Send_CS_ROLE_REFRESH_RPT();
         ChangeJobUI.Instance.ShowChangeEffect(true);
-        Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown_1>().NeedUpdate();
+        Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().NeedUpdate();
         Singleton<sdUICharacter>.Instance.DestroyFightUi();
         // This ends the state set in Send_CS_JOBCHANGE_RPT; listeners are notified only after it
         // is cleared.

@@ -3819,7 +3819,7 @@ public class sdActorMsg : UnityEngine.Object
         {
             if (actor.CommonHPBar != null)
             {
-                sdHPBar_1 hpbar = actor.CommonHPBar.GetComponent<sdHPBar_1>();
+                sdHPBar hpbar = actor.CommonHPBar.GetComponent<sdHPBar>();
                 Debug.Log("name=" + strName);
                 Debug.Log("titleid=" + strName);
                 // Server names only show in team sync mode.
@@ -3911,7 +3911,7 @@ public class sdActorMsg : UnityEngine.Object
                 }
                 else
                 {
-                    sdHPBar_1 hpBar = mainChar.CommonHPBar.GetComponent<sdHPBar_1>();
+                    sdHPBar hpBar = mainChar.CommonHPBar.GetComponent<sdHPBar>();
                     hpBar.Init(mainChar.Name, Color.black, mainChar.VipLevel, mainChar.TitleID, mainChar.GuildName, FrameType.First, 0xfff883ff, isPVP_Team ? mainChar.ServerName : string.Empty);
                 }
             }
@@ -4083,7 +4083,7 @@ public class sdActorMsg : UnityEngine.Object
         {
             if (actor.CommonHPBar != null)
             {
-                sdHPBar_1 hpbar = actor.CommonHPBar.GetComponent<sdHPBar_1>();
+                sdHPBar hpbar = actor.CommonHPBar.GetComponent<sdHPBar>();
                 Debug.Log("titleid=" + titleID);
                 bool isPVP_Team = (sdGameLevel.LevelType.PVP_TeamSync == sdGameLevel.instance.levelType);
                 hpbar.Init(actor.Name, Color.black, actor.VipLevel, titleID, actor.GuildName, FrameType.First, 0xfff883ff, isPVP_Team ? actor.ServerName : string.Empty);

@@ -722,7 +722,7 @@ public class sdGuildManager :  Singleton<sdGuildManager>
                 // name disappears from the bar. The server name is shown only in team-sync PVP
                 // levels.
                 sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
-                sdHPBar_1 component = mainChar.CommonHPBar.GetComponent<sdHPBar_1>();
+                sdHPBar component = mainChar.CommonHPBar.GetComponent<sdHPBar>();
                 mainChar.GuildID = 0;
                 mainChar.GuildName = string.Empty;
                 bool bPVP = (sdGameLevel.LevelType.PVP_TeamSync == sdGameLevel.instance.levelType);

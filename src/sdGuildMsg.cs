@@ -175,7 +175,7 @@ public class sdGuildMsg : UnityEngine.Object {
 
 		{
 			sdMainChar mainChar = sdGlobalDatabase.Instance.mainChar;
-			sdHPBar_1 cHPBar = mainChar.CommonHPBar.GetComponent<sdHPBar_1>();
+			sdHPBar cHPBar = mainChar.CommonHPBar.GetComponent<sdHPBar>();
 			mainChar.GuildID = 0;
 			mainChar.GuildName = string.Empty;
 			// The server name is shown on the head bar only in the team-sync PVP level; elsewhere
@@ -790,7 +790,7 @@ public class sdGuildMsg : UnityEngine.Object {
 				else
 				{
 					mainChar.ShowHPBar(true);
-					sdHPBar_1 cHPBar = mainChar.CommonHPBar.GetComponent<sdHPBar_1>();					
+					sdHPBar cHPBar = mainChar.CommonHPBar.GetComponent<sdHPBar>();					
 					cHPBar.Init(mainChar.Name, Color.black, mainChar.VipLevel, mainChar.TitleID, mainChar.GuildName, FrameType.First, (uint)ColorMask.TEXT_COLOR_CHAT, string.Empty);
 				}
 			}

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System;
 
-public class sdHPBar_1 : MonoBehaviour { 
+public class sdHPBar : MonoBehaviour { 
 	private static int texSize = 256;
 	private static int[] texcoord = new int[] {
 		42,118,30,23,//高手

@@ -377,7 +377,7 @@ public class sdMysteryShopMgr : Singleton<sdMysteryShopMgr> {
 
                                     // The time difference is divided by 10,000,000 in total,
                                     // truncating. For example, 600,000,000 gives 60.
-                                    Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown_1>().UpdateMysteryShopLeftTime((int)((info.m_RemainOpenTime - sdGlobalDatabase.TimeNow) / 1000L / 10000L));
+                                    Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().UpdateMysteryShopLeftTime((int)((info.m_RemainOpenTime - sdGlobalDatabase.TimeNow) / 1000L / 10000L));
                                     bUpdateLeftTime = true;
 
 							    }
@@ -450,7 +450,7 @@ public class sdMysteryShopMgr : Singleton<sdMysteryShopMgr> {
         {
             if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
             {
-                Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown_1>().UpdateMysteryShopLeftTime(0);
+                Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().UpdateMysteryShopLeftTime(0);
             }
         }
     }

@@ -62,7 +62,7 @@ public class sdNpcHud : MonoBehaviour
             // Both world NPCs open the same world map.
             case eNpcType.eNT_World1:
 				case eNpcType.eNT_World2:
-                Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown_1>().ShowWorldmap(false);
+                Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().ShowWorldmap(false);
                 break;
             case eNpcType.eNT_Guild:
                 UnityEngine.GameObject.Find("Btn_Guild").GetComponent<sdRoleWndButton>().OnClick();

@@ -288,7 +288,7 @@ public class sdRoleTitleMgr : Singleton<sdRoleTitleMgr>
                     // map. Other level types keep their current bar until they refresh it
                     // themselves.
                     if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.MainCity || sdGameLevel.instance.levelType == sdGameLevel.LevelType.WorldMap){
-                        sdHPBar_1 hpBar = mainChar.CommonHPBar.GetComponent<sdHPBar_1>();
+                        sdHPBar hpBar = mainChar.CommonHPBar.GetComponent<sdHPBar>();
                         hpBar.Init(mainChar.Name, Color.black, mainChar.VipLevel, mainChar.TitleID, mainChar.GuildName, FrameType.First, 0xfff883ff, mainChar.ServerName);
                     }
                 }

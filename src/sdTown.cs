@@ -5,7 +5,7 @@ using System.Text;
 using UnityEngine;
 
 
-class sdTown_1 : MonoBehaviour
+class sdTown : MonoBehaviour
 {
     public GameObject m_MainCity;
     public GameObject m_WorldMap;
