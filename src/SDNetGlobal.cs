@@ -160,18 +160,11 @@ public class SDNetGlobal
 		}
 		if (LogNetMessage != 0)
 			Debug.Log("SDNetGlobal send " + msg.id + " " + msg.GetType().Name);
-		byte[] frame = new byte[6 + body.Length];
-		BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(frame, 0, 4), 2 + body.Length);
-		BinaryPrimitives.WriteUInt16LittleEndian(new Span<byte>(frame, 4, 2), msg.id);
 		try
 		{
 			lock (m_SendLock)
 			{
-				if (HeaderProto.USE_ARC4_FLAG == 1)
-					arc4.Encode(body, 0, frame, 6, (uint)body.Length);
-				else
-					Array.Copy(body, 0, frame, 6, body.Length);
-				stream.Write(frame, 0, frame.Length);
+				stream.Write(MakeFrame(msg.id, body));
 			}
 		}
 		catch (Exception e)
@@ -197,13 +190,8 @@ public class SDNetGlobal
 			NetworkStream stream = client.GetStream();
 			while (true)
 			{
-				stream.ReadExactly(head, 0, 6);
-				int len = BinaryPrimitives.ReadInt32LittleEndian(head);
-				int id = BinaryPrimitives.ReadUInt16LittleEndian(new ReadOnlySpan<byte>(head, 4, 2));
-				byte[] body = new byte[len - 2];
-				stream.ReadExactly(body, 0, body.Length);
-				if (HeaderProto.USE_ARC4_FLAG == 1)
-					arc4.Decode(body, 0, body, 0, (uint)body.Length);
+				int id;
+				byte[] body = ReadFrame(stream, head, out id);
 				CMessage msg = SGDP.GetInstance().Decode(id, body);
 				if (msg == null)
 				{
@@ -219,6 +207,32 @@ public class SDNetGlobal
 			if (client == m_Client)
 				Debug.Log("SDNetGlobal connection closed: " + e.Message);
 		}
+	}
+
+	// 一帧: int32 长度(id+消息体) + uint16 id + 消息体 (HeaderProto.USE_ARC4_FLAG 为 1 时加密); 服务器替身也用它
+	public static byte[] MakeFrame(ushort id, byte[] body)
+	{
+		byte[] frame = new byte[6 + body.Length];
+		BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(frame, 0, 4), 2 + body.Length);
+		BinaryPrimitives.WriteUInt16LittleEndian(new Span<byte>(frame, 4, 2), id);
+		if (HeaderProto.USE_ARC4_FLAG == 1)
+			arc4.Encode(body, 0, frame, 6, (uint)body.Length);
+		else
+			Array.Copy(body, 0, frame, 6, body.Length);
+		return frame;
+	}
+
+	// 读一帧, 返回解密后的消息体
+	public static byte[] ReadFrame(Stream stream, byte[] head, out int id)
+	{
+		stream.ReadExactly(head, 0, 6);
+		int len = BinaryPrimitives.ReadInt32LittleEndian(head);
+		id = BinaryPrimitives.ReadUInt16LittleEndian(new ReadOnlySpan<byte>(head, 4, 2));
+		byte[] body = new byte[len - 2];
+		stream.ReadExactly(body, 0, body.Length);
+		if (HeaderProto.USE_ARC4_FLAG == 1)
+			arc4.Decode(body, 0, body, 0, (uint)body.Length);
+		return body;
 	}
 
 	// 每帧在主线程调用: 把收到的消息交给回调

@@ -1,11 +1,9 @@
 // Stand-in for the game server (gate, login and game server in one): a console program listening on 127.0.0.1 that reads
 // the client's framed requests with the project's own protocol code (SGDP, CliProto, HeaderProto, arc4) and answers the
 // login, role list, create role, select role and enter game steps. Roles are kept in memory only; every other request
-// is read and logged. Framing as in src/SDNetGlobal.cs: int32 length of (id + body), uint16 id, body; little-endian;
-// the body arc4-encoded when HeaderProto.USE_ARC4_FLAG is 1.
+// is read and logged. Frames are read and written by src/SDNetGlobal.cs (ReadFrame, MakeFrame).
 // Run: dotnet run --project stubs/GameServer [port]   (port defaults to the one in data/settings.json)
 using System;
-using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -49,13 +47,8 @@ public static class GameServer
 		byte[] head = new byte[6];
 		while (true)
 		{
-			stream.ReadExactly(head, 0, 6);
-			int len = BinaryPrimitives.ReadInt32LittleEndian(head);
-			int id = BinaryPrimitives.ReadUInt16LittleEndian(new ReadOnlySpan<byte>(head, 4, 2));
-			byte[] body = new byte[len - 2];
-			stream.ReadExactly(body, 0, body.Length);
-			if (HeaderProto.USE_ARC4_FLAG == 1)
-				arc4.Decode(body, 0, body, 0, (uint)body.Length);
+			int id;
+			byte[] body = SDNetGlobal.ReadFrame(stream, head, out id);
 			CMessage msg = SGDP.GetInstance().Decode(id, body);
 			Console.WriteLine("recv " + id + " " + (msg == null ? "(not decoded, " + body.Length + " bytes)" : msg.GetType().Name));
 			if (msg != null)
@@ -136,14 +129,7 @@ public static class GameServer
 			Console.WriteLine("send " + msg.id + " " + msg.GetType().Name + ": encode failed");
 			return;
 		}
-		byte[] frame = new byte[6 + body.Length];
-		BinaryPrimitives.WriteInt32LittleEndian(new Span<byte>(frame, 0, 4), 2 + body.Length);
-		BinaryPrimitives.WriteUInt16LittleEndian(new Span<byte>(frame, 4, 2), msg.id);
-		if (HeaderProto.USE_ARC4_FLAG == 1)
-			arc4.Encode(body, 0, frame, 6, (uint)body.Length);
-		else
-			Array.Copy(body, 0, frame, 6, body.Length);
-		stream.Write(frame, 0, frame.Length);
+		stream.Write(SDNetGlobal.MakeFrame(msg.id, body));
 		Console.WriteLine("send " + msg.id + " " + msg.GetType().Name);
 	}
 }
