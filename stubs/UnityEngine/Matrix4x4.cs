@@ -10,9 +10,6 @@ namespace UnityEngine
 		public float m20, m21, m22, m23;
 		public float m30, m31, m32, m33;
 
-		public static Matrix4x4 identity => new Matrix4x4 { m00 = 1f, m11 = 1f, m22 = 1f, m33 = 1f };
-		public static Matrix4x4 zero => new Matrix4x4();
-
 		public float this[int row, int column]
 		{
 			get => this[row + column * 4];
@@ -57,9 +54,6 @@ namespace UnityEngine
 			m.m33 = 1f;
 			return m;
 		}
-		public static Matrix4x4 Translate(Vector3 v) => TRS(v, Quaternion.identity, Vector3.one);
-		public static Matrix4x4 Rotate(Quaternion q) => TRS(Vector3.zero, q, Vector3.one);
-		public static Matrix4x4 Scale(Vector3 v) => TRS(Vector3.zero, Quaternion.identity, v);
 
 		public Matrix4x4 transpose
 		{

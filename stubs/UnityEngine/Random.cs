@@ -5,8 +5,6 @@ namespace UnityEngine
 	{
 		static System.Random s_Random = new System.Random();
 
-		public static int seed { set { s_Random = new System.Random(value); } }
-
 		/// <summary>A float in [0, 1], both ends included.</summary>
 		public static float value => (float)(s_Random.Next(0, 16777217) / 16777216.0);
 
@@ -28,18 +26,5 @@ namespace UnityEngine
 				return new Vector2(Mathf.Cos(angle) * r, Mathf.Sin(angle) * r);
 			}
 		}
-
-		/// <summary>A point on the sphere of radius 1.</summary>
-		public static Vector3 onUnitSphere
-		{
-			get
-			{
-				float z = Range(-1f, 1f), angle = Range(0f, 2f * Mathf.PI), r = Mathf.Sqrt(1f - z * z);
-				return new Vector3(Mathf.Cos(angle) * r, Mathf.Sin(angle) * r, z);
-			}
-		}
-
-		/// <summary>A point inside (or on) the sphere of radius 1.</summary>
-		public static Vector3 insideUnitSphere => onUnitSphere * Mathf.Pow(value, 1f / 3f);
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		public Vector4(float x, float y) { this.x = x; this.y = y; this.z = 0f; this.w = 0f; }
 
 		public static Vector4 zero => new Vector4(0f, 0f, 0f, 0f);
-		public static Vector4 one => new Vector4(1f, 1f, 1f, 1f);
 
 		public float this[int index]
 		{
@@ -27,7 +26,6 @@ namespace UnityEngine
 		public float magnitude => (float)Math.Sqrt(sqrMagnitude);
 
 		public void Set(float newX, float newY, float newZ, float newW) { x = newX; y = newY; z = newZ; w = newW; }
-		public static Vector4 Lerp(Vector4 a, Vector4 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 
 		public static Vector4 operator +(Vector4 a, Vector4 b) => new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w);
 		public static Vector4 operator -(Vector4 a, Vector4 b) => new Vector4(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w);
