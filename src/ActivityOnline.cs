@@ -1335,7 +1335,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                     if (mission.r0_ItemID != 0)
                     {
                         icons_total[0].gameObject.SetActive(true);
-                        icons_total[0].SetInfo(mission.r0_ItemID, mission.r0_Count);
+                        icons_total[0].SetInfo((ulong)mission.r0_ItemID, mission.r0_Count);
                     }
                     else
                     {
@@ -1344,7 +1344,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                     if (mission.r1_ItemID != 0)
                     {
                         icons_total[1].gameObject.SetActive(true);
-                        icons_total[1].SetInfo(mission.r1_ItemID, mission.r1_Count);
+                        icons_total[1].SetInfo((ulong)mission.r1_ItemID, mission.r1_Count);
                     }
                     else
                     {
@@ -1353,7 +1353,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                     if (mission.r2_ItemID != 0)
                     {
                         icons_total[2].gameObject.SetActive(true);
-                        icons_total[2].SetInfo(mission.r2_ItemID, mission.r2_Count);
+                        icons_total[2].SetInfo((ulong)mission.r2_ItemID, mission.r2_Count);
                     }
                     else
                     {

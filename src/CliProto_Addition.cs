@@ -18,6 +18,7 @@ Usage:
 
 public partial class CliProto
 {
+	public enum GuildWBErr { GUILD_WB_UN_CHALLENGE = 1 }	// SC_GUILD_WB_ENTER_ACK.m_Result: 0 enters; the protocol files give no number for this one
 		//##消息定义解码函数
 	public static CMessage DecodeSC_SELF_VOLATILE_PRO( ref CNetData poNetData )
 		{

@@ -161,7 +161,7 @@ public class FashionChooseButton : MonoBehaviour
     /// The mall or bag type is reset to the first sub-class only when the main button was touched;
     /// otherwise the current filter is kept and just refreshed.
     /// </summary>
-    public void InitButtonState(bool isTouchMainButton)
+    public void InitButtonState(bool isTouchMainButton = true)
     {
         this.SetGouState(this.gameObject);
         FashionWnd_2 fashionwnd = Singleton<sdUICharacter>.Instance.fashionWnd.GetComponent<FashionWnd_2>();

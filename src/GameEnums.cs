@@ -219,6 +219,7 @@ public enum EChatWndType
     CWT_Fight,
     CWT_PVE,
     CWT_PVP,
+    CWT_GUILD,
 }
 
 public enum EHPBehaviourTriggerCompareType
@@ -403,6 +404,7 @@ public enum GroupIDType
     /// GIT_MAX has the value 20.
     /// </summary>
     GIT_MAX,
+    GIT_GroupA = GIT_MAX,
 }
 
 public enum GroupType
@@ -740,6 +742,13 @@ public enum PanelType
     Panel_FHandbook_Bag = 18,
     Panel_FMall = 19,
     Panel_PetDrug = 20,
+    /// <summary>
+    /// Trade-ring and black-market icon kinds (sdTradeRingMgr.GetIconTypeByTID callers) and the
+    /// virtual-item icon; they take the free sequential ids after Panel_PetDrug.
+    /// </summary>
+    PanelItem = 21,
+    Panel_SuccSStone = 22,
+    Panel_Virtual = 23,
     Panel_Jiesuan = 32,
     Panel_Treasure = 64,
     Panel_ItemUp = 128,

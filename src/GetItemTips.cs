@@ -73,7 +73,7 @@ public class GetItemTips : Singleton <GetItemTips>
   /// itemCount must not exceed itemInfos.Length. The caller's ItemInfo objects are stored and
   /// modified in place.
   /// </summary>
-  public void Init( string msg, ItemInfo[] itemInfos, int itemCount, float delayTime, OnFinish onFinish, int nType = 0, int personPirateGoal = 0, int guildPirateGoal = 0 )
+  public void Init( string msg, ItemInfo[] itemInfos, int itemCount, float delayTime = 0.3f, OnFinish onFinish = null, int nType = 0, int personPirateGoal = 0, int guildPirateGoal = 0 )
   {
     _itemInfos.Clear();
     for( int i = 0; i < itemCount; ++i )

@@ -698,6 +698,15 @@ public partial class HeaderProto
 		EPTTreasureType_PetEx = 4,
 	}
 	/// <summary>
+	/// Guild party kinds (SGuildParty.m_PartyType, the Type column of guildparty); the config rows
+	/// start at 1.
+	/// </summary>
+	public enum EPartyType : int
+	{
+		PARTYTYPE_beer = 1,		// four seats
+		PARTYTYPE_food = 2,		// six seats
+	}
+	/// <summary>
 	/// The first five names are bounds and counts rather than slots. The real slots repeat in
 	/// blocks of 7 for each team: captain, two joins, four assistants. Team 0 uses 0..6, team 1
 	/// uses 7..13 and team 2 uses 14..20, so a slot equals team * 7 + offset, e.g. team 1's JOIN2

@@ -325,6 +325,13 @@ public partial class HeaderProto
 		SKILL_INFO_PRO_BUFFID3
 	}; 
 	/// <summary>
+	/// Fixed skill ids; the general roll is 1002 (0x3ea), the id RollState casts.
+	/// </summary>
+	public enum ESkillID : int
+	{
+		SKILL_ID_General_ROLLING = 1002,
+	}
+	/// <summary>
 	/// Shapes are 0..8 with MAX = 9, and FLAG_x = 1 &lt;&lt; x. FLAG_ZHANQIE = 1 equals SHOUHU, so
 	/// flags and shape ids share names in the same value space.
 	/// </summary>

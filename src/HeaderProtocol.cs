@@ -692,8 +692,11 @@ public partial class HeaderProto
         CHAT_DATA_TYPE_VOICE,	// 语音消息
         CHAT_DATA_TYPE_GUILDWAR,	// 公会战	
         CHAT_DATA_TYPE_15V15,	// 15V15
+        CHAT_DATA_TYPE_BATTLE_RECORD,	// shared battle record
+        CHAT_DATA_TYPE_PVPMATCH_RECORD,	// shared PvP match record
+        CHAT_DATA_TYPE_WORLDMAP_PROGRESS,	// shared world map progress
         /// <summary>
-        /// MAX is 12, the count of chat data types that come before it.
+        /// MAX is 15, the count of chat data types that come before it.
         /// </summary>
         CHAT_DATA_TYPE_MAX,
     }
@@ -836,6 +839,19 @@ public partial class HeaderProto
         CREATURE_ACTION_STATE_FLAG_FORBIDROLL = 0x800000,	// 召唤兽隐身翻滚状态	bit23
         CREATURE_ACTION_STATE_FLAG_CANMOVE = 0x1000000,	// 可以自由移动状态	bit24
         CREATURE_ACTION_STATE_MAX_COUNT = 0x1000001,
+    }
+
+    /// <summary>
+    /// Event kinds of SC_5V5_EVENT_NTF (m_Type) in the guild PvP flag battle, in the order sdTeamMsg
+    /// handles them.
+    /// </summary>
+    public enum EDSTeamEventType : int
+    {
+        DSTEAM_EVENT_TYPE_FLAG_OCCUPY = 0,	// flag taken
+        DSTEAM_EVENT_TYPE_FLAG_KILLED = 1,	// flag carrier killed
+        DSTEAM_EVENT_TYPE_FLAG_MOVE = 2,	// flag moved
+        DSTEAM_EVENT_TYPE_FLAG_REFRESH = 3,	// flag respawned
+        DSTEAM_EVENT_TYPE_FIGHTER_KILLED = 4,	// fighter killed
     }
 
     public enum EDSTeamMatchType : int
@@ -1110,5 +1126,16 @@ public partial class HeaderProto
         EGuildChangeNoticeResult_OK = 1,	// 成功
         EGuildChangeNoticeResult_NotMember = 2,	// 不是公会成员，没有权限
         EGuildChangeNoticeResult_SysError = 3,	// 系统错误
+    }
+
+    /// <summary>
+    /// Pirate (掠夺) ranking lists of the guild mines; the values are the tab index of
+    /// sdGuildMineRankListWnd and the reward type of sdGuildMineRobRewards.
+    /// </summary>
+    public enum EGuildPirateRank : int
+    {
+        PIRATE_RANK_GUILD = 1,	// 军团榜单
+        PIRATE_RANK_PLAYER = 2,	// 个人榜单
+        PIRATE_RANK_BLACK = 3,	// 军团恨榜
     }
 }

@@ -714,7 +714,7 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 				Hashtable movie = sdConfDataMgr.Instance().m_Movie;
 				if (movie.ContainsKey(startDialogue))
 				{
-					stStageMovie stStageMovie = movie[startDialogue] as stStageMovie;
+					stStageMovie stStageMovie = (stStageMovie)movie[startDialogue];
 					if (stStageMovie.movieList[0].nType == 2)
 					{
 						MissionGoto(cbid);
@@ -774,7 +774,7 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 				Hashtable movie = sdConfDataMgr.Instance().m_Movie;
 				if (movie.ContainsKey(finishDialogue))
 				{
-					stStageMovie stStageMovie = movie[finishDialogue] as stStageMovie;
+					stStageMovie stStageMovie = (stStageMovie)movie[finishDialogue];
 					if (stStageMovie.movieList[0].nType == 2)
 					{
 						GetTaskRewardReq(cbid);
@@ -826,7 +826,7 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 				Hashtable movie = sdConfDataMgr.Instance().m_Movie;
 				if (movie.ContainsKey(dialogueId))
 				{
-					stStageMovie stStageMovie = movie[dialogueId] as stStageMovie;
+					stStageMovie stStageMovie = (stStageMovie)movie[dialogueId];
 					string pngName = stStageMovie.movieList[0].npcModel;
 					Vector3 pos = Vector3.zero;
 					bool movieDialogueNpcPos = sdConfDataMgr.Instance().GetMovieDialogueNpcPos(pngName, ref pos);

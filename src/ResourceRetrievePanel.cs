@@ -72,7 +72,7 @@ public class ResourceRetrievePanel : MonoBehaviour
             // Both diamond kinds count toward the balance, e.g. 30 cash plus 50 non-cash covers a
             // cost of 80.
             ulong iTotalCash = pProperty.Cash + pProperty.NonCash;
-            ulong iUseCash = Singleton<ResourceRetrieveMsg>.Instance.m_TotleRewardCost;
+            ulong iUseCash = (ulong)Singleton<ResourceRetrieveMsg>.Instance.m_TotleRewardCost;
             if (iUseCash > iTotalCash)
             {
                 Singleton<sdUICharacter>.Instance.ShowMsgLine("鑽石不足！",MSGCOLOR.Red);

@@ -23,7 +23,7 @@ public class SdRoleWndSelectServer : MonoBehaviour
         }
         else
         {
-            int iSelectedId = 0;
+            int iSelectedId = ID;
 
             var list = SDNetGlobal.GetServerList(SDGlobal.userid);
 

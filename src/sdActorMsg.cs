@@ -528,7 +528,7 @@ public class sdActorMsg : UnityEngine.Object
             {
                 // An item's display id is its transformed id when set, otherwise its template id,
                 // so a restyled item shows its new look.
-                itemid[x1] = kOtherRoleInfo.m_RoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TRANTID > 0 ? kOtherRoleInfo.m_RoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TRANTID : kOtherRoleInfo.m_RoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TID;
+                itemid[x1] = (uint)(kOtherRoleInfo.m_RoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TRANTID > 0 ? kOtherRoleInfo.m_RoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TRANTID : kOtherRoleInfo.m_RoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TID);
             }
             kNetChar.updateAvatar(itemid, uiCounter);
         }
@@ -930,7 +930,7 @@ public class sdActorMsg : UnityEngine.Object
                     uint[] itemid = new uint[uiCounter];
                     for (int x1 = 0; x1 < uiCounter; x1++)
                     {
-                        itemid[x1] = kOtherRoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TRANTID > 0 ? kOtherRoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TRANTID : kOtherRoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TID;
+                        itemid[x1] = (uint)(kOtherRoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TRANTID > 0 ? kOtherRoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TRANTID : kOtherRoleInfo.m_RoleInfo.m_Equip.m_Items[x1].m_TID);
                     }
                     actor.updateAvatar(itemid, uiCounter);
                 }

@@ -84,6 +84,15 @@ public class sdAndroidStoreManager : Singleton<sdAndroidStoreManager>
 		}
 	}
 
+	/// <summary>
+	/// Named m_mode states. 4 is the state startPayment enters while the Google store purchase
+	/// screen is up (the game is paused behind it).
+	/// </summary>
+	public enum MODE
+	{
+		ANDROID_STORE_GOOGLE = 4,
+	}
+
 	private AndroidJavaObject m_object;
 
 	public int m_mode = 3;

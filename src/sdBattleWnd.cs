@@ -382,7 +382,7 @@ public class sdBattleWnd : MonoBehaviour
 			for(uint j = 0; j < roleInfo.m_Equip.m_Count; j++)
 			{
 				// A nonzero m_TRANTID takes the place of the item's m_TID.
-				equips[j] = roleInfo.m_Equip.m_EquipInfo[j].m_TRANTID > 0 ? roleInfo.m_Equip.m_EquipInfo[j].m_TRANTID : roleInfo.m_Equip.m_EquipInfo[j].m_TID;
+				equips[j] = (uint)(roleInfo.m_Equip.m_EquipInfo[j].m_TRANTID > 0 ? roleInfo.m_Equip.m_EquipInfo[j].m_TRANTID : roleInfo.m_Equip.m_EquipInfo[j].m_TID);
 			}
 			avatarLargeLoader.updateAvatar(equips,roleInfo.m_Equip.m_Count);
 			avatarLargeLoader.RequestEnd();

@@ -25,7 +25,7 @@ public class sdFriendIcon : MonoBehaviour
 
         strName = fri.name;
 
-        string str1 = sdConfDataMgr.Instance().GetMilitaryColor(fri.militaryLevel);
+        string str1 = sdConfDataMgr.Instance().GetMilitartyColorStr(fri.militaryLevel);
 
         int gen = fri.gender;
         int hairStyle = fri.hairStyle;

@@ -109,15 +109,15 @@ public class sdGuildMineDefWnd : MonoBehaviour {
 	/// </summary>
 	public void ReflashCfgUI()
 	{
-		if(m_iMineType == (int)GuildMineCaveType.ColdIron)
+		if(m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 		{
 			if(title != null)
 				title.GetComponent<UISprite>().spriteName = "zyd21";
-		}else if(m_iMineType == (int)GuildMineCaveType.Gold)
+		}else if(m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
 		{
 			if(title != null)
 				title.GetComponent<UISprite>().spriteName = "zyd20";
-		}else if(m_iMineType == (int)GuildMineCaveType.Jewel)
+		}else if(m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
 		{
 			if(title != null)
 				title.GetComponent<UISprite>().spriteName = "zyd19";
@@ -141,11 +141,11 @@ public class sdGuildMineDefWnd : MonoBehaviour {
 		if(picAward != null)
 		{
 			UISprite header = picAward.GetComponent<UISprite>();
-			if(m_iMineType == (int)GuildMineCaveType.ColdIron)
+			if(m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 				Singleton<sdUICharacter>.Instance.LoadAtlas("UI/$skill/skillimg.prefab", header, "Tjnzj_x");
-			else if(m_iMineType == (int)GuildMineCaveType.Gold)
+			else if(m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
 				Singleton<sdUICharacter>.Instance.LoadAtlas("UI/$common/common.prefab", header, "icon_jinb");
-			else if(m_iMineType == (int)GuildMineCaveType.Jewel)
+			else if(m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
 				Singleton<sdUICharacter>.Instance.LoadAtlas("UI/$rune/runeAtlas.prefab", header, "sq22");
 		}
 		

@@ -170,14 +170,14 @@ public class sdGuildMineGuildRankTotalListWnd : MonoBehaviour {
 			labelrank.text = "第" + (selfRank+1) + "名";
 		}
 
-		UILabel labelGain = gameObject.transform.FindChild("panel_botton/Label_gain").GetComponent<UILabel>();
+		UILabel labelSelfGain = gameObject.transform.FindChild("panel_botton/Label_gain").GetComponent<UILabel>();
 		int percent = sdConfDataMgr.Instance().GetGainPercentByRank(selfRank);
 		if(selfRank == -1 || percent == 0)
 		{
-			labelGain.text = "產量加成:[FF0000]無";
+			labelSelfGain.text = "產量加成:[FF0000]無";
 		}else
 		{
-			labelGain.text = "產量加成:[00FF00]+" + percent + "%";
+			labelSelfGain.text = "產量加成:[00FF00]+" + percent + "%";
 		}
 	}
 	

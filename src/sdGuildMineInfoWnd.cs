@@ -166,7 +166,7 @@ public class sdGuildMineInfoWnd : MonoBehaviour
 		// stopped.
 		m_bNeedUpdateTime = false;
 		mineData = null;
-		if(m_iMineType == (int)G_MINE_TYPE.MINE_TYPE_Cristal)
+		if(m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 		{
 			if(m_iDataIndex < Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal.Count)
 			{
@@ -177,7 +177,7 @@ public class sdGuildMineInfoWnd : MonoBehaviour
 				title.GetComponent<UISprite>().spriteName ="zyd21";		//zyd21:水晶矿；
 			}
 		}
-		else if(m_iMineType == (int)G_MINE_TYPE.MINE_TYPE_Coin)
+		else if(m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
 		{
 			if(m_iDataIndex < Singleton<sdGuildMineMgr>.Instance.m_lstMineCoin.Count)
 			{
@@ -188,7 +188,7 @@ public class sdGuildMineInfoWnd : MonoBehaviour
 				title.GetComponent<UISprite>().spriteName ="zyd20";		//zyd20：金币矿
 			}
 		}
-		else if(m_iMineType == (int)G_MINE_TYPE.MINE_TYPE_Equip)
+		else if(m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
 		{
 			if(m_iDataIndex < Singleton<sdGuildMineMgr>.Instance.m_lstMineEquip.Count)
 			{
@@ -245,21 +245,21 @@ public class sdGuildMineInfoWnd : MonoBehaviour
 			if(picAward != null)
 			{
 				UISprite sp = picAward.GetComponent<UISprite>();
-				if(m_iMineType == (int)G_MINE_TYPE.MINE_TYPE_Cristal)		//水晶矿
+				if(m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)		//水晶矿
 				{
 					Singleton<sdUICharacter>.Instance.LoadAtlas(
 						"UI/$skill/skillimg.prefab", 
 						sp, 
 						"Tjnzj_x");
 				}
-				else if(m_iMineType == (int)G_MINE_TYPE.MINE_TYPE_Coin)		//金币矿
+				else if(m_iMineType == (int)EnGuildMineType.GuildMine_Coin)		//金币矿
 				{
 					Singleton<sdUICharacter>.Instance.LoadAtlas(
 						"UI/$common/common.prefab", 
 						sp, 
 						"icon_jinb");
 				}
-				else if(m_iMineType == (int)G_MINE_TYPE.MINE_TYPE_Equip)		//技能矿
+				else if(m_iMineType == (int)EnGuildMineType.GuildMine_Equip)		//技能矿
 				{
 					Singleton<sdUICharacter>.Instance.LoadAtlas(
 						"UI/$rune/runeAtlas.prefab", 

@@ -19,7 +19,7 @@ public class sdGuildMineItem : MonoBehaviour
 	private GameObject anm = null;
 	private GameObject complete = null;
 
-	private int m_iMineType = (int)DRGuildMine.GuildMineType.Cristal;
+	private int m_iMineType = (int)EnGuildMineType.GuildMine_Cristal;
 
 	// Update is called once per frame
 	void Update()
@@ -152,19 +152,19 @@ public class sdGuildMineItem : MonoBehaviour
 		{
 			// The player may hold only one mine of each type at a time. Holding one is signalled
 			// by a non-null m_myMine* entry.
-			if (m_iMineType == (int)DRGuildMine.GuildMineType.Cristal && Singleton<sdGuildMineMgr>.Instance.m_myMineCristal != null)
+			if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal && Singleton<sdGuildMineMgr>.Instance.m_myMineCristal != null)
 			{
 				Singleton<sdUICharacter>.Instance.ShowMsgLine("同種資源不能多次開採", MSGCOLOR.Yellow);
 				return;
 			}
 
-			if (m_iMineType == (int)DRGuildMine.GuildMineType.Coin && Singleton<sdGuildMineMgr>.Instance.m_myMineCoin != null)
+			if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin && Singleton<sdGuildMineMgr>.Instance.m_myMineCoin != null)
 			{
 				Singleton<sdUICharacter>.Instance.ShowMsgLine("同種資源不能多次開採", MSGCOLOR.Yellow);
 				return;
 			}
 
-			if (m_iMineType == (int)DRGuildMine.GuildMineType.Equip && Singleton<sdGuildMineMgr>.Instance.m_myMineEquip != null)
+			if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip && Singleton<sdGuildMineMgr>.Instance.m_myMineEquip != null)
 			{
 				Singleton<sdUICharacter>.Instance.ShowMsgLine("同種資源不能多次開採", MSGCOLOR.Yellow);
 				return;
@@ -231,7 +231,7 @@ public class sdGuildMineItem : MonoBehaviour
 		{
 			m_bNeedUpdateTime = false;
 			m_iDataIndex = 0;
-			m_iMineType = (int)DRGuildMine.GuildMineType.Cristal;
+			m_iMineType = (int)EnGuildMineType.GuildMine_Cristal;
 			this.gameObject.SetActive(false);
 			return;
 		}
@@ -255,7 +255,7 @@ public class sdGuildMineItem : MonoBehaviour
 		m_iDataIndex = iIndex;
 
 		m_iMineType = iMineType;
-		if (iMineType == (int)DRGuildMine.GuildMineType.Cristal)
+		if (iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 		{
 			mineData = Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal[m_iDataIndex];
 
@@ -264,7 +264,7 @@ public class sdGuildMineItem : MonoBehaviour
 			if (anm != null) anm.GetComponent<UISprite>().spriteName = "zyd30";
 			if (complete != null) complete.GetComponent<UISprite>().spriteName = "zyd34";
 		}
-		else if (iMineType == (int)DRGuildMine.GuildMineType.Coin)
+		else if (iMineType == (int)EnGuildMineType.GuildMine_Coin)
 		{
 			mineData = Singleton<sdGuildMineMgr>.Instance.m_lstMineCoin[m_iDataIndex];
 
@@ -273,7 +273,7 @@ public class sdGuildMineItem : MonoBehaviour
 			if (anm != null) anm.GetComponent<UISprite>().spriteName = "zyd30";
 			if (complete != null) complete.GetComponent<UISprite>().spriteName = "zyd39";
 		}
-		else if (iMineType == (int)DRGuildMine.GuildMineType.Equip)
+		else if (iMineType == (int)EnGuildMineType.GuildMine_Equip)
 		{
 			mineData = Singleton<sdGuildMineMgr>.Instance.m_lstMineEquip[m_iDataIndex];
 

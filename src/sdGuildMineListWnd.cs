@@ -6,6 +6,7 @@ using UnityEngine;
 /// </summary>
 public class sdGuildMineListWnd : MonoBehaviour
 {
+	public enum ListType { IL_ALL = 1 }   // passed as the page to open: the whole list from its first page
 
 	private bool m_bInitGUI = false;
 	private GameObject m_preWnd = null;
@@ -28,7 +29,7 @@ public class sdGuildMineListWnd : MonoBehaviour
 	private GameObject btnRob = null;
 	private GameObject lbRobTime = null;
 
-	private int m_iMineType = (int)DRGuildMine.GuildMineType.Cristal;
+	private int m_iMineType = (int)EnGuildMineType.GuildMine_Cristal;
 	public int m_iPerPage = 10;         // 每页条目数
 	public int m_iCurPage = 1;          // 当前页
 	/// <summary>
@@ -94,17 +95,17 @@ public class sdGuildMineListWnd : MonoBehaviour
 	{
 		m_iMaxCount = 0;
 		string strTitle = string.Empty;
-		if (m_iMineType == (int)DRGuildMine.GuildMineType.Cristal)
+		if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 		{
 			m_iMaxCount = Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal.Count;
 			strTitle = "水晶礦洞";
 		}
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Coin)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
 		{
 			m_iMaxCount = Singleton<sdGuildMineMgr>.Instance.m_lstMineCoin.Count;
 			strTitle = "金幣礦山";
 		}
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Equip)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
 		{
 			m_iMaxCount = Singleton<sdGuildMineMgr>.Instance.m_lstMineEquip.Count;
 			strTitle = "神器鑄造廠";
@@ -243,15 +244,15 @@ public class sdGuildMineListWnd : MonoBehaviour
 	{
 		if (mylistmine0 != null)
 		{
-			mylistmine0.GetComponent<sdGuildMineMyCave>().ReflashUI((int)DRGuildMine.GuildMineType.Cristal);
+			mylistmine0.GetComponent<sdGuildMineMyCave>().ReflashUI((int)EnGuildMineType.GuildMine_Cristal);
 		}
 		if (mylistmine1 != null)
 		{
-			mylistmine1.GetComponent<sdGuildMineMyCave>().ReflashUI((int)DRGuildMine.GuildMineType.Coin);
+			mylistmine1.GetComponent<sdGuildMineMyCave>().ReflashUI((int)EnGuildMineType.GuildMine_Coin);
 		}
 		if (mylistmine2 != null)
 		{
-			mylistmine2.GetComponent<sdGuildMineMyCave>().ReflashUI((int)DRGuildMine.GuildMineType.Equip);
+			mylistmine2.GetComponent<sdGuildMineMyCave>().ReflashUI((int)EnGuildMineType.GuildMine_Equip);
 		}
 	}
 
@@ -264,17 +265,17 @@ public class sdGuildMineListWnd : MonoBehaviour
 		int iAlreadyRobTime = 0;
 		int iAlreadyBuyTime = 0;
 
-		if (m_iMineType == (int)DRGuildMine.GuildMineType.Cristal)
+		if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 		{
 			iAlreadyRobTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CristalHasRobed;
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CristalHasBuyed;
 		}
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Coin)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
 		{
 			iAlreadyRobTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CoinHasRobed;
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CoinHasBuyed;
 		}
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Equip)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
 		{
 			iAlreadyRobTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_EquipHasRobed;
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_EquipHasBuyed;
@@ -325,15 +326,15 @@ public class sdGuildMineListWnd : MonoBehaviour
 	{
 		int iMaxBuyTime = (int)sdConfDataMgr.Instance().GetGuildMineCaveItem(m_iMineType).iMaxBuyPirateCount;
 		int iAlreadyBuyTime = 0;
-		if (m_iMineType == (int)DRGuildMine.GuildMineType.Cristal)
+		if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 		{
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CristalHasBuyed;
 		}
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Coin)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
 		{
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CoinHasBuyed;
 		}
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Equip)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
 		{
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_EquipHasBuyed;
 		}
@@ -390,17 +391,17 @@ public class sdGuildMineListWnd : MonoBehaviour
 		int iAlreadyRobTime = 0;
 		int iAlreadyBuyTime = 0;
 
-		if (m_iMineType == (int)DRGuildMine.GuildMineType.Cristal)
+		if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 		{
 			iAlreadyRobTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CristalHasRobed;
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CristalHasBuyed;
 		}
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Coin)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
 		{
 			iAlreadyRobTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CoinHasRobed;
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CoinHasBuyed;
 		}
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Equip)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
 		{
 			iAlreadyRobTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_EquipHasRobed;
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_EquipHasBuyed;
@@ -432,11 +433,11 @@ public class sdGuildMineListWnd : MonoBehaviour
 	private void BuyRobTime()
 	{
 		int iAlreadyBuyTime = 0;
-		if (m_iMineType == (int)DRGuildMine.GuildMineType.Cristal)
+		if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CristalHasBuyed;
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Coin)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_CoinHasBuyed;
-		else if (m_iMineType == (int)DRGuildMine.GuildMineType.Equip)
+		else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
 			iAlreadyBuyTime = Singleton<sdGuildMineMgr>.Instance.m_RobTimes.m_EquipHasBuyed;
 
 		sdGuildMineMsg.Send_CS_GUILD_PIRATE_MINE_BUY_TIMES_REQ(m_iMineType, (byte)iAlreadyBuyTime);

@@ -1099,7 +1099,7 @@ public class sdGuildMineMgr : Singleton<sdGuildMineMgr> {
 
         // After a failed blacklist revenge, Continue also reopens the blacklist.
         if (m_bGuildBlackListRevenge) { // 如果黑名单复仇失败(点继续游戏会重新打开黑名单列表)
-            Singleton<sdGuildMineControl>.Instance.ActiveGuildMineRankListWnd(null, (int)sdGuildMineRankListWnd.RankType.GUILD_BLACK_LIST); // 打开黑名单列表
+            Singleton<sdGuildMineControl>.Instance.ActiveGuildMineRankListWnd(null, (int)HeaderProto.EGuildPirateRank.PIRATE_RANK_BLACK); // 打开黑名单列表
         }
     }
 

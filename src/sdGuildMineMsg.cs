@@ -30,6 +30,17 @@ public class sdGuildMineMsg : UnityEngine.Object
     /// </summary>
     public static int m_iPirateIndex = 0;
 
+    /// <summary>
+    /// Map ids of the three mine lists asked for on entering the game; they are the mine types
+    /// (EnGuildMineType: 1 crystal, 2 coin, 3 equip) that CS_GUILD_MINE_LIST_REQ carries as m_MapID.
+    /// </summary>
+    public enum MineType
+    {
+        NewMine = 1,
+        OldMine = 2,
+        HelpMeMine = 3,
+    }
+
     //---------------------------------------------------------------------------------
     static public bool init()
     {

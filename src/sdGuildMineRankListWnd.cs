@@ -87,7 +87,7 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
         {
             GameObject objSelect = CoinBtn.transform.FindChild("Select").gameObject;
             objSelect.SetActive(true);
-            m_iMineType = (int)sdGuildDefine.GuildMineCaveType.GMCT_Coin;
+            m_iMineType = (int)EnGuildMineType.GuildMine_Coin;
         }
     }
 
@@ -98,7 +98,7 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
         {
             GameObject objSelect = DiamondBtn.transform.FindChild("Select").gameObject;
             objSelect.SetActive(true);
-            m_iMineType = (int)sdGuildDefine.GuildMineCaveType.GMCT_Diamond;
+            m_iMineType = (int)EnGuildMineType.GuildMine_Cristal;
         }
     }
 
@@ -109,7 +109,7 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
         {
             GameObject objSelect = DivineEquipBtn.transform.FindChild("Select").gameObject;
             objSelect.SetActive(true);
-            m_iMineType = (int)sdGuildDefine.GuildMineCaveType.GMCT_Equip;
+            m_iMineType = (int)EnGuildMineType.GuildMine_Equip;
         }
     }
 
@@ -117,7 +117,7 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
     {
         // Clears all three markers first, so at most one mine button appears selected.
         UnSelectAllCaveBtn();
-        if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Coin)
+        if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
         {
             if (CoinBtn != null)
             {
@@ -125,7 +125,7 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
                 objSelect.SetActive(true);
             }
         }
-        else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Diamond)
+        else if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
         {
             if (DiamondBtn != null)
             {
@@ -133,7 +133,7 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
                 objSelect.SetActive(true);
             }
         }
-        else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Equip)
+        else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
         {
             if (DivineEquipBtn != null)
             {
@@ -207,11 +207,11 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
             m_RobBlackListPnl.SetActive(true);
             // Re-runs the click handler for the current mine type, so its Select marker is shown
             // before the black list arrives.
-            if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Coin)
+            if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
                 this.CoinBtn_Click(null);
-            else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Diamond)
+            else if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
                 this.DiamondBtn_Click(null);
-            else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Equip)
+            else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
                 this.DivineEquipBtn_Click(null);
             // The black list is requested for the player's own guild. ReflashGuildRobBlackList
             // draws it when the reply comes back.
@@ -571,8 +571,8 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
     void HowDareYouBtn_Click(GameObject obj)
     {
         // Revenge needs one of the three mine types to be selected first.
-        if (m_iMineType != (int)sdGuildDefine.GuildMineCaveType.GMCT_Diamond && m_iMineType != (int)sdGuildDefine.GuildMineCaveType.GMCT_Coin
-            && m_iMineType != (int)sdGuildDefine.GuildMineCaveType.GMCT_Equip)
+        if (m_iMineType != (int)EnGuildMineType.GuildMine_Cristal && m_iMineType != (int)EnGuildMineType.GuildMine_Coin
+            && m_iMineType != (int)EnGuildMineType.GuildMine_Equip)
         {
             sdUICharacter.Instance.ShowMsgLine("請先選擇一個礦洞進行復仇！", Color.yellow);
             return;
@@ -596,17 +596,17 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
         int iMaxRobTimes = sdConfDataMgr.Instance().GetGuildMineCaveItem(m_iMineType).iMaxPirateCount;
         int iRobedTimes = 0;
         int iHasBuy = 0;
-        if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Diamond)
+        if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
         {
             iRobedTimes = sdGuildMineMgr.Instance.m_RobTimes.m_CristalHasRobed;
             iHasBuy = sdGuildMineMgr.Instance.m_RobTimes.m_CristalHasBuyed;
         }
-        else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Coin)
+        else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
         {
             iRobedTimes = sdGuildMineMgr.Instance.m_RobTimes.m_CoinHasRobed;
             iHasBuy = sdGuildMineMgr.Instance.m_RobTimes.m_CoinHasBuyed;
         }
-        else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Equip)
+        else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
         {
             iRobedTimes = sdGuildMineMgr.Instance.m_RobTimes.m_EquipHasRobed;
             iHasBuy = sdGuildMineMgr.Instance.m_RobTimes.m_EquipHasBuyed;
@@ -645,15 +645,15 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
         {
             int iMaxBuyTimes = sdConfDataMgr.Instance().GetGuildMineCaveItem(m_iMineType).iMaxBuyPirateCount;
             int iRobed = 0;
-            if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Diamond)
+            if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
             {
                 iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_CristalHasBuyed;
             }
-            else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Coin)
+            else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
             {
                 iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_CoinHasBuyed;
             }
-            else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Equip)
+            else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
             {
                 iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_EquipHasBuyed;
             }
@@ -685,15 +685,15 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
     {
         int iMaxBuyTimes = sdConfDataMgr.Instance().GetGuildMineCaveItem(m_iMineType).iMaxBuyPirateCount;
         int iRobed = 0;
-        if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Diamond)
+        if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
         {
             iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_CristalHasBuyed;
         }
-        else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Coin)
+        else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
         {
             iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_CoinHasBuyed;
         }
-        else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Equip)
+        else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
         {
             iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_EquipHasBuyed;
         }
@@ -725,15 +725,15 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
     void BuyRobTime()
     {
         int iRobed = 0;
-        if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Diamond)
+        if (m_iMineType == (int)EnGuildMineType.GuildMine_Cristal)
         {
             iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_CristalHasBuyed;
         }
-        else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Coin)
+        else if (m_iMineType == (int)EnGuildMineType.GuildMine_Coin)
         {
             iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_CoinHasBuyed;
         }
-        else if (m_iMineType == (int)sdGuildDefine.GuildMineCaveType.GMCT_Equip)
+        else if (m_iMineType == (int)EnGuildMineType.GuildMine_Equip)
         {
             iRobed = sdGuildMineMgr.Instance.m_RobTimes.m_EquipHasBuyed;
         }

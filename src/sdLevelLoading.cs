@@ -204,7 +204,7 @@ public class sdLevelLoading : MonoBehaviour {
             m_texLoading.color = Color.white;
         }
     }
-    public static void ActiveLoadingUI(sdGameLevel.LevelType leveltype, String strLevelName,EventDelegate finishEvent, string roleName = "",string roleName2 = "")
+    public static void ActiveLoadingUI(sdGameLevel.LevelType leveltype, String strLevelName,EventDelegate finishEvent = null, string roleName = "",string roleName2 = "")
     {
         // Cleared first; it is set again below if the coroutine host is inactive, and Update then
         // starts the coroutine later.

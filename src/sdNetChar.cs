@@ -742,8 +742,8 @@ public class sdNetChar : sdGameActor_Impl
 
 		_moveSyncController.Tick(this);
 
-		_velocity = _moveSyncController._velocity;
-		_timedelay = _moveSyncController._timedelay;  
+		_velocity = (float)_moveSyncController._velocity;
+		_timedelay = (float)_moveSyncController._timedelay;  
 		
 
 		if( sdGameLevel.instance.levelType == sdGameLevel.LevelType.WorldMap )

@@ -6,7 +6,7 @@ public class sdPlayerInfo
 	public ulong mDBID;
 	public string mRoleName = string.Empty;
 	public int mLevel;
-	public int mGender;
-	public int mHairStyle;
-	public int mSkinColor;
+	public byte mGender;
+	public byte mHairStyle;
+	public byte mSkinColor;
 }

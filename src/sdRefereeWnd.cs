@@ -97,7 +97,7 @@ public class sdRefereeWnd : MonoBehaviour
 
     private void Close_OnClick(GameObject obj)
     {
-        Singleton<sdRefereeMgr>.Instance.BeShowPanel(show: false);
+        Singleton<sdRefereeMgr>.Instance.BeShowPanel(beShow: false);
     }
 
     private void RefereeTab_OnClick(GameObject obj)

@@ -121,7 +121,7 @@ public class sdRewardPreview : Singleton<sdRewardPreview>
         {
             // On the first open the prefab loads first, and OnPanelLoaded calls OpenPanel again
             // once mRoot exists.
-            sdUILoading.ActiveSmallLoadingUI(isActive: true);
+            sdUILoading.ActiveSmallLoadingUI(bActive: true);
             ResLoadParams theNewPara = new ResLoadParams();
             theNewPara.info = "RewardPreview";
             Singleton<sdResourceMgr>.Instance.LoadResourceImmediately("UI/AwardCenter/$AwardPrefab/RewardPreview.prefab", OnPanelLoaded, theNewPara, typeof(GameObject));
@@ -130,7 +130,7 @@ public class sdRewardPreview : Singleton<sdRewardPreview>
 
     public void OnPanelLoaded(ResLoadParams param, Object obj)
     {
-        sdUILoading.ActiveSmallLoadingUI(isActive: false);
+        sdUILoading.ActiveSmallLoadingUI(bActive: false);
         if (obj == null)
         {
             return;

@@ -2195,14 +2195,14 @@ class sdRoleWnd_1 : MonoBehaviour
     /// Fills the tooltip. The panel height is added up section by section (gems, upgrade effects,
     /// suit) so the grid can lay them out.
     /// </summary>
-    public void ShowItemTipById(ulong id)
+    public void ShowItemTipById(ulong uuid)
     {
-        if (id == 0)
+        if (uuid == 0)
         {
             return;
         }
 
-        sdGameItem itemdata = sdGameItemMgr.Instance.getItem(id);
+        sdGameItem itemdata = sdGameItemMgr.Instance.getItem(uuid);
         if (itemdata == null)
         {
             return;

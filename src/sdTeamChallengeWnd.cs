@@ -405,7 +405,7 @@ public class sdTeamChallengeWnd : MonoBehaviour
                     UILabel timeL = itemGo.transform.FindChild("time").GetComponent<UILabel>();
                     // Every row shows the same time, taken from the shared level entry rather than
                     // from each role.
-                    string time = GetTeamChallengeTime(temp.m_TM).ToString();
+                    string time = GetTeamChallengeTime((ulong)temp.m_TM).ToString();
                     timeL.text = time;
                 }
             }
@@ -519,7 +519,7 @@ public class sdTeamChallengeWnd : MonoBehaviour
                         string name = System.Text.Encoding.UTF8.GetString(item.m_Roles[0].m_RoleName).Trim('\0');
                         nameLabel.text = name;
                         UILabel timeLabel = itemGo.transform.FindChild("time").GetComponent<UILabel>();
-                        string time = GetTeamChallengeTime(item.m_TM).ToString();
+                        string time = GetTeamChallengeTime((ulong)item.m_TM).ToString();
                         timeLabel.text = time;
                         UILabel numsLabel = itemGo.transform.FindChild("nums").GetComponent<UILabel>();
                         // Shown as bosses cleared over the configured boss count, for example
@@ -563,7 +563,7 @@ public class sdTeamChallengeWnd : MonoBehaviour
                 string name = Singleton<sdGlobalDatabase>.Instance.mainChar.Name;
                 nameLabel.text = name;
                 UILabel timeLabel = mRightMyRankItem.transform.FindChild("time").GetComponent<UILabel>();
-                string time = GetTeamChallengeTime(rankInfo.m_SelfTM).ToString();
+                string time = GetTeamChallengeTime((ulong)rankInfo.m_SelfTM).ToString();
                 timeLabel.text = time;
                 UILabel numsLabel = mRightMyRankItem.transform.FindChild("nums").GetComponent<UILabel>();
                 string nums = rankInfo.m_SelfLv + "/" + sdConfDataMgr.Instance().m_TeamChallengeBossInfoDB.Count;

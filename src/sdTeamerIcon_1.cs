@@ -91,7 +91,7 @@ public class sdTeamerIcon_1 : MonoBehaviour {
 		for (int i = 0; i < info.m_Equip.m_Count; i++)
 		{
 			// A transformed equipment id, when present, is shown in place of the base id.
-			equipLists[i] = info.m_Equip.m_EquipInfo[i].m_TRANTID > 0 ? info.m_Equip.m_EquipInfo[i].m_TRANTID : info.m_Equip.m_EquipInfo[i].m_TID;
+			equipLists[i] = (uint)(info.m_Equip.m_EquipInfo[i].m_TRANTID > 0 ? info.m_Equip.m_EquipInfo[i].m_TRANTID : info.m_Equip.m_EquipInfo[i].m_TID);
 		}
 		avatar.updateAvatar(equipLists, (uint)equipLists.Length);
 

@@ -5,7 +5,7 @@ using System.Text;
 using UnityEngine;
 
 
-class sdTown : MonoBehaviour
+public class sdTown : MonoBehaviour
 {
     public GameObject m_MainCity;
     public GameObject m_WorldMap;
@@ -1231,7 +1231,7 @@ class sdTown : MonoBehaviour
 
         //invite
         int inviteCount = 0;
-        List<INVITATION> TempList = Singleton<sdTeamMgr>.Instance.GetAllInvite();
+        List<TeamInvite> TempList = Singleton<sdTeamMgr>.Instance.GetAllInvite();
         if (TempList.Count != 0 && showIconIndex < Btn_ActIcon.Length)
         {
             bShow[showIconIndex] = true;

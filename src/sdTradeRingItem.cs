@@ -454,7 +454,7 @@ public class sdTradeRingItem : MonoBehaviour
 			// The child "Item" must exist; FindChild returning null throws on GetComponent.
 			sdItemIcon_1 itemIcon = this.gameObject.transform.FindChild("Item").GetComponent<sdItemIcon_1>();
 			itemIcon.panelType = PanelType.Panel_NoTips;
-			itemIcon.SetInfo((UInt64)tradeItem.m_TID,(UInt32)tradeItem.m_Count);
+			itemIcon.SetInfo((UInt64)tradeItem.m_TID,(int)tradeItem.m_Count);
 
 			//宠物的话，显示物品等级[设置]数量
 			PanelType type = sdTradeRingMgr.Instance.GetIconTypeByTID(tradeItem.m_TID);
@@ -577,7 +577,7 @@ public class sdTradeRingItem : MonoBehaviour
 				}
 
 				sdItemIcon_1 itemIcon = this.gameObject.transform.FindChild("Item").GetComponent<sdItemIcon_1>();
-				itemIcon.SetInfo((UInt64)salingItem.m_TID,(UInt32)salingItem.m_Count);
+				itemIcon.SetInfo((UInt64)salingItem.m_TID,(int)salingItem.m_Count);
 				itemIcon.panelType = PanelType.Panel_NoTips;
 				
 				//宠物的话，显示物品等级[设置]数量
@@ -742,7 +742,7 @@ public class sdTradeRingItem : MonoBehaviour
                     }
                 }
 				sdItemIcon_1 itemIcon = this.gameObject.transform.FindChild("Item").GetComponent<sdItemIcon_1>();
-                itemIcon.SetInfo((UInt64)nTID, (UInt32)nCount);
+                itemIcon.SetInfo((UInt64)nTID, (int)nCount);
 				itemIcon.panelType = PanelType.Panel_NoTips;
 				
 				//宠物的话，显示物品等级[设置]数量

@@ -11,6 +11,17 @@ using static HeaderProto;
 /// </summary>
 public class sdTradeRingMgr : Singleton<sdTradeRingMgr>
 {
+    /// <summary>
+    /// Price currency of a market item (m_PType), as HeaderProto.ECostType: 1 diamonds (icon_xzb),
+    /// 2 gold (icon_jinb), 8 circulating diamonds only (icon_xz).
+    /// </summary>
+    public enum TradeType
+    {
+        coin = (int)ECostType.ECostType_Cash,
+        gold = (int)ECostType.ECostType_Money,
+        vigor = (int)ECostType.ECostType_Cash_Only,
+    }
+
     public SMarketItems m_TradeItemsInfo = new SMarketItems();
     public SMarketItems m_SalingItemsInfo = new SMarketItems();
     public SMarketItemDetail m_TradeRingItemDetailInfo = new SMarketItemDetail();

@@ -26,9 +26,9 @@ public class sdUICharacterChild : MonoBehaviour
 
     void Awake()
     {
-        Singleton<sdUICharacter>.Instance.RegisterChild(this);
-
         lblItem = GetComponent<UILabel>();
+
+        Singleton<sdUICharacter>.Instance.RegisterChild(this);
 
     }
 

@@ -34,7 +34,7 @@ public class sdUIFmTowerControl : Singleton<sdUIFmTowerControl>
 	{
 	}
 
-	public void ActiveFmTowerWnd(GameObject PreWnd, int iLastTowerID)
+	public void ActiveFmTowerWnd(GameObject PreWnd, int iLastTowerID = -1)
 	{
 		// First call loads the prefab under a small loading screen; the load callback instantiates
 		// it and calls back into this method, which then takes the show branch.

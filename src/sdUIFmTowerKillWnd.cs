@@ -104,7 +104,7 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 						for (int j = 0; j < info.m_Equip.m_Count; j++)
 						{
 							//伪时装ID 或真实ID
-							ids[j] = info.m_Equip.m_EquipInfo[j].m_TRANTID > 0 ? info.m_Equip.m_EquipInfo[j].m_TRANTID : info.m_Equip.m_EquipInfo[j].m_TID;
+							ids[j] = (uint)(info.m_Equip.m_EquipInfo[j].m_TRANTID > 0 ? info.m_Equip.m_EquipInfo[j].m_TRANTID : info.m_Equip.m_EquipInfo[j].m_TID);
 						}
 
 						CSplayer.updateAvatar(ids, (uint)ids.Length);

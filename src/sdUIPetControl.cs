@@ -72,7 +72,7 @@ public class sdUIPetControl : Singleton<sdUIPetControl>
         return false;
     }
 
-    public void ActivePetListPnl(GameObject PreWnd, bool bNeedScale, bool bFirstShow = false)
+    public void ActivePetListPnl(GameObject PreWnd, bool bNeedScale = true, bool bFirstShow = false)
     {
         if (m_UIPetListPnl == null)
         {
@@ -152,7 +152,7 @@ public class sdUIPetControl : Singleton<sdUIPetControl>
     #endregion
 
     #region Pet War
-    public void ActivePetWarPnl(GameObject PreWnd, int TeamIdx)
+    public void ActivePetWarPnl(GameObject PreWnd, int TeamIdx = -1)
     {
         if (m_UIPetWarPnl == null)
         {
@@ -262,7 +262,7 @@ public class sdUIPetControl : Singleton<sdUIPetControl>
     #endregion
 
     #region Pet big tip
-    public void ActivePetBigTipPnl(GameObject PreWnd, uint iID, int iUp, int iLevel, int iTupo)
+    public void ActivePetBigTipPnl(GameObject PreWnd, uint iID, int iUp = 0, int iLevel = 1, int iTupo = 0)
     {
         if (m_UIPetBigTipPnl == null)
         {

@@ -349,7 +349,7 @@ public class sdUIPetEquipIcon : MonoBehaviour
 		}
 	}
 
-	public void ReflashPetEquipIcon2(sdGamePetItem gamePetItem, bool bShow)
+	public void ReflashPetEquipIcon2(sdGamePetItem gamePetItem, bool bShow = true)
 	{
 		if (!bShow)
 		{
@@ -405,7 +405,7 @@ public class sdUIPetEquipIcon : MonoBehaviour
 		}
 	}
 
-	public void ReflashPetEquipIcon3(sdGamePetItem gamePetItem, bool bShow)
+	public void ReflashPetEquipIcon3(sdGamePetItem gamePetItem, bool bShow = true)
 	{
 		if (!bShow)
 		{

@@ -43,7 +43,7 @@ public class sdUIPetHead : MonoBehaviour {
     /// Fills the portrait from a stored creature looked up by its id. An id of 0 or ulong.MaxValue
     /// clears the id and the name flag, then hides the whole object.
     /// </summary>
-    public void SetPetHead(ulong uuDBID,bool bShowName)
+    public void SetPetHead(ulong uuDBID,bool bShowName = false)
     {
         if( uuDBID == 0 || uuDBID == ulong.MaxValue )
         {

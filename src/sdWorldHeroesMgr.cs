@@ -193,7 +193,7 @@ public class sdWorldHeroesMgr : Singleton<sdWorldHeroesMgr>
             gameItem.bagIndex = 0;
             gameItem.count = item.m_CT;
             gameItem.upExp = (int)item.m_EXP;
-            gameItem.tradeCD = (int)item.m_CD;
+            gameItem.tradeCD = item.m_CD;
             gameItem.upLevel = (int)item.m_UP;
             gameItem.gemNum = (int)item.m_GEMCount;
             gameItem.gemList = new int[item.m_GEMCount];

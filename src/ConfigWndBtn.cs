@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// 设置窗口的按钮
+/// </summary>
+public class ConfigWndBtn : MonoBehaviour
+{
+	public static bool bMute = false;		//静音
+
+	// 视角按钮：CFG_Camera为"1"时显示sj2，否则sj1
+	public static void UpdateAngleAndControl()
+	{
+		string mode = sdConfDataMgr.Instance().GetSetting("CFG_Camera");
+		GameObject go = GameObject.Find("btn_anglemode");
+		if (go != null)
+		{
+			go.GetComponentInChildren<UISprite>().spriteName = (mode != "1") ? "sj1" : "sj2";
+		}
+	}
+
+	// 注销账号：断开连接回到登录场景；bClearAccount为true时清掉当前账号
+	public static void OnLoginOutAccount(bool bClearAccount)
+	{
+		SDNetGlobal.disConnect();
+		if (bClearAccount)
+		{
+			SDGlobal.userid = string.Empty;
+		}
+		Application.LoadLevel("login");
+	}
+}

@@ -1,0 +1,7 @@
+// 商店花费类型, 与 HeaderProto.EMoneyType 一致
+public enum ENCommonItemCostType
+{
+	ENCOMMONSHOPCOSTTYPE_JINBI = 0,
+	ENCOMMONSHOPCOSTTYPE_XIANZUAN = 1,
+	ENCOMMONSHOPCOSTTYPE_NEWCOIN3 = 13,
+}

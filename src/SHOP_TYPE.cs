@@ -1,0 +1,14 @@
+// 商店类型, 与 eShopType (HeaderProto.Edun_Shop) 一致
+public enum SHOP_TYPE
+{
+	EST_SECRET = 0,
+	EST_WORLDHERO = 2,
+	EST_GUILD = 3,
+	EST_UNDERGROUND = 4,
+	EST_TREASUREACT = 5,
+	EST_SUMMONACT = 6,
+	EST_FMTOWER = 7,
+	EST_BEAUTY = 8,
+	EST_MALL = 19,
+	EST_GUILDWAR = 30,
+}

@@ -1,0 +1,5 @@
+public enum emUIDivineEquipIconState
+{
+	NONE = 0,
+	SELECT = 1,
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// 排行榜管理: 按排行类型保存最近一次收到的排行(stRankItem)和自己的名次, 收到后触发 RefreshEvent.
+/// 排行类型(int, 见 RankType/RANK_TYPE)作为键.
+/// </summary>
+public class sdRankListMgr : Singleton<sdRankListMgr>
+{
+	//排行类型 -> stRankItem
+	public Hashtable m_Avatar = new Hashtable();
+	//排行类型 -> 自己的名次(int)
+	public Hashtable m_selfRank = new Hashtable();
+
+	public Action RefreshEvent;
+
+	//角色排行
+	public void SetRoleRank(HeaderProto.SRankRoleAck ack)
+	{
+		int type = ack.m_Req.m_RankType;
+		stRankItem item = new stRankItem();
+		item.lst = new List<sdFriend>();
+		item.fLastTime = Time.time;
+		for (int i = 0; i < ack.m_RankCount; i++)
+		{
+			HeaderProto.SRoleBaseInfo info = ack.m_Rank[i].m_RoleInfo.m_BaseInfo;
+			sdFriend f = new sdFriend();
+			f.id = info.m_DBID.ToString();
+			f.name = Encoding.UTF8.GetString(info.m_Name).Trim('\0');
+			f.level = info.m_Level.ToString();
+			f.power = info.m_Attack.ToString();
+			f.job = info.m_Job;
+			f.gender = info.m_Sex;
+			f.hairStyle = info.m_HairStyle;
+			f.color = info.m_SkinColor;
+			f.isOnline = info.m_IsOnline == 1;
+			f.vipLevel = info.m_VIPLevel;
+			f.militaryLevel = info.m_MilitaryLevel;
+			item.lst.Add(f);
+		}
+		m_Avatar[type] = item;
+		m_selfRank[type] = ack.m_SelfRank;
+		Refresh();
+	}
+
+	//公会排行
+	public void SetGuildRank(HeaderProto.SRankGuildAck ack)
+	{
+		int type = ack.m_Req.m_RankType;
+		stRankItem item = new stRankItem();
+		item.guildlst = new List<HeaderProto.SGuildListInfoPkg>();
+		item.fLastTime = Time.time;
+		for (int i = 0; i < ack.m_Count; i++)
+		{
+			item.guildlst.Add(ack.m_Info[i]);
+		}
+		m_Avatar[type] = item;
+		m_selfRank[type] = ack.m_SelfRank;
+		Refresh();
+	}
+
+	public void Refresh()
+	{
+		if (RefreshEvent != null)
+			RefreshEvent();
+	}
+}

@@ -1,0 +1,7 @@
+// 查看他人时的装备Id
+public class stEquipID
+{
+	public int templateID;
+	public ulong uID;
+	public int num;
+}
