@@ -61,16 +61,6 @@ public class AutoFight
 		return kAutoState.GetAttackTarget();
 	}
 
-	public void OnHurt(sdActorInterface kAttacker)
-	{
-		kAutoState.OnHurt(kAttacker, this);
-	}
-
-	public void OnFriendHurt(sdActorInterface kAttacker)
-	{
-		kAutoState.OnFriendHurt(kAttacker, this);
-	}
-
 	/// <summary>
 	/// Enemies of the actor within fRange (the actor manager's enemy search around the actor).
 	/// </summary>

@@ -32,14 +32,4 @@ public class CampaignMgr : MonoBehaviour
 			wnd.ShowCampaign(campaignID);
 		}
 	}
-
-	public void Clear()
-	{
-		m_ActiveBtn = -1;
-		LevelWnd_1 wnd = GetComponent<LevelWnd_1>();
-		if (wnd != null)
-		{
-			wnd.Clear();
-		}
-	}
 }

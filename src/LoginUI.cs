@@ -62,11 +62,19 @@ public class LoginUI : MonoBehaviour
 		UIEventListener.Get(m_LoginPanel.transform.FindChild("btn_Start").gameObject).onClick = OnClickStart;
 		UIEventListener.Get(m_LoginPanel.transform.FindChild("btn_Server").gameObject).onClick = OnClickServer;
 		m_inputName = m_CreatePanel.transform.FindChild("input_Name").GetComponent<UIInput>();
-		m_CreatePanel.transform.FindChild("CreateChar").GetComponent<CreateChar>();
+		Transform style = m_CreatePanel.transform.FindChild("CreateChar");
+		style.GetComponent<CreateChar>();
+		foreach (CreateCharButton.ButtonType type in Enum.GetValues(typeof(CreateCharButton.ButtonType)))
+		{
+			if (type != CreateCharButton.ButtonType.None)
+				style.FindChild(type.ToString()).GetComponent<CreateCharButton>().myType = type;
+		}
 		UIEventListener.Get(m_CreatePanel.transform.FindChild("btn_Random").gameObject).onClick = OnClickRandomName;
 		UIEventListener.Get(m_CreatePanel.transform.FindChild("btn_Create").gameObject).onClick = OnClickCreate;
 		m_lbRoleName = m_SelectPanel.transform.FindChild("lb_Name").GetComponent<UILabel>();
 		UIEventListener.Get(m_SelectPanel.transform.FindChild("btn_EnterGame").gameObject).onClick = OnClickEnterGame;
+		m_AccountTW = m_LoginPanel.transform.FindChild("AccountTW").gameObject;
+		m_AccountTW.SetActive(false);
 		m_LoginPanel.SetActive(false);
 		m_CreatePanel.SetActive(false);
 		m_SelectPanel.SetActive(false);
@@ -263,7 +271,14 @@ public class LoginUI : MonoBehaviour
 			m_CreatePanel.SetActive(false);
 	}
 
-	//检查名字并发送创建角色; 名字为空, 太长或有屏蔽字时提示并返回false
+	//服务器拒绝创建(重名等): 回到创建界面
+	public static void CreateRoleFailed()
+	{
+		if (ms_Instance != null)
+			ms_Instance.m_CreatePanel.SetActive(true);
+	}
+
+	//检查名字并发送创建角色; 名字为空时提示并返回false
 	public static bool CreateRole(string name, byte hairStyle, byte hairColor)
 	{
 		name = name == null ? string.Empty : name.Trim();
@@ -273,20 +288,9 @@ public class LoginUI : MonoBehaviour
 			return false;
 		}
 		byte[] bytes = Encoding.UTF8.GetBytes(name);
-		if (bytes.Length > 18)
-		{
-			Singleton<sdUICharacter>.Instance.ShowOkMsg("角色名太長！", null, false, 0, true);
-			return false;
-		}
-		string masked = name;
-		if (sdMaskWordMgr.Mask(ref masked))
-		{
-			Singleton<sdUICharacter>.Instance.ShowOkMsg("角色名字中存在屏蔽字！", null, false, 0, true);
-			return false;
-		}
 		CliProto.CG_CREATEROLE send = new CliProto.CG_CREATEROLE();
 		send.m_ServerUniqueID = (uint)SDNetGlobal.serverId;
-		Array.Copy(bytes, send.m_RoleInfo.m_RoleName, bytes.Length);
+		Array.Copy(bytes, send.m_RoleInfo.m_RoleName, Math.Min(bytes.Length, send.m_RoleInfo.m_RoleName.Length - 1));
 		send.m_RoleInfo.m_Level = 1;
 		send.m_RoleInfo.m_BaseJob = 1;
 		send.m_RoleInfo.m_Job = 1;

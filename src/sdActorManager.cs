@@ -30,12 +30,6 @@ public class sdActorManager
 		m_Actors.Remove(kActor);
 	}
 
-	public void AddTrigger(sdPhysicsTrigger kTrigger)
-	{
-		if (kTrigger != null && !m_Triggers.Contains(kTrigger))
-			m_Triggers.Add(kTrigger);
-	}
-
 	public void RemoveTrigger(sdPhysicsTrigger kTrigger)
 	{
 		m_Triggers.Remove(kTrigger);

@@ -14,35 +14,4 @@ public class sdBaseState
 	public AnimationState aniState;
 
 	public event OnStateEvent StateEvent;
-
-	/// <summary>
-	/// Starts the state on the actor's animation and raises eSET_enter.
-	/// </summary>
-	public virtual void Enter(sdGameActor actor)
-	{
-		aniState = null;
-		if (actor != null && actor.AnimController != null)
-		{
-			aniState = actor.AnimController[info];
-			if (aniState != null)
-			{
-				actor.AnimController.Play(info);
-			}
-		}
-		RaiseEvent(eStateEventType.eSET_enter);
-	}
-
-	public virtual void Leave(sdGameActor actor)
-	{
-		RaiseEvent(eStateEventType.eSET_leave);
-		aniState = null;
-	}
-
-	public void RaiseEvent(eStateEventType type)
-	{
-		if (StateEvent != null)
-		{
-			StateEvent(type);
-		}
-	}
 }

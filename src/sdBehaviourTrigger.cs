@@ -12,17 +12,6 @@ public class sdBehaviourTrigger : ICloneable
 	public NotifyEnterTriggerDelegate NotifyEnterTrigger;
 	public NotifyLeaveTriggerDelegate NotifyLeaveTrigger;
 
-	public EBehaviourTriggerType BehaviourTriggerType
-	{
-		get { return mBTType; }
-	}
-
-	public EBehaviourTriggerUsageType BehaviourTriggerUsageType
-	{
-		get { return mBTUType; }
-		set { mBTUType = value; }
-	}
-
 	public bool IsEnterTrigger
 	{
 		get { return mBTUType == EBehaviourTriggerUsageType.enBTUT_Enter || mBTUType == EBehaviourTriggerUsageType.enBTUT_Both; }

@@ -9,7 +9,6 @@ public class sdFightUi_1 : MonoBehaviour
 	public UILabel bossName;
 	public GameObject btnMT;				//手动按钮(显示时表示当前为自动)
 	public GameObject btnAT;				//自动按钮
-	public UILabel comboTime;
 	public UILabel[] teamScore = new UILabel[2];		//5V5 双方据点分数
 	public UILabel[] pvp15Res = new UILabel[2];		//15V15 资源
 	public UILabel[] pvp15Kill = new UILabel[2];		//15V15 击杀

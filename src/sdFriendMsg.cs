@@ -55,11 +55,6 @@ public class sdFriendMsg
 		return f;
 	}
 
-	public static void Send_CS_FRIENDS_LIST_REQ()
-	{
-		SDNetGlobal.SendMessage(new CS_FRIENDS_LIST_REQ());
-	}
-
 	static void msg_SC_FRIENDS_LIST_NTF(int iMsgID, ref CMessage msg)
 	{
 		SC_FRIENDS_LIST_NTF kRecvMsg = (SC_FRIENDS_LIST_NTF)msg;

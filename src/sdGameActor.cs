@@ -14,11 +14,6 @@ public class sdGameActor : sdActorInterface
 	{
 		public Hashtable skills = new Hashtable();
 
-		public void AddSkill(int id, sdSkill skill)
-		{
-			skills[id] = skill;
-		}
-
 		public sdSkill getSkill(int id)
 		{
 			return skills[id] as sdSkill;

@@ -384,14 +384,6 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Keeps a buff until the fight starts (HandleDelayBuff).
-	/// </summary>
-	public void AddDelayBuff(sdActorInterface actor, int templateId, int life, sdActorInterface caster)
-	{
-		mDelayBuff.Add(new object[] { actor, templateId, life, caster });
-	}
-
-	/// <summary>
 	/// The fight started: the buffs kept until now are put on.
 	/// </summary>
 	public void HandleDelayBuff()

@@ -6,5 +6,4 @@ using UnityEngine;
 public class sdLootItem : MonoBehaviour
 {
 	public int index = 0;
-	public UILabel m_lbText;
 }

@@ -10,11 +10,6 @@ public class sdNewInfoMgr : Singleton<sdNewInfoMgr>
 	HashSet<NewInfoType> m_NewInfo = new HashSet<NewInfoType>();
 	List<sdNewInfo> m_Items = new List<sdNewInfo>();
 
-	public bool HasNewInfo(NewInfoType type)
-	{
-		return m_NewInfo.Contains(type);
-	}
-
 	public void Register(sdNewInfo info)
 	{
 		if (info == null)

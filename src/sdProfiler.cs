@@ -2,20 +2,13 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 简单的时间戳记录: 打开(bEnbale)后 AddTimeStamp 记下名字和时间, PrintTimeStamp 输出, ClearTimeStamp 清空.
+/// 简单的时间戳记录: PrintTimeStamp 输出, ClearTimeStamp 清空.
 /// </summary>
 public class sdProfiler
 {
 	public static bool bEnbale = false;
 
 	static List<KeyValuePair<string, float>> m_TimeStamps = new List<KeyValuePair<string, float>>();
-
-	public static void AddTimeStamp(string name)
-	{
-		if (!bEnbale)
-			return;
-		m_TimeStamps.Add(new KeyValuePair<string, float>(name, Time.realtimeSinceStartup));
-	}
 
 	public static void PrintTimeStamp()
 	{

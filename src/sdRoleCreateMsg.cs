@@ -20,6 +20,7 @@ public class sdRoleCreateMsg : UnityEngine.Object
 		if (refMsg.m_ErrCode != 0)
 		{
 			Singleton<sdUICharacter>.Instance.ShowOkMsg("創建角色失敗！(" + refMsg.m_ErrCode + ")", null, false, 0, true);
+			LoginUI.CreateRoleFailed();
 			return;
 		}
 		LoginUI.SelectRole(refMsg.m_RoleInfo.m_DBRoleId);

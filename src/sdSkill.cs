@@ -7,7 +7,6 @@ public class sdSkill
 {
 	// skillState: 0 冷却中, 1 释放中, 2 可用
 	public const int STATE_COOLDOWN = 0;
-	public const int STATE_CASTING = 1;
 	public const int STATE_READY = 2;
 
 	public sdSkillProperty property = null;
@@ -19,14 +18,6 @@ public class sdSkill
 	public sdSkill(sdSkillProperty prop)
 	{
 		property = prop;
-	}
-
-	// 开始冷却, 时长为模板的 dwCooldown(毫秒)
-	public void StartCooldown()
-	{
-		int cd = property == null ? 0 : property.dwCooldown;
-		m_fCooldownEnd = Time.time + cd * 0.001f;
-		skillState = cd > 0 ? STATE_COOLDOWN : STATE_READY;
 	}
 
 	// 剩余冷却时间(毫秒)

@@ -12,5 +12,4 @@ public class stPVPRival
 	public byte m_Sex = 0;
 	public byte m_HairStyle = 0;
 	public byte m_SkinColor = 0;
-	public int m_Rank = 0;
 }

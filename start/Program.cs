@@ -1,21 +1,118 @@
+using System;
 using System.Threading;
 using UnityEngine;
 
-// The start does the engine's part: it sets up what the first scene would, then runs the player loop a frame at a
-// time, paced to the frame time, handing the client's received messages to their handlers each frame.
+// The start does the engine's part: it makes the first scene's root object (@GameLevel with the game's start class
+// LoginUI), builds each level's scene objects when the game loads a level, and runs the player loop a frame at a time,
+// paced to the frame time, handing the client's received messages to their handlers each frame. It also plays the
+// player: each frame it clicks the login button that is showing. It stops when the town is shown, at the frame
+// limit (first argument, default 1800 = 60 s) or on a quit, and prints what it reached.
 public static class Program
 {
-	public static void Main()
+	public static int Main(string[] args)
 	{
-		CliProto.AddEncode_Decode();
-		HeaderProto.AddEncode_Decode();
-		// The first scene's root object gets the game's start class (LoginUI) once that class is in the build.
-		PlayerLoop.CreateSceneObject("LoginUI");
-		while (!PlayerLoop.QuitRequested)
+		bool reached = Run(args.Length > 0 ? int.Parse(args[0]) : 1800);
+		Console.WriteLine("frames: " + Time.frameCount + ", login step: " + LoginUI.m_Step + ", level: " + Application.loadedLevelName);
+		if (!reached)
+		{
+			Console.WriteLine("the town was not reached");
+			return 1;
+		}
+		Console.WriteLine("town shown: role " + TownLabel("Name") + ", " + TownLabel("Level"));
+		return 0;
+	}
+
+	// Runs the game from the login scene until the town is shown, maxFrames frames or a quit; true if the town is shown.
+	public static bool Run(int maxFrames)
+	{
+		PlayerLoop.LevelLoaded = BuildLevel;
+		BuildLoginScene();
+		for (int frame = 0; frame < maxFrames && !PlayerLoop.QuitRequested && !TownShown(); frame++)
 		{
 			SDNetGlobal.Update();
 			PlayerLoop.RunFrame();
+			ShowTownUI();
+			ClickShowingButton();
 			Thread.Sleep((int)(PlayerLoop.FrameTime * 1000));
 		}
+		return TownShown();
+	}
+
+	// The login scene: @GameLevel with the level (login type) and the start class; its objects fill in as used.
+	public static void BuildLoginScene()
+	{
+		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
+		level.AddComponent<sdGameLevel>().levelType = sdGameLevel.LevelType.Login;
+		level.AddComponent<LoginUI>();
+	}
+
+	static GameObject s_TownUI;
+
+	// A loaded level's scene objects: @GameLevel with the level; the main city also has the town UI ($TownUi, sdTown),
+	// whose head shows the role's name and level (labels kept up to date by sdUICharacter, as the scene file sets them).
+	// The town UI is shown once the level has made the main character (ShowTownUI).
+	public static void BuildLevel(string name)
+	{
+		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
+		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.MainCity : sdGameLevel.LevelType.Fight;
+		if (name != "$MainCity")
+			return;
+		GameObject town = PlayerLoop.CreateSceneObject("$TownUi");
+		town.SetActive(false);
+		AddPropertyLabel(town, "MainCity/lefttop/lb_Name", "Name", string.Empty);
+		AddPropertyLabel(town, "MainCity/lefttop/lb_Level", "Level", "Lv.{0}");
+		sdTown script = town.AddComponent<sdTown>();
+		script.Btn_ActIcon = new GameObject[4];
+		for (int i = 0; i < script.Btn_ActIcon.Length; i++)
+			script.Btn_ActIcon[i] = town.transform.FindChild("MainCity/actbtns/Btn_ActIcon" + i).gameObject;
+		script.YunEffect = new GameObject[] { town.transform.FindChild("YunEffect/yun0").gameObject };
+		s_TownUI = town;
+	}
+
+	// Called each frame: the town UI appears when the main character exists.
+	public static void ShowTownUI()
+	{
+		if (s_TownUI != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+		{
+			s_TownUI.SetActive(true);
+			s_TownUI = null;
+		}
+	}
+
+	static void AddPropertyLabel(GameObject ui, string path, string key, string format)
+	{
+		sdUICharacterChild child = ui.transform.FindChild(path).gameObject.AddComponent<sdUICharacterChild>();
+		child.strKey = key;
+		child.strFormat = format;
+	}
+
+	// The player: clicks the first login button showing (a server in the list, start, create role, enter game).
+	public static void ClickShowingButton()
+	{
+		string[] buttons = { "SdRoleWndSelectServer/server0", "@GameLevel/m_LoginPanel/btn_Start", "@GameLevel/m_CreatePanel/btn_Create", "@GameLevel/m_SelectPanel/btn_EnterGame" };
+		foreach (string path in buttons)
+		{
+			GameObject button = GameObject.Find(path);
+			if (button != null)
+			{
+				button.SendMessage("OnClick");
+				return;
+			}
+		}
+	}
+
+	public static bool TownShown()
+	{
+		GameObject town = Singleton<sdUICharacter>.Instance.GetTownUI();
+		return town != null && town.activeInHierarchy && Singleton<sdUICharacter>.Instance.isReady;
+	}
+
+	// The text of the town UI's label that shows that property.
+	public static string TownLabel(string key)
+	{
+		foreach (sdUICharacterChild child in Singleton<sdUICharacter>.Instance.GetTownUI().GetComponentsInChildren<sdUICharacterChild>())
+			if (child.strKey == key)
+				return child.GetComponent<UILabel>().text;
+		return null;
 	}
 }

@@ -8,7 +8,6 @@ namespace Hexagon
 	/// </summary>
 	public class PathFindTask
 	{
-		public TaskType type = TaskType.PathFind;
 		public NavDataState state = NavDataState.Unknown;
 		public bool bCancel = false;
 		public Vector3 start;

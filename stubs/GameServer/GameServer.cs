@@ -11,8 +11,16 @@ using System.Text;
 
 public static class GameServer
 {
-	static List<HeaderProto.SRoleInfoWithEquip> m_Roles = new List<HeaderProto.SRoleInfoWithEquip>();
-	static int m_LastSelect = 0;
+	// Roles are kept per account (the name the gate login sends); m_Roles and m_LastSelect are the signed-in account's.
+	sealed class Account
+	{
+		public List<HeaderProto.SRoleInfoWithEquip> Roles = new List<HeaderProto.SRoleInfoWithEquip>();
+		public int LastSelect = 0;
+	}
+	static Dictionary<string, Account> m_Accounts = new Dictionary<string, Account>();
+	static Account m_Account = new Account();
+	static List<HeaderProto.SRoleInfoWithEquip> m_Roles => m_Account.Roles;
+	static int m_LastSelect { get => m_Account.LastSelect; set => m_Account.LastSelect = value; }
 	static ulong m_NextDBID = 10001;
 
 	public static void Main(string[] args)
@@ -60,6 +68,11 @@ public static class GameServer
 	{
 		if (msg is CliProto.CG_LOGIN)
 		{
+			byte[] ptid = ((CliProto.CG_LOGIN)msg).m_PTID;
+			int len = Array.IndexOf(ptid, (byte)0);
+			string name = Encoding.UTF8.GetString(ptid, 0, len < 0 ? ptid.Length : len);
+			if (!m_Accounts.TryGetValue(name, out m_Account))
+				m_Accounts[name] = m_Account = new Account();
 			Send(stream, new CliProto.GC_LOGIN());
 			SendRoleList(stream);
 		}
@@ -107,8 +120,25 @@ public static class GameServer
 		}
 		else if (msg is CliProto.GSPKG_ENTERGAME_REQ)
 		{
+			if (m_LastSelect < m_Roles.Count)
+				Send(stream, SelfBaseProperty(m_Roles[m_LastSelect].m_RoleInfo));
 			Send(stream, new CliProto.GSPKG_ENTERGAME_ACK());
 		}
+	}
+
+	// The selected role's own data (name, level, job, looks), as the game sends it on entering the game.
+	static CliProto.SC_SELF_BASE_PRO SelfBaseProperty(HeaderProto.SRoleInfo role)
+	{
+		CliProto.SC_SELF_BASE_PRO pro = new CliProto.SC_SELF_BASE_PRO();
+		pro.m_DBID = role.m_DBRoleId;
+		Array.Copy(role.m_RoleName, pro.m_Name, Math.Min(role.m_RoleName.Length, pro.m_Name.Length));
+		pro.m_Level = role.m_Level;
+		pro.m_BaseJob = role.m_BaseJob;
+		pro.m_Job = role.m_Job;
+		pro.m_Sex = role.m_Gender;
+		pro.m_MaxHP = 100;
+		pro.m_MaxSP = 100;
+		return pro;
 	}
 
 	static void SendRoleList(NetworkStream stream)

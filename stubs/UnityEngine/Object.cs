@@ -20,7 +20,8 @@ namespace UnityEngine
 		public override bool Equals(object other) => other is Object o ? this == o : other == null && IsNull(this);
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 
-		internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed;
+		// As in Unity, a component made with `new` (on no object) counts as null.
+		internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed || (o is Component c && c.m_GameObject == null);
 
 		public static bool operator ==(Object a, Object b)
 		{

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// J1: the start (start/Program.cs) against the server stand-in: sign in, choose the server, gate login, create a role
+// with a random name, select it and enter the town. Each test signs in with its own account, so it starts with no roles.
+public class LoginTests : IClassFixture<GameServerProcess>, IDisposable
+{
+	readonly string m_DataPath;
+
+	public LoginTests(GameServerProcess server)
+	{
+		// The game's data/ with the server list pointing at the stand-in's port.
+		string source = Path.Combine(AppContext.BaseDirectory, "data");
+		m_DataPath = Path.Combine(Path.GetTempPath(), "login_tests_" + server.Port);
+		foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+		{
+			string target = Path.Combine(m_DataPath, Path.GetRelativePath(source, file));
+			Directory.CreateDirectory(Path.GetDirectoryName(target));
+			File.Copy(file, target, true);
+		}
+		string list = Path.Combine(m_DataPath, "serverlist.json");
+		File.WriteAllText(list, File.ReadAllText(list).Replace("\"7100\"", "\"" + server.Port + "\""));
+		PlayerLoop.Clear();
+		PlayerLoop.DataPath = m_DataPath;
+	}
+
+	public void Dispose()
+	{
+		SDNetGlobal.disConnect();
+		PlayerLoop.Clear();
+		PlayerLoop.DataPath = Path.Combine(AppContext.BaseDirectory, "data");
+	}
+
+	[Fact]
+	public void Start_ReachesTown_ShowingCreatedRole()
+	{
+		SDNetGlobal.AccountID = "j1_town";
+
+		Assert.True(Program.Run(600), "stopped at " + LoginUI.m_Step);
+
+		sdPlayerInfo role = SDNetGlobal.GetLastSelectRole();
+		Assert.False(string.IsNullOrEmpty(role.mRoleName));
+		Assert.Equal(role.mRoleName, Program.TownLabel("Name"));
+		Assert.Equal("Lv.1", Program.TownLabel("Level"));
+	}
+
+	[Fact]
+	public void CreateRole_WithEmptyName_IsRefused()
+	{
+		SDNetGlobal.AccountID = "j1_refuse";
+		PlayerLoop.LevelLoaded = Program.BuildLevel;
+		Program.BuildLoginScene();
+		for (int frame = 0; frame < 300 && LoginUI.m_Step != LoginUI.LoginStep.CreateRole; frame++)
+		{
+			Program.ClickShowingButton();
+			Thread.Sleep(10);
+			SDNetGlobal.Update();
+			PlayerLoop.RunFrame();
+		}
+		Assert.Equal(LoginUI.LoginStep.CreateRole, LoginUI.m_Step);
+
+		GameObject.Find("@GameLevel/m_CreatePanel/input_Name").GetComponent<UIInput>().value = "";
+		GameObject.Find("@GameLevel/m_CreatePanel/btn_Create").SendMessage("OnClick");
+		for (int frame = 0; frame < 30; frame++)
+		{
+			Thread.Sleep(10);
+			SDNetGlobal.Update();
+			PlayerLoop.RunFrame();
+		}
+
+		Assert.Equal(LoginUI.LoginStep.CreateRole, LoginUI.m_Step);
+		Assert.NotNull(GameObject.Find("@GameLevel/m_CreatePanel/btn_Create"));
+		Assert.Equal("角色名字不能為空！", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Empty(SDNetGlobal.playerList);
+	}
+}
