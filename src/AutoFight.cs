@@ -66,7 +66,12 @@ public class AutoFight
 	/// </summary>
 	public ActorList FindEnemy(float fRange)
 	{
-		return sdGameLevel.instance.actorMgr.FindActor(mActor, HeaderProto.ESkillObjType.SKILL_OBJ_ENEMY, mActor.transform.position, Vector3.zero, 1, 0, fRange, true);
+		return FindEnemy(mActor, fRange);
+	}
+
+	static ActorList FindEnemy(sdGameActor actor, float fRange)
+	{
+		return sdGameLevel.instance.actorMgr.FindActor(actor, HeaderProto.ESkillObjType.SKILL_OBJ_ENEMY, actor.transform.position, Vector3.zero, 1, 0, fRange, true);
 	}
 
 	/// <summary>
@@ -74,18 +79,24 @@ public class AutoFight
 	/// </summary>
 	public sdActorInterface FindNearestEnemy(float fRange, bool bActiveOnly)
 	{
-		ActorList list = FindEnemy(fRange);
+		return FindNearestEnemy(mActor, fRange, bActiveOnly);
+	}
+
+	// 同上, 以 actor 为中心(PVPAutoState 也用)
+	public static sdActorInterface FindNearestEnemy(sdGameActor actor, float fRange, bool bActiveOnly)
+	{
+		ActorList list = FindEnemy(actor, fRange);
 		if (list == null)
 		{
 			return null;
 		}
 		sdActorInterface nearest = null;
 		float fMin = float.MaxValue;
-		Vector3 pos = GetPosition();
+		Vector3 pos = actor.transform.position;
 		for (int i = 0; i < list.Count; ++i)
 		{
 			sdActorInterface item = list[i];
-			if (item == null || item == mActor)
+			if (item == null || item == actor)
 			{
 				continue;
 			}

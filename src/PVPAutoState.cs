@@ -49,23 +49,7 @@ public class PVPAutoState : AutoState
 	{
 		if (mActor != null && sdGameLevel.instance != null)
 		{
-			ActorList list = sdGameLevel.instance.actorMgr.FindActor(mActor, HeaderProto.ESkillObjType.SKILL_OBJ_ENEMY, mActor.transform.position, Vector3.zero, 1, 0, 10000f, true);
-			sdActorInterface nearest = null;
-			float fMin = float.MaxValue;
-			for (int i = 0; list != null && i < list.Count; ++i)
-			{
-				sdActorInterface item = list[i];
-				if (item == null || item == mActor)
-				{
-					continue;
-				}
-				float fDist = Vector3.Distance(mActor.transform.position, item.transform.position);
-				if (fDist < fMin)
-				{
-					fMin = fDist;
-					nearest = item;
-				}
-			}
+			sdActorInterface nearest = AutoFight.FindNearestEnemy(mActor, 10000f, false);
 			if (nearest != null)
 			{
 				return nearest;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// 活动管理: 当天的活动提示图标, 世界BOSS信息和弹幕, BOSS结算类型, 各活动剩余次数.

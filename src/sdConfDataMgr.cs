@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// 配置表管理. 第一次 Instance() 时读入 data/tables/ 下的全部表(每个 NAME.txt 是一张表, 见 sdCSVFile),
@@ -132,13 +131,8 @@ public class sdConfDataMgr
 		CopyTable(m_BuffEffect, "buffeffect");
 		CopyTable(ParsedPetGroupsTable, "petgroups");
 		CopyTable(ParsedPetSapsTable, "petsaps");
-		sdCSVFile movie = GetTable("movie");
-		if (movie != null)
-			for (int i = 0; i < movie.Count; i++)
-			{
-				sdHashtable row = movie.ValueByIndex(i) as sdHashtable;
-				m_Movie[row.id] = row;
-			}
+		foreach (sdHashtable row in TableRows("movie"))
+			m_Movie[row.id] = row;
 
 		m_actCenterDB = Rows<ActCenterItem>("actcenter");
 		m_guildActDB = Rows<ActCenterItem>("guildact");
@@ -155,21 +149,14 @@ public class sdConfDataMgr
 		m_changejob = Rows<ChangeJob>("changejob");
 		foreach (JobInfo job in Rows<JobInfo>("job"))
 			m_jobInfo[job.JobID] = job;
-		sdCSVFile jobBuff = GetTable("jobbuff");
-		if (jobBuff != null)
-			for (int i = 0; i < jobBuff.Count; i++)
-			{
-				sdHashtable row = jobBuff.ValueByIndex(i) as sdHashtable;
-				m_jobbuffer[row.id] = ToInt(row["BuffID"]);
-			}
+		foreach (sdHashtable row in TableRows("jobbuff"))
+			m_jobbuffer[row.id] = ToInt(row["BuffID"]);
 		List<PtTreasureAwardEx> awardEx = Rows<PtTreasureAwardEx>("pttreasureawardex");
 		if (awardEx.Count > 0)
 			m_PtTreasureAwardEx = awardEx[0];
 		List<string> words = new List<string>();
-		sdCSVFile mask = GetTable("maskword");
-		if (mask != null)
-			for (int i = 0; i < mask.Count; i++)
-				words.Add((mask.ValueByIndex(i) as sdHashtable)["word"].ToString());
+		foreach (sdHashtable row in TableRows("maskword"))
+			words.Add(row["word"].ToString());
 		m_Maskword = words.ToArray();
 
 		// 每个职业的技能表: 下标是职业号
@@ -186,56 +173,51 @@ public class sdConfDataMgr
 			}
 	}
 
+	// 表的每一行(没有这张表时一行也没有)
+	IEnumerable<sdHashtable> TableRows(string tableName)
+	{
+		sdCSVFile table = GetTable(tableName);
+		if (table != null)
+			for (int i = 0; i < table.Count; i++)
+				yield return table.ValueByIndex(i) as sdHashtable;
+	}
+
 	// 表的每一行填成一个 T(按列名填同名的公有字段)
 	public List<T> Rows<T>(string tableName) where T : new()
 	{
 		List<T> list = new List<T>();
-		sdCSVFile table = GetTable(tableName);
-		if (table == null)
-			return list;
-		for (int i = 0; i < table.Count; i++)
-		{
-			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+		foreach (sdHashtable row in TableRows(tableName))
 			if (row != null)
 				list.Add(ToObject<T>(row));
-		}
 		return list;
 	}
 
 	void FillTable(Hashtable target, string tableName, Type type)
 	{
-		sdCSVFile table = GetTable(tableName);
-		if (table == null)
-			return;
-		for (int i = 0; i < table.Count; i++)
-		{
-			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+		foreach (sdHashtable row in TableRows(tableName))
 			target[row.id] = ToObject(row, type);
-		}
 	}
 
 	void FillTable(sdHashtable target, string tableName, Type type)
 	{
-		sdCSVFile table = GetTable(tableName);
-		if (table == null)
-			return;
-		for (int i = 0; i < table.Count; i++)
-		{
-			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+		foreach (sdHashtable row in TableRows(tableName))
 			target[row.id] = ToObject(row, type);
-		}
 	}
 
 	void CopyTable(sdHashtable target, string tableName)
 	{
-		sdCSVFile table = GetTable(tableName);
-		if (table == null)
-			return;
-		for (int i = 0; i < table.Count; i++)
-		{
-			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+		foreach (sdHashtable row in TableRows(tableName))
 			target[row.id] = row;
-		}
+	}
+
+	// 满足 match 的行的 id
+	List<int> RowIds(string tableName, Predicate<sdHashtable> match)
+	{
+		List<int> list = new List<int>();
+		foreach (sdHashtable row in TableRows(tableName))
+			if (match(row))
+				list.Add(row.id);
+		return list;
 	}
 
 	public static T ToObject<T>(sdHashtable row) where T : new()
@@ -320,15 +302,9 @@ public class sdConfDataMgr
 	// 表里第一条满足 match 的行
 	sdHashtable FindRow(string tableName, Predicate<sdHashtable> match)
 	{
-		sdCSVFile table = GetTable(tableName);
-		if (table == null)
-			return null;
-		for (int i = 0; i < table.Count; i++)
-		{
-			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+		foreach (sdHashtable row in TableRows(tableName))
 			if (row != null && match(row))
 				return row;
-		}
 		return null;
 	}
 
@@ -503,12 +479,8 @@ public class sdConfDataMgr
 	public SortedDictionary<int, Dictionary<string, int>> GetItemUpGroup(int group)
 	{
 		SortedDictionary<int, Dictionary<string, int>> result = new SortedDictionary<int, Dictionary<string, int>>();
-		sdCSVFile table = GetTable("itemupgroup");
-		if (table == null)
-			return result;
-		for (int i = 0; i < table.Count; i++)
+		foreach (sdHashtable row in TableRows("itemupgroup"))
 		{
-			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
 			if (ToInt(row["Group"]) != group)
 				continue;
 			Dictionary<string, int> values = new Dictionary<string, int>();
@@ -591,15 +563,9 @@ public class sdConfDataMgr
 	public List<PropertyItem> GetBuffProperty(long buffID)
 	{
 		List<PropertyItem> list = new List<PropertyItem>();
-		sdCSVFile table = GetTable("buffproperty");
-		if (table == null)
-			return list;
-		for (int i = 0; i < table.Count; i++)
-		{
-			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+		foreach (sdHashtable row in TableRows("buffproperty"))
 			if (ToInt(row["BuffID"]) == buffID)
 				list.Add(ToObject<PropertyItem>(row));
-		}
 		return list;
 	}
 
@@ -1054,13 +1020,8 @@ public class sdConfDataMgr
 	public Hashtable GetCopyList()
 	{
 		Hashtable list = new Hashtable();
-		sdCSVFile table = GetTable("copy");
-		if (table != null)
-			for (int i = 0; i < table.Count; i++)
-			{
-				sdHashtable row = table.ValueByIndex(i) as sdHashtable;
-				list[row.id] = row;
-			}
+		foreach (sdHashtable row in TableRows("copy"))
+			list[row.id] = row;
 		return list;
 	}
 
@@ -1092,12 +1053,8 @@ public class sdConfDataMgr
 	public Hashtable ConvertToVipTabToNew(int type)
 	{
 		Hashtable table = new Hashtable();
-		sdCSVFile vip = GetTable("vip");
-		if (vip == null)
-			return table;
-		for (int i = 0; i < vip.Count; i++)
+		foreach (sdHashtable row in TableRows("vip"))
 		{
-			sdHashtable row = vip.ValueByIndex(i) as sdHashtable;
 			if (row["Type"] == null || ToInt(row["Type"]) == type)
 				table[row.id] = ToObject<VipUpgrade>(row);
 		}
@@ -1262,12 +1219,7 @@ public class sdConfDataMgr
 
 	public List<int> GetTradeRingItemIDList()
 	{
-		List<int> list = new List<int>();
-		sdCSVFile table = GetTable("traderingitem");
-		if (table != null)
-			for (int i = 0; i < table.Count; i++)
-				list.Add((table.ValueByIndex(i) as sdHashtable).id);
-		return list;
+		return RowIds("traderingitem", r => true);
 	}
 
 	public TradeRingBigClassItem GetTradeRingBigClassItemByID(long id)
@@ -1282,16 +1234,7 @@ public class sdConfDataMgr
 
 	public List<int> FindSmallClassIDListByBigId(long bigClassID)
 	{
-		List<int> list = new List<int>();
-		sdCSVFile table = GetTable("traderingsmallclass");
-		if (table != null)
-			for (int i = 0; i < table.Count; i++)
-			{
-				sdHashtable row = table.ValueByIndex(i) as sdHashtable;
-				if (ToInt(row["iBigClass"]) == bigClassID)
-					list.Add(row.id);
-			}
-		return list;
+		return RowIds("traderingsmallclass", r => ToInt(r["iBigClass"]) == bigClassID);
 	}
 
 	public TradeRingSmallClassItem FindSmallClassItemById(long smallClassID, long bigClassID)
@@ -1391,26 +1334,12 @@ public class sdConfDataMgr
 
 	public List<int> GetOpeningSmeltMask()
 	{
-		List<int> list = new List<int>();
-		sdCSVFile table = GetTable("smeltmask");
-		if (table != null)
-			for (int i = 0; i < table.Count; i++)
-				list.Add((table.ValueByIndex(i) as sdHashtable).id);
-		return list;
+		return RowIds("smeltmask", r => true);
 	}
 
 	public List<int> GetTableSmeltList(int mask)
 	{
-		List<int> list = new List<int>();
-		sdCSVFile table = GetTable("smelt");
-		if (table != null)
-			for (int i = 0; i < table.Count; i++)
-			{
-				sdHashtable row = table.ValueByIndex(i) as sdHashtable;
-				if ((ToInt(row["Mask"]) & mask) != 0)
-					list.Add(row.id);
-			}
-		return list;
+		return RowIds("smelt", r => (ToInt(r["Mask"]) & mask) != 0);
 	}
 
 	// 熔炼所选物品可得的数量: 每件按 smelt 表(模板号)的 Num 乘以件数

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// 好友管理: 好友列表(sdFriendMsg 收到的好友列表通知填写), 查找结果分页, 可选的支援好友.

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
@@ -21,37 +20,31 @@ public class sdFriendMsg
 		return true;
 	}
 
-	static sdFriend ToFriend(SSimpleFriendInfo info)
+	static sdFriend ToFriend(SSimpleFriendInfo i)
 	{
-		sdFriend f = new sdFriend();
-		f.id = info.m_RoleDBID.ToString();
-		f.name = Encoding.UTF8.GetString(info.m_Name).Trim('\0');
-		f.level = info.m_Level.ToString();
-		f.power = info.m_Attack.ToString();
-		f.job = info.m_Job;
-		f.gender = info.m_Sex;
-		f.hairStyle = info.m_HairStyle;
-		f.color = info.m_SkinColor;
-		f.isOnline = info.m_IsOnline == 1;
-		f.vipLevel = info.m_VIP;
-		f.militaryLevel = info.m_MiLevel;
-		return f;
+		return ToFriend(i.m_RoleDBID, i.m_Name, i.m_Level, i.m_Attack, i.m_Job, i.m_Sex, i.m_HairStyle, i.m_SkinColor, i.m_IsOnline, i.m_VIP, i.m_MiLevel);
 	}
 
-	static sdFriend ToFriend(SFriendInfo info)
+	static sdFriend ToFriend(SFriendInfo i)
+	{
+		return ToFriend(i.m_RoleDBID, i.m_Name, i.m_Level, i.m_Attack, i.m_Job, i.m_Sex, i.m_HairStyle, i.m_SkinColor, i.m_IsOnline, i.m_VIP, i.m_MiLevel);
+	}
+
+	//参数按 sdFriend 的字段顺序; 排行榜(sdRankListMgr)也用
+	public static sdFriend ToFriend(ulong id, byte[] name, int level, uint power, byte job, byte gender, byte hairStyle, byte color, byte isOnline, int vipLevel, int militaryLevel)
 	{
 		sdFriend f = new sdFriend();
-		f.id = info.m_RoleDBID.ToString();
-		f.name = Encoding.UTF8.GetString(info.m_Name).Trim('\0');
-		f.level = info.m_Level.ToString();
-		f.power = info.m_Attack.ToString();
-		f.job = info.m_Job;
-		f.gender = info.m_Sex;
-		f.hairStyle = info.m_HairStyle;
-		f.color = info.m_SkinColor;
-		f.isOnline = info.m_IsOnline == 1;
-		f.vipLevel = info.m_VIP;
-		f.militaryLevel = info.m_MiLevel;
+		f.id = id.ToString();
+		f.name = Encoding.UTF8.GetString(name).Trim('\0');
+		f.level = level.ToString();
+		f.power = power.ToString();
+		f.job = job;
+		f.gender = gender;
+		f.hairStyle = hairStyle;
+		f.color = color;
+		f.isOnline = isOnline == 1;
+		f.vipLevel = vipLevel;
+		f.militaryLevel = militaryLevel;
 		return f;
 	}
 

@@ -1,4 +1,3 @@
-using UnityEngine;
 
 /// <summary>
 /// GM 命令: 以 '#' 开头的聊天内容作为命令发给服务器, 有权限的由服务器执行.

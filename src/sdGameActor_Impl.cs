@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
@@ -212,9 +211,16 @@ public class sdGameActor_Impl : sdGameActor
 	#region 动作文件
 	protected virtual void LoadAnimationFile(int job)
 	{
+		foreach (string anim in PassiveActionFiles(job))
+			loadAnimation(anim, false);
+	}
+
+	// passiveaction 表里这个职业的动作文件(101, 103 两行); sdGameLevel.FastLoadByJob 也用
+	public static IEnumerable<string> PassiveActionFiles(int job)
+	{
 		sdHashtable table = sdConfDataMgr.Instance().GetTable("passiveaction");
 		if (table == null)
-			return;
+			yield break;
 		int[] ids = new int[] { 101, 103 };
 		for (int i = 0; i < ids.Length; ++i)
 		{
@@ -223,7 +229,7 @@ public class sdGameActor_Impl : sdGameActor
 				continue;
 			string anim = row[job.ToString()] as string;
 			if (!string.IsNullOrEmpty(anim))
-				loadAnimation(anim, false);
+				yield return anim;
 		}
 	}
 

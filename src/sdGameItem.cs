@@ -1,4 +1,3 @@
-using UnityEngine;
 using System;
 
 // 客户端物品: 服务器 SXITEM 的实例数据加上物品表(sdItemProperty)里的模板数据

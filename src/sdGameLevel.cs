@@ -347,24 +347,9 @@ public class sdGameLevel : MonoBehaviour
 			return;
 		}
 		mLoadedJob.Add(job);
-		sdHashtable table = sdConfDataMgr.Instance().GetTable("passiveaction");
-		if (table == null)
+		foreach (string anim in sdGameActor_Impl.PassiveActionFiles(job))
 		{
-			return;
-		}
-		int[] ids = new int[] { 101, 103 };
-		for (int i = 0; i < ids.Length; ++i)
-		{
-			sdHashtable row = table[ids[i]] as sdHashtable;
-			if (row == null)
-			{
-				continue;
-			}
-			string anim = row[job.ToString()] as string;
-			if (!string.IsNullOrEmpty(anim))
-			{
-				Singleton<sdResourceMgr>.Instance.PreLoadResourceDontUnload(anim);
-			}
+			Singleton<sdResourceMgr>.Instance.PreLoadResourceDontUnload(anim);
 		}
 	}
 	#endregion

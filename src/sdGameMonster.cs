@@ -1,6 +1,4 @@
 using UnityEngine;
-using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// 怪物/宠物: 模板ID, 出生, 主人(Master), 头顶血条, AI(mAutoFight), 宠物的 XP 技能

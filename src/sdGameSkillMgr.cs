@@ -1,6 +1,3 @@
-using UnityEngine;
-using System;
-using System.Collections;
 using System.Collections.Generic;
 
 // 主角技能管理: 本职业的技能表(sdSkillProperty), 已学标记, 专精(101~103)与奥术水晶, 由 sdSkillMsg 填充

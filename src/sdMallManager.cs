@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 // 商城管理: 商品列表与已购次数, VIP 与充值信息, 抽战魂的费用与免费次数, 商城/批量购买/抽卡面板

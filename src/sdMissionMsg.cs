@@ -1,7 +1,4 @@
-using System;
-using UnityEngine;
 using static CliProto;
-using static HeaderProto;
 
 /// <summary>
 /// 任务消息: 主线/日常任务的领取, 进度, 提交通知转给任务界面; 领取任务奖励; 每日龙点信息和龙点宝箱.

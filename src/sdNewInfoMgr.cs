@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 
 /// <summary>
 /// 新信息(红点)管理: 记住哪些类型有新信息, 登记的红点(sdNewInfo)按它的类型显示或隐藏;

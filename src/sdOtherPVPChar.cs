@@ -1,4 +1,3 @@
-using UnityEngine;
 
 /// <summary>
 /// PVP 中由本地控制的对手 (竞技场对手, 机器人)

@@ -1,6 +1,4 @@
-using System;
 using System.Text;
-using UnityEngine;
 using static CliProto;
 using static HeaderProto;
 

@@ -1,6 +1,3 @@
-using UnityEngine;
-using System;
-using System.Collections;
 using System.Collections.Generic;
 using static CliProto;
 

@@ -1,7 +1,5 @@
-using System;
 using UnityEngine;
 using static CliProto;
-using static HeaderProto;
 
 /// <summary>
 /// 排行榜消息: 请求某类排行的一页, 角色排行和公会排行的回复存入 sdRankListMgr,

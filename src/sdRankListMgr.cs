@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Text;
 using UnityEngine;
 
 /// <summary>
@@ -27,19 +26,7 @@ public class sdRankListMgr : Singleton<sdRankListMgr>
 		for (int i = 0; i < ack.m_RankCount; i++)
 		{
 			HeaderProto.SRoleBaseInfo info = ack.m_Rank[i].m_RoleInfo.m_BaseInfo;
-			sdFriend f = new sdFriend();
-			f.id = info.m_DBID.ToString();
-			f.name = Encoding.UTF8.GetString(info.m_Name).Trim('\0');
-			f.level = info.m_Level.ToString();
-			f.power = info.m_Attack.ToString();
-			f.job = info.m_Job;
-			f.gender = info.m_Sex;
-			f.hairStyle = info.m_HairStyle;
-			f.color = info.m_SkinColor;
-			f.isOnline = info.m_IsOnline == 1;
-			f.vipLevel = info.m_VIPLevel;
-			f.militaryLevel = info.m_MilitaryLevel;
-			item.lst.Add(f);
+			item.lst.Add(sdFriendMsg.ToFriend(info.m_DBID, info.m_Name, info.m_Level, info.m_Attack, info.m_Job, info.m_Sex, info.m_HairStyle, info.m_SkinColor, info.m_IsOnline, info.m_VIPLevel, info.m_MilitaryLevel));
 		}
 		m_Avatar[type] = item;
 		m_selfRank[type] = ack.m_SelfRank;

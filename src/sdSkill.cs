@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections.Generic;
 
 // 角色身上的一个技能: 模板数据, 冷却, 以及按顺序尝试的动作状态

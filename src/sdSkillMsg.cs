@@ -1,5 +1,3 @@
-using UnityEngine;
-using System;
 using static CliProto;
 
 // 技能消息: 已学技能/专精同步写入 sdGameSkillMgr, notify… 为界面发出的请求

@@ -1,4 +1,3 @@
-using UnityEngine;
 
 /// <summary>
 /// 单抽卡片上的各段动画; card_scale按tweenGroup存放(0,1发牌 2,3翻牌)

@@ -1,4 +1,3 @@
-using UnityEngine;
 
 /// <summary>
 /// 十连抽一张卡片上的各段动画
