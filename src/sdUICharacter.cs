@@ -356,11 +356,6 @@ public class sdUICharacter
 	}
 
 	//宠物语音, bTalk: 对话语音, 否则为出场语音
-	public void PlayPetVoice(int templateID, bool bTalk = false)
-	{
-		PlayPetVoice((uint)templateID, bTalk);
-	}
-
 	public void PlayPetVoice(uint templateID, bool bTalk = false)
 	{
 		PlayAudio("$PetVoice/" + templateID + (bTalk ? "_talk" : string.Empty) + ".ogg");
