@@ -180,7 +180,7 @@ public class LoginUI : MonoBehaviour
 	void OnClickServer(GameObject obj)
 	{
 		Singleton<sdUICharacter>.Instance.ShowSelectSrvWnd(true);
-		Transform wnd = Singleton<sdUICharacter>.Instance.UIRoot.transform.FindChild("SdRoleWndSelectServer");
+		Transform wnd = Singleton<sdUICharacter>.Instance.UIRoot.transform.FindChild("SdRoleWndSelectServer(Clone)");
 		if (wnd == null)
 			return;
 		var list = SDNetGlobal.GetServerList(SDGlobal.userid);

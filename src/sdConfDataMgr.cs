@@ -38,6 +38,7 @@ public class sdConfDataMgr
 
 	Dictionary<string, sdCSVFile> m_Tables = new Dictionary<string, sdCSVFile>();
 	Dictionary<int, sdItemProperty> m_ItemDB = new Dictionary<int, sdItemProperty>();
+	sdHashtable m_ItemTable = new sdHashtable();	// 同 m_ItemDB, 供 GetItemTable 按序遍历
 	Dictionary<uint, sdPetProperty> m_PetDB = new Dictionary<uint, sdPetProperty>();
 
 	// ---- 表里读出的数据 ----
@@ -114,7 +115,7 @@ public class sdConfDataMgr
 		}
 
 		foreach (sdItemProperty item in Rows<sdItemProperty>("item"))
-			m_ItemDB[item.ID] = item;
+			m_ItemTable[item.ID] = m_ItemDB[item.ID] = item;
 		foreach (sdPetProperty pet in Rows<sdPetProperty>("pet"))
 		{
 			m_PetDB[pet.TemplateID] = pet;
@@ -408,7 +409,7 @@ public class sdConfDataMgr
 
 	public sdHashtable GetItemTable()
 	{
-		return GetTable("item");
+		return m_ItemTable;
 	}
 
 	// 物品的原始属性行

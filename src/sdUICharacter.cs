@@ -22,6 +22,23 @@ public class sdUICharacter
 
 	const string WND_PATH = "UI/UIPrefab/";
 
+	//窗口的预制件(WND_PATH下的路径, 或"UI/"开头的完整路径), 实例保持Unity的名字"<预制件>(Clone)", 窗口脚本按它查找; 未列出的与窗口同名
+	static Dictionary<string, string> ms_WndPrefabs = new Dictionary<string, string>()
+	{
+		{ "sdTipWnd_2", "$TipWnd" }, { "sdAgreementWnd", "AgreementWnd" }, { "sdFightUi_1", "$Fight" }, { "sdTreasureResultWnd", "TreasureResultWnd" },
+		{ "sdRoleWnd_1", "RoleWnd" }, { "sdOpenTreasureWnd", "OpenTreasureWnd" }, { "sdSmeltWnd", "smeltPnl" }, { "FashionWnd_2", "FashionPanel" },
+		{ "FashionBuyWnd", "FashionBuyWnd_prefab" }, { "FashionHandbookWnd", "FashionHandbookWnd_prefab" }, { "FPropertyWnd", "FashionProWnd" },
+		{ "FMergeOkWnd", "FashionMergeOKWnd" }, { "sdSkillWnd", "SkillWnd" }, { "LevelWnd_1", "$CampaignWnd" }, { "LevelPrepare_1", "$LevelPrepareWnd" },
+		{ "sdPTWnd", "PTWnd" }, { "sdMysteryShopOpen", "MysteryShopOpen" }, { "sdGuildMainWnd", "GuildMainWnd" }, { "sdGuildCreate", "GuildCreate" },
+		{ "sdGuildViewWnd", "GuildViewWnd" }, { "sdGuildRoomWnd", "GuildRoomWnd" }, { "sdGuildPrayWnd", "GuildPrayWnd" }, { "sdGuildPartyWnd", "GuildParty" },
+		{ "sdGuildPartyIntroduce", "GuildPartyIntroduce" }, { "sdGuildPartyHoldWnd", "GuildPartyHold" }, { "sdGuildPartyDetail", "GuildPartyDetail" },
+		{ "sdGuildNoticeEdit", "GuildNoticeEdit" }, { "sdGuildScienceTechWnd", "GuildScienceTechWnd" }, { "sdGuildShopWnd", "GuildShopWnd" },
+		{ "sdGuildActWnd", "GuildAct" }, { "sdGuildDayActivityGift", "GuildActivity" }, { "sdGuildActivityIntroduce", "ActivityIntroduce" },
+		{ "sdPVPTitleUpWnd", "titleupgrade" }, { "sdPVPRewardsWnd", "$PVPPrefab/pvpreward" }, { "PvpCenterPanel", "UI/AwardCenter/$AwardPrefab/PvpCenterPanel" },
+		{ "sdWorldHeroWnd", "WorldHeroesWnd" }, { "sdWorldHeroRewards", "WorldHeroRewards" }, { "sdFriendWnd", "FriendWnd" },
+		{ "sdTownInteraction", "TownInteraction" }, { "InputBoxWnd", "InputBox_prefab" }, { "sdFundWnd", "FundWnd" },
+	};
+
 	GameObject m_UIRoot = null;
 	Dictionary<string, GameObject> m_Wnds = new Dictionary<string, GameObject>();				//已加载的窗口
 	Dictionary<string, Action<GameObject>> m_PendingShow = new Dictionary<string, Action<GameObject>>();	//加载中等待打开的窗口
@@ -84,7 +101,8 @@ public class sdUICharacter
 			return;
 		ResLoadParams param = new ResLoadParams();
 		param.info = name;
-		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately(WND_PATH + name + ".prefab", OnLoadWnd, param);
+		string prefab = ms_WndPrefabs.ContainsKey(name) ? ms_WndPrefabs[name] : name;
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately((prefab.StartsWith("UI/") ? prefab : WND_PATH + prefab) + ".prefab", OnLoadWnd, param);
 	}
 
 	//打开窗口并取它的脚本T交给onShow
@@ -108,7 +126,6 @@ public class sdUICharacter
 			return;
 
 		GameObject wnd = GameObject.Instantiate(obj) as GameObject;
-		wnd.name = name;
 		wnd.transform.parent = UIRoot.transform;
 		wnd.transform.localPosition = Vector3.zero;
 		wnd.transform.localScale = Vector3.one;

@@ -89,7 +89,7 @@ public static class Program
 	// The player: clicks the first login button showing (a server in the list, start, create role, enter game).
 	public static void ClickShowingButton()
 	{
-		string[] buttons = { "SdRoleWndSelectServer/server0", "@GameLevel/m_LoginPanel/btn_Start", "@GameLevel/m_CreatePanel/btn_Create", "@GameLevel/m_SelectPanel/btn_EnterGame" };
+		string[] buttons = { "SdRoleWndSelectServer(Clone)/server0", "@GameLevel/m_LoginPanel/btn_Start", "@GameLevel/m_CreatePanel/btn_Create", "@GameLevel/m_SelectPanel/btn_EnterGame" };
 		foreach (string path in buttons)
 		{
 			GameObject button = GameObject.Find(path);

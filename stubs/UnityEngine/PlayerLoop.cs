@@ -334,6 +334,7 @@ namespace UnityEngine
 		internal static Transform MakeChild(Transform parent, string name)
 		{
 			GameObject go = new GameObject(name, false);
+			go.transform.m_Made = true;
 			SetParent(go.transform, parent, false);
 			return go.transform;
 		}
@@ -496,6 +497,7 @@ namespace UnityEngine
 				if (child.m_GameObject.m_Destroyed)
 					continue;
 				GameObject cc = CloneTree(child.m_GameObject, map);
+				cc.transform.m_Made = child.m_Made;
 				cc.transform.m_Parent = ct;
 				ct.m_Children.Add(cc.transform);
 			}

@@ -9,6 +9,7 @@ namespace UnityEngine
 	{
 		internal Transform m_Parent;
 		internal readonly List<Transform> m_Children = new List<Transform>();
+		internal bool m_Made;          // made on demand under a placeholder: found by name, but not counted among the children
 		Vector3 m_LocalPosition;
 		Quaternion m_LocalRotation = Quaternion.identity;
 		Vector3 m_LocalScale = new Vector3(1f, 1f, 1f);
@@ -29,10 +30,12 @@ namespace UnityEngine
 				return t;
 			}
 		}
-		public int childCount => m_Children.Count;
-		public int GetChildCount() => m_Children.Count;
-		public Transform GetChild(int index) => m_Children[index];
-		public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
+		// The children a prefab would hold: those made on demand are left out, so a loop up to childCount ends.
+		List<Transform> Counted() => m_Children.FindAll(c => !c.m_Made);
+		public int childCount => Counted().Count;
+		public int GetChildCount() => childCount;
+		public Transform GetChild(int index) => Counted()[index];
+		public IEnumerator GetEnumerator() => Counted().GetEnumerator();
 		public bool IsChildOf(Transform parent)
 		{
 			for (Transform t = this; t != null; t = t.m_Parent)
