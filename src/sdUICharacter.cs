@@ -22,23 +22,6 @@ public class sdUICharacter
 
 	const string WND_PATH = "UI/UIPrefab/";
 
-	//窗口的预制件(WND_PATH下的路径, 或"UI/"开头的完整路径), 实例保持Unity的名字"<预制件>(Clone)", 窗口脚本按它查找; 未列出的与窗口同名
-	static Dictionary<string, string> ms_WndPrefabs = new Dictionary<string, string>()
-	{
-		{ "sdTipWnd_2", "$TipWnd" }, { "sdAgreementWnd", "AgreementWnd" }, { "sdFightUi_1", "$Fight" }, { "sdTreasureResultWnd", "TreasureResultWnd" },
-		{ "sdRoleWnd_1", "RoleWnd" }, { "sdOpenTreasureWnd", "OpenTreasureWnd" }, { "sdSmeltWnd", "smeltPnl" }, { "FashionWnd_2", "FashionPanel" },
-		{ "FashionBuyWnd", "FashionBuyWnd_prefab" }, { "FashionHandbookWnd", "FashionHandbookWnd_prefab" }, { "FPropertyWnd", "FashionProWnd" },
-		{ "FMergeOkWnd", "FashionMergeOKWnd" }, { "sdSkillWnd", "SkillWnd" }, { "LevelWnd_1", "$CampaignWnd" }, { "LevelPrepare_1", "$LevelPrepareWnd" },
-		{ "sdPTWnd", "PTWnd" }, { "sdMysteryShopOpen", "MysteryShopOpen" }, { "sdGuildMainWnd", "GuildMainWnd" }, { "sdGuildCreate", "GuildCreate" },
-		{ "sdGuildViewWnd", "GuildViewWnd" }, { "sdGuildRoomWnd", "GuildRoomWnd" }, { "sdGuildPrayWnd", "GuildPrayWnd" }, { "sdGuildPartyWnd", "GuildParty" },
-		{ "sdGuildPartyIntroduce", "GuildPartyIntroduce" }, { "sdGuildPartyHoldWnd", "GuildPartyHold" }, { "sdGuildPartyDetail", "GuildPartyDetail" },
-		{ "sdGuildNoticeEdit", "GuildNoticeEdit" }, { "sdGuildScienceTechWnd", "GuildScienceTechWnd" }, { "sdGuildShopWnd", "GuildShopWnd" },
-		{ "sdGuildActWnd", "GuildAct" }, { "sdGuildDayActivityGift", "GuildActivity" }, { "sdGuildActivityIntroduce", "ActivityIntroduce" },
-		{ "sdPVPTitleUpWnd", "titleupgrade" }, { "sdPVPRewardsWnd", "$PVPPrefab/pvpreward" }, { "PvpCenterPanel", "UI/AwardCenter/$AwardPrefab/PvpCenterPanel" },
-		{ "sdWorldHeroWnd", "WorldHeroesWnd" }, { "sdWorldHeroRewards", "WorldHeroRewards" }, { "sdFriendWnd", "FriendWnd" },
-		{ "sdTownInteraction", "TownInteraction" }, { "InputBoxWnd", "InputBox_prefab" }, { "sdFundWnd", "FundWnd" },
-	};
-
 	GameObject m_UIRoot = null;
 	Dictionary<string, GameObject> m_Wnds = new Dictionary<string, GameObject>();				//已加载的窗口
 	Dictionary<string, Action<GameObject>> m_PendingShow = new Dictionary<string, Action<GameObject>>();	//加载中等待打开的窗口
@@ -79,7 +62,7 @@ public class sdUICharacter
 		return wnd;
 	}
 
-	//打开(bShow)或关闭窗口name; 窗口未加载时先加载预制件, 加载完再打开并调用onShow
+	//打开(bShow)或关闭窗口name(预制件名, WND_PATH下或"UI/"开头的完整路径; 实例保持Unity的名字"<预制件>(Clone)", 窗口脚本按它查找); 窗口未加载时先加载预制件, 加载完再打开并调用onShow
 	void ShowWnd(string name, bool bShow, Action<GameObject> onShow = null)
 	{
 		GameObject wnd = GetWnd(name);
@@ -101,8 +84,7 @@ public class sdUICharacter
 			return;
 		ResLoadParams param = new ResLoadParams();
 		param.info = name;
-		string prefab = ms_WndPrefabs.ContainsKey(name) ? ms_WndPrefabs[name] : name;
-		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately((prefab.StartsWith("UI/") ? prefab : WND_PATH + prefab) + ".prefab", OnLoadWnd, param);
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately((name.StartsWith("UI/") ? name : WND_PATH + name) + ".prefab", OnLoadWnd, param);
 	}
 
 	//打开窗口并取它的脚本T交给onShow
@@ -163,7 +145,7 @@ public class sdUICharacter
 	//道具来源跳转前记住当前的提示窗口
 	public void PushTipWnd()
 	{
-		PushWnd("sdTipWnd_2");
+		PushWnd("$TipWnd");
 	}
 
 	public void PopWnd()
@@ -323,17 +305,17 @@ public class sdUICharacter
 	{
 		lastTipId = id;
 		lastTipType = type;
-		ShowWnd<sdTipWnd_2>("sdTipWnd_2", true);
+		ShowWnd<sdTipWnd_2>("$TipWnd", true);
 	}
 
 	public void HideTip(bool bImm = false)
 	{
-		ShowWnd("sdTipWnd_2", false);
+		ShowWnd("$TipWnd", false);
 	}
 
 	public GameObject GetTipWnd()
 	{
-		return GetWnd("sdTipWnd_2");
+		return GetWnd("$TipWnd");
 	}
 
 	//道具来源
@@ -596,19 +578,19 @@ public class sdUICharacter
 
 	// 已加载的窗口
 	public GameObject awardMsgDlg { get { return GetWnd("sdAwardMsgDlg"); } }
-	public GameObject fashionWnd { get { return GetWnd("FashionWnd_2"); } }
-	public GameObject fashionHandbook { get { return GetWnd("FashionHandbookWnd"); } }
+	public GameObject fashionWnd { get { return GetWnd("FashionPanel"); } }
+	public GameObject fashionHandbook { get { return GetWnd("FashionHandbookWnd_prefab"); } }
 	public GameObject FMergeSelectWnd { get { return GetWnd("FMergeSelectWnd"); } }
-	public GameObject fundWnd { get { return GetWnd("sdFundWnd"); } }
+	public GameObject fundWnd { get { return GetWnd("FundWnd"); } }
 	public GameObject newSrvAwardWnd { get { return GetWnd("NewServerAwardWnd"); } }
-	public GameObject guildActivityIntroduce { get { return GetWnd("sdGuildActivityIntroduce"); } }
-	public GameObject guildCreate { get { return GetWnd("sdGuildCreate"); } }
-	public GameObject guildMainWnd { get { return GetWnd("sdGuildMainWnd"); } }
-	public GameObject guildPartyDetail { get { return GetWnd("sdGuildPartyDetail"); } }
-	public GameObject guildPartyHold { get { return GetWnd("sdGuildPartyHoldWnd"); } }
-	public GameObject guildPrayWnd { get { return GetWnd("sdGuildPrayWnd"); } }
-	public GameObject guildRoomWnd { get { return GetWnd("sdGuildRoomWnd"); } }
-	public GameObject guildViewWnd { get { return GetWnd("sdGuildViewWnd"); } }
+	public GameObject guildActivityIntroduce { get { return GetWnd("ActivityIntroduce"); } }
+	public GameObject guildCreate { get { return GetWnd("GuildCreate"); } }
+	public GameObject guildMainWnd { get { return GetWnd("GuildMainWnd"); } }
+	public GameObject guildPartyDetail { get { return GetWnd("GuildPartyDetail"); } }
+	public GameObject guildPartyHold { get { return GetWnd("GuildPartyHold"); } }
+	public GameObject guildPrayWnd { get { return GetWnd("GuildPrayWnd"); } }
+	public GameObject guildRoomWnd { get { return GetWnd("GuildRoomWnd"); } }
+	public GameObject guildViewWnd { get { return GetWnd("GuildViewWnd"); } }
 	public GameObject guildWarTeamlistWnd { get { return GetWnd("sdGuildWarTeamListWnd"); } }
 	public GameObject guildWarTeammateWnd { get { return GetWnd("sdGuildTeammateWnd"); } }
 	public GameObject inviteWnd { get { return GetWnd("sdInviteWnd"); } }
@@ -618,10 +600,10 @@ public class sdUICharacter
 	public GameObject roleTitleWnd { get { return GetWnd("sdRoleTitleWnd"); } }
 	public GameObject scrolTextWnd { get { return GetWnd("sdScrollTextWnd"); } }
 	public GameObject smallMap { get { return GetWnd("sdSmallMap"); } }
-	public GameObject smeltWnd { get { return GetWnd("sdSmeltWnd"); } }
+	public GameObject smeltWnd { get { return GetWnd("smeltPnl"); } }
 	public GameObject teamPvpWnd { get { return GetWnd("sdTeamPVPWnd_1"); } }
 	public GameObject worldheroHpbar { get { return GetWnd("sdWorldheroHpBarWnd"); } }
-	public GameObject worldheroWnd { get { return GetWnd("sdWorldHeroWnd"); } }
+	public GameObject worldheroWnd { get { return GetWnd("WorldHeroesWnd"); } }
 	public GameObject maskPanel { get { return GetWnd("MaskPanel"); } }
 
 	// ---------------------------------------------------------------------------------------
@@ -710,7 +692,7 @@ public class sdUICharacter
 
 	public void ShowAgreementWnd(bool bShow, int nType)
 	{
-		ShowWnd<sdAgreementWnd>("sdAgreementWnd", bShow, delegate(sdAgreementWnd w) { w.Open(nType); });
+		ShowWnd<sdAgreementWnd>("AgreementWnd", bShow, delegate(sdAgreementWnd w) { w.Open(nType); });
 	}
 
 	public void ShowWebviewWnd(bool bShow, string url)
@@ -741,22 +723,22 @@ public class sdUICharacter
 
 	public GameObject GetFightUi()
 	{
-		return GetWnd("sdFightUi_1");
+		return GetWnd("$Fight");
 	}
 
 	public void ShowFightUi()
 	{
-		ShowWnd<sdFightUi_1>("sdFightUi_1", true);
+		ShowWnd<sdFightUi_1>("$Fight", true);
 	}
 
 	public void HideFightUi()
 	{
-		ShowWnd("sdFightUi_1", false);
+		ShowWnd("$Fight", false);
 	}
 
 	public void DestroyFightUi()
 	{
-		DestroyWnd("sdFightUi_1");
+		DestroyWnd("$Fight");
 	}
 
 	void DestroyWnd(string name)
@@ -1051,7 +1033,7 @@ public class sdUICharacter
 
 	public void ShowTreasureResultWnd(bool bShow)
 	{
-		ShowWnd<sdTreasureResultWnd>("sdTreasureResultWnd", bShow, delegate(sdTreasureResultWnd w) { w.Refresh(ref m_lstopenTreasure); });
+		ShowWnd<sdTreasureResultWnd>("TreasureResultWnd", bShow, delegate(sdTreasureResultWnd w) { w.Refresh(ref m_lstopenTreasure); });
 	}
 
 	// ---------------------------------------------------------------------------------------
@@ -1060,7 +1042,7 @@ public class sdUICharacter
 
 	public GameObject GetRoleWnd()
 	{
-		return GetWnd("sdRoleWnd_1");
+		return GetWnd("RoleWnd");
 	}
 
 	//角色界面; bBag: 打开背包页, bHideOther: 隐藏其他窗口, bPet: 宠物页
@@ -1068,12 +1050,12 @@ public class sdUICharacter
 	{
 		if (bHideOther)
 			HideAllWnd();
-		ShowWnd<sdRoleWnd_1>("sdRoleWnd_1", true);
+		ShowWnd<sdRoleWnd_1>("RoleWnd", true);
 	}
 
 	public void HideRoleWnd()
 	{
-		ShowWnd("sdRoleWnd_1", false);
+		ShowWnd("RoleWnd", false);
 	}
 
 	public void ShowRoleWndGem()
@@ -1084,7 +1066,7 @@ public class sdUICharacter
 	//角色界面的强化页(bShow)或道具页
 	public void ShowRoleWndItemUp(bool bItemUp)
 	{
-		ShowWnd<sdRoleWnd_1>("sdRoleWnd_1", true, delegate(sdRoleWnd_1 w)
+		ShowWnd<sdRoleWnd_1>("RoleWnd", true, delegate(sdRoleWnd_1 w)
 		{
 			if (bItemUp)
 				w.ShowItemUp();
@@ -1098,10 +1080,10 @@ public class sdUICharacter
 		m_ItemUpPanel = panel;
 		if (!bShow)
 		{
-			ShowWnd("sdRoleWnd_1", false);
+			ShowWnd("RoleWnd", false);
 			return;
 		}
-		ShowWnd<sdRoleWnd_1>("sdRoleWnd_1", true, delegate(sdRoleWnd_1 w) { w.ShowItemUp(); });
+		ShowWnd<sdRoleWnd_1>("RoleWnd", true, delegate(sdRoleWnd_1 w) { w.ShowItemUp(); });
 	}
 
 	//强化界面打开道具
@@ -1180,39 +1162,39 @@ public class sdUICharacter
 
 	public void ShowOpenTreasureWnd(bool bShow, ulong treasureID = 0)
 	{
-		ShowWnd<sdOpenTreasureWnd>("sdOpenTreasureWnd", bShow, delegate(sdOpenTreasureWnd w) { w.Init(treasureID); });
+		ShowWnd<sdOpenTreasureWnd>("OpenTreasureWnd", bShow, delegate(sdOpenTreasureWnd w) { w.Init(treasureID); });
 	}
 
 	public void ShowSmeltWnd(bool bShow)
 	{
-		ShowWnd<sdSmeltWnd>("sdSmeltWnd", bShow, delegate(sdSmeltWnd w) { w.Init(); });
+		ShowWnd<sdSmeltWnd>("smeltPnl", bShow, delegate(sdSmeltWnd w) { w.Init(); });
 	}
 
 	public void ShowFashionWnd(bool bShow, bool bHideOther)
 	{
 		if (bShow && bHideOther)
 			HideAllWnd();
-		ShowWnd<FashionWnd_2>("FashionWnd_2", bShow);
+		ShowWnd<FashionWnd_2>("FashionPanel", bShow);
 	}
 
 	public void ShowFashionBuyWnd(bool bShow, Hashtable cart = null)
 	{
-		ShowWnd<FashionBuyWnd>("FashionBuyWnd", bShow, delegate(FashionBuyWnd w) { w.RefreshItem(cart); });
+		ShowWnd<FashionBuyWnd>("FashionBuyWnd_prefab", bShow, delegate(FashionBuyWnd w) { w.RefreshItem(cart); });
 	}
 
 	public void ShowFashionHandbookWnd(bool bShow)
 	{
-		ShowWnd<FashionHandbookWnd>("FashionHandbookWnd", bShow, delegate(FashionHandbookWnd w) { w.Init(); });
+		ShowWnd<FashionHandbookWnd>("FashionHandbookWnd_prefab", bShow, delegate(FashionHandbookWnd w) { w.Init(); });
 	}
 
 	public void ShowFPropertyWnd(bool bShow)
 	{
-		ShowWnd<FPropertyWnd>("FPropertyWnd", bShow, delegate(FPropertyWnd w) { w.RefreshFProperty(); });
+		ShowWnd<FPropertyWnd>("FashionProWnd", bShow, delegate(FPropertyWnd w) { w.RefreshFProperty(); });
 	}
 
 	public void ShowFMergeOkWnd(bool bShow, ulong templateID)
 	{
-		ShowWnd<FMergeOkWnd>("FMergeOkWnd", bShow, delegate(FMergeOkWnd w) { w.SetItem(templateID); });
+		ShowWnd<FMergeOkWnd>("FashionMergeOKWnd", bShow, delegate(FMergeOkWnd w) { w.SetItem(templateID); });
 	}
 
 	public void ShowFMergeSelectWnd(bool bShow, ulong instanceID)
@@ -1285,12 +1267,12 @@ public class sdUICharacter
 
 	public void ShowSkillWnd()
 	{
-		ShowWnd("sdSkillWnd", true);
+		ShowWnd("SkillWnd", true);
 	}
 
 	public void DestroySkillWnd()
 	{
-		DestroyWnd("sdSkillWnd");
+		DestroyWnd("SkillWnd");
 	}
 
 	public void HideExpertSkillWnd()
@@ -1341,7 +1323,7 @@ public class sdUICharacter
 	//推图(战役)界面
 	public void ShowTuitu(bool bShow)
 	{
-		ShowWnd<LevelWnd_1>("LevelWnd_1", bShow, delegate(LevelWnd_1 w) { mCampaignMgr = w; });
+		ShowWnd<LevelWnd_1>("$CampaignWnd", bShow, delegate(LevelWnd_1 w) { mCampaignMgr = w; });
 	}
 
 	public void HideTuitu(bool bImm)
@@ -1351,14 +1333,14 @@ public class sdUICharacter
 
 	public GameObject GetCampaignWnd()
 	{
-		return GetWnd("LevelWnd_1");
+		return GetWnd("$CampaignWnd");
 	}
 
 	//关卡准备界面
 	public void ShowLevelPrepare(int iLevelID)
 	{
 		iCurrentLevelID = iLevelID;
-		ShowWnd<LevelPrepare_1>("LevelPrepare_1", true, delegate(LevelPrepare_1 w) { w.ShowLevelInfo(iLevelID); });
+		ShowWnd<LevelPrepare_1>("$LevelPrepareWnd", true, delegate(LevelPrepare_1 w) { w.ShowLevelInfo(iLevelID); });
 	}
 
 	public void ShowChallengeBuyWnd(int iType)
@@ -1383,7 +1365,7 @@ public class sdUICharacter
 	{
 		if (bShow && bHideOther)
 			HideAllWnd();
-		ShowWnd("sdPTWnd", bShow);
+		ShowWnd("PTWnd", bShow);
 	}
 
 	public void ShowMysteryShop(bool bShow)
@@ -1393,7 +1375,7 @@ public class sdUICharacter
 
 	public void ShowMysteryShopOpen(bool bShow)
 	{
-		ShowWnd<sdMysteryShopOpen>("sdMysteryShopOpen", bShow, delegate(sdMysteryShopOpen w) { w.Begin(); });
+		ShowWnd<sdMysteryShopOpen>("MysteryShopOpen", bShow, delegate(sdMysteryShopOpen w) { w.Begin(); });
 	}
 
 	public void RefreshTownQuickItem()
@@ -1432,42 +1414,42 @@ public class sdUICharacter
 
 	public void ShowGuildMainWnd(bool bShow, bool bFadeIn = true)
 	{
-		ShowWnd<sdGuildMainWnd>("sdGuildMainWnd", bShow, delegate(sdGuildMainWnd w) { w.OnOpen(bFadeIn); });
+		ShowWnd<sdGuildMainWnd>("GuildMainWnd", bShow, delegate(sdGuildMainWnd w) { w.OnOpen(bFadeIn); });
 	}
 
 	public void ShowGuildCreateWnd(bool bShow)
 	{
-		ShowWnd<sdGuildCreate>("sdGuildCreate", bShow);
+		ShowWnd<sdGuildCreate>("GuildCreate", bShow);
 	}
 
 	public void ShowGuildViewWnd(bool bShow)
 	{
-		ShowWnd<sdGuildViewWnd>("sdGuildViewWnd", bShow, delegate(sdGuildViewWnd w) { w.ShowTab(); });
+		ShowWnd<sdGuildViewWnd>("GuildViewWnd", bShow, delegate(sdGuildViewWnd w) { w.ShowTab(); });
 	}
 
 	public void ShowGuildRoomWnd(bool bShow)
 	{
-		ShowWnd<sdGuildRoomWnd>("sdGuildRoomWnd", bShow, delegate(sdGuildRoomWnd w) { w.OnOpen(); });
+		ShowWnd<sdGuildRoomWnd>("GuildRoomWnd", bShow, delegate(sdGuildRoomWnd w) { w.OnOpen(); });
 	}
 
 	public void ShowGuildPrayWnd(bool bShow)
 	{
-		ShowWnd<sdGuildPrayWnd>("sdGuildPrayWnd", bShow);
+		ShowWnd<sdGuildPrayWnd>("GuildPrayWnd", bShow);
 	}
 
 	public void ShowGuildParty(bool bShow)
 	{
-		ShowWnd<sdGuildPartyWnd>("sdGuildPartyWnd", bShow);
+		ShowWnd<sdGuildPartyWnd>("GuildParty", bShow);
 	}
 
 	public void ShowGuildPartyIntroduce(bool bShow)
 	{
-		ShowWnd<sdGuildPartyIntroduce>("sdGuildPartyIntroduce", bShow);
+		ShowWnd<sdGuildPartyIntroduce>("GuildPartyIntroduce", bShow);
 	}
 
 	public void ShowGuildPartyHoldWnd(bool bShow)
 	{
-		ShowWnd<sdGuildPartyHoldWnd>("sdGuildPartyHoldWnd", bShow, delegate(sdGuildPartyHoldWnd w) { w.Refresh(); });
+		ShowWnd<sdGuildPartyHoldWnd>("GuildPartyHold", bShow, delegate(sdGuildPartyHoldWnd w) { w.Refresh(); });
 	}
 
 	public int m_iGuildPartyUID = 0;
@@ -1477,12 +1459,12 @@ public class sdUICharacter
 	{
 		if (bShow)
 			m_iGuildPartyUID = uid;
-		ShowWnd<sdGuildPartyDetail>("sdGuildPartyDetail", bShow, delegate(sdGuildPartyDetail w) { w.OnOpen(bFadeIn); });
+		ShowWnd<sdGuildPartyDetail>("GuildPartyDetail", bShow, delegate(sdGuildPartyDetail w) { w.OnOpen(bFadeIn); });
 	}
 
 	public void ShowGuildNoticeEdit(bool bShow, string str, int nType)
 	{
-		ShowWnd<sdGuildNoticeEdit>("sdGuildNoticeEdit", bShow, delegate(sdGuildNoticeEdit w) { w.Init(str, nType); });
+		ShowWnd<sdGuildNoticeEdit>("GuildNoticeEdit", bShow, delegate(sdGuildNoticeEdit w) { w.Init(str, nType); });
 	}
 
 	public void ShowGuildRewardWnd(bool bShow)
@@ -1492,28 +1474,28 @@ public class sdUICharacter
 
 	public void ShowGuildScienceTechWnd(bool bShow)
 	{
-		ShowWnd<sdGuildScienceTechWnd>("sdGuildScienceTechWnd", bShow);
+		ShowWnd<sdGuildScienceTechWnd>("GuildScienceTechWnd", bShow);
 	}
 
 	public void ShowGuildShopWnd(bool bShow, eShopType shopType)
 	{
-		ShowWnd<sdGuildShopWnd>("sdGuildShopWnd", bShow, delegate(sdGuildShopWnd w) { w.OnOpen(shopType); });
+		ShowWnd<sdGuildShopWnd>("GuildShopWnd", bShow, delegate(sdGuildShopWnd w) { w.OnOpen(shopType); });
 	}
 
 	public void ShowGuildActWnd(bool bShow)
 	{
-		ShowWnd<sdGuildActWnd>("sdGuildActWnd", bShow, delegate(sdGuildActWnd w) { w.ActiveActBaseWnd(); });
+		ShowWnd<sdGuildActWnd>("GuildAct", bShow, delegate(sdGuildActWnd w) { w.ActiveActBaseWnd(); });
 	}
 
 	public void ShowGuildActivity(bool bShow)
 	{
-		ShowWnd<sdGuildDayActivityGift>("sdGuildDayActivityGift", bShow);
+		ShowWnd<sdGuildDayActivityGift>("GuildActivity", bShow);
 	}
 
 	//公会活动说明; nType说明类型, z为窗口深度
 	public void ShowGuildActivityIntroduce(bool bShow, int nType, int z = 0)
 	{
-		ShowWnd<sdGuildActivityIntroduce>("sdGuildActivityIntroduce", bShow, delegate(sdGuildActivityIntroduce w)
+		ShowWnd<sdGuildActivityIntroduce>("ActivityIntroduce", bShow, delegate(sdGuildActivityIntroduce w)
 		{
 			Vector3 pos = w.transform.localPosition;
 			w.transform.localPosition = new Vector3(pos.x, pos.y, z);
@@ -1574,7 +1556,7 @@ public class sdUICharacter
 
 	public void ShowPVPTitleUpWnd(bool bShow, int militaryLevel)
 	{
-		ShowWnd<sdPVPTitleUpWnd>("sdPVPTitleUpWnd", bShow);
+		ShowWnd<sdPVPTitleUpWnd>("titleupgrade", bShow);
 	}
 
 	// ---------------------------------------------------------------------------------------
@@ -1641,7 +1623,7 @@ public class sdUICharacter
 
 	public void ShowPVPRewards(bool bShow)
 	{
-		ShowWnd("sdPVPRewardsWnd", bShow);
+		ShowWnd("$PVPPrefab/pvpreward", bShow);
 	}
 
 	public void ShowTeamInviteWnd()
@@ -1738,7 +1720,7 @@ public class sdUICharacter
 
 	public void ShowPVPMain(bool bShow)
 	{
-		ShowWnd("PvpCenterPanel", bShow);
+		ShowWnd("UI/AwardCenter/$AwardPrefab/PvpCenterPanel", bShow);
 	}
 
 	public void showTeamChallengeWnd(bool bShow)
@@ -1762,12 +1744,12 @@ public class sdUICharacter
 
 	public void ShowWorldHero(bool bShow = true)
 	{
-		ShowWnd<sdWorldHeroWnd>("sdWorldHeroWnd", bShow);
+		ShowWnd<sdWorldHeroWnd>("WorldHeroesWnd", bShow);
 	}
 
 	public void ShowWorldHeroRewards(bool bShow)
 	{
-		ShowWnd<sdWorldHeroRewards>("sdWorldHeroRewards", bShow, delegate(sdWorldHeroRewards w) { w.Refresh(); });
+		ShowWnd<sdWorldHeroRewards>("WorldHeroRewards", bShow, delegate(sdWorldHeroRewards w) { w.Refresh(); });
 	}
 
 	public void ShowWorldheroHpbarWnd(bool bShow)
@@ -1795,7 +1777,7 @@ public class sdUICharacter
 
 	public void ShowFriendWnd()
 	{
-		ShowWnd("sdFriendWnd", true);
+		ShowWnd("FriendWnd", true);
 	}
 
 	public string m_strSearchFriName = string.Empty;	//好友搜索的名字
@@ -1807,7 +1789,7 @@ public class sdUICharacter
 
 	public void ShowTownInteraction(bool bShow, List<charInfo> lst, int nType)
 	{
-		ShowWnd<sdTownInteraction>("sdTownInteraction", bShow, delegate(sdTownInteraction w) { w.ShowCharacter(lst); });
+		ShowWnd<sdTownInteraction>("TownInteraction", bShow, delegate(sdTownInteraction w) { w.ShowCharacter(lst); });
 	}
 
 	//切换到私聊
@@ -1836,12 +1818,12 @@ public class sdUICharacter
 
 	public void ShowInputBoxWnd(bool bShow, int nType)
 	{
-		ShowWnd<InputBoxWnd>("InputBoxWnd", bShow, delegate(InputBoxWnd w) { w.Init(nType); });
+		ShowWnd<InputBoxWnd>("InputBox_prefab", bShow, delegate(InputBoxWnd w) { w.Init(nType); });
 	}
 
 	public void ShowFundWnd(bool bShow)
 	{
-		ShowWnd<sdFundWnd>("sdFundWnd", bShow, delegate(sdFundWnd w) { w.Refresh(); });
+		ShowWnd<sdFundWnd>("FundWnd", bShow, delegate(sdFundWnd w) { w.Refresh(); });
 	}
 
 	public void ShowFirstChargeWnd(bool bShow)
