@@ -1128,26 +1128,27 @@ public class sdConfDataMgr
 		return RowObject<TeamChallengeBuyBuff>("teamchallengebuybuff", (int)buffID);
 	}
 
-	// 团队挑战奖池: 按当前服务器时间所在的档
+	// 团队挑战奖池: 按当前服务器时间所在的档(表里第一个还没到结算时间的 TeamChallengeOpenTime)
 	public int GetPoolIDByCurSeverTime()
 	{
-		sdHashtable row = CurrentTimeRow("teamchallengepool");
-		return row == null ? 0 : ToInt(row["PoolID"]);
+		TeamChallengeOpenTime row = CurrentOpenTime();
+		return row == null ? 0 : row.iPoolID;
 	}
 
 	public DateTime GetResultTimeByCurSeverTime()
 	{
-		sdHashtable row = CurrentTimeRow("teamchallengepool");
-		DateTime time = DateTime.Now;
+		TeamChallengeOpenTime row = CurrentOpenTime();
+		DateTime time = sdGlobalDatabase.Instance.ServerDateTime;
 		if (row != null)
-			DateTime.TryParse(row["ResultTime"].ToString(), out time);
+			DateTime.TryParse(row.ResultTime, out time);
 		return time;
 	}
 
-	sdHashtable CurrentTimeRow(string tableName)
+	TeamChallengeOpenTime CurrentOpenTime()
 	{
-		string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-		return FindRow(tableName, r => string.Compare(now, r["begin"].ToString()) >= 0 && string.Compare(now, r["end"].ToString()) <= 0);
+		DateTime now = sdGlobalDatabase.Instance.ServerDateTime;
+		DateTime time;
+		return Rows<TeamChallengeOpenTime>("teamchallengeopentime").Find(r => DateTime.TryParse(r.ResultTime, out time) && time >= now);
 	}
 
 	public string ConvertServerTimeToStrClientTime(double serverMs)
