@@ -1,30 +1,10 @@
-using System.Collections.Generic;
-using System.Xml;
-
 namespace Newtonsoft.Json.Converters
 {
     /// <summary>
-    /// The package keeps its IXmlNode internal, so the fragment's node interfaces extend this copy.
+    /// The package keeps its IXmlNode internal, so the fragment's node interfaces extend this one; nothing here calls its members.
     /// </summary>
     internal interface IXmlNode
     {
-        XmlNodeType NodeType { get; }
-
-        string LocalName { get; }
-
-        IList<IXmlNode> ChildNodes { get; }
-
-        IList<IXmlNode> Attributes { get; }
-
-        IXmlNode ParentNode { get; }
-
-        string Value { get; set; }
-
-        IXmlNode AppendChild(IXmlNode newChild);
-
-        string NamespaceUri { get; }
-
-        object WrappedNode { get; }
     }
 
     internal interface IXmlDeclaration : IXmlNode
