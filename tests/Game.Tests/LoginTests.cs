@@ -8,23 +8,9 @@ using Xunit;
 // with a random name, select it and enter the town. Each test signs in with its own account, so it starts with no roles.
 public class LoginTests : IClassFixture<GameServerProcess>, IDisposable
 {
-	readonly string m_DataPath;
-
 	public LoginTests(GameServerProcess server)
 	{
-		// The game's data/ with the server list pointing at the stand-in's port.
-		string source = Path.Combine(AppContext.BaseDirectory, "data");
-		m_DataPath = Path.Combine(Path.GetTempPath(), "login_tests_" + server.Port);
-		foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-		{
-			string target = Path.Combine(m_DataPath, Path.GetRelativePath(source, file));
-			Directory.CreateDirectory(Path.GetDirectoryName(target));
-			File.Copy(file, target, true);
-		}
-		string list = Path.Combine(m_DataPath, "serverlist.json");
-		File.WriteAllText(list, File.ReadAllText(list).Replace("\"7100\"", "\"" + server.Port + "\""));
-		PlayerLoop.Clear();
-		PlayerLoop.DataPath = m_DataPath;
+		TownFixture.UseData(server.Port);
 	}
 
 	public void Dispose()

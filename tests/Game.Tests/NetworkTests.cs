@@ -47,6 +47,16 @@ public sealed class GameServerProcess : IDisposable
 		SDNetGlobal.Login_Port = (ushort)Port;
 	}
 
+	// What the server stand-in has printed so far.
+	public string Output
+	{
+		get
+		{
+			lock (m_Output)
+				return m_Output.ToString();
+		}
+	}
+
 	public void Dispose()
 	{
 		SDNetGlobal.disConnect();

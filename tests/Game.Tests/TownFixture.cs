@@ -1,0 +1,91 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// Reaches the town once per test class, as start/ does (Program.Run against the server stand-in), with an account of
+// its own; then a job's test opens its window, presses its buttons and hands the server's answers to the client.
+public sealed class TownFixture : IDisposable
+{
+	public readonly GameServerProcess Server = new GameServerProcess();
+
+	public TownFixture()
+	{
+		UseData(Server.Port);
+		SDNetGlobal.AccountID = "town_" + Server.Port;
+		PlayerLoop.Exceptions.Clear();
+		if (!Program.Run(600))
+			throw new Exception("the town was not reached, stopped at " + LoginUI.m_Step);
+	}
+
+	public void Dispose()
+	{
+		SDNetGlobal.disConnect();
+		PlayerLoop.Clear();
+		PlayerLoop.DataPath = Path.Combine(AppContext.BaseDirectory, "data");
+		Server.Dispose();
+	}
+
+	// The game's data/ copied to a folder of its own, with the server list pointing at the stand-in's port.
+	public static void UseData(int port)
+	{
+		string source = Path.Combine(AppContext.BaseDirectory, "data");
+		string path = Path.Combine(Path.GetTempPath(), "game_tests_" + port);
+		foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+		{
+			string target = Path.Combine(path, Path.GetRelativePath(source, file));
+			Directory.CreateDirectory(Path.GetDirectoryName(target));
+			File.Copy(file, target, true);
+		}
+		string list = Path.Combine(path, "serverlist.json");
+		File.WriteAllText(list, File.ReadAllText(list).Replace("\"7100\"", "\"" + port + "\""));
+		PlayerLoop.Clear();
+		PlayerLoop.DataPath = path;
+	}
+
+	// Runs frames of the game as the start does: the client's received messages, then the player loop.
+	public static void Frames(int count = 5)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			SDNetGlobal.Update();
+			PlayerLoop.RunFrame();
+		}
+	}
+
+	// Hands a server message to the client as the network would: encoded and decoded through SGDP, then dispatched to
+	// the handler registered for its id; then a few frames run.
+	public static void Receive(CMessage msg)
+	{
+		byte[] body = SGDP.GetInstance().Encode(msg);
+		Assert.True(body != null, "encode failed: " + msg.GetType().Name);
+		CMessage decoded = SGDP.GetInstance().Decode(msg.id, body);
+		Assert.True(decoded != null, "decode failed: " + msg.GetType().Name);
+		SDNetGlobal.Dispatch(decoded);
+		Frames();
+	}
+
+	// Clicks a button as a player does (its OnClick scripts), then runs a few frames.
+	public static void Click(string path)
+	{
+		GameObject button = GameObject.Find(path);
+		Assert.True(button != null, "no button " + path);
+		button.SendMessage("OnClick");
+		Frames();
+	}
+
+	// True once the server stand-in has read a request of that message class (it logs "recv ID NAME"), within 5 s.
+	public bool ServerGot(string messageName)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (watch.Elapsed < TimeSpan.FromSeconds(5))
+		{
+			if (Server.Output.Contains(" " + messageName + "\n") || Server.Output.Contains(" " + messageName + "\r\n"))
+				return true;
+			Thread.Sleep(20);
+		}
+		return false;
+	}
+}
