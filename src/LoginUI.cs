@@ -28,7 +28,7 @@ public class LoginUI : MonoBehaviour
 	static LoginUI ms_Instance = null;
 	static bool ms_bMsgInit = false;
 
-	//开始游戏面板: 服务器名, 版本号, 开始按钮(btn_Start), 选服按钮(btn_Server)
+	//开始游戏面板: 服务器名, 版本号, 开始按钮(btn_Start), 选服按钮(btn_Server), 引继码按钮(btn_AccountTW)
 	public GameObject m_LoginPanel;
 	//创建角色面板: 名字输入框(input_Name), 随机名字(btn_Random), 创建(btn_Create), 发型发色(CreateChar)
 	public GameObject m_CreatePanel;
@@ -61,6 +61,7 @@ public class LoginUI : MonoBehaviour
 		m_lbServerName = m_LoginPanel.transform.FindChild("lb_Server").GetComponent<UILabel>();
 		UIEventListener.Get(m_LoginPanel.transform.FindChild("btn_Start").gameObject).onClick = OnClickStart;
 		UIEventListener.Get(m_LoginPanel.transform.FindChild("btn_Server").gameObject).onClick = OnClickServer;
+		UIEventListener.Get(m_LoginPanel.transform.FindChild("btn_AccountTW").gameObject).onClick = OnClickAccountTW;
 		m_inputName = m_CreatePanel.transform.FindChild("input_Name").GetComponent<UIInput>();
 		Transform style = m_CreatePanel.transform.FindChild("CreateChar");
 		style.GetComponent<CreateChar>();
@@ -190,6 +191,12 @@ public class LoginUI : MonoBehaviour
 			item.GetComponent<SdRoleWndSelectServer>().ID = i;
 			item.FindChild("Label").GetComponent<UILabel>().text = list[i].Attribute("ServerName");
 		}
+	}
+
+	//引继码窗口: 输入引继码(AccountTW)
+	void OnClickAccountTW(GameObject obj)
+	{
+		m_AccountTW.SetActive(true);
 	}
 
 	//开始游戏: 连接网关并登录

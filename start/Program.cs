@@ -53,6 +53,12 @@ public static class Program
 	// The town UI is shown once the level has made the main character (ShowTownUI).
 	public static void BuildLevel(string name)
 	{
+		// the login scene again, after a log-out (ConfigWndBtn, BackToSelServer)
+		if (name == "login")
+		{
+			BuildLoginScene();
+			return;
+		}
 		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
 		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.MainCity : sdGameLevel.LevelType.Fight;
 		if (name != "$MainCity")

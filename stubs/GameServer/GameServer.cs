@@ -2,12 +2,14 @@
 // the client's framed requests with the project's own protocol code (SGDP, CliProto, HeaderProto, arc4) and answers the
 // login, role list, create role, select role and enter game steps. Roles are kept in memory only; every other request
 // is read and logged. Frames are read and written by src/SDNetGlobal.cs (ReadFrame, MakeFrame).
+// It also answers the account service's two HTTP calls that AccountTW makes (inherit code), on 127.0.0.1:5566.
 // Run: dotnet run --project stubs/GameServer [port]   (port defaults to the one in data/settings.json)
 using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 
 public static class GameServer
 {
@@ -30,6 +32,7 @@ public static class GameServer
 		HeaderProto.AddEncode_Decode();
 		TcpListener listener = new TcpListener(IPAddress.Loopback, port);
 		listener.Start();
+		StartAccountService();
 		Console.WriteLine("GameServer listening on 127.0.0.1:" + port);
 		while (true)
 		{
@@ -161,5 +164,79 @@ public static class GameServer
 		}
 		stream.Write(SDNetGlobal.MakeFrame(msg.id, body));
 		Console.WriteLine("send " + msg.id + " " + msg.GetType().Name);
+	}
+
+	// The account service's inherit codes (AccountTW): getInheritedCode gives a 12-character code per account token,
+	// inherit accepts an issued code once; anything else is refused. AccountTW's URL is AreaUrl with port 5566.
+	const int AccountPort = 5566;
+	const string CodeChars = "ABCDEFGHJKLMNPQRSTUVWXYZabcdefghijkmnpqrstuvwxyz23456789";
+	static Dictionary<string, string> m_InheritCodes = new Dictionary<string, string>();	// token -> code not used yet
+	static Random m_Random = new Random();
+
+	static void StartAccountService()
+	{
+		HttpListener http = new HttpListener();
+		http.Prefixes.Add("http://127.0.0.1:" + AccountPort + "/accountInherit/");
+		try
+		{
+			http.Start();
+		}
+		catch (Exception e)
+		{
+			Console.WriteLine("account service not started on 127.0.0.1:" + AccountPort + ": " + e.Message);
+			return;
+		}
+		Console.WriteLine("account service on 127.0.0.1:" + AccountPort);
+		new Thread(() =>
+		{
+			while (true)
+			{
+				HttpListenerContext context = http.GetContext();
+				string answer;
+				lock (m_InheritCodes)
+					answer = AccountAnswer(context.Request);
+				byte[] bytes = Encoding.UTF8.GetBytes(answer);
+				context.Response.ContentType = "application/json";
+				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				context.Response.Close();
+			}
+		}) { IsBackground = true }.Start();
+	}
+
+	static string AccountAnswer(HttpListenerRequest request)
+	{
+		string path = request.Url.AbsolutePath;
+		Console.WriteLine("http " + request.HttpMethod + " " + path);
+		if (path.EndsWith("/getInheritedCode"))
+		{
+			string token = request.QueryString["token"];
+			if (string.IsNullOrEmpty(token))
+				return "{\"result\":\"fail\"}";
+			string code;
+			if (!m_InheritCodes.TryGetValue(token, out code))
+			{
+				char[] chars = new char[12];
+				for (int i = 0; i < chars.Length; i++)
+					chars[i] = CodeChars[m_Random.Next(CodeChars.Length)];
+				m_InheritCodes[token] = code = new string(chars);
+			}
+			return "{\"result\":\"success\",\"inheritCode\":\"" + code + "\"}";
+		}
+		if (path.EndsWith("/inherit") && request.HttpMethod == "POST")
+		{
+			string body = new System.IO.StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
+			System.Collections.Specialized.NameValueCollection form = System.Web.HttpUtility.ParseQueryString(body);
+			string code = form["inheritCode"];
+			foreach (KeyValuePair<string, string> issued in m_InheritCodes)
+			{
+				if (issued.Value == code)
+				{
+					m_InheritCodes.Remove(issued.Key);
+					Console.WriteLine("inherit " + issued.Key + " -> " + form["token"]);
+					return "{\"result\":\"success\"}";
+				}
+			}
+		}
+		return "{\"result\":\"fail\"}";
 	}
 }
