@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+using static HeaderProto;
+
+// J3 chat and voice: chat arriving on each channel reaches sdChatMgr and the chat panels the town makes; the big panel
+// (opened by a private chat, as the town's player menu does) sends a typed line with an item link; the voice button
+// records through the YunvaIM stand-in, whose services answer failure, and still sends the voice chat.
+public class ChatTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public ChatTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static CliProto.SC_CHAT Chat(EChatType type, string from, string txt)
+	{
+		CliProto.SC_CHAT msg = new CliProto.SC_CHAT();
+		msg.m_Chat.m_ChatType = (byte)type;
+		msg.m_Chat.m_Who = Encoding.UTF8.GetBytes(from);
+		msg.m_Chat.m_Content = Encoding.UTF8.GetBytes(txt);
+		msg.m_Chat.m_WhoRoleDBID = 777;
+		return msg;
+	}
+
+	// How many chat requests the server stand-in has read.
+	int ChatsSent()
+	{
+		return m_Town.Server.Output.Split(" CS_CHAT\n").Length - 1;
+	}
+
+	// Waits up to 2 s for the server stand-in to have read that many chat requests.
+	int AwaitChatsSent(int count)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (ChatsSent() < count && watch.Elapsed.TotalSeconds < 2)
+			Thread.Sleep(20);
+		return ChatsSent();
+	}
+
+	static string LastMsgLine()
+	{
+		sdMsgLine[] lines = Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>();
+		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
+	}
+
+	static sdChatBigPanel OpenPrivateChat(string name)
+	{
+		Singleton<sdUICharacter>.Instance.ChangeChatToPrivate(name);
+		TownFixture.Frames();
+		Assert.True(sdChatControl.m_ChatBigPanel.activeInHierarchy);
+		return sdChatControl.m_ChatBigPanel.GetComponent<sdChatBigPanel>();
+	}
+
+	[Fact]
+	public void ChatOnEachChannel_ShowsInPanels_AndTypedLineWithItemLinkIsSent()
+	{
+		Singleton<sdChatMgr>.Instance.OnReturnTownChat();
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_WORLD, "Alice", "hello world"));
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_GUILD, "Bob", "guild meeting"));
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_SYSTEM, "", "server maintenance"));
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_PRIVATE, "Carol", "psst"));
+
+		sdChatMgr mgr = Singleton<sdChatMgr>.Instance;
+		Assert.Equal("hello world", mgr.chatListWorld.Last().txt);
+		Assert.Equal("Bob", mgr.chatListGuild.Last().from);
+		Assert.Equal("server maintenance", mgr.chatListSys.Last().txt);
+		Assert.Equal("Carol", mgr.curPrivateToName);
+		Assert.Equal(new List<string> { "[私聊]Carol:psst", "[系統]server maintenance" }, mgr.GetMiddleChatInfo(2));
+		sdTextList small = sdChatControl.m_ChatSmallPanel.GetComponent<sdChatSmallPanel>().smallChatPanel;
+		Assert.Equal("[私聊]Carol:psst", small.msg1.GetComponent<UILabel>().text);
+
+		sdChatBigPanel big = OpenPrivateChat("Carol");
+		Assert.Contains(big.GetComponentsInChildren<sdChatMsgItem_1>(), item => item.msg.GetComponent<UILabel>().text.EndsWith("psst"));
+
+		CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF sword = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
+		sword.m_Item.m_UID = 5001;
+		sword.m_Item.m_TID = 1001;
+		sword.m_Item.m_CT = 1;
+		sword.m_Item.m_UP = 3;
+		TownFixture.Receive(sword);
+		big.OnShowLinkWnd();
+		big.OnClickLinkBtn1();
+		sdChatLinkItem_1 link = big.GetComponentsInChildren<sdChatLinkItem_1>().Single(item => item.m_GameItem != null);
+		link.gameObject.SendMessage("OnClick");
+		UIInput input = big.chatInput2.GetComponent<UIInput>();
+		Assert.Equal("[新手長劍]", input.value);
+		input.value += " for sale";
+		int sent = ChatsSent();
+		big.sendBtn.gameObject.SendMessage("OnClick");
+		TownFixture.Frames();
+
+		Assert.Equal(sent + 1, AwaitChatsSent(sent + 1));
+		sdChatInfo mine = mgr.chatListPrivate.Last();
+		Assert.Equal("[新手長劍] for sale", mine.txt);
+		Assert.Equal("Carol", mine.to);
+		Assert.Equal("[新手長劍],1001,5001,3,1,1,0,0,1", mine.m_ChatUserData);
+		Assert.Equal(string.Empty, input.value);
+		Assert.Contains(big.GetComponentsInChildren<sdChatMsgItem_1>(), item => item.msg.GetComponent<UILabel>().text.Contains("[u][新手長劍][/u][000000] for sale"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void EmptyLine_AndWorldChannelBelowLevel10_AreNotSent()
+	{
+		sdChatBigPanel big = OpenPrivateChat("Carol");
+		int sent = ChatsSent();
+		big.chatInput2.GetComponent<UIInput>().value = "  ";
+		big.sendBtn.gameObject.SendMessage("OnClick");
+		Assert.Equal("請輸入聊天內容！", LastMsgLine());
+
+		Singleton<sdChatMgr>.Instance.curChatType = EChatType.CHAT_TYPE_WORLD;
+		big.ReflashChatUI();
+		big.chatInput.GetComponent<UIInput>().value = "anyone?";
+		big.sendBtn.gameObject.SendMessage("OnClick");
+		Assert.Equal("等級達到10級才能在世界頻道發送聊天信息！", LastMsgLine());
+
+		Thread.Sleep(200);
+		Assert.Equal(sent, ChatsSent());
+	}
+
+	[Fact]
+	public void VoiceButton_SendsVoiceChat_WhenRecognitionAndUploadFail_ButNotATap()
+	{
+		sdChatBigPanel big = OpenPrivateChat("Carol");
+		GameObject voice = big.transform.FindChild("big_voice_btn").gameObject;
+		voice.GetComponent<sdVoiceControl>();
+		int sent = ChatsSent();
+
+		voice.SendMessage("OnPress", true);
+		TownFixture.Frames(2);
+		voice.SendMessage("OnPress", false);
+		Assert.Equal("長按可發送語音。", LastMsgLine());
+
+		voice.SendMessage("OnPress", true);
+		Assert.True(Singleton<sdVoiceMgr>.Instance.Begin_Record);
+		TownFixture.Frames(40);
+		voice.SendMessage("OnPress", false);
+
+		Assert.False(Singleton<sdVoiceMgr>.Instance.Begin_Record);
+		Assert.Equal(sent + 1, AwaitChatsSent(sent + 1));
+	}
+}
