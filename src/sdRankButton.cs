@@ -13,7 +13,7 @@ public class sdRankButton : MonoBehaviour
         // Only an object named divineInfo responds. Other copies ignore clicks.
         if (gameObject.name == "divineInfo")
         {
-            Singleton<sdUICharacter>.Instance.roleTipWnd.GetComponent<sdRoleTipWnd>().ShowDivineInfo(false, 9223372036854775807ul);
+            Singleton<sdUICharacter>.Instance.roleTipWnd.GetComponent<sdRoleTipWnd>().ShowDivineInfo(false, ulong.MaxValue);
         }
     }
 }
