@@ -375,6 +375,7 @@ public class LoginUI : MonoBehaviour
 		}
 		m_Step = LoginStep.EnterScene;
 		SDNetGlobal.SendMessage(new CliProto.CS_ENTERSCENE());
+		sdTown.ReInGame();
 	}
 
 	//进入场景: 对时, 显示加载界面, 加载主城

@@ -203,8 +203,8 @@ public class sdRefereeMgr : Singleton<sdRefereeMgr>
 	{
 		m_RoleReferIDCount = m_Info.m_RecommendedCount;
 		m_RoleReCommendedIDCount = m_Info.m_RecommenderCount;
-		m_RoleReferAwardSize = m_Info.m_RecommendedTaskCount;
-		m_RoleReCommendedAwardSize = m_Info.m_RecommenderTaskCount;
+		m_RoleReferAwardSize = m_Info.m_RecommenderTaskCount;
+		m_RoleReCommendedAwardSize = m_Info.m_RecommendedTaskCount;
 		ReferTaskList.Clear();
 		ReCommendedTaskList.Clear();
 		// Only the first referrer id is kept. m_bBindRoleReCommended is set to true here but never
@@ -214,9 +214,8 @@ public class sdRefereeMgr : Singleton<sdRefereeMgr>
 			m_bBindRoleReCommended = true;
 			m_RoleReCommendedInfo = m_Info.m_RecommenderIds[0];
 		}
-		// ReferTaskList is filled from m_RecommenderTasks using m_RecommendedTaskCount, and
-		// ReCommendedTaskList is filled the other way round. Each source list must hold at least
-		// its count of entries.
+		// ReferTaskList holds the tasks as recommender (m_RecommenderTasks), ReCommendedTaskList
+		// those as the recommended one (m_RecommendedTasks), each by its own count.
 		for(int index = 0; index < m_RoleReferAwardSize; index++)
 		{
 			ReferTaskList.Add(m_Info.m_RecommenderTasks[index]);
@@ -226,6 +225,8 @@ public class sdRefereeMgr : Singleton<sdRefereeMgr>
 		{
 			ReCommendedTaskList.Add(m_Info.m_RecommendedTasks[index]);
 		}
+		RefreshRefereeTitleTabs();
+		RefreshOthersTitleTabs();
 		if(m_goWndRoot != null)
 		{
 			sdRefereeWnd sd = m_goWndRoot.GetComponent<sdRefereeWnd>();
