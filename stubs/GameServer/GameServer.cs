@@ -192,13 +192,20 @@ public static class GameServer
 			while (true)
 			{
 				HttpListenerContext context = http.GetContext();
-				string answer;
-				lock (m_InheritCodes)
-					answer = AccountAnswer(context.Request);
-				byte[] bytes = Encoding.UTF8.GetBytes(answer);
-				context.Response.ContentType = "application/json";
-				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-				context.Response.Close();
+				try
+				{
+					string answer;
+					lock (m_InheritCodes)
+						answer = AccountAnswer(context.Request);
+					byte[] bytes = Encoding.UTF8.GetBytes(answer);
+					context.Response.ContentType = "application/json";
+					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+					context.Response.Close();
+				}
+				catch (Exception e)
+				{
+					Console.WriteLine("http request failed: " + e.Message);
+				}
 			}
 		}) { IsBackground = true }.Start();
 	}

@@ -34,7 +34,7 @@ public class AccountTWTests : IClassFixture<TownFixture>
 	// Logs out to the login panel (the settings window's log-out) and opens its inherit panel; returns its OK button.
 	static GameObject OpenLoginInheritPanel()
 	{
-		if (GameObject.Find("@GameLevel/m_LoginPanel/btn_AccountTW") == null)
+		if (Program.TownShown())
 		{
 			ConfigWndBtn.OnLoginOutAccount(false);
 			TownFixture.Frames(5);

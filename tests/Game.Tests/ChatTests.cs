@@ -115,8 +115,10 @@ public class ChatTests : IClassFixture<TownFixture>
 		big.sendBtn.gameObject.SendMessage("OnClick");
 		Assert.Equal("請輸入聊天內容！", LastMsgLine());
 
-		Singleton<sdChatMgr>.Instance.curChatType = EChatType.CHAT_TYPE_WORLD;
-		big.ReflashChatUI();
+		Singleton<sdChatMgr>.Instance.OnReturnTownChat();
+		sdChatControl.m_ChatSmallPanel.GetComponent<sdChatSmallPanel>().OnSwitchBtnClick();
+		TownFixture.Frames();
+		Assert.True(big.gameObject.activeInHierarchy);
 		big.chatInput.GetComponent<UIInput>().value = "anyone?";
 		big.sendBtn.gameObject.SendMessage("OnClick");
 		Assert.Equal("等級達到10級才能在世界頻道發送聊天信息！", LastMsgLine());
