@@ -7,7 +7,8 @@ using UnityEngine;
 using Xunit;
 using static HeaderProto;
 
-// J3 chat and voice: chat arriving on each channel reaches sdChatMgr and the chat panels the town makes; the big panel
+// J3 chat and voice: chat arriving on each channel reaches sdChatMgr and the chat panels the town makes (small in the
+// town, middle in a guild window); the big panel
 // (opened by a private chat, as the town's player menu does) sends a typed line with an item link; the voice button
 // records through the YunvaIM stand-in, whose services answer failure, and still sends the voice chat.
 public class ChatTests : IClassFixture<TownFixture>
@@ -62,6 +63,7 @@ public class ChatTests : IClassFixture<TownFixture>
 	public void ChatOnEachChannel_ShowsInPanels_AndTypedLineWithItemLinkIsSent()
 	{
 		Singleton<sdChatMgr>.Instance.OnReturnTownChat();
+		TownFixture.Frames();
 		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_WORLD, "Alice", "hello world"));
 		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_GUILD, "Bob", "guild meeting"));
 		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_SYSTEM, "", "server maintenance"));
@@ -75,6 +77,13 @@ public class ChatTests : IClassFixture<TownFixture>
 		Assert.Equal(new List<string> { "[私聊]Carol:psst", "[系統]server maintenance" }, mgr.GetMiddleChatInfo(2));
 		sdTextList small = sdChatControl.m_ChatSmallPanel.GetComponent<sdChatSmallPanel>().smallChatPanel;
 		Assert.Equal("[私聊]Carol:psst", small.msg1.GetComponent<UILabel>().text);
+
+		mgr.OnGuildChat();
+		TownFixture.Frames();
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_GUILD, "Bob", "rally at 8"));
+		sdTextList middle = sdChatControl.m_ChatMiddlePanel.GetComponent<sdChatMiddlePanel>().middleChatPanel;
+		Assert.True(middle.gameObject.activeInHierarchy);
+		Assert.Equal("[公會]Bob:rally at 8", middle.msg1.GetComponent<UILabel>().text);
 
 		sdChatBigPanel big = OpenPrivateChat("Carol");
 		Assert.Contains(big.GetComponentsInChildren<sdChatMsgItem_1>(), item => item.msg.GetComponent<UILabel>().text.EndsWith("psst"));
