@@ -15,7 +15,7 @@ public class MonthCardPanel : Singleton<MonthCardPanel>
     /// at midnight.
     /// </summary>
     public bool m_dirt;
-    public int m_monthCardId;
+    public int m_monthCardId = 1;
 
     public int m_cashNum;
     public GameObject m_goWndRoot;

@@ -14,7 +14,7 @@ public class WeekCardPanel : Singleton<WeekCardPanel>
 
     Dictionary<GameObject, int> _monthCardGoods = new Dictionary<GameObject, int>();
 
-    public int m_weekCardId = 0;
+    public int m_weekCardId = 4;
     public int m_cashNum = 0;
     public string m_productCode = string.Empty;
 

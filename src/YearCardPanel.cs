@@ -8,7 +8,7 @@ public class YearCardPanel : Singleton<YearCardPanel>
 {
 	public bool m_dirt;
 
-	public int m_yearCardId;
+	public int m_yearCardId = 3;
 
 	public int m_cashNum;
 

@@ -60,14 +60,13 @@ public class sdMallManager : Singleton<sdMallManager>
 		for (int i = 0; i < table.Count; i++)
 		{
 			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
-			uint id;
-			if (row == null || !uint.TryParse(table.KeyByIndex(i), out id) || !row.ContainsKey("Tab"))
+			if (row == null || !row.ContainsKey("Tab"))
 				continue;
 			string tab = row["Tab"].ToString();
 			if (tab == "1")
-				m_aNormalProducts.Add(id);
+				m_aNormalProducts.Add((uint)row.id);
 			else if (tab == "2")
-				m_aMall2Products.Add(id);
+				m_aMall2Products.Add((uint)row.id);
 		}
 	}
 

@@ -16,6 +16,8 @@ public class sdMallMsg
 		SDNetGlobal.setCallBackFunc(SC_VIP_INFO_NTF.static_id, new MessageCallback(msg_SC_VIP_INFO_NTF));
 		SDNetGlobal.setCallBackFunc(SC_VIP_RMBINFO_NTF.static_id, new MessageCallback(msg_SC_VIP_RMBINFO_NTF));
 		SDNetGlobal.setCallBackFunc(SC_VIP_FIRST_PAY_GIFT_NTF.static_id, new MessageCallback(msg_SC_VIP_FIRST_PAY_GIFT_NTF));
+		SDNetGlobal.setCallBackFunc(SC_VIP_MONTHCARD_NTF.static_id, new MessageCallback(msg_SC_VIP_MONTHCARD_NTF));
+		SDNetGlobal.setCallBackFunc(SC_VIP_MONTHCARD_GETITEM_ACK.static_id, new MessageCallback(msg_SC_VIP_MONTHCARD_GETITEM_ACK));
 		return true;
 	}
 
@@ -34,8 +36,8 @@ public class sdMallMsg
 		SC_SHOP_BUY_GOODS_ACK ack = (SC_SHOP_BUY_GOODS_ACK)msg;
 		if (ack.m_Result != 0)
 			return;
-		sdMallManager mgr = Singleton<sdMallManager>.Instance;
-		mgr.OnBuyGoodsSuccess((uint)mgr.m_iCurrentBatchBoughtProductId, (uint)Math.Max(1, ack.m_ItemCount));
+		for (int i = 0; i < ack.m_ItemCount; i++)
+			Singleton<sdMallManager>.Instance.OnBuyGoodsSuccess(ack.m_TemplateID[i].m_GoodsId, ack.m_TemplateID[i].m_Num);
 	}
 
 	static void msg_SC_SHOP_BUY_PET_INFO_CHEAP_NTF(int iMsgID, ref CMessage msg)
@@ -84,6 +86,28 @@ public class sdMallMsg
 		sdMallManager mgr = Singleton<sdMallManager>.Instance;
 		mgr.m_canGetGift = ntf.m_CanGetGift;
 		mgr.m_bOpenFirstCharge = ntf.m_CanGetGift == 2;
+	}
+
+	// 月卡(UId 1)/年卡(3)/周卡(4): 各面板只留自己的那张
+	static void msg_SC_VIP_MONTHCARD_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_VIP_MONTHCARD_NTF ntf = (SC_VIP_MONTHCARD_NTF)msg;
+		Singleton<MonthCardPanel>.Instance.RefreshMonthCard(ntf);
+		Singleton<WeekCardPanel>.Instance.RefreshWeekCard(ntf);
+		Singleton<YearCardPanel>.Instance.RefreshYearCard(ntf);
+	}
+
+	static void msg_SC_VIP_MONTHCARD_GETITEM_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_VIP_MONTHCARD_GETITEM_ACK ack = (SC_VIP_MONTHCARD_GETITEM_ACK)msg;
+		if (ack.m_Result != 0)
+			return;
+		if (ack.m_UId == 1)
+			Singleton<MonthCardPanel>.Instance.OnMonthCardGetItemSuccess();
+		else if (ack.m_UId == 3)
+			Singleton<YearCardPanel>.Instance.OnYearCardGetItemSuccess();
+		else if (ack.m_UId == 4)
+			Singleton<WeekCardPanel>.Instance.OnWeekCardGetItemSuccess();
 	}
 
 	// 用钻石/金币买商品
