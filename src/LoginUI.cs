@@ -56,6 +56,7 @@ public class LoginUI : MonoBehaviour
 	{
 		InitMsg();
 		InitUIRoot();
+		Singleton<ActivityOnline>.Instance.InitTaskData();
 
 		m_lbVersion = m_LoginPanel.transform.FindChild("lb_Version").GetComponent<UILabel>();
 		m_lbServerName = m_LoginPanel.transform.FindChild("lb_Server").GetComponent<UILabel>();

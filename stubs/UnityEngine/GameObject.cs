@@ -68,6 +68,9 @@ namespace UnityEngine
 		public bool active { get => activeInHierarchy; set => SetActive(value); }
 		public void SetActive(bool value)
 		{
+			// A child made on demand that the game shows is one the prefab holds: counted from then on.
+			if (value)
+				transform.m_Made = false;
 			if (m_ActiveSelf == value)
 				return;
 			m_ActiveSelf = value;
