@@ -68,4 +68,29 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Contains("還未達成領取條件", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
 		Assert.Equal(requests, m_Town.Server.Output.Split("CS_GET_MAIN_TASK_REWARD_REQ").Length);
 	}
+
+	// The town checks its activity icons every two seconds of real time.
+	static sdUIActHintIcon[] ShownIcons()
+	{
+		System.Threading.Thread.Sleep(2100);
+		TownFixture.Frames(1);
+		return Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().Btn_ActIcon.Where(i => i.activeSelf).Select(i => i.GetComponent<sdUIActHintIcon>()).ToArray();
+	}
+
+	[Fact]
+	public void TownIcons_ShowTheFirstChargeGiftUntilItIsTaken_AndOpenItsWindow()
+	{
+		TownFixture.Receive(new SC_VIP_FIRST_PAY_GIFT_NTF { m_CanGetGift = 1 });
+		sdUIActHintIcon[] icons = ShownIcons();
+		Assert.Equal(new[] { 1028, 1015 }, icons.Select(i => i.m_iActID));
+
+		icons[1].SendMessage("OnClick");
+		TownFixture.Frames();
+		GameObject wnd = GameObject.Find("sdFirstChargeWnd(Clone)");
+		Assert.NotNull(wnd);
+		Assert.Equal(3701ul, wnd.transform.FindChild("first/$item0").GetComponent<sdItemIcon_1>().itemId);
+
+		TownFixture.Receive(new SC_VIP_FIRST_PAY_GIFT_NTF { m_CanGetGift = 2 });
+		Assert.Equal(new[] { 1028 }, ShownIcons().Select(i => i.m_iActID));
+	}
 }
