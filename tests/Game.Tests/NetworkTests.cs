@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -66,13 +68,25 @@ public sealed class GameServerProcess : IDisposable
 	}
 }
 
-public class NetworkTests : IClassFixture<GameServerProcess>
+public class NetworkTests : IClassFixture<GameServerProcess>, IDisposable
 {
 	readonly GameServerProcess m_Server;
+	// The game's own handlers, put back after each test (they are registered once per run, and these tests replace some).
+	static readonly FieldInfo s_CallBacks = typeof(SDNetGlobal).GetField("m_CallBack", BindingFlags.NonPublic | BindingFlags.Static);
+	readonly Dictionary<int, MessageCallback> m_GameHandlers;
 
 	public NetworkTests(GameServerProcess server)
 	{
 		m_Server = server;
+		m_GameHandlers = new Dictionary<int, MessageCallback>((Dictionary<int, MessageCallback>)s_CallBacks.GetValue(null));
+	}
+
+	public void Dispose()
+	{
+		Dictionary<int, MessageCallback> handlers = (Dictionary<int, MessageCallback>)s_CallBacks.GetValue(null);
+		handlers.Clear();
+		foreach (KeyValuePair<int, MessageCallback> pair in m_GameHandlers)
+			handlers[pair.Key] = pair.Value;
 	}
 
 	// Runs the client's per-frame pump until the condition holds or 10 s pass.

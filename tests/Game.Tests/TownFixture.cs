@@ -17,7 +17,10 @@ public sealed class TownFixture : IDisposable
 		SDNetGlobal.AccountID = "town_" + Server.Port;
 		PlayerLoop.Exceptions.Clear();
 		if (!Program.Run(600))
-			throw new Exception("the town was not reached, stopped at " + LoginUI.m_Step);
+		{
+			Dispose();
+			throw new Exception("the town was not reached, stopped at " + LoginUI.m_Step + (PlayerLoop.QuitRequested ? " (quit)" : "") + "; the server stand-in printed:\n" + Server.Output);
+		}
 	}
 
 	public void Dispose()
