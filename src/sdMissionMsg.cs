@@ -13,12 +13,37 @@ public class sdMissionMsg
 	public static bool init()
 	{
 		SDGlobal.Log("sdMissionMsg.init");
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MAIN_TASK_LIST_NTF, msg_SC_MAIN_TASK_LIST_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_MAIN_TASK_NTF, msg_SC_GET_MAIN_TASK_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_MAIN_TASK_INFO_NTF, msg_SC_MAIN_TASK_INFO_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_REMOVE_MAIN_TASK_NTF, msg_SC_REMOVE_MAIN_TASK_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GIFT_RECEIVE_DP_ACK, msg_SC_GIFT_RECEIVE_DP_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_DP_ALL_INFO_ACK, msg_SC_DP_ALL_INFO_ACK);
 		return true;
+	}
+
+	// 任务列表: 普通(2)/日常(3)给任务界面, 支线(1)和主线给各自的面板
+	static void msg_SC_MAIN_TASK_LIST_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_MAIN_TASK_LIST_NTF kRecvMsg = (SC_MAIN_TASK_LIST_NTF)msg;
+		MissionPanel2 panel = Singleton<MissionPanel2>.Instance;
+		panel.InitTaskData();
+		for (int i = 0; i < kRecvMsg.m_TaskCount; i++)
+		{
+			SMainTaskInfo info = kRecvMsg.m_MainTasksInfos[i];
+			Mission mission = sdConfDataMgr.Instance().m_missionDB[info.m_MainTaskID] as Mission;
+			if (mission == null)
+				continue;
+			if (mission.TaskType == 2)
+				panel.NormalTaskListNotify(info);
+			else if (mission.TaskType == 3)
+				panel.EveryTaskListNotify(info);
+			else if (mission.TaskType == 1)
+				Singleton<BranchMissionPanel>.Instance.MainTaskListNotify(info);
+			else
+				Singleton<MissionPanel>.Instance.MainTaskListNotify(info);
+		}
+		panel.RefreshViewItem();
 	}
 
 	static void msg_SC_GET_MAIN_TASK_NTF(int iMsgID, ref CMessage msg)
@@ -65,13 +90,7 @@ public class sdMissionMsg
 
 	static void msg_SC_GIFT_RECEIVE_DP_ACK(int iMsgID, ref CMessage msg)
 	{
-		SC_GIFT_RECEIVE_DP_ACK kRecvMsg = (SC_GIFT_RECEIVE_DP_ACK)msg;
-		if (kRecvMsg.m_Result != 0)
-			return;
-		MissionPanel2 panel = Singleton<MissionPanel2>.Instance;
-		if (!panel.mGotDayPointRewardIDs.Contains(kRecvMsg.m_GiftID))
-			panel.mGotDayPointRewardIDs.Add(kRecvMsg.m_GiftID);
-		panel.RefreshDayPointsReward();
+		Singleton<MissionPanel2>.Instance.CheckGiftReveiveDayPointACK((SC_GIFT_RECEIVE_DP_ACK)msg);
 	}
 
 	//龙点信息
