@@ -34,7 +34,13 @@ namespace UnityEngine
 		List<Transform> Counted() => m_Children.FindAll(c => !c.m_Made);
 		public int childCount => Counted().Count;
 		public int GetChildCount() => childCount;
-		public Transform GetChild(int index) => Counted()[index];
+		// Under a placeholder, a child read by index that the prefab would hold is made then, and counted from then on.
+		public Transform GetChild(int index)
+		{
+			while (IsLenientObject() && index >= childCount)
+				PlayerLoop.MakeChild(this, "child" + childCount).m_Made = false;
+			return Counted()[index];
+		}
 		public IEnumerator GetEnumerator() => Counted().GetEnumerator();
 		public bool IsChildOf(Transform parent)
 		{

@@ -1,0 +1,101 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+using static HeaderProto;
+
+// J24: the role window (its property score and the items from sdGameItemMgr) and the titles: the list from the
+// server is sorted into the manager, the title window shows it and its use button sends the request.
+public class RoleTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public RoleTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static SXITEM Item(ulong uid, int tid)
+	{
+		SXITEM item = new SXITEM();
+		item.m_UID = uid;
+		item.m_TID = tid;
+		item.m_CT = 1;
+		return item;
+	}
+
+	[Fact]
+	public void RoleWnd_Opens_WithScoreAndServerItems()
+	{
+		SC_ROLE_EQUIP_NTF equip = new SC_ROLE_EQUIP_NTF();
+		equip.m_Items.m_ItemCount = 2;
+		equip.m_Items.m_Items[0] = Item(11, 1001);
+		equip.m_Items.m_Items[1] = Item(12, 1002);
+		TownFixture.Receive(equip);
+
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
+		TownFixture.Frames();
+
+		Assert.Empty(PlayerLoop.Exceptions);
+		Assert.True(Singleton<sdUICharacter>.Instance.GetRoleWnd().activeSelf);
+		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		int score = (prop.AtkDmgMin + prop.AtkDmgMax) / 2 + prop.Def + prop.MaxHP / 10;
+		Assert.True(score > 0);
+		Assert.Equal(sdConfDataMgr.Instance().GetShowStr("Score") + " " + score, Singleton<sdUICharacter>.Instance.GetProperty("Score")["value"]);
+		Assert.Equal(new ulong[] { 11, 12 }, Singleton<sdGameItemMgr>.Instance.GetAllEquipItems().Select(i => i.instanceID).OrderBy(i => i));
+	}
+
+	static STitleInfo Title(int id, byte status)
+	{
+		STitleInfo info = new STitleInfo();
+		info.m_TitleID = id;
+		info.m_Status = status;
+		return info;
+	}
+
+	[Fact]
+	public void Titles_FromServer_ShowInWindow_UseSendsRequest()
+	{
+		SC_TITLE_TITLE_LIST_NTF list = new SC_TITLE_TITLE_LIST_NTF();
+		list.m_TitleList.m_Count = 3;
+		list.m_TitleList.m_TitleInfo[0] = Title(1, 2);
+		list.m_TitleList.m_TitleInfo[1] = Title(2, 1);
+		list.m_TitleList.m_TitleInfo[2] = Title(3, 0);
+		TownFixture.Receive(list);
+		sdRoleTitleMgr mgr = Singleton<sdRoleTitleMgr>.Instance;
+		Assert.Equal(1, mgr.curUsedId);
+		Assert.Equal(1, Singleton<sdGlobalDatabase>.Instance.mainChar.TitleID);
+		Assert.Equal(new[] { 1, 2 }, mgr.obTitleIconList.Select(t => t.iTitleId).OrderBy(i => i));
+		Assert.Equal(new[] { 3 }, mgr.unObTitleIconList.Select(t => t.iTitleId));
+
+		Singleton<sdUICharacter>.Instance.ShowRoleTitleWnd(true);
+		TownFixture.Frames();
+		Assert.Empty(PlayerLoop.Exceptions);
+		sdRoleTitleWnd wnd = Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd>();
+		Assert.Equal("一代宗師", wnd.m_UnObtTitleList.Values.Cast<sdUIRoleTitleIcon>().Single().TitleName);
+		Assert.Equal(2, wnd.m_ObtTitleList.Count);
+		Assert.Equal(2, mgr.curObtSelectId);
+
+		// 换成选中的称号: 先确认取消旧称号, 再发请求
+		GameObject use = wnd.m_RoleTitleInfo.transform.parent.FindChild("btnTitle").gameObject;
+		use.GetComponent<sdRoleTitleUseButton>();
+		use.SendMessage("OnClick");
+		TownFixture.Frames();
+		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+		Assert.Equal("使用新的稱號將取消舊稱號，是否使用？", box.txt.GetComponent<UILabel>().text);
+		box.ClickOk();
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_TITLE_INSTALL_REQ"));
+	}
+
+	[Fact]
+	public void TitleUse_Refused_ShowsReason()
+	{
+		SC_TITLE_INSTALL_ACK ack = new SC_TITLE_INSTALL_ACK();
+		ack.m_Result = 1;
+		ack.m_TitleID = 3;
+		TownFixture.Receive(ack);
+		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "您還未達成使用條件！");
+	}
+}
