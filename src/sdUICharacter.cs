@@ -1288,7 +1288,7 @@ public class sdUICharacter
 
 	public void ShowChangeJob(bool bShow)
 	{
-		ShowWnd("ChangeJobUI", bShow);
+		ShowWnd<ChangeJobUI>("ChangeJobUI", bShow, delegate(ChangeJobUI w) { w.RefreshJobUI(); });
 	}
 
 	// ---------------------------------------------------------------------------------------
