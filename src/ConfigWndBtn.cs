@@ -18,6 +18,17 @@ public class ConfigWndBtn : MonoBehaviour
 		}
 	}
 
+	// 视角按钮(btn_anglemode)：在两种视角间切换，存在本机设置CFG_Camera里
+	void OnClick()
+	{
+		if (gameObject.name == "btn_anglemode")
+		{
+			string mode = sdConfDataMgr.Instance().GetSetting("CFG_Camera");
+			sdConfDataMgr.Instance().SetSetting("CFG_Camera", (mode != "1") ? "1" : "0");
+			UpdateAngleAndControl();
+		}
+	}
+
 	// 注销账号：断开连接回到登录场景；bClearAccount为true时清掉当前账号
 	public static void OnLoginOutAccount(bool bClearAccount)
 	{

@@ -695,6 +695,12 @@ public class sdUICharacter
 		ShowWnd<sdAgreementWnd>("AgreementWnd", bShow, delegate(sdAgreementWnd w) { w.Open(nType); });
 	}
 
+	//设置窗口
+	public void ShowConfigWnd(bool bShow)
+	{
+		ShowWnd<sdConfigWnd>("ConfigWnd", bShow);
+	}
+
 	public void ShowWebviewWnd(bool bShow, string url)
 	{
 		ShowWnd<WebViewObject>("WebViewWnd", bShow, delegate(WebViewObject w)

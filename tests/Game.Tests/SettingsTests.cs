@@ -1,0 +1,129 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+using static HeaderProto;
+
+// J28: the settings window (lines from the server, the camera setting kept), the input box (rename), the message
+// tip's countdown and the web view opened on the address the code builds.
+public class SettingsTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public SettingsTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static UILabel Label(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>();
+	}
+
+	static string MsgBoxText()
+	{
+		return Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text;
+	}
+
+	[Fact]
+	public void ConfigWnd_ShowsServerLines_ChoosesOne_AndKeepsCameraSetting()
+	{
+		Singleton<sdUICharacter>.Instance.ShowConfigWnd(true);
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CG_GET_LINE_INFO_REQ"));
+
+		GC_GET_LINE_INFO_ACK ack = new GC_GET_LINE_INFO_ACK();
+		ack.m_SceneLineInfos.m_Count = 3;
+		for (uint i = 0; i < 3; i++)
+		{
+			SInstanceLineInfo line = new SInstanceLineInfo();
+			line.m_LineID = i;
+			line.m_InstanceID = i == 1 ? Singleton<sdGlobalDatabase>.Instance.SceneId : 900 + i;
+			ack.m_SceneLineInfos.m_LineInfo[i] = line;
+		}
+		TownFixture.Receive(ack);
+		sdLineBtn[] lines = GameObject.Find("ConfigWnd(Clone)").GetComponentsInChildren<sdLineBtn>();
+		Assert.Equal(new[] { "1線", "2線", "3線" }, lines.Select(l => l.text.text).OrderBy(t => t));
+		Assert.Equal(2, Singleton<sdUICharacter>.Instance.m_iCurLine);
+		lines.First(l => l.text.text == "3線").SendMessage("OnClick");
+		Assert.Equal("確定要切換線路嗎？", MsgBoxText());
+
+		GameObject angle = GameObject.Find("ConfigWnd(Clone)").transform.FindChild("btn_anglemode").gameObject;
+		angle.GetComponent<ConfigWndBtn>();
+		angle.SendMessage("OnClick");
+		Assert.Equal("1", PlayerPrefs.GetString("setting_CFG_Camera"));
+		Assert.Equal("sj2", angle.GetComponentInChildren<UISprite>().spriteName);
+		angle.SendMessage("OnClick");
+		Assert.Equal("0", PlayerPrefs.GetString("setting_CFG_Camera"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void ConfigWnd_ChoosingCurrentLine_OnlySaysSo()
+	{
+		Singleton<sdUICharacter>.Instance.ShowConfigWnd(true);
+		GC_GET_LINE_INFO_ACK ack = new GC_GET_LINE_INFO_ACK();
+		ack.m_SceneLineInfos.m_Count = 2;
+		for (uint i = 0; i < 2; i++)
+		{
+			SInstanceLineInfo line = new SInstanceLineInfo();
+			line.m_LineID = i;
+			line.m_InstanceID = i == 0 ? Singleton<sdGlobalDatabase>.Instance.SceneId : 900 + i;
+			ack.m_SceneLineInfos.m_LineInfo[i] = line;
+		}
+		TownFixture.Receive(ack);
+		sdLineBtn current = GameObject.Find("ConfigWnd(Clone)").GetComponentsInChildren<sdLineBtn>().First(l => l.text.text == "1線");
+		current.SendMessage("OnClick");
+		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "您已在此線路");
+	}
+
+	[Fact]
+	public void InputBox_Rename_SendsTypedName_EmptyRefused()
+	{
+		SC_ROLE_BAG_NTF bag = new SC_ROLE_BAG_NTF();
+		bag.m_Items.m_ItemCount = 2;
+		bag.m_Items.m_Items[0] = new SXITEM { m_UID = 21, m_TID = InputBoxWnd.ms_renameItemID, m_CT = 1 };
+		bag.m_Items.m_Items[1] = new SXITEM { m_UID = 22, m_TID = 2001, m_CT = 5 };
+		TownFixture.Receive(bag);
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
+		TownFixture.Frames();
+		TownFixture.Click("RoleWnd(Clone)/background/bg2/proppanel/dragpanel/toppanel/lb_namedes/Sprite_rename");
+		Assert.Equal("[ffffff]需要改名卡：[00ff00]1/1 ", Label("InputBox_prefab(Clone)/Panel_Create/Label_count").text);
+
+		UIInput input = GameObject.Find("InputBox_prefab(Clone)/Panel_Create/Input").GetComponent<UIInput>();
+		TownFixture.Click("InputBox_prefab(Clone)/Panel_Create/btn_confirm");
+		Assert.Equal("新名字不能為空！", MsgBoxText());
+
+		input.value = "新名字";
+		TownFixture.Click("InputBox_prefab(Clone)/Panel_Create/btn_confirm");
+		Assert.Equal("勇士！您確認要改名為[00ff00]【新名字】[ffffff]嗎？", MsgBoxText());
+		Singleton<sdUICharacter>.Instance.GetMsgBox().ClickOk();
+		Assert.True(m_Town.ServerGot("GSPKG_CHANGEROLENAME_REQ"));
+	}
+
+	[Fact]
+	public void MsgTip_CountsDown_AndClosesAtZero()
+	{
+		Singleton<sdUICharacter>.Instance.ShowMsgTipWnd(true, 2, Time.time);
+		TownFixture.Frames(1);
+		GameObject tip = GameObject.Find("sdMsgTipWnd(Clone)");
+		Assert.StartsWith("正在復活中，還剩", tip.transform.FindChild("Sprite/Label").GetComponent<UILabel>().text);
+		TownFixture.Frames((int)(2.5f / PlayerLoop.FrameTime));
+		Assert.False(tip.activeSelf);
+	}
+
+	[Fact]
+	public void WebView_OpensTheAddressBuiltForTheRole()
+	{
+		Singleton<sdUICharacter>.Instance.ShowConfigWnd(true);
+		TownFixture.Frames();
+		GameObject service = GameObject.Find("ConfigWnd(Clone)").transform.FindChild("btn_dorsatix").gameObject;
+		service.GetComponent<AccountTW>();
+		TownFixture.Click("ConfigWnd(Clone)/btn_dorsatix");
+		WebViewObject web = GameObject.Find("WebViewWnd(Clone)").GetComponent<WebViewObject>();
+		sdMainChar role = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		Assert.True(web.visible);
+		Assert.EndsWith("&server=" + SDNetGlobal.serverId + "&name=" + Uri.EscapeDataString(role.Name) + "&lv=" + role.Level, web.url);
+	}
+}
