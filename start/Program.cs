@@ -66,6 +66,15 @@ public static class Program
 		for (int i = 0; i < script.Btn_ActIcon.Length; i++)
 			script.Btn_ActIcon[i] = town.transform.FindChild("MainCity/actbtns/Btn_ActIcon" + i).gameObject;
 		script.YunEffect = new GameObject[] { town.transform.FindChild("YunEffect/yun0").gameObject };
+		// System buttons (sdRoleWndButton), locked and unlocked by their systemlock rows (SystemUnlockBtn, sdSystemMgr),
+		// checked when their bar starts (systemlock).
+		town.transform.FindChild("MainCity/rightbottom/bg1").gameObject.AddComponent<systemlock>();
+		foreach (string button in new[] { "Btn_Act", "Btn_Guild" })
+		{
+			GameObject btn = town.transform.FindChild("MainCity/rightbottom/bg1/" + button).gameObject;
+			btn.AddComponent<sdRoleWndButton>();
+			btn.AddComponent<SystemUnlockBtn>();
+		}
 		s_TownUI = town;
 	}
 

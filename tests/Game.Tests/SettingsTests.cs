@@ -126,4 +126,39 @@ public class SettingsTests : IClassFixture<TownFixture>
 		Assert.True(web.visible);
 		Assert.EndsWith("&server=" + SDNetGlobal.serverId + "&name=" + Uri.EscapeDataString(role.Name) + "&lv=" + role.Level, web.url);
 	}
+
+	[Fact]
+	public void Movie_PlaysItsCaptions_ToTheEnd()
+	{
+		// 开场动画的场景物体: EyeMovie 和它的 MobileMovieTexture(5 秒的片子), 字幕是 data/caption.txt
+		GameObject scene = PlayerLoop.CreateSceneObject("EyeMovie");
+		EyeMovie movie = scene.AddComponent<EyeMovie>();
+		scene.GetComponent<OBDAVIA.MobileMovieTexture>().Duration = 5f;
+		TownFixture.Frames((int)(0.3f / PlayerLoop.FrameTime));
+		Assert.True(movie.ViewObject.activeSelf);
+		Assert.Equal("很久很久以前", movie.m_captionLabel.text);
+		TownFixture.Frames((int)(2f / PlayerLoop.FrameTime));
+		Assert.Equal("英雄踏上旅途", movie.m_captionLabel.text);
+		Assert.False(movie.IsFinished);
+		TownFixture.Frames((int)(6.5f / PlayerLoop.FrameTime));
+		Assert.True(movie.IsFinished);
+		Assert.False(movie.ViewObject.activeSelf);
+		UnityEngine.Object.Destroy(scene);
+	}
+
+	[Fact]
+	public void SystemButtons_UnlockedAtTheirLevel_LockedOneShowsItsCondition()
+	{
+		Transform bar = Singleton<sdUICharacter>.Instance.GetTownUI().transform.FindChild("MainCity/rightbottom/bg1");
+		sdRoleWndButton act = bar.FindChild("Btn_Act").GetComponent<sdRoleWndButton>();
+		sdRoleWndButton guild = bar.FindChild("Btn_Guild").GetComponent<sdRoleWndButton>();
+		Assert.False(act.mSystemLock);
+		Assert.False(bar.FindChild("Btn_Act/sp_lock").gameObject.activeSelf);
+		Assert.Equal("1", sdConfDataMgr.Instance().GetRoleSetting("Btn_Act"));
+		Assert.True(guild.mSystemLock);
+		Assert.True(bar.FindChild("Btn_Guild/sp_lock").gameObject.activeSelf);
+
+		TownFixture.Click("$TownUi/MainCity/rightbottom/bg1/Btn_Guild");
+		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "15級開放公會");
+	}
 }
