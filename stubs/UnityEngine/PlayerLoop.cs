@@ -351,6 +351,12 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type ft = f.FieldType;
+					// A serialized array is never null in a scene or prefab: an empty one when nothing was set.
+					if (ft.IsArray && f.GetValue(c) == null && IsSerializable(ft))
+					{
+						f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+						continue;
+					}
 					if (ft != typeof(GameObject) && ft != typeof(Transform) && !GameObject.CanMake(ft))
 						continue;
 					if (!Object.IsNull(f.GetValue(c) as Object))

@@ -161,4 +161,22 @@ public class SettingsTests : IClassFixture<TownFixture>
 		TownFixture.Click("$TownUi/MainCity/rightbottom/bg1/Btn_Guild");
 		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "15級開放公會");
 	}
+
+	[Fact]
+	public void Notice_WithCountdown_KnownToggle_TimesOutToCancel()
+	{
+		bool cancelled = false;
+		Singleton<sdUICharacter>.Instance.ShowIsKnownMsg("{0}秒後關閉", null, delegate { cancelled = true; }, "qd", "qx", 2, -710f);
+		TownFixture.Frames(1);
+		sdMsgBoxForIsKnown box = Singleton<sdUICharacter>.Instance.GetMsgBoxForIsKnownWnd().GetComponent<sdMsgBoxForIsKnown>();
+		Assert.Equal("2秒後關閉", box.txt.GetComponent<UILabel>().text);
+		box.isKnownBtn.SendMessage("OnClick");
+		Assert.True(box.isKnownMode);
+		Assert.True(box.isKnownBtn.transform.FindChild("select").gameObject.activeSelf);
+		TownFixture.Frames((int)(1.2f / PlayerLoop.FrameTime));
+		Assert.Equal("1秒後關閉", box.txt.GetComponent<UILabel>().text);
+		Assert.False(cancelled);
+		TownFixture.Frames((int)(1f / PlayerLoop.FrameTime));
+		Assert.True(cancelled);
+	}
 }
