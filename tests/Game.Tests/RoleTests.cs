@@ -98,4 +98,53 @@ public class RoleTests : IClassFixture<TownFixture>
 		TownFixture.Receive(ack);
 		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "您還未達成使用條件！");
 	}
+
+	static sdMsgBox MsgBox()
+	{
+		return Singleton<sdUICharacter>.Instance.GetMsgBox();
+	}
+
+	// 专精: 已学的专精(101)可以遗忘(重置), 钱不够时提示充值; 水晶不够学不了新专精(102)
+	[Fact]
+	public void Expert_LearnedOneIsReset_ThenTooLittleCashOrCrystal_Refused()
+	{
+		SC_USER_SKILLS_NTF skills = new SC_USER_SKILLS_NTF();
+		skills.m_ArcaneCrystalCount = 5;
+		skills.m_CurExpertSkillID = 11001;
+		skills.m_Count = 2;
+		skills.m_SkillsInfo[0] = new SSkillInfo { m_SkillID = 10101 };
+		skills.m_SkillsInfo[1] = new SSkillInfo { m_SkillID = 11001 };
+		TownFixture.Receive(skills);
+		Assert.Equal(101, Singleton<sdGameSkillMgr>.Instance.ActiveIndex);
+
+		Singleton<sdUICharacter>.Instance.OnForgetExpertSkill();
+		TownFixture.Frames();
+		GameObject wnd = GameObject.Find("sdExpertWnd(Clone)");
+		wnd.SendMessage("OnTab1");
+		Assert.Equal("狂怒專精", wnd.transform.FindChild("skillName").GetComponent<UILabel>().text);
+		Assert.Equal("0 / 5", wnd.transform.FindChild("passive1Level").GetComponent<UILabel>().text);
+
+		wnd.SendMessage("OnForget");
+		Assert.StartsWith("遺忘需要花費[FFEE00]0[-]", MsgBox().txt.GetComponent<UILabel>().text);
+		MsgBox().ClickOk();
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_RESET_ARCAN_SKILL_REQ"));
+		SC_RESET_ARCAN_SKILL_ACK reset = new SC_RESET_ARCAN_SKILL_ACK();
+		reset.m_ExpertSkillID = 11001;
+		reset.m_ArcaneCrystalCount = 8;
+		reset.m_ResetCT = 1;
+		TownFixture.Receive(reset);
+		Assert.Equal(8, Singleton<sdGameSkillMgr>.Instance.ACCount);
+
+		// 第二次遗忘要 50 钻石, 角色没有
+		wnd.SendMessage("OnForget");
+		MsgBox().ClickOk();
+		Assert.Equal("您的鑽石不足，是否前往充值？", MsgBox().txt.GetComponent<UILabel>().text);
+
+		// 守护专精要 10 个水晶, 只有 8 个
+		wnd.SendMessage("OnTab2");
+		wnd.SendMessage("SetExpertID");
+		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "靈魂水晶不足");
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
