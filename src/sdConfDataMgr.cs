@@ -132,8 +132,14 @@ public class sdConfDataMgr
 		CopyTable(m_BuffEffect, "buffeffect");
 		CopyTable(ParsedPetGroupsTable, "petgroups");
 		CopyTable(ParsedPetSapsTable, "petsaps");
+		// 剧情对话: 每段(stageID)一个 stStageMovie, 各句按表里的顺序
 		foreach (sdHashtable row in TableRows("movie"))
-			m_Movie[row.id] = row;
+		{
+			stMovie line = (stMovie)ToObject(row, typeof(stMovie));
+			stStageMovie movie = m_Movie.ContainsKey(line.stageID) ? (stStageMovie)m_Movie[line.stageID] : new stStageMovie { movieList = new List<stMovie>() };
+			movie.movieList.Add(line);
+			m_Movie[line.stageID] = movie;
+		}
 
 		m_actCenterDB = Rows<ActCenterItem>("actcenter");
 		m_guildActDB = Rows<ActCenterItem>("guildact");

@@ -110,4 +110,24 @@ public class MissionTests : IClassFixture<TownFixture>
 	{
 		return text.Split(" " + word).Length - 1;
 	}
+
+	// J28 剧情对话: 前往任务先放开场对话, 点对话窗跳过后才去任务目标
+	[Fact]
+	public void GotoTask_PlaysItsDialogue_SkippingItGoesOn()
+	{
+		OpenWithTasks(0);
+		sdRoleWndButton.ms_iTargetNpc = 0;
+		GameObject go = Row("NormalMission", 0).transform.FindChild("ButtonGoto201").gameObject;
+		go.SendMessage("OnClick");
+		TownFixture.Frames();
+		GameObject dialogue = GameObject.Find("MovieDialogueWnd(Clone)");
+		Assert.NotNull(dialogue);
+		Assert.Equal(0, sdRoleWndButton.ms_iTargetNpc);
+
+		dialogue.SendMessage("OnClick");
+		TownFixture.Frames();
+		Assert.True(GameObject.Find("MovieDialogueWnd(Clone)") == null);
+		Assert.Equal(MissionPanel2.ms_base + 201, sdRoleWndButton.ms_iTargetNpc);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
