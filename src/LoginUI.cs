@@ -122,6 +122,7 @@ public class LoginUI : MonoBehaviour
 		sdRankLisrMsg.init();
 		sdFmTowerMsg.init();
 		sdMysteryShopMsg.init();
+		Singleton<sdMysteryShopMgr>.Instance.Init();
 		sdOfflineAwardMsg.init();
 		sdStarArrayMsg.init();
 		sdTradeRingMsg.init();

@@ -61,7 +61,7 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
 		// The stopwatch is started first because TimeNow and every later TimeDelta are measured in
 		// its ticks.
 		watch.Start();
-		TimeSinceStart = watch.ElapsedTicks;
+		TimeSinceStart = watch.Elapsed.Ticks;
 		TimeNow = TimeSinceStart;
 		
 		// Facebook init runs on the Android UI thread. Any exception from the Java bridge is
@@ -176,8 +176,8 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
 	
 	private void Update()
 	{
-		// TimeDelta is in Stopwatch ticks, not DateTime ticks.
-		long TimeSampleTest = watch.ElapsedTicks;
+		// TimeDelta is in 100 ns ticks (the stopwatch read as a TimeSpan), as its readers scale it.
+		long TimeSampleTest = watch.Elapsed.Ticks;
 		TimeDelta = TimeSampleTest - TimeNow;
 		TimeNow = TimeSampleTest;
 		
@@ -435,7 +435,7 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
             if (sdGameLevel.instance != null && !Application.isEditor && sdGameLevel.instance.levelType != sdGameLevel.LevelType.Login &&
                 Singleton<sdAndroidStoreManager>.Instance.checker.m_checkMode != (int)AndroidStoreChecker.CheckStoreState.CHECK_STATE_FIRST &&
                 Singleton<sdAndroidStoreManager>.Instance.m_mode != (int)sdAndroidStoreManager.MODE.ANDROID_STORE_GOOGLE
-                && lastPauseTime != 0 && watch.ElapsedTicks - lastPauseTime > 90000000)
+                && lastPauseTime != 0 && watch.Elapsed.Ticks - lastPauseTime > 90000000)
             {
                 // Disconnect and run the disconnect handler before the gate login.
                 SDNetGlobal.disConnect();
