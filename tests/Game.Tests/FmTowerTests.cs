@@ -66,6 +66,27 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 	}
 
+	// A button of the tower window found by its name, as the prefab holds it.
+	static GameObject WndButton(string name)
+	{
+		return sdUIFmTowerControl.m_UIFmTowerWnd.transform.FindChild(name).gameObject;
+	}
+
+	static string LastMsgLine()
+	{
+		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
+		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
+	}
+
+	static CliProto.SC_FMTOWER_RESULT_ACK Result(HeaderProto.SFMTowerBattleInfo cur, int sweep, int stars, params int[] items)
+	{
+		CliProto.SC_FMTOWER_RESULT_ACK ack = new CliProto.SC_FMTOWER_RESULT_ACK { m_Result = 0, m_Cur = cur, m_IsSaoDang = sweep, m_CurGetStar = stars };
+		ack.m_Items.m_ItemCount = (ushort)(items.Length / 2);
+		for (int i = 0; i < items.Length / 2; i++)
+			ack.m_Items.m_Items[i] = new HeaderProto.SXITEM { m_TID = items[2 * i], m_CT = items[2 * i + 1], m_UID = (ulong)(7000 + i) };
+		return ack;
+	}
+
 	static string Text(GameObject label)
 	{
 		return label.GetComponent<UILabel>().text;
@@ -96,6 +117,100 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_FMTOWER_ENTERLEVEL_REQ"));
 		Assert.Equal(10, Singleton<sdFmTowerManager>.Instance.m_iGetFMMoney);
 		Assert.Equal(2, Singleton<sdFmTowerManager>.Instance.m_iGetFMStar);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void Box_OpensFirstForFree_ShowsAward_SecondWantsDiamonds()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdUIFmTowerWnd wnd = Open(Floor(4), 12, 0);
+		Click(WndButton("btnEnterBox"));
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_OPENLEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_OPENLEVEL_ACK { m_Result = 0, m_Cur = Floor(4) });
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_ENTERLEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 0 });
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_RESULT_REQ"));
+		TownFixture.Receive(Result(Floor(4, 1), 0, 0, 3602, 2, 2001, 4));
+
+		Assert.Equal(1, Singleton<sdFmTowerManager>.Instance.m_CurKillCount);
+		Assert.Equal(2, wnd.m_AwardList.Count);
+		Assert.Equal(4, wnd.m_AwardList[1].m_itemNum);
+		sdUIFmTowerBoxWnd box = sdUIFmTowerControl.m_UIFmTowerBoxWnd.GetComponent<sdUIFmTowerBoxWnd>();
+		Assert.Equal("x20", Text(box.lbNowMoney));
+
+		Click(box.btnOpen);
+		Assert.Equal("鑽石不足,寶箱開啟失敗", LastMsgLine());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void Buff_ChosenForStars_EntersAndKeepsBuff_TooDearIsRefused()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdUIFmTowerWnd wnd = Open(Floor(5), 12, 0);
+		Assert.True(wnd.buff1.activeSelf);
+		Assert.Equal("12", Text(wnd.lbbuffmoney));
+
+		Click(wnd.buff2);
+		Click(WndButton("btnEnterBuff"));
+		Assert.Equal("封魔星數量不足,兌換失敗！", LastMsgLine());
+
+		Click(wnd.buff1);
+		Click(WndButton("btnEnterBuff"));
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_OPENLEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_OPENLEVEL_ACK { m_Result = 0, m_Cur = Floor(5) });
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_ENTERLEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 0 });
+		TownFixture.Receive(Result(Floor(5), 0, 0));
+
+		Assert.Equal(2, Singleton<sdFmTowerManager>.Instance.m_Stars);
+		Assert.Equal(new[] { 100 }, Singleton<sdFmTowerManager>.Instance.m_BuffList.ToArray());
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_STEP_NEXT_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void Sweep_ClearedFloor_ShowsItsItems_AndAddsStars()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdUIFmTowerWnd wnd = Open(Floor(3), 12, 5);
+		Click(wnd.btnFastKill);
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_ENTERLEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 0, m_IsSaoDang = 2 });
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_RESULT_REQ"));
+		TownFixture.Receive(Result(Floor(3, 1), 2, 3, 2001, 2, 3602, 1));
+
+		Assert.Equal(15, Singleton<sdFmTowerManager>.Instance.m_Stars);
+		Assert.Equal(new[] { 2001, 3602, 0, 0 }, sdFmTowerMsg.iFmGetItem);
+		Assert.Equal(new[] { 2, 1, 0, 0 }, sdFmTowerMsg.iFmGetItemCount);
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_STEP_NEXT_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void Shop_ShowsTowerGoods_BuySendsRequest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdUIFmTowerWnd wnd = Open(Floor(3), 12, 0);
+		TownFixture.Receive(new CliProto.SC_ROLE_LIMIT_NTF { m_MaxRoleBagCount = 50 });
+		Click(WndButton("btnShop"));
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_GOODS_REQ"));
+		CliProto.SC_COMMON_SHOP_GOODS_ACK goods = new CliProto.SC_COMMON_SHOP_GOODS_ACK { m_ShopType = 7, m_ItemCount = 2, m_RefreshRemainTimeMS = 3600000 };
+		for (int i = 0; i < goods.m_SecretItems.Length; i++)
+			goods.m_SecretItems[i] = new CliProto.SCommonItemInfo();
+		goods.m_SecretItems[0].m_UID = 3;
+		goods.m_SecretItems[1].m_UID = 4;
+		goods.m_SecretItems[1].m_Pos = 1;
+		TownFixture.Receive(goods);
+
+		Transform panel = GameObject.Find("FmTowerShopWnd(Clone)").transform.FindChild("panel_items");
+		Assert.Equal("轉職書", panel.FindChild("item0/Label_name").GetComponent<UILabel>().text);
+		Assert.Equal("500", panel.FindChild("item0/Label_money").GetComponent<UILabel>().text);
+		Assert.Equal("訓練石", panel.FindChild("item1/Label_name").GetComponent<UILabel>().text);
+
+		Click(panel.FindChild("item1/Button_buy").gameObject);
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_BUY_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
