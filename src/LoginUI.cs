@@ -56,6 +56,7 @@ public class LoginUI : MonoBehaviour
 	{
 		InitMsg();
 		InitUIRoot();
+		Singleton<sdMysteryShopMgr>.Instance.Init();
 
 		m_lbVersion = m_LoginPanel.transform.FindChild("lb_Version").GetComponent<UILabel>();
 		m_lbServerName = m_LoginPanel.transform.FindChild("lb_Server").GetComponent<UILabel>();
@@ -122,7 +123,6 @@ public class LoginUI : MonoBehaviour
 		sdRankLisrMsg.init();
 		sdFmTowerMsg.init();
 		sdMysteryShopMsg.init();
-		Singleton<sdMysteryShopMgr>.Instance.Init();
 		sdOfflineAwardMsg.init();
 		sdStarArrayMsg.init();
 		sdTradeRingMsg.init();
