@@ -1262,8 +1262,8 @@ public class sdConfDataMgr
 		DateTime next = DateTime.MaxValue;
 		foreach (BlackMarketOpenTimeItem item in m_BlackMarketOpenTimeDB)
 		{
-			DateTime open;
-			if (DateTime.TryParse(item.FreshTime, out open) && open > now && open < next)
+			DateTime open = Singleton<sdTradeRingMgr>.Instance.StringToDateTime(item.FreshTime);
+			if (open > now && open < next)
 				next = open;
 		}
 		return next;

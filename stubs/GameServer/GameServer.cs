@@ -115,7 +115,7 @@ public static class GameServer
 		else if (msg is CliProto.CS_ENTERSCENE)
 		{
 			CliProto.SC_SELF_ENTERSCENE ack = new CliProto.SC_SELF_ENTERSCENE();
-			ack.m_ServerTime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			ack.m_ServerTime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			Send(stream, ack);
 		}
 		else if (msg is CliProto.GSPKG_ENTERGAME_REQ)

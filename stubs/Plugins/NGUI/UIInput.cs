@@ -27,6 +27,18 @@ public class UIInput : MonoBehaviour
 		set
 		{
 			string v = value ?? "";
+			// As NGUI, a value set in code also passes onValidate a character at a time.
+			if (onValidate != null)
+			{
+				System.Text.StringBuilder valid = new System.Text.StringBuilder(v.Length);
+				foreach (char c in v)
+				{
+					char ch = onValidate(valid.ToString(), valid.Length, c);
+					if (ch != 0)
+						valid.Append(ch);
+				}
+				v = valid.ToString();
+			}
 			if (characterLimit > 0 && v.Length > characterLimit)
 				v = v.Substring(0, characterLimit);
 			if (v == mValue)
