@@ -97,8 +97,22 @@ public class OfflineAwardTests : IClassFixture<TownFixture>
 
 		Click(sdOfflineAwardControl.m_UIOfflineAwardWnd, "btnStart");
 		Assert.True(m_Town.ServerGot("CS_PT_TREASURE_START_REQ"));
-		TownFixture.Receive(new CliProto.SC_PT_TREASURE_START_ACK { m_Result = 0, m_HoleInfo = Hole(2001, 0, 501) });
+		CliProto.SPTHoleInfo started = Hole(2001, 0, 501);
+		started.m_TreasureCount = 2;
+		started.m_TreasureList[0].m_Type = 1;
+		started.m_TreasureList[0].m_PetUID = 501;
+		started.m_TreasureList[0].m_DesId = 1;
+		started.m_TreasureList[0].m_Items.m_Count = 1;
+		started.m_TreasureList[0].m_Items.m_Items[0] = new HeaderProto.SXITEM { m_TID = 2001, m_CT = 3 };
+		started.m_TreasureList[1].m_Type = 4;
+		started.m_TreasureList[1].m_DesId = 2;
+		started.m_TreasureList[1].m_Items.m_Count = 1;
+		started.m_TreasureList[1].m_Items.m_Items[0] = new HeaderProto.SXITEM { m_TID = 3602, m_CT = 1 };
+		TownFixture.Receive(new CliProto.SC_PT_TREASURE_START_ACK { m_Result = 0, m_HoleInfo = started });
 		Assert.Equal(2, wnd.m_iCurMapState);
+		Assert.Equal(4, wnd.findAwardItemList.Count);
+		Assert.Equal("[ffffff]火焰獸[e6d2bd]在古洞深處挖到了[2dd212]生命藥水x3", Text(wnd.findAwardItemList[1].transform.FindChild("lbTitle").gameObject));
+		Assert.Equal("[e6d2bd]一無所獲，只撿到[2dd212]訓練石x1", Text(wnd.findAwardItemList[2].transform.FindChild("lbTitle").gameObject));
 		Assert.Equal(501UL, wnd.m_startedPet0.GetComponent<sdOfflineAwardPetCard>().m_uuDBID);
 		Assert.True(wnd.m_btnGetAward.activeSelf);
 
