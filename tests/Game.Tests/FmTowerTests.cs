@@ -124,14 +124,14 @@ public class FmTowerTests : IClassFixture<TownFixture>
 	public void Box_OpensFirstForFree_ShowsAward_SecondWantsDiamonds()
 	{
 		PlayerLoop.Exceptions.Clear();
-		sdUIFmTowerWnd wnd = Open(Floor(4), 12, 0);
+		sdUIFmTowerWnd wnd = Open(Floor(5), 12, 0);
 		Click(WndButton("btnEnterBox"));
 		Assert.True(m_Town.ServerGot("CS_FMTOWER_OPENLEVEL_REQ"));
-		TownFixture.Receive(new CliProto.SC_FMTOWER_OPENLEVEL_ACK { m_Result = 0, m_Cur = Floor(4) });
+		TownFixture.Receive(new CliProto.SC_FMTOWER_OPENLEVEL_ACK { m_Result = 0, m_Cur = Floor(5) });
 		Assert.True(m_Town.ServerGot("CS_FMTOWER_ENTERLEVEL_REQ"));
 		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 0 });
 		Assert.True(m_Town.ServerGot("CS_FMTOWER_RESULT_REQ"));
-		TownFixture.Receive(Result(Floor(4, 1), 0, 0, 3602, 2, 2001, 4));
+		TownFixture.Receive(Result(Floor(5, 1), 0, 0, 3602, 2, 2001, 4));
 
 		Assert.Equal(1, Singleton<sdFmTowerManager>.Instance.m_CurKillCount);
 		Assert.Equal(2, wnd.m_AwardList.Count);
@@ -148,7 +148,7 @@ public class FmTowerTests : IClassFixture<TownFixture>
 	public void Buff_ChosenForStars_EntersAndKeepsBuff_TooDearIsRefused()
 	{
 		PlayerLoop.Exceptions.Clear();
-		sdUIFmTowerWnd wnd = Open(Floor(5), 12, 0);
+		sdUIFmTowerWnd wnd = Open(Floor(6), 12, 0);
 		Assert.True(wnd.buff1.activeSelf);
 		Assert.Equal("12", Text(wnd.lbbuffmoney));
 
@@ -159,10 +159,10 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		Click(wnd.buff1);
 		Click(WndButton("btnEnterBuff"));
 		Assert.True(m_Town.ServerGot("CS_FMTOWER_OPENLEVEL_REQ"));
-		TownFixture.Receive(new CliProto.SC_FMTOWER_OPENLEVEL_ACK { m_Result = 0, m_Cur = Floor(5) });
+		TownFixture.Receive(new CliProto.SC_FMTOWER_OPENLEVEL_ACK { m_Result = 0, m_Cur = Floor(6) });
 		Assert.True(m_Town.ServerGot("CS_FMTOWER_ENTERLEVEL_REQ"));
 		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 0 });
-		TownFixture.Receive(Result(Floor(5), 0, 0));
+		TownFixture.Receive(Result(Floor(6), 0, 0));
 
 		Assert.Equal(2, Singleton<sdFmTowerManager>.Instance.m_Stars);
 		Assert.Equal(new[] { 100 }, Singleton<sdFmTowerManager>.Instance.m_BuffList.ToArray());
@@ -185,6 +185,40 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		Assert.Equal(new[] { 2001, 3602, 0, 0 }, sdFmTowerMsg.iFmGetItem);
 		Assert.Equal(new[] { 2, 1, 0, 0 }, sdFmTowerMsg.iFmGetItemCount);
 		Assert.True(m_Town.ServerGot("CS_FMTOWER_STEP_NEXT_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void QuickSweep_ToBoxFloor_StepsFloorByFloor_ShowsAllItems()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Open(Floor(3), 12, 1);
+		Click(WndButton("btnFastSweep"));
+		sdFMTowerSweep sweep = Singleton<sdFmTowerManager>.Instance.m_FMTowerSweepWnd.GetComponent<sdFMTowerSweep>();
+		Assert.Equal("掃蕩本層: [FFEE00]20", Text(sweep.LabelCurLayer.transform.FindChild("Label").gameObject));
+		Assert.Equal("掃蕩至寶箱層: [FFEE00]50", Text(sweep.LabelAllLayer.transform.FindChild("Label").gameObject));
+
+		// floors 3 and 4 lie above the free sweep limit: 20 + 30 diamonds, which the role lacks
+		Click(sweep.transform.FindChild("sweepAllLayerBtn").gameObject);
+		sdMsgBox box = sdUICharacter.Instance.GetMsgBox();
+		Assert.Equal("是否花費[FFEE00]50[-]      掃蕩到寶箱層？", box.txt.GetComponent<UILabel>().text);
+		box.ClickOk();
+		Assert.Equal("鑽石不足,掃蕩失敗", LastMsgLine());
+
+		Open(Floor(3), 12, 5);
+		Click(WndButton("btnTotalFastKill"));
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_ENTERLEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 0, m_IsSaoDang = 2 });
+		TownFixture.Receive(Result(Floor(3, 1), 2, 1, 2001, 2));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_STEP_NEXT_ACK { m_Result = 0, m_Cur = Floor(4) });
+		Assert.True(Singleton<sdFmTowerManager>.Instance.m_bQuickSaodang);
+		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 0, m_IsSaoDang = 2 });
+		TownFixture.Receive(Result(Floor(4, 1), 2, 2, 3602, 1));
+
+		Assert.False(Singleton<sdFmTowerManager>.Instance.m_bQuickSaodang);
+		Assert.Equal(15, Singleton<sdFmTowerManager>.Instance.m_Stars);
+		Assert.Equal(new[] { 2001, 3602 }, sdUICharacter.Instance.m_lstopenTreasure.ConvertAll(t => (int)t.tid).ToArray());
+		Assert.NotNull(GameObject.Find("TreasureResultWnd(Clone)"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
