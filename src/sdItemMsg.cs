@@ -66,6 +66,9 @@ public class sdItemMsg
 		// 卸下装备回到背包的不算新物品
 		bool bNew = ntf.m_EnterType == (int)HeaderProto.EItemEnterType.ITEM_ENTER_TYPE_DEFAULT;
 		mgr.AddItem(ntf.m_Item, (int)BAG_PAGE.BAG_PAGE_ROLE, bNew);
+		// 转盘转动期间(m_bOpenTreaSure)进背包的物品记下来, 停下后在结果窗口里显示
+		if (bNew && Singleton<sdUICharacter>.Instance.m_bOpenTreaSure)
+			Singleton<sdUICharacter>.Instance.m_lstopenTreasure.Add(new stTreasure { tid = ntf.m_Item.m_TID, uid = ntf.m_Item.m_UID, count = ntf.m_Item.m_CT });
 		mgr.ShowOrClearSpellRedPoint();
 		mgr.ShowOrClearDivineEquipRedPoint();
 		mgr.RefreshFashionRed();

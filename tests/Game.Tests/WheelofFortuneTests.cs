@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text;
 using System.Threading;
 using UnityEngine;
@@ -81,11 +82,19 @@ public class WheelofFortuneTests : IClassFixture<TownFixture>
 		TownFixture.Click("WheelofFortune(Clone)/MainPanel/Wheel/clickGO");
 		Assert.True(m_Town.ServerGot("CS_LUCKY_WHEEL_ROLL_REQ"));
 		TownFixture.Receive(new CliProto.SC_LUCKY_WHEEL_ROLL_ACK { m_Result = 1, m_Index = 9 });
+		CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF prize = new CliProto.SC_ROLE_BAG_SINGLE_ENTER_NTF();
+		prize.m_Item.m_UID = 7001;
+		prize.m_Item.m_TID = 3602;
+		prize.m_Item.m_CT = 10;
+		TownFixture.Receive(prize);
+		Assert.Null(GameObject.Find("TreasureResultWnd(Clone)"));
 		TownFixture.Frames(600);
 
 		Assert.True(Highlighted(9));
 		Assert.False(Highlighted(0));
-		Assert.NotNull(GameObject.Find("TreasureResultWnd(Clone)"));
+		Transform result = GameObject.Find("TreasureResultWnd(Clone)").transform;
+		Assert.Equal("訓練石", result.GetComponentsInChildren<UILabel>(true).First(l => l.name == "Label_name").text);
+		Assert.False(Singleton<sdUICharacter>.Instance.m_bOpenTreaSure);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
