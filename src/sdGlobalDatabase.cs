@@ -58,8 +58,8 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
 	
 	void Awake()
 	{
-		// The stopwatch is started first because TimeNow and every later TimeDelta are measured in
-		// its ticks.
+		// The stopwatch is started first because TimeNow and every later TimeDelta are measured on
+		// it, in 100 ns ticks.
 		watch.Start();
 		TimeSinceStart = watch.Elapsed.Ticks;
 		TimeNow = TimeSinceStart;
@@ -421,7 +421,7 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
                 }
             }
 
-            // Stored in Stopwatch ticks and compared against watch.ElapsedTicks on resume.
+            // Stored in 100 ns ticks and compared against watch.Elapsed.Ticks on resume.
             lastPauseTime = TimeNow;
         }
         else
@@ -431,7 +431,7 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
 
             // Reconnects only outside the editor and the login level, after the first store check,
             // when the store mode is not Google, and after a recorded pause longer than 90000000
-            // Stopwatch ticks.
+            // ticks (9 s).
             if (sdGameLevel.instance != null && !Application.isEditor && sdGameLevel.instance.levelType != sdGameLevel.LevelType.Login &&
                 Singleton<sdAndroidStoreManager>.Instance.checker.m_checkMode != (int)AndroidStoreChecker.CheckStoreState.CHECK_STATE_FIRST &&
                 Singleton<sdAndroidStoreManager>.Instance.m_mode != (int)sdAndroidStoreManager.MODE.ANDROID_STORE_GOOGLE
