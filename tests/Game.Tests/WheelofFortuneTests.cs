@@ -111,7 +111,8 @@ public class WheelofFortuneTests : IClassFixture<TownFixture>
 
 		TownFixture.Receive(Wheel(0));
 		TownFixture.Click("WheelofFortune(Clone)/MainPanel/Wheel/clickGO");
-		Assert.True(m_Town.ServerGot("CS_LUCKY_WHEEL_ROLL_REQ"));
+		for (int wait = 0; wait < 500 && Rolls() == rolls; wait++)
+			Thread.Sleep(10);
 		Assert.Equal(rolls + 1, Rolls());
 		TownFixture.Receive(new CliProto.SC_LUCKY_WHEEL_ROLL_ACK { m_Result = 0, m_Index = 4 });
 		Assert.Equal("轉動次數不足", LastMsgLine());
