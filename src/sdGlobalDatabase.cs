@@ -58,10 +58,10 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
 	
 	void Awake()
 	{
-		// The stopwatch is started first because TimeNow and every later TimeDelta are measured in
-		// its ticks.
+		// The stopwatch is started first because TimeNow and every later TimeDelta are measured on
+		// it, in 100 ns ticks.
 		watch.Start();
-		TimeSinceStart = watch.ElapsedTicks;
+		TimeSinceStart = watch.Elapsed.Ticks;
 		TimeNow = TimeSinceStart;
 		
 		// Facebook init runs on the Android UI thread. Any exception from the Java bridge is
@@ -176,8 +176,8 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
 	
 	private void Update()
 	{
-		// TimeDelta is in Stopwatch ticks, not DateTime ticks.
-		long TimeSampleTest = watch.ElapsedTicks;
+		// TimeDelta is in 100 ns ticks (the stopwatch read as a TimeSpan), as its readers scale it.
+		long TimeSampleTest = watch.Elapsed.Ticks;
 		TimeDelta = TimeSampleTest - TimeNow;
 		TimeNow = TimeSampleTest;
 		
@@ -421,7 +421,7 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
                 }
             }
 
-            // Stored in Stopwatch ticks and compared against watch.ElapsedTicks on resume.
+            // Stored in 100 ns ticks and compared against watch.Elapsed.Ticks on resume.
             lastPauseTime = TimeNow;
         }
         else
@@ -431,11 +431,11 @@ public class sdGlobalDatabase : Singleton<sdGlobalDatabase>
 
             // Reconnects only outside the editor and the login level, after the first store check,
             // when the store mode is not Google, and after a recorded pause longer than 90000000
-            // Stopwatch ticks.
+            // ticks (9 s).
             if (sdGameLevel.instance != null && !Application.isEditor && sdGameLevel.instance.levelType != sdGameLevel.LevelType.Login &&
                 Singleton<sdAndroidStoreManager>.Instance.checker.m_checkMode != (int)AndroidStoreChecker.CheckStoreState.CHECK_STATE_FIRST &&
                 Singleton<sdAndroidStoreManager>.Instance.m_mode != (int)sdAndroidStoreManager.MODE.ANDROID_STORE_GOOGLE
-                && lastPauseTime != 0 && watch.ElapsedTicks - lastPauseTime > 90000000)
+                && lastPauseTime != 0 && watch.Elapsed.Ticks - lastPauseTime > 90000000)
             {
                 // Disconnect and run the disconnect handler before the gate login.
                 SDNetGlobal.disConnect();
