@@ -1,14 +1,23 @@
 using static CliProto;
 
 /// <summary>
-/// 关卡消息: 服务器发来的关卡列表 (SC_LEVEL_INFO), GM 操作列表请求.
+/// 关卡消息: 服务器发来的关卡列表 (SC_LEVEL_INFO), 进入关卡的应答 (SC_LEVEL_ACK), GM 操作列表请求.
 /// </summary>
 public class sdLevelMsg
 {
 	public static bool init()
 	{
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_INFO, new MessageCallback(msg_SC_LEVEL_INFO));
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_ACK, new MessageCallback(msg_SC_LEVEL_ACK));
 		return true;
+	}
+
+	// 进入关卡的应答: 成功时出征按钮(LevelClicks_1)切换到关卡场景
+	static void msg_SC_LEVEL_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_LEVEL_ACK refMsg = (SC_LEVEL_ACK)msg;
+		if (refMsg.m_Result == 0)
+			Singleton<sdGlobalDatabase>.Instance.TuituAck = 1;
 	}
 
 	static void msg_SC_LEVEL_INFO(int iMsgID, ref CMessage msg)

@@ -1323,7 +1323,7 @@ public class sdUICharacter
 	//推图(战役)界面
 	public void ShowTuitu(bool bShow)
 	{
-		ShowWnd<LevelWnd_1>("$CampaignWnd", bShow, delegate(LevelWnd_1 w) { mCampaignMgr = w; });
+		ShowWnd<LevelWnd_1>("$CampaignWnd", bShow, delegate(LevelWnd_1 w) { mCampaignMgr = w; w.ShowCampaign(iLastCampaignID); });
 	}
 
 	public void HideTuitu(bool bImm)

@@ -339,11 +339,16 @@ namespace UnityEngine
 			return go.transform;
 		}
 
-		// A script added to a placeholder gets blank objects in its empty object fields, as a scene would have filled them.
+		// A script added to a placeholder gets blank objects in its empty object fields (and in the empty slots of its object
+		// arrays: children field/0, field/1...), as a scene would have filled them; a script field that the object's parents
+		// hold is linked to it (the window a piece belongs to). Values listed in data/prefabs.txt are set first.
 		static int s_FillDepth;
 		static void FillFields(Component c)
 		{
-			if (!(c is MonoBehaviour) || s_FillDepth >= 3)
+			if (!(c is MonoBehaviour))
+				return;
+			SetPrefabValues(c);
+			if (s_FillDepth >= 3)
 				return;
 			s_FillDepth++;
 			try
@@ -351,17 +356,58 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type ft = f.FieldType;
-					if (ft != typeof(GameObject) && ft != typeof(Transform) && !GameObject.CanMake(ft))
+					if (ft.IsArray && f.GetValue(c) is Array slots && CanFill(ft.GetElementType()))
+					{
+						for (int i = 0; i < slots.Length; i++)
+							if (Object.IsNull(slots.GetValue(i) as Object))
+								slots.SetValue(Blank(c.transform.Find(f.Name + "/" + i), ft.GetElementType()), i);
+						continue;
+					}
+					if (!CanFill(ft))
 						continue;
 					if (!Object.IsNull(f.GetValue(c) as Object))
 						continue;
-					Transform t = c.transform.Find(f.Name);
-					f.SetValue(c, ft == typeof(GameObject) ? t.m_GameObject : ft == typeof(Transform) ? (object)t : t.m_GameObject.GetComponent(ft));
+					Component owner = typeof(MonoBehaviour).IsAssignableFrom(ft) && c.transform.m_Parent != null ? c.transform.m_Parent.m_GameObject.GetComponentInParent(ft) : null;
+					f.SetValue(c, owner != null ? owner : Blank(c.transform.Find(f.Name), ft));
 				}
 			}
 			finally
 			{
 				s_FillDepth--;
+			}
+		}
+
+		static bool CanFill(Type ft) => ft == typeof(GameObject) || ft == typeof(Transform) || GameObject.CanMake(ft);
+		static object Blank(Transform t, Type ft) => ft == typeof(GameObject) ? t.m_GameObject : ft == typeof(Transform) ? (object)t : t.m_GameObject.GetComponent(ft);
+
+		// data/prefabs.txt: what the prefabs hold beyond blank objects, a line each: path from the prefab's root (no
+		// "(Clone)"), Script.field, value (tab-separated); set on the script when it is added to that placeholder object.
+		static Dictionary<string, string> s_PrefabValues;
+		static string s_PrefabValuesPath;
+		static void SetPrefabValues(Component c)
+		{
+			string file = Path.Combine(DataPath, "prefabs.txt");
+			if (s_PrefabValuesPath != file)
+			{
+				s_PrefabValuesPath = file;
+				s_PrefabValues = new Dictionary<string, string>();
+				if (File.Exists(file))
+					foreach (string line in File.ReadAllLines(file))
+					{
+						string[] parts = line.Split('\t');
+						if (parts.Length == 3 && !line.StartsWith("#"))
+							s_PrefabValues[parts[0] + "|" + parts[1]] = parts[2];
+					}
+			}
+			if (s_PrefabValues.Count == 0)
+				return;
+			string path = null;
+			for (Transform t = c.transform; t != null; t = t.m_Parent)
+			{
+				path = t.m_GameObject.m_Name.Replace("(Clone)", "") + (path == null ? "" : "/" + path);
+				foreach (FieldInfo f in SerializedFields(c.GetType()))
+					if (s_PrefabValues.TryGetValue(path + "|" + c.GetType().Name + "." + f.Name, out string value))
+						f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 			}
 		}
 

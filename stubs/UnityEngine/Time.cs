@@ -5,7 +5,7 @@ namespace UnityEngine
 {
 	public class Time
 	{
-		static readonly Stopwatch s_Clock = Stopwatch.StartNew();
+		static readonly System.DateTime s_Started = Process.GetCurrentProcess().StartTime;
 
 		public static float deltaTime { get; private set; } = 1f / 30f;
 		public static float unscaledDeltaTime { get; private set; } = 1f / 30f;
@@ -14,7 +14,7 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; private set; }
 		// Wall-clock seconds since the program started.
-		public static float realtimeSinceStartup => (float)s_Clock.Elapsed.TotalSeconds;
+		public static float realtimeSinceStartup => (float)(System.DateTime.Now - s_Started).TotalSeconds;
 
 		internal static void Advance(float step)
 		{

@@ -1,0 +1,90 @@
+using UnityEngine;
+using Xunit;
+
+// J20: the campaign window shows the levels of the level table with the progress the server sends (SC_LEVEL_INFO);
+// a level button opens its preparation, the start button sends CS_LEVEL_REQ, and the answer loads the fight level.
+public class LevelTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public LevelTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	// Level 1011: 3 stars, 1 of 5 tries used; 1021: 1 star, all 5 tries used; 1031 not listed (locked).
+	static void ReceiveLevelInfo()
+	{
+		CliProto.SC_LEVEL_INFO info = new CliProto.SC_LEVEL_INFO();
+		info.m_Count = 2;
+		info.m_Info[0] = new HeaderProto.SLevelInfo { m_LevelID = 1011, m_Crystal = 3, m_UsedTimes = 1 };
+		info.m_Info[1] = new HeaderProto.SLevelInfo { m_LevelID = 1021, m_Crystal = 1, m_UsedTimes = 5 };
+		info.m_BattleCount = 1;
+		info.m_BtInfo[0] = new HeaderProto.SBattleInfo { m_BattleID = 1, m_GetStars = 4 };
+		TownFixture.Receive(info);
+	}
+
+	static LevelWnd_1 OpenCampaign()
+	{
+		ReceiveLevelInfo();
+		Singleton<sdUICharacter>.Instance.iCampaignDifficulty = 1;
+		sdWorldMapPath.SetLevel(1, false);
+		Singleton<sdUICharacter>.Instance.ShowTuitu(true);
+		TownFixture.Frames();
+		Assert.Empty(PlayerLoop.Exceptions);
+		return Singleton<sdUICharacter>.Instance.GetCampaignWnd().GetComponent<LevelWnd_1>();
+	}
+
+	static void ClickLevelButton(int index)
+	{
+		TownFixture.Click("CampaignWnd(Clone)/m_LevelBtns/" + index);
+	}
+
+	// The start button of the preparation panel, with its click script (as the prefab holds it). The button ignores
+	// clicks within 2 s (real time) of the last one, and of the program's start.
+	static float s_LastStart = 0f;
+	static void ClickStart(LevelWnd_1 wnd)
+	{
+		while (Time.realtimeSinceStartup < s_LastStart + 2.05f)
+			System.Threading.Thread.Sleep(20);
+		s_LastStart = Time.realtimeSinceStartup;
+		GameObject button = wnd.transform.Find("m_LevelPrepare/btn_start").gameObject;
+		button.GetComponent<LevelClicks_1>();
+		button.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	[Fact]
+	public void Campaign_ShowsLevels_PrepareAndStart_LoadsFightLevel()
+	{
+		PlayerLoop.Exceptions.Clear();
+		LevelWnd_1 wnd = OpenCampaign();
+
+		Assert.Equal("[ff4000]4[-]/9", wnd.m_CrystalShow1.text);
+		LevelBtns_1 first = wnd.m_LevelBtns[0];
+		Assert.Equal("村口", first.m_lbLevelName.text);
+		Assert.Equal("次數:4/5", first.m_lbTimes.text);
+		Assert.Equal("經驗:120", first.m_lbExp.text);
+		Assert.Equal("x1", first.m_objStar3.spriteName);
+		Assert.Equal("次數:0", wnd.m_LevelBtns[1].m_lbTimes.text);
+		Assert.True(wnd.m_LevelBtns[1].m_objReset.activeSelf);
+
+		ClickLevelButton(0);
+		Assert.Equal("村口", wnd.m_LevelPrepare.m_Title.text);
+		Assert.Equal("100", wnd.m_LevelPrepare.m_PowerNeed.text);
+		Assert.True(wnd.m_LevelPrepare.m_DroupoutBtn[1].gameObject.activeSelf);
+		Assert.False(wnd.m_LevelPrepare.m_DroupoutBtn[2].gameObject.activeSelf);
+
+		ClickStart(wnd);
+		Assert.True(m_Town.ServerGot("CS_LEVEL_REQ"));
+		Assert.Equal(1011, sdLevelInfo.GetCurLevelId());
+
+		CliProto.SC_LEVEL_ACK ack = new CliProto.SC_LEVEL_ACK();
+		TownFixture.Receive(ack);
+		TownFixture.Frames(10);
+		Assert.Equal("$Level1011", Application.loadedLevelName);
+		Assert.Equal(sdGameLevel.LevelType.Fight, sdGameLevel.instance.levelType);
+		Assert.NotNull(Singleton<sdGlobalDatabase>.Instance.mainChar);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
