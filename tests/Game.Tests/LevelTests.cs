@@ -87,4 +87,23 @@ public class LevelTests : IClassFixture<TownFixture>
 		Assert.NotNull(Singleton<sdGlobalDatabase>.Instance.mainChar);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// Mistakes the code checks: a locked level (1031, not listed) keeps the preparation closed with a message; a level
+	// with no tries left (1021) refuses the start with a message, and no request is sent.
+	[Fact]
+	public void LockedLevel_AndLevelWithoutTries_AreRefused()
+	{
+		LevelWnd_1 wnd = OpenCampaign();
+
+		ClickLevelButton(2);
+		Assert.Equal(-1, wnd.m_ActiveBtn);
+		Assert.Contains(Object.FindObjectsOfType(typeof(sdMsgLine)), line => ((sdMsgLine)line).txt.text == "此關卡還未解鎖。");
+
+		ClickLevelButton(1);
+		Assert.Equal("林間小路", wnd.m_LevelPrepare.m_Title.text);
+		int sent = m_Town.Server.Output.Split("CS_LEVEL_REQ").Length;
+		ClickStart(wnd);
+		Assert.Equal("今日挑戰次數已用完。", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal(sent, m_Town.Server.Output.Split("CS_LEVEL_REQ").Length);
+	}
 }
