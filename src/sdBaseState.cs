@@ -14,4 +14,27 @@ public class sdBaseState
 	public AnimationState aniState;
 
 	public event OnStateEvent StateEvent;
+
+	// 进入状态: 播放动画, 发出 eSET_enter
+	public void Enter(sdGameActor actor)
+	{
+		aniState = actor.AnimController != null ? actor.AnimController[info] : null;
+		if (aniState != null)
+			actor.AnimController.Play(info);
+		if (StateEvent != null)
+			StateEvent(eStateEventType.eSET_enter);
+	}
+
+	// 动画播完(没有动画时立即)
+	public bool IsOver()
+	{
+		return aniState == null || aniState.normalizedTime >= 1f;
+	}
+
+	// 离开状态: 发出 eSET_leave
+	public void Leave()
+	{
+		if (StateEvent != null)
+			StateEvent(eStateEventType.eSET_leave);
+	}
 }

@@ -26,17 +26,38 @@ public class sdGameActor : sdActorInterface
 	}
 
 	/// <summary>
-	/// 逻辑状态机: 当前技能和下一个状态
+	/// 逻辑状态机: 当前技能, 它正在执行的动作状态, 和下一个状态
 	/// </summary>
 	public class LogicStateMachine
 	{
 		public sdSkill _currentSkill = null;
+		public sdBaseState _currentState = null;
 		public sdBaseState nextState = null;
+
+		// 释放技能: 进入它第一个可用的动作
+		public void EnterSkill(sdSkill skill, sdGameActor actor)
+		{
+			_currentSkill = skill;
+			_currentState = skill.GetFirstValidAction();
+			if (_currentState != null)
+				_currentState.Enter(actor);
+		}
+
+		// 每帧: 动作播完就离开, 技能结束
+		public void Update()
+		{
+			if (_currentSkill != null && (_currentState == null || _currentState.IsOver()))
+				ForceStop();
+		}
 
 		public void ForceStop()
 		{
+			sdBaseState state = _currentState;
 			_currentSkill = null;
+			_currentState = null;
 			nextState = null;
+			if (state != null)
+				state.Leave();
 		}
 	}
 
@@ -359,6 +380,34 @@ public class sdGameActor : sdActorInterface
 	}
 
 	#region 技能
+	/// <summary>
+	/// 技能树: 通用技能(技能表 Job 0 的行: 普通攻击, 翻滚)和本职业的主动技能, 每个技能一个动作(技能表 animation 列的动画)
+	/// </summary>
+	public void CreateSkillTree(int job)
+	{
+		skillTree.skills.Clear();
+		sdCSVFile table = sdConfDataMgr.Instance().GetTable("skill");
+		List<sdHashtable> jobSkills = sdConfDataMgr.Instance().m_vecJobSkillInfo;
+		foreach (int j in new int[] { 0, job })
+		{
+			if (table == null || j < 0 || j >= jobSkills.Count)
+				continue;
+			for (int i = 0; i < jobSkills[j].Count; i++)
+			{
+				sdSkillProperty prop = jobSkills[j].ValueByIndex(i) as sdSkillProperty;
+				if (prop == null || prop.byIsPassive != 0)
+					continue;
+				sdSkill skill = new sdSkill(prop);
+				sdBaseState state = new sdBaseState();
+				sdHashtable row = table[prop.dwTemplateID] as sdHashtable;
+				if (row != null && row["animation"] != null)
+					state.info = row["animation"].ToString();
+				skill.actionStates.Add(state);
+				skillTree.skills[prop.dwTemplateID] = skill;
+			}
+		}
+	}
+
 	public bool CastSkill(int skillID)
 	{
 		int error = 0;
@@ -386,7 +435,7 @@ public class sdGameActor : sdActorInterface
 			error = 2;
 			return false;
 		}
-		logicTSM._currentSkill = skill;
+		logicTSM.EnterSkill(skill, this);
 		error = 0;
 		return true;
 	}

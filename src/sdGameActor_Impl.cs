@@ -45,6 +45,7 @@ public class sdGameActor_Impl : sdGameActor
 		GuildName = kInfo.mGuildName;
 		ServerName = kInfo.mServerName;
 		actorType = ActorType.AT_Player;
+		CreateSkillTree(mJob);
 
 		m_AvatarParts.Clear();
 		m_bRequestEnd = false;
@@ -69,6 +70,7 @@ public class sdGameActor_Impl : sdGameActor
 
 	protected virtual void Update()
 	{
+		logicTSM.Update();
 		UpdateHexagonInject();
 		UpdateCommonHPBar();
 		// 朝向慢慢转到目标方向

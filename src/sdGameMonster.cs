@@ -34,6 +34,7 @@ public class sdGameMonster : sdGameActor
 
 	protected virtual void Update()
 	{
+		logicTSM.Update();
 		if (CommonHPBar != null)
 			CommonHPBar.transform.localPosition = new Vector3(0, getHeight(), 0);
 		if ((TargetFaceDirection - mFaceDirection).sqrMagnitude > 0.0001f)
