@@ -25,10 +25,10 @@ public class sdBaseState
 			StateEvent(eStateEventType.eSET_enter);
 	}
 
-	// 动画播完(没有动画时立即)
+	// 动画播完或停了(没有动画时立即)
 	public bool IsOver()
 	{
-		return aniState == null || aniState.normalizedTime >= 1f;
+		return aniState == null || !aniState.enabled || aniState.normalizedTime >= 1f;
 	}
 
 	// 离开状态: 发出 eSET_leave
