@@ -39,7 +39,9 @@ public class TargetState : BehaviourState
 
 	public override void Update(AutoFight kAutoFight)
 	{
-		if (target == null || !target.gameObject.activeInHierarchy)
+		// 目标不在了或死了(找目标时只找活的)
+		sdGameActor targetActor = target as sdGameActor;
+		if (target == null || !target.gameObject.activeInHierarchy || (targetActor != null && targetActor.GetCurrentHP() <= 0))
 		{
 			Active(false, kAutoFight);
 			return;

@@ -21,7 +21,7 @@ public class sdFightUi_1 : MonoBehaviour
 	public UISprite teamChallengeBuff;	//buff图标
 	public UILabel killBossNum;
 
-	public int m_iATMT = 0;					//0 手动 1 自动
+	public int m_iATMT = 0;					//0 手动 1 自动 2 全自动
 	public long m_lComboStartTime = 0;		//连击开始时间(秒)
 	public ulong m_uuFlagDBID = 0;			//持旗者
 	public int m_iTeamChallengeBuffID = 0;
@@ -29,6 +29,12 @@ public class sdFightUi_1 : MonoBehaviour
 	public void SwitchATMT(int iMode)
 	{
 		m_iATMT = iMode;
+		// 关卡的自动战斗(主角的手指控制按它自动放技能), 2 为全自动
+		if (sdGameLevel.instance != null)
+		{
+			sdGameLevel.instance.AutoMode = iMode != 0;
+			sdGameLevel.instance.FullAutoMode = iMode == 2;
+		}
 		if (btnMT != null)
 			btnMT.SetActive(iMode == 1);
 		if (btnAT != null)

@@ -30,6 +30,13 @@ public class sdGameMonster : sdGameActor
 			Transform t = transform.FindChild("@RenderNode");
 			renderNode = t != null ? t.gameObject : gameObject;
 		}
+		// 关卡场景里摆放的怪物: 初始化并登记到关卡的角色里
+		if (!m_bInitialized)
+		{
+			Init(0);
+			if (sdGameLevel.instance != null)
+				sdGameLevel.instance.actorMgr.AddActor(this);
+		}
 	}
 
 	protected virtual void Update()
@@ -45,7 +52,7 @@ public class sdGameMonster : sdGameActor
 	}
 
 	/// <summary>
-	/// 初始化: 宠物取 PetBaseProperty, 满血满蓝
+	/// 初始化: 宠物取 PetBaseProperty, 怪物取怪物表的模板, 满血满蓝
 	/// </summary>
 	public void Init(int skillTreeID)
 	{
@@ -61,8 +68,10 @@ public class sdGameMonster : sdGameActor
 		else
 		{
 			actorType = ActorType.AT_Monster;
+			// 怪物的属性取怪物表(monster)里它的模板
+			sdMonsterProperty template = sdConfDataMgr.Instance().MonsterProperty[templateId] as sdMonsterProperty;
 			if (Property == null)
-				Property = new sdActorProperty();
+				Property = template != null ? template.Clone() : new sdActorProperty();
 		}
 		if (Property.MaxHP > 0)
 			Property.HP = Property.MaxHP;

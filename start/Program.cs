@@ -48,7 +48,8 @@ public static class Program
 
 	static GameObject s_TownUI;
 
-	// A loaded level's scene objects: @GameLevel with the level; the main city also has the town UI ($TownUi, sdTown),
+	// A loaded level's scene objects: @GameLevel with the level; a fight level also has the objects data/prefabs.txt
+	// lists for it (its monsters); the main city has the town UI ($TownUi, sdTown),
 	// whose head shows the role's name and level (labels kept up to date by sdUICharacter, as the scene file sets them).
 	// The town UI is shown once the level has made the main character (ShowTownUI).
 	public static void BuildLevel(string name)
@@ -56,7 +57,10 @@ public static class Program
 		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
 		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.MainCity : sdGameLevel.LevelType.Fight;
 		if (name != "$MainCity")
+		{
+			PlayerLoop.CreateSceneObjects(name);
 			return;
+		}
 		GameObject town = PlayerLoop.CreateSceneObject("$TownUi");
 		town.SetActive(false);
 		AddPropertyLabel(town, "MainCity/lefttop/lb_Name", "Name", string.Empty);

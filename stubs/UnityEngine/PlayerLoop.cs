@@ -46,6 +46,29 @@ namespace UnityEngine
 			return go;
 		}
 
+		// A level's own objects as its scene file holds them: the data/prefabs.txt lines whose path starts with the level's
+		// name give the objects (under a scene root of that name) and their scripts, set to the values listed.
+		public static GameObject CreateSceneObjects(string level)
+		{
+			SetPrefabValues(null);
+			GameObject root = null;
+			foreach (string key in s_PrefabValues.Keys)
+			{
+				string path = key.Substring(0, key.IndexOf('|'));
+				string script = key.Substring(key.IndexOf('|') + 1).Split('.')[0];
+				if (!path.StartsWith(level + "/"))
+					continue;
+				if (root == null)
+					root = CreateSceneObject(level);
+				Type type = null;
+				foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+					type = type ?? a.GetType(script);
+				if (type != null)
+					root.transform.Find(path.Substring(level.Length + 1)).m_GameObject.GetComponent(type);
+			}
+			return root;
+		}
+
 		// Destroys every object (DontDestroyOnLoad ones too) and drops coroutines, Invoke timers and pending loads.
 		public static void Clear()
 		{
@@ -380,8 +403,9 @@ namespace UnityEngine
 		static bool CanFill(Type ft) => ft == typeof(GameObject) || ft == typeof(Transform) || GameObject.CanMake(ft);
 		static object Blank(Transform t, Type ft) => ft == typeof(GameObject) ? t.m_GameObject : ft == typeof(Transform) ? (object)t : t.m_GameObject.GetComponent(ft);
 
-		// data/prefabs.txt: what the prefabs hold beyond blank objects, a line each: path from the prefab's root (no
-		// "(Clone)"), Script.field, value (tab-separated); set on the script when it is added to that placeholder object.
+		// data/prefabs.txt: what the prefabs (and levels' scenes) hold beyond blank objects, a line each: path from the
+		// prefab's root (no "(Clone)") or from the level's name, Script.field, value (tab-separated); set on the script
+		// when it is added to that placeholder object.
 		static Dictionary<string, string> s_PrefabValues;
 		static string s_PrefabValuesPath;
 		static void SetPrefabValues(Component c)
@@ -399,7 +423,7 @@ namespace UnityEngine
 							s_PrefabValues[parts[0] + "|" + parts[1]] = parts[2];
 					}
 			}
-			if (s_PrefabValues.Count == 0)
+			if (c == null || s_PrefabValues.Count == 0)
 				return;
 			string path = null;
 			for (Transform t = c.transform; t != null; t = t.m_Parent)

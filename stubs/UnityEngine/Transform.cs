@@ -34,7 +34,12 @@ namespace UnityEngine
 		List<Transform> Counted() => m_Children.FindAll(c => !c.m_Made);
 		public int childCount => Counted().Count;
 		public int GetChildCount() => childCount;
-		public Transform GetChild(int index) => Counted()[index];
+		// Under a placeholder, an index past the counted children gives a blank child named after it (as the prefab holds it).
+		public Transform GetChild(int index)
+		{
+			List<Transform> counted = Counted();
+			return index >= counted.Count && index >= 0 && IsLenientObject() ? Find(index.ToString()) : counted[index];
+		}
 		public IEnumerator GetEnumerator() => Counted().GetEnumerator();
 		public bool IsChildOf(Transform parent)
 		{

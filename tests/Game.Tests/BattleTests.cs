@@ -67,4 +67,57 @@ public class BattleTests : IClassFixture<TownFixture>
 		Assert.Equal(Vector3.zero, mainChar._moveVector);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	static CliProto.SMonsterAppearInfo Monster(ulong objID, uint hp, int x)
+	{
+		CliProto.SMonsterAppearInfo info = new CliProto.SMonsterAppearInfo { m_ObjID = objID, m_HP = hp, m_IsBornLive = 1 };
+		info.m_Pos.m_X = x;
+		return info;
+	}
+
+	static void Damage(ulong cast, ulong receiver, uint damage)
+	{
+		TownFixture.Receive(new CliProto.CSSC_CHAOS_DAMAGE_NTF { m_CastID = cast, m_ReceiveID = receiver, m_DamageData = damage });
+	}
+
+	// The level's two monsters (its scene holds them) get their place and HP from the server; in auto mode the main
+	// character targets the nearest one and attacks it; the server's damage takes its HP down until it dies, and the
+	// main character turns to the other one.
+	[Fact]
+	public void Monsters_Appear_AutoFightAttacks_DamageKillsOne()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		CliProto.SC_MONSTER_APPEAR appear = new CliProto.SC_MONSTER_APPEAR();
+		appear.m_Count = 2;
+		appear.m_MonsterInfo[0] = Monster(1, 250, 1500);
+		appear.m_MonsterInfo[1] = Monster(2, 700, 6000);
+		TownFixture.Receive(appear);
+
+		sdNetMonster near = sdGameLevel.instance.actorMgr.FindMonsterById(1);
+		sdNetMonster far = sdGameLevel.instance.actorMgr.FindMonsterById(2);
+		Assert.Equal(250, near.GetCurrentHP());
+		Assert.Equal(300, near.GetMaxHP());
+		Assert.Equal(6f, far.transform.position.x, 3);
+
+		Singleton<sdUICharacter>.Instance.ShowFightUi();
+		TownFixture.Frames();
+		GameObject auto = Singleton<sdUICharacter>.Instance.GetFightUi().transform.Find("atmt_at").gameObject;
+		auto.GetComponent<sdATMTBtn>();
+		auto.SendMessage("OnClick");
+		TownFixture.Frames(30);
+		Assert.Same(near, mainChar.AutoFightSystem.GetAttackTarget());
+		Assert.Equal("attack01", mainChar.logicTSM._currentState.info);
+
+		Damage(mainChar.DBID, 1, 120);
+		Assert.Equal(130, near.GetCurrentHP());
+		Damage(mainChar.DBID, 1, 200);
+		Assert.Equal(0, near.GetCurrentHP());
+		Assert.True(near.AnimController["death01"].enabled);
+
+		TownFixture.Frames(30);
+		Assert.Same(far, mainChar.AutoFightSystem.GetAttackTarget());
+		Assert.Equal(700, far.GetCurrentHP());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
