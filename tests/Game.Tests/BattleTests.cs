@@ -81,8 +81,8 @@ public class BattleTests : IClassFixture<TownFixture>
 	}
 
 	// The level's two monsters (its scene holds them) get their place and HP from the server; in auto mode the main
-	// character targets the nearest one and attacks it; the server's damage takes its HP down until it dies, and the
-	// main character turns to the other one.
+	// character targets the nearest one and attacks it; the server's damage shows as numbers and takes its HP down until
+	// it dies, and the main character turns to the other one.
 	[Fact]
 	public void Monsters_Appear_AutoFightAttacks_DamageKillsOne()
 	{
@@ -111,6 +111,7 @@ public class BattleTests : IClassFixture<TownFixture>
 
 		Damage(mainChar.DBID, 1, 120);
 		Assert.Equal(130, near.GetCurrentHP());
+		Assert.Contains(Object.FindObjectsOfType(typeof(UILabel)), label => ((UILabel)label).text == "120");
 		Damage(mainChar.DBID, 1, 200);
 		Assert.Equal(0, near.GetCurrentHP());
 		Assert.True(near.AnimController["death01"].enabled);

@@ -89,7 +89,8 @@ public class LevelTests : IClassFixture<TownFixture>
 	}
 
 	// Mistakes the code checks: a locked level (1031, not listed) keeps the preparation closed with a message; a level
-	// with no tries left (1021) refuses the start with a message, and no request is sent.
+	// with no tries left (1021) refuses the start with a message, and no request is sent; sweeping needs three stars
+	// (1021 has one) and then role level 10 (1011 has three, the role is level 1).
 	[Fact]
 	public void LockedLevel_AndLevelWithoutTries_AreRefused()
 	{
@@ -97,7 +98,7 @@ public class LevelTests : IClassFixture<TownFixture>
 
 		ClickLevelButton(2);
 		Assert.Equal(-1, wnd.m_ActiveBtn);
-		Assert.Contains(Object.FindObjectsOfType(typeof(sdMsgLine)), line => ((sdMsgLine)line).txt.text == "此關卡還未解鎖。");
+		Assert.Contains("此關卡還未解鎖。", MsgLines());
 
 		ClickLevelButton(1);
 		Assert.Equal("林間小路", wnd.m_LevelPrepare.m_Title.text);
@@ -105,5 +106,25 @@ public class LevelTests : IClassFixture<TownFixture>
 		ClickStart(wnd);
 		Assert.Equal("今日挑戰次數已用完。", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
 		Assert.Equal(sent, m_Town.Server.Output.Split("CS_LEVEL_REQ").Length);
+
+		ClickSweep(wnd);
+		Assert.Contains("三星通關後才能掃蕩。", MsgLines());
+		ClickLevelButton(0);
+		ClickSweep(wnd);
+		Assert.Contains("角色10級後開放掃蕩。", MsgLines());
+	}
+
+	static void ClickSweep(LevelWnd_1 wnd)
+	{
+		GameObject button = wnd.transform.Find("m_LevelPrepare/btn_sweep").gameObject;
+		button.GetComponent<LevelClicks_1>();
+		button.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	static System.Collections.Generic.IEnumerable<string> MsgLines()
+	{
+		foreach (Object line in Object.FindObjectsOfType(typeof(sdMsgLine)))
+			yield return ((sdMsgLine)line).txt.text;
 	}
 }
