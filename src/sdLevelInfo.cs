@@ -124,6 +124,51 @@ public class sdLevelInfo
 	}
 
 	/// <summary>
+	/// A campaign's data with its star chests (battlebox table: per difficulty, the 9 and 18 star chests, per base job:
+	/// column 0 for any job, 1..4 for base jobs 1, 4, 7, 10).
+	/// </summary>
+	static BattleItem NewBattleItem(int battleID)
+	{
+		BattleItem item = new BattleItem();
+		sdCSVFile table = sdConfDataMgr.Instance().GetTable("battlebox");
+		for (int i = 0; table != null && i < table.Count; ++i)
+		{
+			sdHashtable row = table.ValueByIndex(i) as sdHashtable;
+			int difficulty = row["Difficulty"] is int ? (int)row["Difficulty"] : 0;
+			if (!(row["BattleID"] is int) || (int)row["BattleID"] != battleID || difficulty < 1 || difficulty > 3)
+			{
+				continue;
+			}
+			BattleBoxItem box = sdConfDataMgr.ToObject<BattleBoxItem>(row);
+			int job = box.Job == 1 ? 1 : box.Job == 4 ? 2 : box.Job == 7 ? 3 : box.Job == 10 ? 4 : 0;
+			item.rewardBox[difficulty - 1, box.NeedStar >= 18 ? 1 : 0, job] = box;
+		}
+		return item;
+	}
+
+	/// <summary>
+	/// A star chest was taken (SC_GET_BATTLE_BOX_ACK): the campaign window shows it taken.
+	/// </summary>
+	public static void SetBattleBoxTaken(uint boxID)
+	{
+		foreach (BattleItem battle in battleInfos)
+		{
+			if (battle == null)
+			{
+				continue;
+			}
+			foreach (BattleBoxItem box in battle.rewardBox)
+			{
+				if (box != null && box.BoxID == boxID)
+				{
+					box.IsTake = true;
+				}
+			}
+		}
+		NeedReflash = true;
+	}
+
+	/// <summary>
 	/// The server's level list (SC_LEVEL_INFO): the listed levels are open with their stars and
 	/// times; each campaign's star count per difficulty and the expert stars are summed again.
 	/// </summary>
@@ -148,7 +193,7 @@ public class sdLevelInfo
 			int index = BattleInfoID((int)info.m_BtInfo[i].m_BattleID);
 			if (index < battleInfos.Length && battleInfos[index] == null)
 			{
-				battleInfos[index] = new BattleItem();
+				battleInfos[index] = NewBattleItem((int)info.m_BtInfo[i].m_BattleID);
 			}
 		}
 
@@ -177,7 +222,7 @@ public class sdLevelInfo
 			}
 			if (battleInfos[index] == null)
 			{
-				battleInfos[index] = new BattleItem();
+				battleInfos[index] = NewBattleItem(level.ID / 1000);
 			}
 			battleInfos[index].starCount[difficulty - 1] += level.crystal;
 		}

@@ -1,7 +1,7 @@
 using static CliProto;
 
 /// <summary>
-/// 关卡消息: 服务器发来的关卡列表 (SC_LEVEL_INFO), 进入关卡的应答 (SC_LEVEL_ACK), GM 操作列表请求.
+/// 关卡消息: 服务器发来的关卡列表 (SC_LEVEL_INFO), 进入关卡的应答 (SC_LEVEL_ACK), 领取战役宝箱的应答, GM 操作列表请求.
 /// </summary>
 public class sdLevelMsg
 {
@@ -9,7 +9,16 @@ public class sdLevelMsg
 	{
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_INFO, new MessageCallback(msg_SC_LEVEL_INFO));
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_ACK, new MessageCallback(msg_SC_LEVEL_ACK));
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_BATTLE_BOX_ACK, new MessageCallback(msg_SC_GET_BATTLE_BOX_ACK));
 		return true;
+	}
+
+	// 领取战役星数宝箱的应答: 成功时宝箱记为已领取
+	static void msg_SC_GET_BATTLE_BOX_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_GET_BATTLE_BOX_ACK refMsg = (SC_GET_BATTLE_BOX_ACK)msg;
+		if (refMsg.m_Result == 0)
+			sdLevelInfo.SetBattleBoxTaken(refMsg.m_BattleboxID);
 	}
 
 	// 进入关卡的应答: 成功时出征按钮(LevelClicks_1)切换到关卡场景

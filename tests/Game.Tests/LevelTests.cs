@@ -127,4 +127,36 @@ public class LevelTests : IClassFixture<TownFixture>
 		foreach (Object line in Object.FindObjectsOfType(typeof(sdMsgLine)))
 			yield return ((sdMsgLine)line).txt.text;
 	}
+
+	// Campaign 2 with 9 stars: its 9-star chest can be taken (the 18-star one not yet); the chest window shows its
+	// rewards from the battlebox table, its take button sends CS_GET_BATTLE_BOX_REQ, and the answer shows it taken.
+	[Fact]
+	public void StarChest_WithEnoughStars_IsTaken()
+	{
+		CliProto.SC_LEVEL_INFO info = new CliProto.SC_LEVEL_INFO();
+		info.m_Count = 3;
+		for (int i = 0; i < 3; i++)
+			info.m_Info[i] = new HeaderProto.SLevelInfo { m_LevelID = (uint)(2011 + i * 10), m_Crystal = 3 };
+		TownFixture.Receive(info);
+		sdWorldMapPath.SetLevel(2, false);
+		Singleton<sdUICharacter>.Instance.ShowTuitu(true);
+		TownFixture.Frames();
+		LevelWnd_1 wnd = Singleton<sdUICharacter>.Instance.GetCampaignWnd().GetComponent<LevelWnd_1>();
+		Assert.Equal("[00ff00]9[-]/9", wnd.m_CrystalShow1.text);
+		Assert.Equal("xz2-2", wnd.m_RewardBtn1.GetComponent<UISprite>().spriteName);
+		Assert.Equal("xz3", wnd.m_RewardBtn2.GetComponent<UISprite>().spriteName);
+
+		GameObject box = wnd.transform.Find("box1").gameObject;
+		box.GetComponent<LevelClicks_1>();
+		box.SendMessage("OnClick");
+		TownFixture.Frames();
+		LevelReward_1 reward = GameObject.Find("LevelRewardWnd(Clone)").GetComponent<LevelReward_1>();
+		Assert.Equal("1500", reward.m_MoneyLabel.text);
+		Assert.Equal("9/9", reward.m_StarLabel.text);
+		reward.m_TakeBtn.SendMessage("OnClick");
+		Assert.True(m_Town.ServerGot("CS_GET_BATTLE_BOX_REQ"));
+
+		TownFixture.Receive(new CliProto.SC_GET_BATTLE_BOX_ACK { m_BattleboxID = 2101 });
+		Assert.Equal("xz2-3", wnd.m_RewardBtn1.GetComponent<UISprite>().spriteName);
+	}
 }
