@@ -83,18 +83,18 @@ public class LoginUI : MonoBehaviour
 		TencentCallBack(SDNetGlobal.AccountID);
 	}
 
-	//注册协议和各模块的消息处理, 只做一次
+	//注册协议和各模块的消息处理, 只做一次; 登录的三个应答每次进登录场景都重新登记(别处可能换过)
 	static void InitMsg()
 	{
+		SDNetGlobal.setCallBackFunc(CliProto.GC_LOGIN.static_id, new MessageCallback(msg_GC_LOGIN));
+		SDNetGlobal.setCallBackFunc(CliProto.GC_ROLELIST.static_id, new MessageCallback(msg_GC_ROLELIST));
+		SDNetGlobal.setCallBackFunc(CliProto.GC_SELECTROLE.static_id, new MessageCallback(msg_GC_SELECTROLE));
 		if (ms_bMsgInit)
 			return;
 		ms_bMsgInit = true;
 		CliProto.AddEncode_Decode();
 		HeaderProto.AddEncode_Decode();
 
-		SDNetGlobal.setCallBackFunc(CliProto.GC_LOGIN.static_id, new MessageCallback(msg_GC_LOGIN));
-		SDNetGlobal.setCallBackFunc(CliProto.GC_ROLELIST.static_id, new MessageCallback(msg_GC_ROLELIST));
-		SDNetGlobal.setCallBackFunc(CliProto.GC_SELECTROLE.static_id, new MessageCallback(msg_GC_SELECTROLE));
 		SDNetGlobal.setCallBackFunc(CliProto.GSPKG_ENTERGAME_ACK.static_id, new MessageCallback(msg_GSPKG_ENTERGAME_ACK));
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_BASE_PRO.static_id, new MessageCallback(msg_SC_SELF_BASE_PRO));
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, new MessageCallback(msg_SC_SELF_ENTERSCENE));
