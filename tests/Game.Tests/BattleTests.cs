@@ -102,9 +102,7 @@ public class BattleTests : IClassFixture<TownFixture>
 
 		Singleton<sdUICharacter>.Instance.ShowFightUi();
 		TownFixture.Frames();
-		GameObject auto = Singleton<sdUICharacter>.Instance.GetFightUi().transform.Find("atmt_at").gameObject;
-		auto.GetComponent<sdATMTBtn>();
-		auto.SendMessage("OnClick");
+		ClickMode("atmt_at");
 		TownFixture.Frames(30);
 		Assert.Same(near, mainChar.AutoFightSystem.GetAttackTarget());
 		Assert.Equal("attack01", mainChar.logicTSM._currentState.info);
@@ -119,6 +117,19 @@ public class BattleTests : IClassFixture<TownFixture>
 		TownFixture.Frames(30);
 		Assert.Same(far, mainChar.AutoFightSystem.GetAttackTarget());
 		Assert.Equal(700, far.GetCurrentHP());
+
+		// Back to manual: the attack under way ends and no other starts.
+		ClickMode("atmt_mt");
+		TownFixture.Frames(40);
+		Assert.Null(mainChar.logicTSM._currentSkill);
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The fight UI's auto/manual buttons (their click script, as the prefab holds it).
+	static void ClickMode(string name)
+	{
+		GameObject button = Singleton<sdUICharacter>.Instance.GetFightUi().transform.Find(name).gameObject;
+		button.GetComponent<sdATMTBtn>();
+		button.SendMessage("OnClick");
 	}
 }
