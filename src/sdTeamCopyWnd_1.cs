@@ -585,6 +585,7 @@ public class sdTeamCopyWnd_1 : MonoBehaviour
 
     public void OpenTeamChallengeWnd()
     {
+        Singleton<sdUICharacter>.Instance.showTeamChallengeWnd(true);
     }
 
     public void CreateTeam()

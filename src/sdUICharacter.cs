@@ -1628,7 +1628,7 @@ public class sdUICharacter
 
 	public void ShowTeamInviteWnd()
 	{
-		ShowWnd("sdTeamInviteWnd", true);
+		ShowWnd<sdTeamInvitePanel>("sdTeamInviteWnd", true, delegate(sdTeamInvitePanel w) { w.ShowWnd(); });
 	}
 
 	public void HideTeamInviteWnd()
@@ -1725,7 +1725,7 @@ public class sdUICharacter
 
 	public void showTeamChallengeWnd(bool bShow)
 	{
-		ShowWnd<sdTeamChallengeWnd>("sdTeamChallengeWnd", bShow);
+		ShowWnd<sdTeamChallengeWnd>("sdTeamChallengeWnd", bShow, delegate(sdTeamChallengeWnd w) { w.ActiveTeamChallengeWnd(w.gameObject); });
 	}
 
 	public void ShowTeamChallengeRewardWnd(bool bShow)

@@ -54,7 +54,7 @@ public static class Program
 	public static void BuildLevel(string name)
 	{
 		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
-		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.MainCity : sdGameLevel.LevelType.Fight;
+		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.WorldMap : sdGameLevel.LevelType.Fight;
 		if (name != "$MainCity")
 			return;
 		GameObject town = PlayerLoop.CreateSceneObject("$TownUi");

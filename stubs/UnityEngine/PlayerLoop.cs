@@ -215,10 +215,33 @@ namespace UnityEngine
 			c.m_GameObject = go;
 			go.m_Components.Add(c);
 			if (go.IsLenient)
+			{
 				FillFields(c);
+				FillElements(c);
+			}
 			if (go.m_Live)
 				Activate(c);
 			return c;
+		}
+
+		// A script's array of objects made with its length but empty slots (new T[3]) gets a blank object in each slot
+		// (name0, name1, ...), as the scene file would have filled them.
+		static void FillElements(Component c)
+		{
+			if (!(c is MonoBehaviour))
+				return;
+			foreach (FieldInfo f in SerializedFields(c.GetType()))
+			{
+				Type et = f.FieldType.GetElementType();
+				if (!f.FieldType.IsArray || !(f.GetValue(c) is Array items) || (et != typeof(GameObject) && !GameObject.CanMake(et)))
+					continue;
+				for (int i = 0; i < items.Length; i++)
+					if (Object.IsNull(items.GetValue(i) as Object))
+					{
+						Transform e = c.transform.Find(f.Name + i);
+						items.SetValue(et == typeof(GameObject) ? e.m_GameObject : (object)e.m_GameObject.GetComponent(et), i);
+					}
+			}
 		}
 
 		internal static void RefreshActive(GameObject go)

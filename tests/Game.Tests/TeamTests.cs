@@ -1,0 +1,99 @@
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+// J7 team: the team copy window, the team challenge window, the team that arrives, friends invited, an invite that
+// arrives and is accepted.
+public class TeamTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public TeamTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static byte[] Name(string name)
+	{
+		byte[] buf = new byte[32];
+		Encoding.UTF8.GetBytes(name).CopyTo(buf, 0);
+		return buf;
+	}
+
+	static HeaderProto.SRoleRsServerInfo Member(ulong dbid, string name, int level)
+	{
+		HeaderProto.SRoleRsServerInfo info = new HeaderProto.SRoleRsServerInfo();
+		info.m_BaseInfo.m_DBID = dbid;
+		info.m_BaseInfo.m_Name = Name(name);
+		info.m_BaseInfo.m_Level = level;
+		return info;
+	}
+
+	// The last line shown in the middle of the screen.
+	static string LastMsgLine()
+	{
+		Transform root = Singleton<sdUICharacter>.Instance.UIRoot.transform;
+		string text = null;
+		for (int i = 0; i < root.childCount; i++)
+			if (root.GetChild(i).name == "MsgLine")
+				text = root.GetChild(i).GetComponent<UILabel>().text;
+		return text;
+	}
+
+	static void ReceiveFriends(params string[] names)
+	{
+		CliProto.SC_FRIENDS_LIST_NTF friends = new CliProto.SC_FRIENDS_LIST_NTF();
+		for (int i = 0; i < names.Length; i++)
+		{
+			HeaderProto.SSimpleFriendInfo f = new HeaderProto.SSimpleFriendInfo();
+			f.m_RoleDBID = (ulong)(900 + i);
+			f.m_Name = Name(names[i]);
+			f.m_Level = (ushort)(20 + i);
+			f.m_Attack = (uint)(1000 + i);
+			f.m_IsOnline = 1;
+			friends.m_Info.m_List[i] = f;
+		}
+		friends.m_Info.m_Count = (uint)names.Length;
+		TownFixture.Receive(friends);
+	}
+
+	[Fact]
+	public void TeamChallenge_CreatesTeam_ShowsMembers_InvitesFriend()
+	{
+		ReceiveFriends("阿明", "小紅");
+		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
+		TownFixture.Frames();
+		Singleton<sdUICharacter>.Instance.GetTeamCopyWnd().OpenTeamChallengeWnd();
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_TEAM_CH_RANK_REQ"));
+
+		TownFixture.Click("sdTeamChallengeWnd(Clone)/mLeftBossPnl/lbtitleBtn/btnCreateTeam");
+		Assert.True(m_Town.ServerGot("CS_TEAM_CREATE_REQ"));
+
+		ulong me = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
+		CliProto.SC_TEAM_BROADCAST_NTF team = new CliProto.SC_TEAM_BROADCAST_NTF();
+		team.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVE;
+		team.m_SceneID = 2001;
+		team.m_TeamID = me;
+		team.m_Teams[0] = Member(me, SDNetGlobal.GetLastSelectRole().mRoleName, 1);
+		team.m_Teams[1] = Member(901, "小紅", 21);
+		team.m_Count = 2;
+		TownFixture.Receive(team);
+
+		sdTeamCopyWnd_1 wnd = Singleton<sdUICharacter>.Instance.GetTeamCopyWnd();
+		Assert.Equal(2, Singleton<sdTeamMgr>.Instance.CurTeamNum);
+		Assert.Equal(SDNetGlobal.GetLastSelectRole().mRoleName + " Lv.1", wnd.teamerList[0].roleInfo.text);
+		Assert.Equal("小紅 Lv.21", wnd.teamerList[1].roleInfo.text);
+		Assert.Equal(string.Empty, wnd.teamerList[2].roleInfo.text);
+		Assert.True(wnd.startBtn.activeSelf);
+
+		// The friends not yet in the team are offered an invite; inviting one sends the request.
+		wnd.OnShowFriInvite();
+		sdFriendIcon[] rows = wnd.friItem.transform.parent.GetComponentsInChildren<sdFriendIcon>();
+		Assert.Contains(rows, r => r.name.text.EndsWith("阿明"));
+		Assert.DoesNotContain(rows, r => r.name.text.EndsWith("小紅"));
+		System.Array.Find(rows, r => r.name.text.EndsWith("阿明")).OnSendInvite();
+		Assert.True(m_Town.ServerGot("CS_TEAM_INVITE_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
