@@ -40,6 +40,11 @@ public class TeamTests : IClassFixture<TownFixture>
 		return text;
 	}
 
+	static int Count(string text, string part)
+	{
+		return (text.Length - text.Replace(part, "").Length) / part.Length;
+	}
+
 	static void ReceiveFriends(params string[] names)
 	{
 		CliProto.SC_FRIENDS_LIST_NTF friends = new CliProto.SC_FRIENDS_LIST_NTF();
@@ -95,5 +100,48 @@ public class TeamTests : IClassFixture<TownFixture>
 		System.Array.Find(rows, r => r.name.text.EndsWith("阿明")).OnSendInvite();
 		Assert.True(m_Town.ServerGot("CS_TEAM_INVITE_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void InvitesArrive_ShowInInviteWindow_AcceptSendsEnter()
+	{
+		Singleton<sdUICharacter>.Instance.HideTeamCopyWnd(true);
+		string[] from = { "阿明", "小紅" };
+		for (int i = 0; i < from.Length; i++)
+		{
+			CliProto.SC_TEAM_INVITE_NTF invite = new CliProto.SC_TEAM_INVITE_NTF();
+			invite.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVP3V3;
+			invite.m_TeamID = (ulong)(700 + i);
+			invite.m_RoleName = Name(from[i]);
+			invite.m_RoleLevel = 20;
+			TownFixture.Receive(invite);
+		}
+		Assert.Equal("小紅邀請你組隊", LastMsgLine());
+
+		Singleton<sdUICharacter>.Instance.ShowTeamInviteWnd();
+		TownFixture.Frames();
+		sdInviteIcon[] icons = GameObject.Find("sdTeamInviteWnd(Clone)").GetComponentsInChildren<sdInviteIcon>();
+		Assert.Equal(new[] { "阿明邀請你一起進入組隊競技", "小紅邀請你一起進入組隊競技" }, System.Array.ConvertAll(icons, i => i.info.text));
+
+		icons[1].AddTeam();
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_TEAM_ENTER_REQ"));
+		Assert.Single(Singleton<sdTeamMgr>.Instance.GetAllInvite());
+		Assert.Equal(700UL, Singleton<sdTeamMgr>.Instance.GetAllInvite()[0].teamId);
+		Assert.Single(GameObject.Find("sdTeamInviteWnd(Clone)").GetComponentsInChildren<sdInviteIcon>());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void CopyWindow_CreateWithoutCopy_IsRefused()
+	{
+		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
+		TownFixture.Frames();
+		int sent = Count(m_Town.Server.Output, " CS_TEAM_CREATE_REQ\n");
+		Singleton<sdUICharacter>.Instance.GetTeamCopyWnd().CreateTeam();
+		TownFixture.Frames();
+		Assert.Equal("請先選擇副本", LastMsgLine());
+		System.Threading.Thread.Sleep(200);
+		Assert.Equal(sent, Count(m_Town.Server.Output, " CS_TEAM_CREATE_REQ\n"));
 	}
 }
