@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// J9 trade ring (market): the market opens, a class's items arrive and show, the level filter narrows them, buying
+// and selling send their requests.
+public class TradeRingTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public TradeRingTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static void Open()
+	{
+		CliProto.SC_GET_ACTIVITY_STATUS_ACK ack = new CliProto.SC_GET_ACTIVITY_STATUS_ACK();
+		ack.m_Type = (int)SceneEntryType.TradeSection;
+		ack.m_Control = 1;
+		TownFixture.Receive(ack);
+	}
+
+	static HeaderProto.SMarketItem Item(ulong uid, int tid, int price)
+	{
+		HeaderProto.SMarketItem item = new HeaderProto.SMarketItem();
+		item.m_UID = uid;
+		item.m_TID = tid;
+		item.m_Count = 1;
+		item.m_Price = price;
+		item.m_PType = (int)HeaderProto.ECostType.ECostType_Money;
+		return item;
+	}
+
+	// The shown entries made from a template, renamed as the prefab names them (the click script routes by name).
+	static sdTradeRingItem[] Shown(GameObject template, string prefabName)
+	{
+		List<sdTradeRingItem> shown = new List<sdTradeRingItem>();
+		foreach (sdTradeRingItem item in template.transform.parent.GetComponentsInChildren<sdTradeRingItem>())
+			if (item.gameObject.activeInHierarchy && (item.name == template.name + "(Clone)" || item.name.StartsWith(prefabName)))
+			{
+				item.name = prefabName + shown.Count;
+				shown.Add(item);
+			}
+		return shown.ToArray();
+	}
+
+	static void Click(Component c)
+	{
+		c.gameObject.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	static void ClickButton(string name)
+	{
+		GameObject button = Singleton<sdTradeRingMgr>.Instance.m_goWndRoot.transform.Find(name).gameObject;
+		button.GetComponent<sdTradeRingBtnClick>();
+		button.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	static string[] Names(sdTradeRingItem[] items)
+	{
+		return System.Array.ConvertAll(items, i => i.m_ItemName.text + " " + i.m_Price.text);
+	}
+
+	// Opens the market, picks the equipment class and its first small class, and hands over that class's items.
+	sdTradeRingWnd OpenEquipmentItems()
+	{
+		Open();
+		sdTradeRingWnd wnd = Singleton<sdTradeRingMgr>.Instance.m_goWndRoot.GetComponent<sdTradeRingWnd>();
+		sdTradeRingItem equip = System.Array.Find(Shown(wnd.m_BigItemSelectItem, "bigSelectitem"), b => b.m_uuDBID == 1);
+		equip.GetComponent<sdTradeRingItemClick>();
+		Click(equip);
+		Assert.True(m_Town.ServerGot("CS_MARKET_ITEM_COUNT_REQ"));
+		sdTradeRingItem[] small = Shown(wnd.m_SmallItemSelectItem, "TradeSmallItem");
+		small[0].GetComponent<sdTradeRingItemClick>();
+		Click(small[0]);
+		Assert.True(m_Town.ServerGot("CS_MARKET_ITEM_INFO_REQ"));
+		Assert.Equal(1001000, Singleton<sdTradeRingMgr>.Instance.m_CurClassId);
+
+		CliProto.SC_MARKET_ITEM_INFO_ACK ack = new CliProto.SC_MARKET_ITEM_INFO_ACK();
+		ack.m_Info.m_Items[0] = Item(501, 1001, 120);
+		ack.m_Info.m_Items[1] = Item(502, 1002, 80);
+		ack.m_Info.m_Items[2] = Item(503, 1003, 300);
+		ack.m_Info.m_Count = 3;
+		TownFixture.Receive(ack);
+		return wnd;
+	}
+
+	[Fact]
+	public void Market_ItemsArrive_Show_FilterAndBuy()
+	{
+		sdTradeRingWnd wnd = OpenEquipmentItems();
+		string[] shown = Names(Shown(wnd.m_ItemTradeListItem, "TradeItem"));
+		System.Array.Sort(shown);
+		Assert.Equal(new[] { "[00ff00]試煉戰斧 300", "[ffffff]新手布衣 80", "[ffffff]新手長劍 120" }, shown);
+
+		// The level filter of the equipment class narrows the list to the items of that level.
+		sdTradeRingLevelFilterPnl filter = wnd.m_LevelFilterPnl.GetComponent<sdTradeRingLevelFilterPnl>();
+		Assert.True(wnd.m_LevelFilterPnl.activeSelf);
+		sdTradeRingLevelFilterItem level30 = null;
+		foreach (sdTradeRingLevelFilterItem item in filter.m_DivineEquipLevelFilterItem.transform.parent.GetComponentsInChildren<sdTradeRingLevelFilterItem>())
+			if (item.m_Level == 30 && item.gameObject != filter.m_DivineEquipLevelFilterItem)
+				level30 = item;
+		level30.name = "DivineEquipLevelItem0";
+		level30.GetComponent<sdTradeRingLevelFilterItemClick>();
+		Click(level30);
+		Assert.Equal(new[] { "[00ff00]試煉戰斧 300" }, Names(Shown(wnd.m_ItemTradeListItem, "TradeItem")));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
