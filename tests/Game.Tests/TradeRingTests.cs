@@ -51,12 +51,45 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 	}
 
+	// The role's bag arrives: room for 30, a sword and five training stones.
+	static void ReceiveBag()
+	{
+		CliProto.SC_ROLE_BAG_NTF bag = new CliProto.SC_ROLE_BAG_NTF();
+		bag.m_MaxRoleBagCount = 30;
+		int[] tids = { 1001, 3602 };
+		bag.m_Items.m_Items = new HeaderProto.SXITEM[tids.Length];
+		for (int i = 0; i < tids.Length; i++)
+		{
+			bag.m_Items.m_Items[i] = new HeaderProto.SXITEM();
+			bag.m_Items.m_Items[i].m_UID = (ulong)(8000 + i);
+			bag.m_Items.m_Items[i].m_TID = tids[i];
+			bag.m_Items.m_Items[i].m_CT = i == 0 ? 1 : 5;
+		}
+		bag.m_Items.m_ItemCount = (ushort)tids.Length;
+		TownFixture.Receive(bag);
+	}
+
 	static void ClickButton(string name)
 	{
 		GameObject button = Singleton<sdTradeRingMgr>.Instance.m_goWndRoot.transform.Find(name).gameObject;
 		button.GetComponent<sdTradeRingBtnClick>();
 		button.SendMessage("OnClick");
 		TownFixture.Frames();
+	}
+
+	static string LastMsgLine()
+	{
+		Transform root = Singleton<sdUICharacter>.Instance.UIRoot.transform;
+		string text = null;
+		for (int i = 0; i < root.childCount; i++)
+			if (root.GetChild(i).name == "MsgLine")
+				text = root.GetChild(i).GetComponent<UILabel>().text;
+		return text;
+	}
+
+	static int Count(string text, string part)
+	{
+		return (text.Length - text.Replace(part, "").Length) / part.Length;
 	}
 
 	static string[] Names(sdTradeRingItem[] items)
@@ -106,7 +139,25 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		level30.name = "DivineEquipLevelItem0";
 		level30.GetComponent<sdTradeRingLevelFilterItemClick>();
 		Click(level30);
-		Assert.Equal(new[] { "[00ff00]試煉戰斧 300" }, Names(Shown(wnd.m_ItemTradeListItem, "TradeItem")));
+		sdTradeRingItem[] filtered = Shown(wnd.m_ItemTradeListItem, "TradeItem");
+		Assert.Equal(new[] { "[00ff00]試煉戰斧 300" }, Names(filtered));
+
+		// An item with a batch tip goes through the batch panel, whose confirm sends the purchase.
+		ReceiveBag();
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 1000;
+		filtered[0].GetComponent<sdTradeRingItemClick>();
+		Click(filtered[0]);
+		Assert.Equal(503UL, wnd.m_uuSelectDBID);
+		ClickButton("BuyTradeItemBtn");
+		GameObject batch = Singleton<sdTradeRingMgr>.Instance.m_TradeRingBatchTipRoot;
+		Assert.True(batch.GetComponent<sdTradeRingBatchTipPanel>().TradeBatchPnl.activeSelf);
+		int sent = Count(m_Town.Server.Output, " CS_MARKET_ITEM_BUY_REQ\n");
+		GameObject confirm = batch.transform.Find("TradeConfirmBtn").gameObject;
+		confirm.GetComponent<sdTradeRingBtnClick>();
+		confirm.SendMessage("OnClick");
+		TownFixture.Frames();
+		System.Threading.Thread.Sleep(200);
+		Assert.Equal(sent + 1, Count(m_Town.Server.Output, " CS_MARKET_ITEM_BUY_REQ\n"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
