@@ -160,4 +160,44 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		Assert.Equal(sent + 1, Count(m_Town.Server.Output, " CS_MARKET_ITEM_BUY_REQ\n"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	[Fact]
+	public void Sale_BagItemGoesThroughSaleBatch_FeeCheckedFirst()
+	{
+		Open();
+		ReceiveBag();
+		sdTradeRingWnd wnd = Singleton<sdTradeRingMgr>.Instance.m_goWndRoot.GetComponent<sdTradeRingWnd>();
+		ClickButton("TabSale");
+		Assert.True(m_Town.ServerGot("CS_MARKET_ITEM_SELL_INFO_REQ"));
+
+		CliProto.SC_MARKET_ITEM_SELL_INFO_ACK selling = new CliProto.SC_MARKET_ITEM_SELL_INFO_ACK();
+		selling.m_Info.m_Items[0] = Item(601, 1002, 70);
+		selling.m_Info.m_Items[1] = Item(602, 3602, 25);
+		selling.m_Info.m_Count = 2;
+		TownFixture.Receive(selling);
+		string[] listed = Names(Shown(wnd.m_SalingItem, "SalingItem"));
+		System.Array.Sort(listed);
+		Assert.Equal(new[] { "[00ff00]訓練石 25", "[ffffff]新手布衣 70" }, listed);
+
+		sdTradeRingItem[] bag = Shown(wnd.m_SaleBagItem, "SaledItem");
+		Assert.Equal(2, System.Array.FindAll(bag, b => b.m_TradeMaterialType == TradeMaterialType.saleBagPersonItem).Length);
+		sdTradeRingItem stones = System.Array.Find(bag, b => b.m_uuDBID == 8001);
+		stones.GetComponent<sdTradeRingItemClick>();
+		Click(stones);
+		GameObject batch = Singleton<sdTradeRingMgr>.Instance.m_TradeRingBatchTipRoot;
+		Assert.True(batch.GetComponent<sdTradeRingBatchTipPanel>().SaleBatchPnl.activeSelf);
+
+		// With no gold for the listing fee the sale is refused; with gold it is sent.
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 0;
+		GameObject confirm = batch.transform.Find("SaleConfirmBtn").gameObject;
+		confirm.GetComponent<sdTradeRingBtnClick>();
+		confirm.SendMessage("OnClick");
+		TownFixture.Frames();
+		Assert.Equal("金錢不足！", LastMsgLine());
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 1000;
+		confirm.SendMessage("OnClick");
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_MARKET_ITEM_SELL_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
