@@ -1345,7 +1345,7 @@ public class sdUICharacter
 
 	public void ShowChallengeBuyWnd(int iType)
 	{
-		ShowWnd("sdChallengeBuyWnd", true);
+		ShowWnd<sdPVPTimeBuyWnd>("pvpbuytime", true, delegate(sdPVPTimeBuyWnd w) { w.Refresh((byte)iType); });
 	}
 
 	public void ShowScrollTextWnd(bool bShow)

@@ -58,4 +58,53 @@ public class PvpTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_15V15_APPLY_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	static void ReceiveChaosInfo(int times, int buyTimes)
+	{
+		CliProto.SC_CHAOS_INFO_ACK info = new CliProto.SC_CHAOS_INFO_ACK();
+		info.m_Info.m_Rank = 2;
+		info.m_Info.m_TotalKill = 15;
+		info.m_Info.m_MaxCombolKill = 4;
+		info.m_Info.m_MaxPoint = 300;
+		info.m_Info.m_AvaTimes = times;
+		info.m_Info.m_AvaBuyTimes = buyTimes;
+		TownFixture.Receive(info);
+	}
+
+	[Fact]
+	public void Chaos_InfoArrives_NoTimesLeftRefusesApply_BuyWindowAndApply()
+	{
+		ChaosEnterPanel.Instance.OpenPanel();
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_CHAOS_INFO_REQ"));
+		ReceiveChaosInfo(0, 2);
+		Assert.Equal("3", Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Text1/Value"));
+		Assert.Equal("15", Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Text2/Value"));
+		Assert.Equal("0次", Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/Times"));
+
+		// No times left: the apply is refused on the client.
+		TownFixture.Click("ChaosEnterPanel(Clone)/PanelFrame/frame1/ButtonApply");
+		Assert.Equal("挑戰次數不足", LastMsgLine());
+
+		// Buying times opens the buy window with the cost of the next purchase and of all that are left.
+		TownFixture.Click("ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/btn_pluse");
+		Assert.Equal("生死亂鬥挑戰次數", Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label_title"));
+		Assert.Equal("本次購買花費[10ff10]20", Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label11"));
+		Assert.Equal("購買全部次數花費[10ff10]60", Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label12"));
+
+		ReceiveChaosInfo(2, 2);
+		TownFixture.Click("ChaosEnterPanel(Clone)/PanelFrame/frame1/ButtonApply");
+		Assert.True(m_Town.ServerGot("CS_CHAOS_APPLY_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	static string LastMsgLine()
+	{
+		Transform root = Singleton<sdUICharacter>.Instance.UIRoot.transform;
+		string text = null;
+		for (int i = 0; i < root.childCount; i++)
+			if (root.GetChild(i).name == "MsgLine")
+				text = root.GetChild(i).GetComponent<UILabel>().text;
+		return text;
+	}
 }
