@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using static CliProto;
 
@@ -58,6 +59,22 @@ public class sdRankLisrMsg
 		{
 			if (ChaosEnterPanel.Instance.m_goWndRoot != null)
 				ChaosEnterPanel.Instance.OnRoleRankAck(kRecvMsg);
+		}
+		else if (type >= 1000 && type <= 1002)
+		{
+			//世界英雄: 1000 对手, 1001 膜拜, 1002 排行
+			sdWorldHeroesMgr mgr = Singleton<sdWorldHeroesMgr>.Instance;
+			List<HeaderProto.SRoleRsServerInfo> list = type == 1000 ? mgr.m_listRival : (type == 1001 ? mgr.m_listWorship : mgr.m_listRank);
+			list.Clear();
+			for (int i = 0; i < kRecvMsg.m_Ack.m_RankCount; i++)
+				list.Add(kRecvMsg.m_Ack.m_Rank[i].m_RoleInfo);
+			mgr.m_Rank = (uint)kRecvMsg.m_Ack.m_SelfRank;
+			if (type == 1000)
+				mgr.NotifyRefreshRival();
+			else if (type == 1001)
+				mgr.NotifyRefreshWorship();
+			else
+				mgr.NotifyRefreshRank();
 		}
 	}
 

@@ -1764,11 +1764,16 @@ public class sdUICharacter
 			wnd.GetComponent<sdWorldheroHpBarWnd>().InitPetIcon();
 	}
 
+	//主角的名字和等级重新显示 (世界英雄界面刷新时调用)
 	public void RefreshRoleInfo()
 	{
-		GameObject wnd = worldheroWnd;
-		if (wnd != null)
-			wnd.GetComponent<sdWorldHeroWnd>().Reset();
+		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		Hashtable name = new Hashtable();
+		name["value"] = prop.Name;
+		SetProperty("Name", name);
+		Hashtable level = new Hashtable();
+		level["value"] = prop.Level;
+		SetProperty("Level", level);
 	}
 
 	// ---------------------------------------------------------------------------------------

@@ -1,0 +1,58 @@
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+// J19 world heroes: the heroes window with the rivals and rank list that arrive, the rewards window.
+public class WorldHeroTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public WorldHeroTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static byte[] Name(string name)
+	{
+		byte[] buf = new byte[32];
+		Encoding.UTF8.GetBytes(name).CopyTo(buf, 0);
+		return buf;
+	}
+
+	static string Label(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>().text;
+	}
+
+	// A rank page of the world heroes (1000 rivals, 1001 worship, 1002 rank list) as the server answers it.
+	static void ReceiveRanks(int type, int selfRank, params string[] names)
+	{
+		CliProto.SC_ROLE_RANK_ACK ack = new CliProto.SC_ROLE_RANK_ACK();
+		ack.m_Ack.m_Req.m_RankType = type;
+		ack.m_Ack.m_SelfRank = selfRank;
+		ack.m_Ack.m_Rank = new HeaderProto.SRankRole[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			HeaderProto.SRankRole role = new HeaderProto.SRankRole();
+			role.m_RoleInfo.m_BaseInfo.m_DBID = (ulong)(300 + i);
+			role.m_RoleInfo.m_BaseInfo.m_Name = Name(names[i]);
+			role.m_RoleInfo.m_BaseInfo.m_Level = 30 + i;
+			role.m_RoleInfo.m_SkyRank.m_Rank = 10 + i;
+			ack.m_Ack.m_Rank[i] = role;
+		}
+		ack.m_Ack.m_RankCount = names.Length;
+		TownFixture.Receive(ack);
+	}
+
+	[Fact]
+	public void Heroes_RivalsArrive_Show()
+	{
+		Singleton<sdUICharacter>.Instance.ShowWorldHero();
+		TownFixture.Frames();
+		ReceiveRanks(1000, 25, "阿明", "小紅", "老王");
+		Assert.Equal("您的排名：25", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_top/line2/Label_rank"));
+		Assert.Equal("小紅", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role1/Label_name"));
+		Assert.Equal("排名：12", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role2/Label_rank"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
