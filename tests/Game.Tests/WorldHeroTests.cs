@@ -55,4 +55,22 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		Assert.Equal("排名：12", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role2/Label_rank"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	[Fact]
+	public void RankTab_RankListArrives_RewardsWindowShowsBands()
+	{
+		Singleton<sdUICharacter>.Instance.ShowWorldHero();
+		TownFixture.Frames();
+		GameObject.Find("WorldHeroesWnd(Clone)").GetComponent<sdWorldHeroWnd>().rank_click();
+		Assert.True(m_Town.ServerGot("CS_ROLE_RANK_REQ"));
+		ReceiveRanks(1002, 0, "阿明", "小紅", "老王", "阿花");
+		Assert.Equal("我的排名：10000名之後", Label("WorldHeroesWnd(Clone)/Sprite_rank/Sprite/Sprite_bg/Label_rank"));
+		UILabel[] labels = GameObject.Find("WorldHeroesWnd(Clone)/Sprite_rank/panel_ranklist").GetComponentsInChildren<UILabel>();
+		Assert.Equal(new[] { "阿明", "小紅", "老王", "阿花" }, System.Array.ConvertAll(System.Array.FindAll(labels, l => l.name == "Label_ranklistname"), l => l.text));
+		Assert.Contains(labels, l => l.name == "Label_rankindex" && l.text == "第4名");
+
+		TownFixture.Click("WorldHeroesWnd(Clone)/Sprite_rank/Sprite/Sprite_bg/btn_rewards");
+		Assert.Equal("第51-100名", Label("WorldHeroRewards(Clone)/Sprite/panel_pvpreward/pvprewarditem03/Label_reward1"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
