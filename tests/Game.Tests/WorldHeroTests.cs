@@ -73,4 +73,43 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		Assert.Equal("第51-100名", Label("WorldHeroRewards(Clone)/Sprite/panel_pvpreward/pvprewarditem03/Label_reward1"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	static void ReceiveSelf(int used, int max)
+	{
+		CliProto.CS_SKY_RANK_SELF_NTF self = new CliProto.CS_SKY_RANK_SELF_NTF();
+		self.m_War.m_Count = used;
+		self.m_War.m_MaxCount = max;
+		TownFixture.Receive(self);
+	}
+
+	static int Count(string text, string part)
+	{
+		return (text.Length - text.Replace(part, "").Length) / part.Length;
+	}
+
+	[Fact]
+	public void Challenge_SentToClickedRival_RefusedWithNoTimesLeft()
+	{
+		Singleton<sdUICharacter>.Instance.ShowWorldHero();
+		TownFixture.Frames();
+		ReceiveRanks(1000, 25, "阿明", "小紅", "老王");
+		GameObject rival = GameObject.Find("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role1");
+		rival.GetComponent<sdWorldHeroRivalBtn>();
+
+		ReceiveSelf(5, 5);
+		Assert.Equal("[d6d6d6]今日還可以挑戰：[ff0000]0[d6d6d6]次", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_bottom/Label_times"));
+		int sent = Count(m_Town.Server.Output, " CS_SKY_RANK_WAR_REQ\n");
+		rival.SendMessage("OnClick");
+		TownFixture.Frames();
+		System.Threading.Thread.Sleep(200);
+		Assert.Equal(sent, Count(m_Town.Server.Output, " CS_SKY_RANK_WAR_REQ\n"));
+
+		ReceiveSelf(2, 5);
+		Assert.Equal("[d6d6d6]今日還可以挑戰：3次", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_bottom/Label_times"));
+		rival.SendMessage("OnClick");
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_SKY_RANK_WAR_REQ"));
+		Assert.Equal(1, Singleton<sdWorldHeroesMgr>.Instance.m_RivalIndex);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
