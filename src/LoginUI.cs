@@ -83,21 +83,20 @@ public class LoginUI : MonoBehaviour
 		TencentCallBack(SDNetGlobal.AccountID);
 	}
 
-	//注册协议和各模块的消息处理, 只做一次
+	//注册登录各步的消息处理(每次进入登录都注册), 协议和各模块的消息处理只做一次
 	static void InitMsg()
 	{
-		if (ms_bMsgInit)
-			return;
-		ms_bMsgInit = true;
-		CliProto.AddEncode_Decode();
-		HeaderProto.AddEncode_Decode();
-
 		SDNetGlobal.setCallBackFunc(CliProto.GC_LOGIN.static_id, new MessageCallback(msg_GC_LOGIN));
 		SDNetGlobal.setCallBackFunc(CliProto.GC_ROLELIST.static_id, new MessageCallback(msg_GC_ROLELIST));
 		SDNetGlobal.setCallBackFunc(CliProto.GC_SELECTROLE.static_id, new MessageCallback(msg_GC_SELECTROLE));
 		SDNetGlobal.setCallBackFunc(CliProto.GSPKG_ENTERGAME_ACK.static_id, new MessageCallback(msg_GSPKG_ENTERGAME_ACK));
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_BASE_PRO.static_id, new MessageCallback(msg_SC_SELF_BASE_PRO));
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, new MessageCallback(msg_SC_SELF_ENTERSCENE));
+		if (ms_bMsgInit)
+			return;
+		ms_bMsgInit = true;
+		CliProto.AddEncode_Decode();
+		HeaderProto.AddEncode_Decode();
 
 		sdRoleCreateMsg.init();
 		sdEnterScene.init();
