@@ -144,4 +144,40 @@ public class TeamTests : IClassFixture<TownFixture>
 		System.Threading.Thread.Sleep(200);
 		Assert.Equal(sent, Count(m_Town.Server.Output, " CS_TEAM_CREATE_REQ\n"));
 	}
+
+	[Fact]
+	public void TeamPvp_MembersAndRecordArrive_RewardClaimedOrRefused()
+	{
+		ulong me = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
+		CliProto.SC_TEAM_BROADCAST_NTF team = new CliProto.SC_TEAM_BROADCAST_NTF();
+		team.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVP3V3;
+		team.m_TeamID = 4000;
+		team.m_Teams[0] = Member(me, SDNetGlobal.GetLastSelectRole().mRoleName, 1);
+		team.m_Teams[1] = Member(911, "阿明", 22);
+		team.m_Teams[2] = Member(912, "老王", 25);
+		team.m_Count = 3;
+		TownFixture.Receive(team);
+		sdTeamPVPWnd_1 wnd = Singleton<sdUICharacter>.Instance.GetTeamPVPWnd();
+		Assert.Equal("阿明 Lv.22", wnd.teamerList[1].roleInfo.text);
+		Assert.Equal("老王 Lv.25", wnd.teamerList[2].roleInfo.text);
+		Assert.True(wnd.startBtn.activeSelf);
+
+		// The 3v3 record arrives: the window shows the rewards with the rank and points.
+		CliProto.SC_3V3_INFO_ACK info = new CliProto.SC_3V3_INFO_ACK();
+		info.m_RoleInfo.m_Rank = 12;
+		info.m_RoleInfo.m_Point = 340;
+		info.m_RoleInfo.m_Win = 6;
+		info.m_RoleInfo.m_Lose = 2;
+		TownFixture.Receive(info);
+		Assert.True(wnd.rewardPanel.activeSelf);
+		Assert.Equal("排名：12  積分：340", wnd.tipLbl.text);
+
+		// Ten matches are needed for the third reward (eight played); five wins give the second.
+		wnd.SendMessage("OnReward3");
+		Assert.Equal("領取獎勵失敗", LastMsgLine());
+		wnd.SendMessage("OnReward2");
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_3V3_REWARD_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
