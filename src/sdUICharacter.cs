@@ -1656,12 +1656,15 @@ public class sdUICharacter
 	public HeaderProto.SRoleRsServerInfo[] m_OurCamps = null;
 	public HeaderProto.SRoleRsServerInfo[] m_EnemyCamps = null;
 
-	//匹配结果: 双方成员
+	//匹配结果: 双方成员, 交给匹配界面显示
 	public void SetMatchingInfo(int result, int ourCount, HeaderProto.SRoleRsServerInfo[] ourCamps, int enemyCount, HeaderProto.SRoleRsServerInfo[] enemyCamps)
 	{
 		m_iMatchResult = result;
 		m_OurCamps = ourCamps;
 		m_EnemyCamps = enemyCamps;
+		GameObject wnd = GetWnd("sdMatchingPanel_1");
+		if (wnd != null)
+			wnd.GetComponent<sdMatchingPanel_1>().SetInfo(result, ourCount, ourCamps, enemyCount, enemyCamps);
 	}
 
 	public void ShowBattleWnd()

@@ -145,8 +145,8 @@ public class TeamTests : IClassFixture<TownFixture>
 		Assert.Equal(sent, Count(m_Town.Server.Output, " CS_TEAM_CREATE_REQ\n"));
 	}
 
-	[Fact]
-	public void TeamPvp_MembersAndRecordArrive_RewardClaimedOrRefused()
+	// A 3v3 team led by the role arrives, with two team mates.
+	static void ReceivePvpTeam()
 	{
 		ulong me = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
 		CliProto.SC_TEAM_BROADCAST_NTF team = new CliProto.SC_TEAM_BROADCAST_NTF();
@@ -157,6 +157,12 @@ public class TeamTests : IClassFixture<TownFixture>
 		team.m_Teams[2] = Member(912, "老王", 25);
 		team.m_Count = 3;
 		TownFixture.Receive(team);
+	}
+
+	[Fact]
+	public void TeamPvp_MembersAndRecordArrive_RewardClaimedOrRefused()
+	{
+		ReceivePvpTeam();
 		sdTeamPVPWnd_1 wnd = Singleton<sdUICharacter>.Instance.GetTeamPVPWnd();
 		Assert.Equal("阿明 Lv.22", wnd.teamerList[1].roleInfo.text);
 		Assert.Equal("老王 Lv.25", wnd.teamerList[2].roleInfo.text);
@@ -178,6 +184,33 @@ public class TeamTests : IClassFixture<TownFixture>
 		wnd.SendMessage("OnReward2");
 		TownFixture.Frames();
 		Assert.True(m_Town.ServerGot("CS_3V3_REWARD_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void TeamPvp_MatchingShowsTeam_CancelSends_MatchShowsEnemies()
+	{
+		ReceivePvpTeam();
+		TownFixture.Receive(new CliProto.SC_TEAM_STARTMATCH_NTF());
+		GameObject panel = GameObject.Find("sdMatchingPanel_1(Clone)");
+		sdMatchingPanel_1 matching = panel.GetComponent<sdMatchingPanel_1>();
+		Assert.True(matching.cancelBtn.activeSelf);
+		matching.OnLeaveWait();
+		Assert.True(m_Town.ServerGot("CS_TEAM_CANCELGAME_REQ"));
+		Assert.False(panel.activeSelf);
+
+		TownFixture.Receive(new CliProto.SC_TEAM_STARTMATCH_NTF());
+		CliProto.SC_CAMP_MATCH_NTF match = new CliProto.SC_CAMP_MATCH_NTF();
+		match.m_OurCamps = new HeaderProto.SRoleRsServerInfo[] { Member(1, "甲", 30), Member(2, "乙", 31), Member(3, "丙", 32) };
+		match.m_OurCount = 3;
+		match.m_EnemyCamps = new HeaderProto.SRoleRsServerInfo[] { Member(7, "子", 33), Member(8, "丑", 34), Member(9, "寅", 35) };
+		match.m_EnemyCount = 3;
+		match.m_OurServerInfo = new HeaderProto.SCrossServerInfo[] { new HeaderProto.SCrossServerInfo(), new HeaderProto.SCrossServerInfo(), new HeaderProto.SCrossServerInfo() };
+		match.m_EnemyServerInfo = new HeaderProto.SCrossServerInfo[] { new HeaderProto.SCrossServerInfo(), new HeaderProto.SCrossServerInfo(), new HeaderProto.SCrossServerInfo() };
+		TownFixture.Receive(match);
+		Assert.Equal("丑", matching.enemyList[1].strName.text);
+		Assert.Equal("準備戰鬥", matching.readyText.text);
+		Assert.False(matching.cancelBtn.activeSelf);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
