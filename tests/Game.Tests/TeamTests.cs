@@ -72,6 +72,13 @@ public class TeamTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 		Assert.True(m_Town.ServerGot("CS_TEAM_CH_RANK_REQ"));
 
+		// The reward window lists the rank bands of the current pool, with the settlement time.
+		TownFixture.Click("sdTeamChallengeWnd(Clone)/mRightInfoPnl/reward/btnViewReward");
+		Assert.EndsWith("22:00:00 結算, 按排名發放獎勵", GameObject.Find("sdTeamChallengeRewardWnd(Clone)/Sprite/Label").GetComponent<UILabel>().text);
+		Assert.Equal("if-n2", GameObject.Find("sdTeamChallengeRewardWnd(Clone)/Sprite/panel_pvpreward/pvprewarditem01/Sprite_rank").GetComponent<UISprite>().spriteName);
+		Assert.Null(GameObject.Find("sdTeamChallengeRewardWnd(Clone)/Sprite/panel_pvpreward/pvprewarditem03"));
+		Singleton<sdUICharacter>.Instance.ShowTeamChallengeRewardWnd(false);
+
 		TownFixture.Click("sdTeamChallengeWnd(Clone)/mLeftBossPnl/lbtitleBtn/btnCreateTeam");
 		Assert.True(m_Town.ServerGot("CS_TEAM_CREATE_REQ"));
 
