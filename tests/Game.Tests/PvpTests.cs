@@ -107,4 +107,47 @@ public class PvpTests : IClassFixture<TownFixture>
 				text = root.GetChild(i).GetComponent<UILabel>().text;
 		return text;
 	}
+
+	[Fact]
+	public void Centre_CardsOpenByLevel_ArenaAsksRivalsAndRecord()
+	{
+		Singleton<PvpCenterPanel>.Instance.OpenPanel();
+		TownFixture.Frames();
+		sdUIActCard arena = GameObject.Find("PvpCenterPanel(Clone)/Panel/PanelFrame/btn_Arena").GetComponent<sdUIActCard>();
+		sdUIActCard battle = GameObject.Find("PvpCenterPanel(Clone)/Panel/PanelFrame/btn_PVP15V15").GetComponent<sdUIActCard>();
+		Assert.Equal("競技場", arena.name.GetComponent<UILabel>().text);
+		Assert.False(arena.GetIsActive());
+		Assert.True(battle.GetIsActive());
+
+		// The 15v15 card asks for level 40: refused.
+		battle.SendMessage("OnClick");
+		Assert.Equal("您還未達到參加該活動的等級！", LastMsgLine());
+
+		// The arena card asks for the rivals and the role's record; the answers reach the manager.
+		arena.SendMessage("OnClick");
+		Assert.True(m_Town.ServerGot("CS_GET_PVP_MATCH_REQ"));
+		Assert.True(m_Town.ServerGot("CS_SELF_PVP_PRO_REQ"));
+		CliProto.SC_GET_PVP_MATCH_ACK match = new CliProto.SC_GET_PVP_MATCH_ACK();
+		string[] names = { "阿明", "小紅", "老王" };
+		for (int i = 0; i < names.Length; i++)
+		{
+			match.m_PVPMatchList.m_PVPMatchList[i] = new HeaderProto.PVP_MATCH();
+			match.m_PVPMatchList.m_PVPMatchList[i].m_Roleid = (ulong)(500 + i);
+			match.m_PVPMatchList.m_PVPMatchList[i].m_RoleName = Name(names[i]);
+			match.m_PVPMatchList.m_PVPMatchList[i].m_Points = 100 * i;
+		}
+		match.m_PVPMatchList.m_Count = 3;
+		TownFixture.Receive(match);
+		CliProto.SC_SELF_PVP_PRO_ACK pro = new CliProto.SC_SELF_PVP_PRO_ACK();
+		pro.m_Wins = 7;
+		pro.m_Loses = 3;
+		pro.m_Ranks = 42;
+		TownFixture.Receive(pro);
+		sdPVPManager mgr = Singleton<sdPVPManager>.Instance;
+		Assert.Equal(names, mgr.m_RivalList.ConvertAll(r => r.m_Name).ToArray());
+		Assert.Equal(200, mgr.m_RivalList[2].m_Points);
+		Assert.Equal(7u, mgr.m_Wins);
+		Assert.Equal(42u, mgr.m_Ranks);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
