@@ -150,4 +150,31 @@ public class PvpTests : IClassFixture<TownFixture>
 		Assert.Equal(42u, mgr.m_Ranks);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	[Fact]
+	public void Result15V15_ShownOnReturnToTown_WithPointsAndItems()
+	{
+		CliProto.SC_CROSS_PVPRESULT_NTF result = new CliProto.SC_CROSS_PVPRESULT_NTF();
+		result.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVP15V15;
+		result.m_Result = 0;
+		result.m_Point = 80;
+		result.m_Items.m_Items = new HeaderProto.SXITEM[2];
+		for (int i = 0; i < 2; i++)
+		{
+			result.m_Items.m_Items[i] = new HeaderProto.SXITEM();
+			result.m_Items.m_Items[i].m_TID = i == 0 ? 2001 : 3602;
+			result.m_Items.m_Items[i].m_CT = 3;
+		}
+		result.m_Items.m_ItemCount = 2;
+		TownFixture.Receive(result);
+
+		// Back in the town the stored result is shown (sdTown.Start does this on the world map).
+		sdTeamMsg.ShowTeamPVPWnd();
+		TownFixture.Frames(40);
+		Assert.Equal("評級積分 +80", Label("sdPVP15V15ResultWnd(Clone)/score/Label_addscore"));
+		Assert.True(GameObject.Find("sdPVP15V15ResultWnd(Clone)/main/player0/item1").activeSelf);
+		Assert.Null(GameObject.Find("sdPVP15V15ResultWnd(Clone)/main/player0/item2"));
+		Assert.Null(Singleton<sdTeamMgr>.Instance.m_cross_pvpresult_ntf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
