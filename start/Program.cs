@@ -61,7 +61,7 @@ public static class Program
 			return;
 		}
 		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
-		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.MainCity : sdGameLevel.LevelType.Fight;
+		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.WorldMap : sdGameLevel.LevelType.Fight;
 		if (name != "$MainCity")
 		{
 			PlayerLoop.CreateSceneObjects(name);

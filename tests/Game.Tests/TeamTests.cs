@@ -1,0 +1,223 @@
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+// J7 team: the team copy window, the team challenge window, the team that arrives, friends invited, an invite that
+// arrives and is accepted.
+public class TeamTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public TeamTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static byte[] Name(string name)
+	{
+		byte[] buf = new byte[32];
+		Encoding.UTF8.GetBytes(name).CopyTo(buf, 0);
+		return buf;
+	}
+
+	static HeaderProto.SRoleRsServerInfo Member(ulong dbid, string name, int level)
+	{
+		HeaderProto.SRoleRsServerInfo info = new HeaderProto.SRoleRsServerInfo();
+		info.m_BaseInfo.m_DBID = dbid;
+		info.m_BaseInfo.m_Name = Name(name);
+		info.m_BaseInfo.m_Level = level;
+		return info;
+	}
+
+	// The last line shown in the middle of the screen.
+	static string LastMsgLine()
+	{
+		Transform root = Singleton<sdUICharacter>.Instance.UIRoot.transform;
+		string text = null;
+		for (int i = 0; i < root.childCount; i++)
+			if (root.GetChild(i).name == "MsgLine")
+				text = root.GetChild(i).GetComponent<UILabel>().text;
+		return text;
+	}
+
+	static int Count(string text, string part)
+	{
+		return (text.Length - text.Replace(part, "").Length) / part.Length;
+	}
+
+	static void ReceiveFriends(params string[] names)
+	{
+		CliProto.SC_FRIENDS_LIST_NTF friends = new CliProto.SC_FRIENDS_LIST_NTF();
+		for (int i = 0; i < names.Length; i++)
+		{
+			HeaderProto.SSimpleFriendInfo f = new HeaderProto.SSimpleFriendInfo();
+			f.m_RoleDBID = (ulong)(900 + i);
+			f.m_Name = Name(names[i]);
+			f.m_Level = (ushort)(20 + i);
+			f.m_Attack = (uint)(1000 + i);
+			f.m_IsOnline = 1;
+			friends.m_Info.m_List[i] = f;
+		}
+		friends.m_Info.m_Count = (uint)names.Length;
+		TownFixture.Receive(friends);
+	}
+
+	[Fact]
+	public void TeamChallenge_CreatesTeam_ShowsMembers_InvitesFriend()
+	{
+		ReceiveFriends("阿明", "小紅");
+		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
+		TownFixture.Frames();
+		Singleton<sdUICharacter>.Instance.GetTeamCopyWnd().OpenTeamChallengeWnd();
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_TEAM_CH_RANK_REQ"));
+
+		// The reward window lists the rank bands of the current pool, with the settlement time.
+		TownFixture.Click("sdTeamChallengeWnd(Clone)/mRightInfoPnl/reward/btnViewReward");
+		Assert.EndsWith("22:00:00 結算, 按排名發放獎勵", GameObject.Find("sdTeamChallengeRewardWnd(Clone)/Sprite/Label").GetComponent<UILabel>().text);
+		Assert.Equal("if-n2", GameObject.Find("sdTeamChallengeRewardWnd(Clone)/Sprite/panel_pvpreward/pvprewarditem01/Sprite_rank").GetComponent<UISprite>().spriteName);
+		Assert.Null(GameObject.Find("sdTeamChallengeRewardWnd(Clone)/Sprite/panel_pvpreward/pvprewarditem03"));
+		Singleton<sdUICharacter>.Instance.ShowTeamChallengeRewardWnd(false);
+
+		TownFixture.Click("sdTeamChallengeWnd(Clone)/mLeftBossPnl/lbtitleBtn/btnCreateTeam");
+		Assert.True(m_Town.ServerGot("CS_TEAM_CREATE_REQ"));
+
+		ulong me = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
+		CliProto.SC_TEAM_BROADCAST_NTF team = new CliProto.SC_TEAM_BROADCAST_NTF();
+		team.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVE;
+		team.m_SceneID = 2001;
+		team.m_TeamID = me;
+		team.m_Teams[0] = Member(me, SDNetGlobal.GetLastSelectRole().mRoleName, 1);
+		team.m_Teams[1] = Member(901, "小紅", 21);
+		team.m_Count = 2;
+		TownFixture.Receive(team);
+
+		sdTeamCopyWnd_1 wnd = Singleton<sdUICharacter>.Instance.GetTeamCopyWnd();
+		Assert.Equal(2, Singleton<sdTeamMgr>.Instance.CurTeamNum);
+		Assert.Equal(SDNetGlobal.GetLastSelectRole().mRoleName + " Lv.1", wnd.teamerList[0].roleInfo.text);
+		Assert.Equal("小紅 Lv.21", wnd.teamerList[1].roleInfo.text);
+		Assert.Equal(string.Empty, wnd.teamerList[2].roleInfo.text);
+		Assert.True(wnd.startBtn.activeSelf);
+
+		// The friends not yet in the team are offered an invite; inviting one sends the request.
+		wnd.OnShowFriInvite();
+		sdFriendIcon[] rows = wnd.friItem.transform.parent.GetComponentsInChildren<sdFriendIcon>();
+		Assert.Contains(rows, r => r.name.text.EndsWith("阿明"));
+		Assert.DoesNotContain(rows, r => r.name.text.EndsWith("小紅"));
+		System.Array.Find(rows, r => r.name.text.EndsWith("阿明")).OnSendInvite();
+		Assert.True(m_Town.ServerGot("CS_TEAM_INVITE_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void InvitesArrive_ShowInInviteWindow_AcceptSendsEnter()
+	{
+		Singleton<sdUICharacter>.Instance.HideTeamCopyWnd(true);
+		string[] from = { "阿明", "小紅" };
+		for (int i = 0; i < from.Length; i++)
+		{
+			CliProto.SC_TEAM_INVITE_NTF invite = new CliProto.SC_TEAM_INVITE_NTF();
+			invite.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVP3V3;
+			invite.m_TeamID = (ulong)(700 + i);
+			invite.m_RoleName = Name(from[i]);
+			invite.m_RoleLevel = 20;
+			TownFixture.Receive(invite);
+		}
+		Assert.Equal("小紅邀請你組隊", LastMsgLine());
+
+		Singleton<sdUICharacter>.Instance.ShowTeamInviteWnd();
+		TownFixture.Frames();
+		sdInviteIcon[] icons = GameObject.Find("sdTeamInviteWnd(Clone)").GetComponentsInChildren<sdInviteIcon>();
+		Assert.Equal(new[] { "阿明邀請你一起進入組隊競技", "小紅邀請你一起進入組隊競技" }, System.Array.ConvertAll(icons, i => i.info.text));
+
+		icons[1].AddTeam();
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_TEAM_ENTER_REQ"));
+		Assert.Single(Singleton<sdTeamMgr>.Instance.GetAllInvite());
+		Assert.Equal(700UL, Singleton<sdTeamMgr>.Instance.GetAllInvite()[0].teamId);
+		Assert.Single(GameObject.Find("sdTeamInviteWnd(Clone)").GetComponentsInChildren<sdInviteIcon>());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void CopyWindow_CreateWithoutCopy_IsRefused()
+	{
+		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
+		TownFixture.Frames();
+		int sent = Count(m_Town.Server.Output, " CS_TEAM_CREATE_REQ\n");
+		Singleton<sdUICharacter>.Instance.GetTeamCopyWnd().CreateTeam();
+		TownFixture.Frames();
+		Assert.Equal("請先選擇副本", LastMsgLine());
+		System.Threading.Thread.Sleep(200);
+		Assert.Equal(sent, Count(m_Town.Server.Output, " CS_TEAM_CREATE_REQ\n"));
+	}
+
+	// A 3v3 team led by the role arrives, with two team mates.
+	static void ReceivePvpTeam()
+	{
+		ulong me = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
+		CliProto.SC_TEAM_BROADCAST_NTF team = new CliProto.SC_TEAM_BROADCAST_NTF();
+		team.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVP3V3;
+		team.m_TeamID = 4000;
+		team.m_Teams[0] = Member(me, SDNetGlobal.GetLastSelectRole().mRoleName, 1);
+		team.m_Teams[1] = Member(911, "阿明", 22);
+		team.m_Teams[2] = Member(912, "老王", 25);
+		team.m_Count = 3;
+		TownFixture.Receive(team);
+	}
+
+	[Fact]
+	public void TeamPvp_MembersAndRecordArrive_RewardClaimedOrRefused()
+	{
+		ReceivePvpTeam();
+		sdTeamPVPWnd_1 wnd = Singleton<sdUICharacter>.Instance.GetTeamPVPWnd();
+		Assert.Equal("阿明 Lv.22", wnd.teamerList[1].roleInfo.text);
+		Assert.Equal("老王 Lv.25", wnd.teamerList[2].roleInfo.text);
+		Assert.True(wnd.startBtn.activeSelf);
+
+		// The 3v3 record arrives: the window shows the rewards with the rank and points.
+		CliProto.SC_3V3_INFO_ACK info = new CliProto.SC_3V3_INFO_ACK();
+		info.m_RoleInfo.m_Rank = 12;
+		info.m_RoleInfo.m_Point = 340;
+		info.m_RoleInfo.m_Win = 6;
+		info.m_RoleInfo.m_Lose = 2;
+		TownFixture.Receive(info);
+		Assert.True(wnd.rewardPanel.activeSelf);
+		Assert.Equal("排名：12  積分：340", wnd.tipLbl.text);
+
+		// Ten matches are needed for the third reward (eight played); five wins give the second.
+		wnd.SendMessage("OnReward3");
+		Assert.Equal("領取獎勵失敗", LastMsgLine());
+		wnd.SendMessage("OnReward2");
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_3V3_REWARD_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void TeamPvp_MatchingShowsTeam_CancelSends_MatchShowsEnemies()
+	{
+		ReceivePvpTeam();
+		TownFixture.Receive(new CliProto.SC_TEAM_STARTMATCH_NTF());
+		GameObject panel = GameObject.Find("sdMatchingPanel_1(Clone)");
+		sdMatchingPanel_1 matching = panel.GetComponent<sdMatchingPanel_1>();
+		Assert.True(matching.cancelBtn.activeSelf);
+		matching.OnLeaveWait();
+		Assert.True(m_Town.ServerGot("CS_TEAM_CANCELGAME_REQ"));
+		Assert.False(panel.activeSelf);
+
+		TownFixture.Receive(new CliProto.SC_TEAM_STARTMATCH_NTF());
+		CliProto.SC_CAMP_MATCH_NTF match = new CliProto.SC_CAMP_MATCH_NTF();
+		match.m_OurCamps = new HeaderProto.SRoleRsServerInfo[] { Member(1, "甲", 30), Member(2, "乙", 31), Member(3, "丙", 32) };
+		match.m_OurCount = 3;
+		match.m_EnemyCamps = new HeaderProto.SRoleRsServerInfo[] { Member(7, "子", 33), Member(8, "丑", 34), Member(9, "寅", 35) };
+		match.m_EnemyCount = 3;
+		match.m_OurServerInfo = new HeaderProto.SCrossServerInfo[] { new HeaderProto.SCrossServerInfo(), new HeaderProto.SCrossServerInfo(), new HeaderProto.SCrossServerInfo() };
+		match.m_EnemyServerInfo = new HeaderProto.SCrossServerInfo[] { new HeaderProto.SCrossServerInfo(), new HeaderProto.SCrossServerInfo(), new HeaderProto.SCrossServerInfo() };
+		TownFixture.Receive(match);
+		Assert.Equal("丑", matching.enemyList[1].strName.text);
+		Assert.Equal("準備戰鬥", matching.readyText.text);
+		Assert.False(matching.cancelBtn.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}

@@ -1,0 +1,115 @@
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+// J19 world heroes: the heroes window with the rivals and rank list that arrive, the rewards window.
+public class WorldHeroTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public WorldHeroTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static byte[] Name(string name)
+	{
+		byte[] buf = new byte[32];
+		Encoding.UTF8.GetBytes(name).CopyTo(buf, 0);
+		return buf;
+	}
+
+	static string Label(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>().text;
+	}
+
+	// A rank page of the world heroes (1000 rivals, 1001 worship, 1002 rank list) as the server answers it.
+	static void ReceiveRanks(int type, int selfRank, params string[] names)
+	{
+		CliProto.SC_ROLE_RANK_ACK ack = new CliProto.SC_ROLE_RANK_ACK();
+		ack.m_Ack.m_Req.m_RankType = type;
+		ack.m_Ack.m_SelfRank = selfRank;
+		ack.m_Ack.m_Rank = new HeaderProto.SRankRole[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			HeaderProto.SRankRole role = new HeaderProto.SRankRole();
+			role.m_RoleInfo.m_BaseInfo.m_DBID = (ulong)(300 + i);
+			role.m_RoleInfo.m_BaseInfo.m_Name = Name(names[i]);
+			role.m_RoleInfo.m_BaseInfo.m_Level = 30 + i;
+			role.m_RoleInfo.m_SkyRank.m_Rank = 10 + i;
+			ack.m_Ack.m_Rank[i] = role;
+		}
+		ack.m_Ack.m_RankCount = names.Length;
+		TownFixture.Receive(ack);
+	}
+
+	[Fact]
+	public void Heroes_RivalsArrive_Show()
+	{
+		Singleton<sdUICharacter>.Instance.ShowWorldHero();
+		TownFixture.Frames();
+		ReceiveRanks(1000, 25, "阿明", "小紅", "老王");
+		Assert.Equal("您的排名：25", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_top/line2/Label_rank"));
+		Assert.Equal("小紅", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role1/Label_name"));
+		Assert.Equal("排名：12", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role2/Label_rank"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void RankTab_RankListArrives_RewardsWindowShowsBands()
+	{
+		Singleton<sdUICharacter>.Instance.ShowWorldHero();
+		TownFixture.Frames();
+		GameObject.Find("WorldHeroesWnd(Clone)").GetComponent<sdWorldHeroWnd>().rank_click();
+		Assert.True(m_Town.ServerGot("CS_ROLE_RANK_REQ"));
+		ReceiveRanks(1002, 0, "阿明", "小紅", "老王", "阿花");
+		Assert.Equal("我的排名：10000名之後", Label("WorldHeroesWnd(Clone)/Sprite_rank/Sprite/Sprite_bg/Label_rank"));
+		UILabel[] labels = GameObject.Find("WorldHeroesWnd(Clone)/Sprite_rank/panel_ranklist").GetComponentsInChildren<UILabel>();
+		Assert.Equal(new[] { "阿明", "小紅", "老王", "阿花" }, System.Array.ConvertAll(System.Array.FindAll(labels, l => l.name == "Label_ranklistname"), l => l.text));
+		Assert.Contains(labels, l => l.name == "Label_rankindex" && l.text == "第4名");
+
+		TownFixture.Click("WorldHeroesWnd(Clone)/Sprite_rank/Sprite/Sprite_bg/btn_rewards");
+		Assert.Equal("第51-100名", Label("WorldHeroRewards(Clone)/Sprite/panel_pvpreward/pvprewarditem03/Label_reward1"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	static void ReceiveSelf(int used, int max)
+	{
+		CliProto.CS_SKY_RANK_SELF_NTF self = new CliProto.CS_SKY_RANK_SELF_NTF();
+		self.m_War.m_Count = used;
+		self.m_War.m_MaxCount = max;
+		TownFixture.Receive(self);
+	}
+
+	static int Count(string text, string part)
+	{
+		return (text.Length - text.Replace(part, "").Length) / part.Length;
+	}
+
+	[Fact]
+	public void Challenge_SentToClickedRival_RefusedWithNoTimesLeft()
+	{
+		Singleton<sdUICharacter>.Instance.ShowWorldHero();
+		TownFixture.Frames();
+		ReceiveRanks(1000, 25, "阿明", "小紅", "老王");
+		GameObject rival = GameObject.Find("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role1");
+		rival.GetComponent<sdWorldHeroRivalBtn>();
+
+		ReceiveSelf(5, 5);
+		Assert.Equal("[d6d6d6]今日還可以挑戰：[ff0000]0[d6d6d6]次", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_bottom/Label_times"));
+		int sent = Count(m_Town.Server.Output, " CS_SKY_RANK_WAR_REQ\n");
+		rival.SendMessage("OnClick");
+		TownFixture.Frames();
+		System.Threading.Thread.Sleep(200);
+		Assert.Equal(sent, Count(m_Town.Server.Output, " CS_SKY_RANK_WAR_REQ\n"));
+
+		ReceiveSelf(2, 5);
+		Assert.Equal("[d6d6d6]今日還可以挑戰：3次", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_bottom/Label_times"));
+		rival.SendMessage("OnClick");
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_SKY_RANK_WAR_REQ"));
+		Assert.Equal(1, Singleton<sdWorldHeroesMgr>.Instance.m_RivalIndex);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
