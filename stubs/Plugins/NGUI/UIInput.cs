@@ -39,6 +39,15 @@ public class UIInput : MonoBehaviour
 		}
 	}
 
+	// On a placeholder, `label` is filled with a blank child named after the field; NGUI's input prefab holds its
+	// label as the child "Label", which the windows read.
+	void Awake()
+	{
+		Transform child = label != null && label.name == "label" ? transform.Find("Label") : null;
+		if (child != null)
+			label = child.GetComponent<UILabel>();
+	}
+
 	/// <summary>The older name of value.</summary>
 	public string text
 	{
