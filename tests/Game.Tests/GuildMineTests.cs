@@ -1,0 +1,131 @@
+using System.Text;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+
+// J5 guild mine, from the town: the three mine lists and the player's own cave shown in the mine windows, a free mine
+// asked for and defended (its requests reaching the server), a mine refused below the cave's level.
+public class GuildMineTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public GuildMineTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	// A mine list of one type (ids type*1000+1...); an owner of 0 leaves the mine free.
+	static SC_GUILD_MINE_LIST_NTF Mines(int type, params (ulong owner, string name)[] mines)
+	{
+		SC_GUILD_MINE_LIST_NTF ntf = new SC_GUILD_MINE_LIST_NTF();
+		ntf.m_MineListNtf.m_MineCount = (uint)mines.Length;
+		for (int i = 0; i < ntf.m_MineListNtf.m_MineList.Length; i++)
+			ntf.m_MineListNtf.m_MineList[i] = new HeaderProto.SGuildPirateMineBase();
+		for (int i = 0; i < mines.Length; i++)
+		{
+			ntf.m_MineListNtf.m_MineList[i].m_MineID = (uint)(type * 1000 + i + 1);
+			ntf.m_MineListNtf.m_MineList[i].m_OwnerRoleDBID = mines[i].owner;
+			Encoding.UTF8.GetBytes(mines[i].name).CopyTo(ntf.m_MineListNtf.m_MineList[i].m_OwnerRoleName, 0);
+		}
+		return ntf;
+	}
+
+	static string Label(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>().text;
+	}
+
+	static bool MsgLineShown(string text)
+	{
+		foreach (sdMsgLine line in Object.FindObjectsOfType<sdMsgLine>())
+			if (line.txt.text == text)
+				return true;
+		return false;
+	}
+
+	// A button of a mine window, with its click script as the prefab holds it.
+	static void ClickButton(GameObject wnd, string path)
+	{
+		wnd.transform.Find(path).GetComponent<sdGuildMineBtn>().SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	// The player's guild (its member limit caps the list) and the three mine lists, as the server sends them.
+	void ReceiveGuildAndMines()
+	{
+		SC_GUILD_BASEINFO_ACK guild = new SC_GUILD_BASEINFO_ACK();
+		guild.m_Ack.m_GuildDBId = 808;
+		guild.m_Ack.m_MemberCount = 5;
+		guild.m_Ack.m_MemberMax = 30;
+		TownFixture.Receive(guild);
+		ulong self = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
+		TownFixture.Receive(Mines(1, (self, "我自己"), (91, "阿明")));
+		TownFixture.Receive(Mines(2, (92, "小華"), (0, "")));
+		TownFixture.Receive(Mines(3, (0, ""), (93, "老王")));
+	}
+
+	[Fact]
+	public void MineLists_ShowCaves_AndFreeMineAskedOnlyAtCaveLevel()
+	{
+		ReceiveGuildAndMines();
+		Singleton<sdGuildMineControl>.Instance.ActiveGuildMineWnd(null);
+		TownFixture.Frames();
+		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine1");
+
+		string list = "GuildMineListWnd(Clone)/";
+		Assert.Equal("金幣礦山", Label(list + "mines/mineName/lbMineName"));
+		Assert.EndsWith("小華", Label(list + "mines/mine0/lbName"));
+		Assert.Equal("[ffffff]點擊開採", Label(list + "mines/mine1/lbName"));
+		Assert.Equal("[ff9200]完 成", Label(list + "bottom/mylistmine0/lbWord"));
+		Assert.Equal("[54de18]點擊開採", Label(list + "bottom/mylistmine1/lbWord"));
+
+		// The coin cave asks for role level 30 (guildminecave): below it the free mine is refused and nothing is asked.
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 1;
+		TownFixture.Click(list + "mines/mine1");
+		Assert.True(MsgLineShown("玩家達到30級才能開採該種資源"));
+		Assert.DoesNotContain("CS_GUILD_MINE_DETAIL_REQ", m_Town.Server.Output);
+
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
+		TownFixture.Click(list + "mines/mine1");
+		Assert.True(m_Town.ServerGot("CS_GUILD_MINE_DETAIL_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void FreeMineDetail_OpensDefence_AndChosenPetIsSent()
+	{
+		ReceiveGuildAndMines();
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
+		SC_USER_PETS_NTF pets = new SC_USER_PETS_NTF();
+		pets.m_MaxPetCount = 20;
+		pets.m_PetCount = 2;
+		for (int i = 0; i < pets.m_PetsInfo.Length; i++)
+			pets.m_PetsInfo[i] = new SPetInfo();
+		pets.m_PetsInfo[0].m_DBID = 7001;
+		pets.m_PetsInfo[0].m_TemplateID = 1001;
+		pets.m_PetsInfo[0].m_Level = 35;
+		pets.m_PetsInfo[1].m_DBID = 7002;
+		pets.m_PetsInfo[1].m_TemplateID = 1002;
+		pets.m_PetsInfo[1].m_Level = 5;
+		TownFixture.Receive(pets);
+
+		SC_GUILD_MINE_DETAIL_ACK detail = new SC_GUILD_MINE_DETAIL_ACK();
+		detail.m_Ack.m_Info.m_MineID = 2002;
+		TownFixture.Receive(detail);
+		GameObject wnd = sdGuildMineControl.m_GuildMineDefWnd;
+		Assert.True(wnd != null && wnd.activeInHierarchy);
+
+		// Only the pet at the cave's pet level (20) is offered; with none placed, defending is refused.
+		sdGuildMineDefPet[] cards = System.Array.FindAll(wnd.GetComponentsInChildren<sdGuildMineDefPet>(), c => c.m_uuDBID == 7001 || c.m_uuDBID == 7002);
+		Assert.Single(cards);
+		ClickButton(wnd, "btnMineDef0");
+		Assert.True(MsgLineShown("請至少選擇一個防守的戰魂"));
+
+		cards[0].SendMessage("OnClick");
+		wnd.transform.Find("panRight/rightCenter/starPet0").GetComponent<sdGuildMineDefSltPet>().SendMessage("OnClick");
+		Assert.Equal(7001UL, Singleton<sdGuildMineMgr>.Instance.mLstMyDefPetDBID[0]);
+		ClickButton(wnd, "btnMineDef0");
+		Assert.True(m_Town.ServerGot("CS_GUILD_PICK_MINE_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
