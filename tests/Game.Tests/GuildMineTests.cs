@@ -91,11 +91,8 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
-	[Fact]
-	public void FreeMineDetail_OpensDefence_AndChosenPetIsSent()
+	static void ReceivePets()
 	{
-		ReceiveGuildAndMines();
-		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
 		SC_USER_PETS_NTF pets = new SC_USER_PETS_NTF();
 		pets.m_MaxPetCount = 20;
 		pets.m_PetCount = 2;
@@ -108,6 +105,55 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		pets.m_PetsInfo[1].m_TemplateID = 1002;
 		pets.m_PetsInfo[1].m_Level = 5;
 		TownFixture.Receive(pets);
+	}
+
+	[Fact]
+	public void Rob_SearchShowsEnemies_AndAttackSendsChosenPet()
+	{
+		ReceiveGuildAndMines();
+		ReceivePets();
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
+		Singleton<sdGuildMineControl>.Instance.ActiveGuildMineWnd(null);
+		TownFixture.Frames();
+		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine1");
+		ClickButton(sdGuildMineControl.m_GuildMineListWnd, "bottom/btnRob");
+		Assert.True(m_Town.ServerGot("CS_GUILD_SEARCH_ENEMY_REQ"));
+
+		SC_GUILD_SEARCH_ENEMY_ACK found = new SC_GUILD_SEARCH_ENEMY_ACK();
+		found.m_SearchEnemyAck.m_Count = 2;
+		string[] names = { "敵人甲", "敵人乙", "" };
+		for (int i = 0; i < 3; i++)
+		{
+			HeaderProto.SSearchEnemy enemy = found.m_SearchEnemyAck.m_EnemyList[i] = new HeaderProto.SSearchEnemy();
+			for (int j = 0; j < enemy.m_PiratePets.Length; j++)
+				enemy.m_PiratePets[j] = new HeaderProto.SDBPET();
+			enemy.m_EnemyDBID = (ulong)(501 + i);
+			enemy.m_EnemyMineID = (uint)(2001 + i);
+			Encoding.UTF8.GetBytes(names[i]).CopyTo(enemy.m_EnemyName, 0);
+		}
+		TownFixture.Receive(found);
+		GameObject wnd = sdGuildMineControl.m_GuildMineAtkListWnd;
+		Assert.True(MsgLineShown("成功搜索到掠奪對像"));
+		Assert.Equal("[ffffff]敵人乙", System.Array.Find(wnd.transform.Find("resource1").GetComponentsInChildren<UILabel>(), l => l.name == "lbname").text);
+
+		// With no pet sent out the attack is refused; a pet chosen from the panel and placed in a slot goes with it.
+		ClickButton(wnd, "btnRob0");
+		Assert.True(MsgLineShown("請至少選擇一個戰魂出戰!"));
+		ClickButton(wnd, "btnPetConf");
+		System.Array.Find(wnd.GetComponentsInChildren<sdGuildMinePetChooseIcon>(), c => c.m_uuDBID == 7001).SendMessage("OnClick");
+		wnd.transform.Find("myPetPnl/myPet0").GetComponent<sdGuildMineAtkSltPet>().SendMessage("OnClick");
+		Assert.Equal(7001UL, Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[0]);
+		ClickButton(wnd, "btnRob0");
+		Assert.True(m_Town.ServerGot("CS_GUILD_PIRATE_MINE_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void FreeMineDetail_OpensDefence_AndChosenPetIsSent()
+	{
+		ReceiveGuildAndMines();
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
+		ReceivePets();
 
 		SC_GUILD_MINE_DETAIL_ACK detail = new SC_GUILD_MINE_DETAIL_ACK();
 		detail.m_Ack.m_Info.m_MineID = 2002;
