@@ -1,0 +1,171 @@
+using System.Text;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+
+// J6 guild boss and guild world boss, from the town: the boss list and the boss window show the bosses that arrive,
+// a boss is summoned and fought (requests reaching the server) once the code's own checks pass; the world boss window
+// shows its info, inspires and lists a guild's attackers.
+public class GuildBossTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public GuildBossTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static bool MsgLineShown(string text)
+	{
+		foreach (sdMsgLine line in Object.FindObjectsOfType<sdMsgLine>())
+			if (line.txt.text == text)
+				return true;
+		return false;
+	}
+
+	// Presses a button of a window, with its click script T as the prefab holds it.
+	static void Press<T>(GameObject wnd, string path) where T : Component
+	{
+		wnd.transform.Find(path).GetComponent<T>().SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	// The guild's detail as the server sends it: its level and activity, the player's position.
+	static void ReceiveGuildDetail(int activity)
+	{
+		SC_GUILD_DETAIL_ACK detail = new SC_GUILD_DETAIL_ACK();
+		detail.m_Ack.m_GuildDBId = 909;
+		detail.m_Ack.m_GuildLevel = 3;
+		detail.m_Ack.m_GuildActivity = activity;
+		detail.m_Ack.m_MemberMax = 30;
+		detail.m_Ack.m_Position = (byte)HeaderProto.EGuildPosition.EGuildPosition_President;
+		for (int i = 0; i < detail.m_Ack.m_MemberList.Length; i++)
+			detail.m_Ack.m_MemberList[i] = new HeaderProto.SGuildMemberListInfo();
+		TownFixture.Receive(detail);
+	}
+
+	static HeaderProto.SGuildBoss Boss(int uid, int tid, byte state, params string[] fighters)
+	{
+		HeaderProto.SGuildBoss boss = new HeaderProto.SGuildBoss();
+		boss.m_UID = uid;
+		boss.m_TID = tid;
+		boss.m_State = state;
+		boss.m_Count = (byte)fighters.Length;
+		for (int i = 0; i < boss.m_Participants.Length; i++)
+			boss.m_Participants[i] = new HeaderProto.SBossParticipant();
+		for (int i = 0; i < fighters.Length; i++)
+		{
+			boss.m_Participants[i].m_RoleDBID = (ulong)(300 + i);
+			boss.m_Participants[i].m_AttackCount = 1;
+			Encoding.UTF8.GetBytes(fighters[i]).CopyTo(boss.m_Participants[i].m_Name, 0);
+		}
+		return boss;
+	}
+
+	[Fact]
+	public void BossList_ShowsBosses_SummonsAndFights()
+	{
+		ReceiveGuildDetail(50);
+		Singleton<sdGuildBossControl>.Instance.ActiveGuildBossListWnd(null);
+		TownFixture.Frames();
+		SC_GUILD_BOSSES_NTF bosses = new SC_GUILD_BOSSES_NTF();
+		bosses.m_Ntf.m_Count = 2;
+		for (int i = 0; i < bosses.m_Ntf.m_GuildBoss.Length; i++)
+			bosses.m_Ntf.m_GuildBoss[i] = Boss(0, 0, 0);
+		bosses.m_Ntf.m_GuildBoss[0] = Boss(11, 1, 6);
+		bosses.m_Ntf.m_GuildBoss[1] = Boss(12, 2, 1, "甲", "乙");
+		TownFixture.Receive(bosses);
+
+		GameObject list = sdGuildBossControl.m_GuildBossListWnd;
+		Transform card1 = list.transform.Find("GuildBossCard1");
+		Transform card2 = list.transform.Find("GuildBossCard2");
+		Assert.Equal("山賊頭目", card1.Find("name").GetComponent<UILabel>().text);
+		Assert.Equal("1/1", card1.Find("lbzhcs").GetComponent<UILabel>().text);
+		Assert.Equal("海盜船長", card2.Find("name").GetComponent<UILabel>().text);
+		Assert.Equal("3/3", card2.Find("lbzhcs").GetComponent<UILabel>().text);
+
+		// Summoning the unsummoned boss costs 100 activity: refused with 50, asked with 500.
+		Press<sdGuildBossBtn>(card1.gameObject, "btnEnter");
+		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
+		Assert.True(MsgLineShown("公會活躍度不足,無法召喚！"));
+		ReceiveGuildDetail(500);
+		Press<sdGuildBossBtn>(card1.gameObject, "btnEnter");
+		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
+		Assert.True(m_Town.ServerGot("CS_GUILD_BOSS_OPEN_REQ"));
+
+		// The summoned boss opens its window; the fight is asked for at the boss's player level (25) only.
+		Press<sdGuildBossBtn>(card2.gameObject, "btnEnter");
+		sdGuildBossWnd wnd = sdGuildBossControl.m_GuildBossWnd.GetComponent<sdGuildBossWnd>();
+		Assert.Equal("海盜船長", wnd.m_lbBossName.text);
+		Assert.Equal("3/3", wnd.m_lbAttackCount.text);
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 1;
+		Press<sdGuildBossBtn>(wnd.gameObject, "btnBegin");
+		Assert.True(MsgLineShown("您的等級不足，無法挑戰！"));
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
+		Press<sdGuildBossBtn>(wnd.gameObject, "btnBegin");
+		Assert.True(m_Town.ServerGot("CS_GUILD_BOSS_ENTER_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void WorldBoss_ShowsInfo_Inspires_AndListsAttackers()
+	{
+		SC_GUILD_WB_INFO_REFRESH_ACK info = new SC_GUILD_WB_INFO_REFRESH_ACK();
+		info.m_Infos.m_Count = 1;
+		HeaderProto.SGuildWorldBossInfo boss = info.m_Infos.m_Infos[0] = new HeaderProto.SGuildWorldBossInfo();
+		for (int i = 0; i < boss.m_Guildlist.Length; i++)
+			boss.m_Guildlist[i] = new HeaderProto.SGuildWBInfo();
+		boss.m_WBDBID = 4242;
+		boss.m_WBTmpId = 1;
+		boss.m_Blood = 654321;
+		boss.m_Atk.m_Dmg = 1200;
+		boss.m_Status = 1;
+		TownFixture.Receive(info);
+
+		Singleton<sdGuildWorldBossControl>.Instance.ActiveGuildWorldBossWnd(null);
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_GUILD_WB_INFO_REFRESH_REQ"));
+		sdGuildWorldBossWnd wnd = sdGuildWorldBossControl.m_GuildWorldBossWnd.GetComponent<sdGuildWorldBossWnd>();
+		Assert.Equal("654321", wnd.m_lbBossBlood.text);
+		Assert.Equal("1200", wnd.m_lbMyDmg.text);
+
+		// Inspiring costs 100 diamonds: refused without them, asked for once the role's data brings them.
+		Press<sdGuildWorldBossWndBtn>(wnd.gameObject, "btnRmb");
+		Assert.True(MsgLineShown("您的鑽石不足！"));
+		Assert.DoesNotContain("CS_GUILD_WB_ADD_BUF_REQ", m_Town.Server.Output);
+		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		pro.m_DBID = role.DBID;
+		Encoding.UTF8.GetBytes(role.Name).CopyTo(pro.m_Name, 0);
+		pro.m_Level = role.Level;
+		pro.m_Cash = 150;
+		TownFixture.Receive(pro);
+		Press<sdGuildWorldBossWndBtn>(wnd.gameObject, "btnRmb");
+		Assert.True(m_Town.ServerGot("CS_GUILD_WB_ADD_BUF_REQ"));
+		SC_GUILD_WB_ADD_BUF_ACK buff = new SC_GUILD_WB_ADD_BUF_ACK();
+		buff.m_BuffID = 77;
+		TownFixture.Receive(buff);
+		Assert.True(MsgLineShown("鼓舞成功，祝您好運"));
+		Assert.True(wnd.m_PlayerBuff.activeSelf);
+
+		Singleton<sdGuildWorldBossControl>.Instance.ActiveGuildWorldBossDetailWnd(null, 909);
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_GUILD_WB_GUILD_ATKLIST_REQ"));
+		SC_GUILD_WB_GUILD_ATKLIST_ACK attackers = new SC_GUILD_WB_GUILD_ATKLIST_ACK();
+		attackers.m_Info.m_AtkNum = 2;
+		for (int i = 0; i < attackers.m_Info.m_Atklist.Length; i++)
+			attackers.m_Info.m_Atklist[i] = new HeaderProto.WBAtkInfo();
+		Encoding.UTF8.GetBytes("小兵").CopyTo(attackers.m_Info.m_Atklist[0].m_Nm, 0);
+		attackers.m_Info.m_Atklist[0].m_Dmg = 300;
+		attackers.m_Info.m_Atklist[0].m_Rank = 2;
+		Encoding.UTF8.GetBytes("大將").CopyTo(attackers.m_Info.m_Atklist[1].m_Nm, 0);
+		attackers.m_Info.m_Atklist[1].m_Dmg = 900;
+		attackers.m_Info.m_Atklist[1].m_Rank = 1;
+		TownFixture.Receive(attackers);
+		sdGuildWorldBossDetailRankItem[] rows = sdGuildWorldBossControl.m_GuildWorldBossDetailWnd.GetComponentsInChildren<sdGuildWorldBossDetailRankItem>();
+		string[] shown = System.Array.ConvertAll(rows, r => r.transform.Find("lbRank").GetComponent<UILabel>().text + " " + r.transform.Find("lbName").GetComponent<UILabel>().text + " " + r.transform.Find("lbDamage").GetComponent<UILabel>().text);
+		System.Array.Sort(shown);
+		Assert.Equal(new[] { "1 [ffffff]大將 900", "2 [ffffff]小兵 300" }, shown);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
