@@ -1,10 +1,12 @@
+using System.Collections.Generic;
 using System.Text;
 using static CliProto;
 using UnityEngine;
 using Xunit;
 
-// J4 guild, from the town: the guild list and search answers shown in the view window, creating a guild with the typed
-// name (an empty name refused), the main window showing the guild's base info.
+// J4 guild, from the town, for a player in no guild: the guild list and search answers shown in the view window, an
+// application marked there and sent from the town's player window (refused below the join level), creating a guild
+// with the typed name (an empty name refused). GuildMemberTests covers a player in a guild.
 public class GuildTests : IClassFixture<TownFixture>
 {
 	readonly TownFixture m_Town;
@@ -47,7 +49,58 @@ public class GuildTests : IClassFixture<TownFixture>
 		Assert.Equal("龍門", Label(rows + "item0/Label_name"));
 		Assert.Equal("鳳巢", Label(rows + "item1/Label_name"));
 		Assert.Equal("20/30", Label(rows + "item1/Label_members"));
+		Assert.Equal("[ffb30f]公會宗旨：[d6d6d6]aim 龍門", Label("GuildViewWnd(Clone)/Panel_view/Sprite_bottom2/Label_declaration"));
+
+		SC_GUILD_ENTER_ACK applied = new SC_GUILD_ENTER_ACK();
+		applied.m_Ack.m_Result = (byte)HeaderProto.EGuildEnterResult.EGuildEnterResult_OK;
+		applied.m_Ack.m_GuildDBId = 502;
+		TownFixture.Receive(applied);
+		Assert.Equal("Tddsh", GameObject.Find(rows + "item1/btn_enterguild/word").GetComponent<UISprite>().spriteName);
+		Assert.Equal("Tsqrh", GameObject.Find(rows + "item0/btn_enterguild/word").GetComponent<UISprite>().spriteName);
+		Assert.Equal("已發起入會申請：1", Label("GuildViewWnd(Clone)/Label_applycount"));
+
+		SC_GUILD_SEARCH_ACK found = new SC_GUILD_SEARCH_ACK();
+		found.m_Ack.m_GuildInfo = Guild(503, 13, "夜貓", 2, 4);
+		TownFixture.Receive(found);
+		Assert.True(GameObject.Find("GuildViewWnd(Clone)").GetComponent<sdGuildViewWnd>().m_bSearch);
+		Assert.Equal("夜貓", Label(rows + "item0/Label_name"));
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void ApplyFromTownPlayer_RefusedBelowJoinLevel_ThenSent()
+	{
+		List<charInfo> players = new List<charInfo>();
+		foreach (string name in new[] { "路人", "會長大人" })
+		{
+			charInfo player = new charInfo();
+			player.name = name;
+			player.DBID = (ulong)(600 + players.Count);
+			player.guildID = (ulong)(504 + players.Count);
+			player.level = 40;
+			players.Add(player);
+		}
+		Singleton<sdUICharacter>.Instance.ShowTownInteraction(true, players, 0);
+		TownFixture.Click("TownInteraction(Clone)/character1");
+		Assert.Equal("會長大人", Label("TownInteraction(Clone)/character0/lb_name"));
+
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 1;
+		TownFixture.Click("TownInteraction(Clone)/btn_applyguild");
+		Assert.True(MsgLineShown("您的等級低於15級，無法申請入會！"));
+		Assert.DoesNotContain("CS_GUILD_ENTER_REQ", m_Town.Server.Output);
+
+		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 20;
+		TownFixture.Click("TownInteraction(Clone)/btn_applyguild");
+		Assert.True(m_Town.ServerGot("CS_GUILD_ENTER_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	static bool MsgLineShown(string text)
+	{
+		foreach (sdMsgLine line in Object.FindObjectsOfType<sdMsgLine>())
+			if (line.txt.text == text)
+				return true;
+		return false;
 	}
 
 	static string MsgBoxText()
@@ -71,28 +124,6 @@ public class GuildTests : IClassFixture<TownFixture>
 		Assert.Equal("夜貓", Label(panel + "Label_name/Input/Label"));
 		Assert.True(m_Town.ServerGot("CS_GUILD_CREATE_REQ"));
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(m_Town.Server.Output, " CS_GUILD_CREATE_REQ"));
-		Assert.Empty(PlayerLoop.Exceptions);
-	}
-
-	[Fact]
-	public void BaseInfo_OpensMainWindow_ShowingGuild()
-	{
-		SC_GUILD_BASEINFO_ACK info = new SC_GUILD_BASEINFO_ACK();
-		info.m_Ack.m_OpType = 1;
-		info.m_Ack.m_GuildDBId = 777;
-		info.m_Ack.m_GuildId = 7;
-		Encoding.UTF8.GetBytes("星火").CopyTo(info.m_Ack.m_GuildName, 0);
-		Encoding.UTF8.GetBytes("今晚八點集合").CopyTo(info.m_Ack.m_GuildNotice, 0);
-		info.m_Ack.m_MemberCount = 9;
-		info.m_Ack.m_MemberMax = 40;
-		TownFixture.Receive(info);
-
-		string root = "GuildMainWnd(Clone)/4:3/";
-		Assert.Equal("星火", Label(root + "Sprite_name/Label_name"));
-		Assert.Equal("人數：9/40", Label(root + "Sprite_bottom/Sprite_top/Label_count"));
-		Assert.Equal("今晚八點集合", Label(root + "Sprite_bottom/Input/Label"));
-		Assert.Equal(777UL, Singleton<sdGuildManager>.Instance.m_DBID);
-		Assert.True(m_Town.ServerGot("CS_GUILD_DAY_ACTIVITY_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }

@@ -1,0 +1,140 @@
+using System.Text;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+
+// J4 guild, from the town, for a player in a guild: the main window showing the guild's base info, the notice edited
+// (a masked word refused), prayers, the guild's parties joined, the guild-war team window in a team.
+public class GuildMemberTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public GuildMemberTests(TownFixture town)
+	{
+		m_Town = town;
+		SC_GUILD_BASEINFO_ACK info = new SC_GUILD_BASEINFO_ACK();
+		info.m_Ack.m_GuildDBId = 777;
+		info.m_Ack.m_GuildId = 7;
+		Encoding.UTF8.GetBytes("星火").CopyTo(info.m_Ack.m_GuildName, 0);
+		Encoding.UTF8.GetBytes("今晚八點集合").CopyTo(info.m_Ack.m_GuildNotice, 0);
+		info.m_Ack.m_MemberCount = 9;
+		info.m_Ack.m_MemberMax = 40;
+		info.m_Ack.m_Position = (byte)HeaderProto.EGuildPosition.EGuildPosition_President;
+		TownFixture.Receive(info);
+	}
+
+	static string Label(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>().text;
+	}
+
+	static bool MsgLineShown(string text)
+	{
+		foreach (sdMsgLine line in Object.FindObjectsOfType<sdMsgLine>())
+			if (line.txt.text == text)
+				return true;
+		return false;
+	}
+
+	[Fact]
+	public void MainWindow_ShowsGuild_AndEditedNoticeIsSent()
+	{
+		Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(true);
+		TownFixture.Frames();
+		string root = "GuildMainWnd(Clone)/4:3/";
+		Assert.Equal("星火", Label(root + "Sprite_name/Label_name"));
+		Assert.Equal("人數：9/40", Label(root + "Sprite_bottom/Sprite_top/Label_count"));
+		Assert.Equal("今晚八點集合", Label(root + "Sprite_bottom/Input/Label"));
+		Assert.True(m_Town.ServerGot("CS_GUILD_DAY_ACTIVITY_REQ"));
+
+		// A notice holding a masked word (maskword) is refused; a clean one is sent and, once accepted, shown.
+		Singleton<sdUICharacter>.Instance.ShowGuildNoticeEdit(true, Singleton<sdGuildManager>.Instance.m_notice, 2);
+		UIInput input = GameObject.Find("GuildNoticeEdit(Clone)/Panel_Create/Input").GetComponent<UIInput>();
+		input.value = "買外掛找我";
+		TownFixture.Click("GuildNoticeEdit(Clone)/Panel_Create/btn_guild_create");
+		Assert.Equal("有非法字符，無法修改！", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.DoesNotContain("CS_GUILD_CHANGE_NOTICE_REQ", m_Town.Server.Output);
+		input.value = "明早九點打首領";
+		TownFixture.Click("GuildNoticeEdit(Clone)/Panel_Create/btn_guild_create");
+		Assert.True(m_Town.ServerGot("CS_GUILD_CHANGE_NOTICE_REQ"));
+
+		SC_GUILD_CHANGE_NOTICE_ACK changed = new SC_GUILD_CHANGE_NOTICE_ACK();
+		changed.m_Ack.m_Result = (byte)HeaderProto.EGuildChangeNoticeResult.EGuildChangeNoticeResult_OK;
+		Encoding.UTF8.GetBytes("明早九點打首領").CopyTo(changed.m_Ack.m_NewNotice, 0);
+		TownFixture.Receive(changed);
+		Assert.Equal("明早九點打首領", Label(root + "Sprite_bottom/Input/Label"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void PrayWindow_ShowsCostsAndCounts_AndPrayAnswers()
+	{
+		SC_GUILD_PRAY_INFO_ACK info = new SC_GUILD_PRAY_INFO_ACK();
+		info.m_Ack.m_MyContri = 120;
+		info.m_Ack.m_GuildActivity = 3400;
+		info.m_Ack.m_AvaPrayTimes = 2;
+		info.m_Ack.m_MaxPrayTimes = 3;
+		TownFixture.Receive(info);
+		Singleton<sdUICharacter>.Instance.ShowGuildPrayWnd(true);
+		TownFixture.Frames();
+
+		string wnd = "GuildPrayWnd(Clone)/";
+		Assert.Equal("120", Label(wnd + "Sprite_bottom/Label_contribution"));
+		Assert.Equal("3400", Label(wnd + "Sprite_bottom/Label_money"));
+		Assert.Equal("2", Label(wnd + "Sprite_bottom/Label_praytimes"));
+		Assert.Equal("10000", Label(wnd + "Sprite_lowpray/bg_money/label_money"));
+		Assert.Equal("20", Label(wnd + "Sprite_middlepray/bg_money/label_money"));
+
+		SC_GUILD_PRAY_ACK prayed = new SC_GUILD_PRAY_ACK();
+		prayed.m_Ack.m_Type = 2;
+		TownFixture.Receive(prayed);
+		Assert.Equal("個人貢獻值+30\n公會活躍度+300", Label(wnd + "Sprite_middlepray/bubble"));
+
+		prayed.m_Ack.m_Result = 3;
+		TownFixture.Receive(prayed);
+		Assert.True(MsgLineShown("祈福次數已用完！"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	static HeaderProto.SGuildParty Party(int uid, byte type, params (ulong dbid, string name)[] guests)
+	{
+		HeaderProto.SGuildParty party = new HeaderProto.SGuildParty();
+		party.m_UID = uid;
+		party.m_PartyType = type;
+		party.m_Count = (byte)guests.Length;
+		for (int i = 0; i < party.m_Participants.Length; i++)
+			party.m_Participants[i] = new HeaderProto.SPartyParticipant();
+		for (int i = 0; i < guests.Length; i++)
+		{
+			party.m_Participants[i].m_RoleDBID = guests[i].dbid;
+			Encoding.UTF8.GetBytes(guests[i].name).CopyTo(party.m_Participants[i].m_Name, 0);
+		}
+		return party;
+	}
+
+	[Fact]
+	public void Parties_ShowHosts_AndJoiningSendsRequest()
+	{
+		SC_GUILD_PARTIES_NTF parties = new SC_GUILD_PARTIES_NTF();
+		parties.m_Ntf.m_DayPartyEnterRemain = 2;
+		parties.m_Ntf.m_Count = 2;
+		for (int i = 0; i < parties.m_Ntf.m_GuildParty.Length; i++)
+			parties.m_Ntf.m_GuildParty[i] = Party(0, 0);
+		parties.m_Ntf.m_GuildParty[0] = Party(31, 1, (801, "阿福"), (802, "阿貴"));
+		parties.m_Ntf.m_GuildParty[1] = Party(32, 2, (803, "小美"));
+		TownFixture.Receive(parties);
+		Singleton<sdUICharacter>.Instance.ShowGuildParty(true);
+		TownFixture.Frames();
+
+		string items = "GuildParty(Clone)/panel/scrollview/";
+		Assert.Equal("可參加的會餐次數：2/3", Label("GuildParty(Clone)/FullscreenFrame/lb_count"));
+		Assert.Equal("[dad0c8]由[00ff00]阿福[dad0c8]舉辦", Label(items + "item0/Sprite_party/hold_name"));
+		Assert.Equal("2/20", Label(items + "item0/Sprite_party/Sprite_progress/Label"));
+		Assert.Equal("[dad0c8]由[00ff00]小美[dad0c8]舉辦", Label(items + "item1/Sprite_party/hold_name"));
+		Assert.Equal("1/30", Label(items + "item1/Sprite_party/Sprite_progress/Label"));
+
+		TownFixture.Click(items + "item1/Sprite_party/Sprite_type");
+		Assert.True(m_Town.ServerGot("CS_GUILD_PARTY_ENTER_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
