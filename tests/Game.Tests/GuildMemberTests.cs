@@ -137,4 +137,67 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_GUILD_PARTY_ENTER_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	[Fact]
+	public void GuildWarTeam_OpensInTeam_ShowingTeammates()
+	{
+		SC_TEAM_BROADCAST_NTF team = new SC_TEAM_BROADCAST_NTF();
+		team.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_GUILDPVP;
+		team.m_TeamID = 4401;
+		team.m_Count = 2;
+		string[] names = { Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name, "隊友乙" };
+		for (int i = 0; i < team.m_Teams.Length; i++)
+			team.m_Teams[i] = new HeaderProto.SRoleRsServerInfo();
+		for (int i = 0; i < names.Length; i++)
+		{
+			team.m_Teams[i].m_BaseInfo.m_DBID = i == 0 ? Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID : 990;
+			Encoding.UTF8.GetBytes(names[i]).CopyTo(team.m_Teams[i].m_BaseInfo.m_Name, 0);
+			team.m_Teams[i].m_BaseInfo.m_Level = 20 + i;
+			team.m_Teams[i].m_BaseInfo.m_Attack = (uint)(3052 + i);
+		}
+		TownFixture.Receive(team);
+
+		GameObject wnd = Singleton<sdUICharacter>.Instance.guildWarTeammateWnd;
+		Assert.True(wnd != null && wnd.activeInHierarchy);
+		Assert.Equal(names[0] + " Lv.20", wnd.transform.Find("character0/Sprite_bg/Label_name").GetComponent<UILabel>().text);
+		Assert.Equal("隊友乙 Lv.21", wnd.transform.Find("character1/Sprite_bg/Label_name").GetComponent<UILabel>().text);
+		Assert.False(wnd.transform.Find("character2/Sprite_bg").gameObject.activeSelf);
+		Assert.True(wnd.transform.Find("character1/btn_worship").gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void TechWindow_ShowsLevels_AndLearnsOnlyBelowFullLevel()
+	{
+		SC_GUILD_TECH_ACK techs = new SC_GUILD_TECH_ACK();
+		techs.m_Ack.m_GuildActivity = 2600;
+		techs.m_Ack.m_Count = 3;
+		for (int i = 0; i < techs.m_Ack.m_GuildTech.Length; i++)
+			techs.m_Ack.m_GuildTech[i] = new HeaderProto.SGuildTech();
+		for (int i = 0; i < 3; i++)
+		{
+			techs.m_Ack.m_GuildTech[i].m_TechID = i + 1;
+			techs.m_Ack.m_GuildTech[i].m_Level = 1;
+		}
+		TownFixture.Receive(techs);
+		Singleton<sdUICharacter>.Instance.ShowGuildScienceTechWnd(true);
+		TownFixture.Click("GuildScienceTechWnd(Clone)/btn_guildsciencetech_func");
+
+		// The ability tab holds techs 1 and 3 (Type 1 in guildtechconfig); tech 3 has no next level.
+		string items = "GuildScienceTechWnd(Clone)/Panel/";
+		Assert.Equal("2600", Label("GuildScienceTechWnd(Clone)/FullscreenFrame/Sprite_activity/Sprite/Label_activity"));
+		Assert.Equal("攻擊研究", Label(items + "item0/Label_name"));
+		Assert.Equal("等級：1", Label(items + "item0/Label_level"));
+		Assert.Equal("下一級：\n攻擊+20", Label(items + "item0/Label_nexteffect"));
+		Assert.Equal("500", Label(items + "item0/Sprite_cost/Sprite_bg/Label_cost"));
+		Assert.Equal("生命研究", Label(items + "item1/Label_name"));
+		Assert.Equal("滿級", Label(items + "item1/Sprite_cost/Sprite_bg/Label_cost"));
+
+		TownFixture.Click(items + "item1/btn_learn");
+		Assert.True(MsgLineShown("該科技已滿級！"));
+		Assert.DoesNotContain("CS_GUILD_TECH_UP_REQ", m_Town.Server.Output);
+		TownFixture.Click(items + "item0/btn_learn");
+		Assert.True(m_Town.ServerGot("CS_GUILD_TECH_UP_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
