@@ -49,6 +49,11 @@ public class sdRankLisrMsg
 			if (ui.GetBattleWnd() != null)
 				ui.GetBattleWnd().OnRoleRankAck(kRecvMsg);
 		}
+		else if (type == 9)
+		{
+			if (sdGuildMineControl.m_GuildMineRankListWnd != null)
+				sdGuildMineControl.m_GuildMineRankListWnd.GetComponent<sdGuildMineRankListWnd>().ReflashPersonalRobRankList(kRecvMsg);
+		}
 		else if (type == 10)
 		{
 			if (ui.GetPVP15V15Wnd() != null)

@@ -174,4 +174,53 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_GUILD_PICK_MINE_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	[Fact]
+	public void RankLists_ShowGuildAndPersonalRobbers()
+	{
+		ReceiveGuildAndMines();
+		Singleton<sdGuildMineControl>.Instance.ActiveGuildMineWnd(null);
+		TownFixture.Frames();
+		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine3");
+		GameObject wnd = sdGuildMineControl.m_GuildMineRankListWnd;
+		Assert.True(wnd != null && wnd.activeInHierarchy);
+		Assert.True(m_Town.ServerGot("CS_ROLE_RANK_REQ"));
+
+		// The guild ranking (list 108): the top guilds with their points and the production bonus of their place.
+		SC_GUILD_RANK_ACK guilds = new SC_GUILD_RANK_ACK();
+		guilds.m_Ack.m_Req.m_RankType = 108;
+		guilds.m_Ack.m_Count = 2;
+		for (int i = 0; i < guilds.m_Ack.m_Info.Length; i++)
+			guilds.m_Ack.m_Info[i] = new HeaderProto.SGuildListInfoPkg();
+		Encoding.UTF8.GetBytes("掠奪者").CopyTo(guilds.m_Ack.m_Info[0].m_Info.m_GuildName, 0);
+		guilds.m_Ack.m_Info[0].m_PirateInfo.m_Point = 880;
+		Encoding.UTF8.GetBytes("礦工會").CopyTo(guilds.m_Ack.m_Info[1].m_Info.m_GuildName, 0);
+		guilds.m_Ack.m_Info[1].m_PirateInfo.m_Point = 420;
+		TownFixture.Receive(guilds);
+		Transform rows = wnd.transform.Find("m_GuildRobItemPnl");
+		Assert.Equal("掠奪者", rows.Find("item0/ranking/guildName").GetComponent<UILabel>().text);
+		Assert.Equal("掠奪值:880", rows.Find("item0/ranking/goal").GetComponent<UILabel>().text);
+		Assert.Equal("產量增加:30%", rows.Find("item0/ranking/gain").GetComponent<UILabel>().text);
+		Assert.Equal("產量增加:20%", rows.Find("item1/ranking/gain").GetComponent<UILabel>().text);
+		Assert.Equal("暫無", rows.Find("item2/ranking/guildName").GetComponent<UILabel>().text);
+
+		// The personal ranking (list 9) drawn when its answer arrives.
+		ClickButton(wnd, "bt_PersonalRob");
+		SC_ROLE_RANK_ACK players = new SC_ROLE_RANK_ACK();
+		players.m_Ack.m_Req.m_RankType = 9;
+		players.m_Ack.m_RankCount = 2;
+		players.m_Ack.m_SelfRank = 1;
+		for (int i = 0; i < players.m_Ack.m_Rank.Length; i++)
+			players.m_Ack.m_Rank[i] = new HeaderProto.SRankRole();
+		Encoding.UTF8.GetBytes("大盜").CopyTo(players.m_Ack.m_Rank[0].m_RoleInfo.m_BaseInfo.m_Name, 0);
+		players.m_Ack.m_Rank[0].m_RoleInfo.m_PirateInfo.m_Point = 75;
+		Encoding.UTF8.GetBytes("小偷").CopyTo(players.m_Ack.m_Rank[1].m_RoleInfo.m_BaseInfo.m_Name, 0);
+		players.m_Ack.m_Rank[1].m_RoleInfo.m_PirateInfo.m_Point = 40;
+		TownFixture.Receive(players);
+		Transform people = wnd.transform.Find("m_PersonalRobGuildItemPnl");
+		Assert.StartsWith("小偷", people.Find("item1/name").GetComponent<UILabel>().text);
+		Assert.Equal("40", people.Find("item1/wins").GetComponent<UILabel>().text);
+		Assert.Equal("2", wnd.transform.Find("m_PersonalRobPnl/panel_botton/Label_selfRank").GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
