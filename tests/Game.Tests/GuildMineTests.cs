@@ -223,4 +223,52 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		Assert.Equal("2", wnd.transform.Find("m_PersonalRobPnl/panel_botton/Label_selfRank").GetComponent<UILabel>().text);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The detail of the player's own crystal mine (1001), with its raid records.
+	static SC_GUILD_MINE_DETAIL_ACK OwnMineDetail(uint pickStart, uint period)
+	{
+		SC_GUILD_MINE_DETAIL_ACK detail = new SC_GUILD_MINE_DETAIL_ACK();
+		HeaderProto.SGuildPirateMine mine = detail.m_Ack.m_Info;
+		mine.m_MineID = 1001;
+		mine.m_OwnerRoleDBID = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
+		mine.m_PickStartTime = pickStart;
+		mine.m_PickLastPeriod = period;
+		for (int i = 0; i < mine.m_PickPets.Length; i++)
+			mine.m_PickPets[i] = new HeaderProto.SDBPET();
+		for (int i = 0; i < mine.m_MineLogList.Length; i++)
+			mine.m_MineLogList[i] = new HeaderProto.SGuildMineLog();
+		mine.m_LogCount = 2;
+		Encoding.UTF8.GetBytes("黑風寨").CopyTo(mine.m_MineLogList[0].m_EnemyGuildName, 0);
+		Encoding.UTF8.GetBytes("山賊").CopyTo(mine.m_MineLogList[0].m_EnemyRoleName, 0);
+		mine.m_MineLogList[0].m_ItemID = 2001;
+		mine.m_MineLogList[0].m_ItemCount = 3;
+		Encoding.UTF8.GetBytes("白雲觀").CopyTo(mine.m_MineLogList[1].m_EnemyGuildName, 0);
+		Encoding.UTF8.GetBytes("道士").CopyTo(mine.m_MineLogList[1].m_EnemyRoleName, 0);
+		mine.m_MineLogList[1].m_Result = 1;
+		return detail;
+	}
+
+	[Fact]
+	public void OwnMine_ShowsRaidRecords_AndHarvestsOnlyWhenDone()
+	{
+		ReceiveGuildAndMines();
+		ulong now = (Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime) / 1000;
+		TownFixture.Receive(OwnMineDetail((uint)now, 3600));
+		GameObject wnd = sdGuildMineControl.m_GuildMineInfoWnd;
+		Assert.True(wnd != null && wnd.activeInHierarchy);
+
+		string[] records = System.Array.ConvertAll(wnd.GetComponentsInChildren<sdGuildMineInfoRecord>(), r => r.transform.Find("txtDesc").GetComponent<UILabel>().text);
+		Assert.Equal(2, records.Length);
+		Assert.Contains(records, r => r.StartsWith("[ffffff]遭到了[ffff00]黑風寨") && r.Contains("山賊") && r.EndsWith("被掠奪礦洞資源[00ff00]生命藥水x3"));
+		Assert.Contains(records, r => r.Contains("道士") && r.EndsWith("開採小隊守護成功，未損失任何資源"));
+
+		// Harvesting before the mining period ends is refused; once it has ended the gain is asked for.
+		ClickButton(wnd, "panRight/rightDown/btnGetAward");
+		Assert.True(MsgLineShown("還未到收穫資源的時間，請稍後再試"));
+		Assert.DoesNotContain("CS_GUILD_GAIN_MINE_REQ", m_Town.Server.Output);
+		TownFixture.Receive(OwnMineDetail((uint)now - 7200, 3600));
+		ClickButton(wnd, "panRight/rightDown/btnGetAward");
+		Assert.True(m_Town.ServerGot("CS_GUILD_GAIN_MINE_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
