@@ -20,6 +20,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		info.m_Ack.m_MemberCount = 9;
 		info.m_Ack.m_MemberMax = 40;
 		info.m_Ack.m_Position = (byte)HeaderProto.EGuildPosition.EGuildPosition_President;
+		info.m_Ack.m_DayActivity = 60;
 		TownFixture.Receive(info);
 	}
 
@@ -198,6 +199,52 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.DoesNotContain("CS_GUILD_TECH_UP_REQ", m_Town.Server.Output);
 		TownFixture.Click(items + "item0/btn_learn");
 		Assert.True(m_Town.ServerGot("CS_GUILD_TECH_UP_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	static HeaderProto.SGuildDayActivityGift Gift(int uid, int need, byte received)
+	{
+		HeaderProto.SGuildDayActivityGift gift = new HeaderProto.SGuildDayActivityGift();
+		gift.m_UID = uid;
+		gift.m_NeedActivity = need;
+		gift.m_GiftReceived = received;
+		for (int i = 0; i < gift.m_GiftItems.Length; i++)
+			gift.m_GiftItems[i] = new HeaderProto.SBaseItemInfo();
+		gift.m_Count = 1;
+		gift.m_GiftItems[0].m_TemplateId = 2001;
+		gift.m_GiftItems[0].m_Num = 5;
+		return gift;
+	}
+
+	[Fact]
+	public void DayActivityRewards_ShowReachedGifts_AndTakingSendsRequest()
+	{
+		SC_GUILD_DAY_ACTIVITY_ACK gifts = new SC_GUILD_DAY_ACTIVITY_ACK();
+		gifts.m_Ack.m_Count = 3;
+		for (int i = 0; i < gifts.m_Ack.m_GiftList.Length; i++)
+			gifts.m_Ack.m_GiftList[i] = Gift(0, 0, 0);
+		gifts.m_Ack.m_GiftList[0] = Gift(51, 30, 1);
+		gifts.m_Ack.m_GiftList[1] = Gift(52, 50, 0);
+		gifts.m_Ack.m_GiftList[2] = Gift(53, 100, 0);
+		TownFixture.Receive(gifts);
+		Singleton<sdUICharacter>.Instance.ShowGuildActivity(true);
+		TownFixture.Frames();
+
+		// Day activity 60 (base info): the 30 gift is taken, the 50 one is reachable, the 100 one is not yet.
+		string items = "GuildActivity(Clone)/Scroll View/";
+		Assert.Equal("今日累計活躍度：60", Label("GuildActivity(Clone)/FullscreenFrame/Sprite_bg/Label_activity"));
+		Assert.True(GameObject.Find(items + "item0/Sprite_bought").activeSelf);
+		Assert.Equal("活躍度 50", Label(items + "item1/Label_name"));
+		Assert.Equal("btn_2", GameObject.Find(items + "item1/btn_get/Background").GetComponent<UISprite>().spriteName);
+		Assert.Equal("btn_2d", GameObject.Find(items + "item2/btn_get/Background").GetComponent<UISprite>().spriteName);
+
+		TownFixture.Click(items + "item1/btn_get");
+		Assert.True(m_Town.ServerGot("CS_GUILD_DAY_ACTIVITY_GIFT_REQ"));
+		SC_GUILD_DAY_ACTIVITY_GIFT_ACK taken = new SC_GUILD_DAY_ACTIVITY_GIFT_ACK();
+		taken.m_Ack.m_Result = (byte)HeaderProto.EGuildOpResult.EGuildOpResult_OK;
+		taken.m_Ack.m_NewGiftInfo = Gift(52, 50, 1);
+		TownFixture.Receive(taken);
+		Assert.True(GameObject.Find(items + "item1/Sprite_bought").activeSelf);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
