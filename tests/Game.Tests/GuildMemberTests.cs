@@ -247,4 +247,52 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.True(GameObject.Find(items + "item1/Sprite_bought").activeSelf);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	[Fact]
+	public void RoomWindow_ShowsMembers_AndApplicantsAsked()
+	{
+		Singleton<sdUICharacter>.Instance.ShowGuildRoomWnd(true);
+		SC_GUILD_DETAIL_ACK detail = new SC_GUILD_DETAIL_ACK();
+		detail.m_Ack.m_GuildDBId = 777;
+		detail.m_Ack.m_GuildId = 7;
+		Encoding.UTF8.GetBytes("星火").CopyTo(detail.m_Ack.m_GuildName, 0);
+		detail.m_Ack.m_GuildLevel = 4;
+		detail.m_Ack.m_MemberCount = 2;
+		detail.m_Ack.m_MemberMax = 40;
+		detail.m_Ack.m_Position = (byte)HeaderProto.EGuildPosition.EGuildPosition_President;
+		detail.m_Ack.m_Count = 2;
+		for (int i = 0; i < detail.m_Ack.m_MemberList.Length; i++)
+			detail.m_Ack.m_MemberList[i] = new HeaderProto.SGuildMemberListInfo();
+		Encoding.UTF8.GetBytes("副會長").CopyTo(detail.m_Ack.m_MemberList[0].m_Name, 0);
+		detail.m_Ack.m_MemberList[0].m_Position = (byte)HeaderProto.EGuildPosition.EGuildPosition_VicePresident;
+		detail.m_Ack.m_MemberList[0].m_Level = 28;
+		Encoding.UTF8.GetBytes("會長").CopyTo(detail.m_Ack.m_MemberList[1].m_Name, 0);
+		detail.m_Ack.m_MemberList[1].m_Position = (byte)HeaderProto.EGuildPosition.EGuildPosition_President;
+		detail.m_Ack.m_MemberList[1].m_Level = 35;
+		TownFixture.Receive(detail);
+
+		// Members sorted by position: the president first.
+		string room = "GuildRoomWnd(Clone)/Sprite_room/";
+		Assert.Equal("4", Label(room + "Sprite_introduce/Label_level"));
+		Assert.Equal("2/40", Label(room + "Sprite_introduce/Label_memeber"));
+		Assert.Equal("會長", Label(room + "Panel_member/guild_member0/Sprite_bg/Label_name"));
+		Assert.Equal("35", Label(room + "Panel_member/guild_member0/Sprite_bg/Label_level"));
+		Assert.Equal("副會長", Label(room + "Panel_member/guild_member1/Sprite_bg/Label_name"));
+
+		TownFixture.Click("GuildRoomWnd(Clone)/btn_guildapplylist");
+		Assert.True(m_Town.ServerGot("CS_GUILD_ENTERLIST_REQ"));
+		SC_GUILD_ENTERLIST_ACK applicants = new SC_GUILD_ENTERLIST_ACK();
+		applicants.m_Ack.m_Count = 2;
+		for (int i = 0; i < applicants.m_Ack.m_EnterList.Length; i++)
+			applicants.m_Ack.m_EnterList[i] = new HeaderProto.SGuildEnterInfo();
+		Encoding.UTF8.GetBytes("新人甲").CopyTo(applicants.m_Ack.m_EnterList[0].m_Name, 0);
+		applicants.m_Ack.m_EnterList[0].m_Level = 22;
+		Encoding.UTF8.GetBytes("新人乙").CopyTo(applicants.m_Ack.m_EnterList[1].m_Name, 0);
+		applicants.m_Ack.m_EnterList[1].m_Level = 16;
+		TownFixture.Receive(applicants);
+		string apply = "GuildRoomWnd(Clone)/Sprite_applylist/Panel_apply/";
+		Assert.Equal("新人乙", Label(apply + "item0/Sprite_left/Label_name"));
+		Assert.Equal("新人甲", Label(apply + "item1/Sprite_left/Label_name"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
