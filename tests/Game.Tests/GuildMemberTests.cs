@@ -21,6 +21,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		info.m_Ack.m_MemberMax = 40;
 		info.m_Ack.m_Position = (byte)HeaderProto.EGuildPosition.EGuildPosition_President;
 		info.m_Ack.m_DayActivity = 60;
+		info.m_Ack.m_MyContribution = 80;
 		TownFixture.Receive(info);
 	}
 
@@ -293,6 +294,49 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		string apply = "GuildRoomWnd(Clone)/Sprite_applylist/Panel_apply/";
 		Assert.Equal("新人乙", Label(apply + "item0/Sprite_left/Label_name"));
 		Assert.Equal("新人甲", Label(apply + "item1/Sprite_left/Label_name"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void GuildShop_ShowsGoodsByContribution_AndRefreshIsAsked()
+	{
+		Singleton<sdUICharacter>.Instance.ShowGuildShopWnd(true, eShopType.eST_Guild);
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_GOODS_REQ"));
+		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
+		goods.m_ShopType = (int)eShopType.eST_Guild;
+		goods.m_ItemCount = 2;
+		for (int i = 0; i < goods.m_SecretItems.Length; i++)
+			goods.m_SecretItems[i] = new SCommonItemInfo();
+		goods.m_SecretItems[0].m_UID = 1;
+		goods.m_SecretItems[1].m_UID = 2;
+		goods.m_SecretItems[1].m_Pos = 1;
+		TownFixture.Receive(goods);
+
+		// Contribution 80 (base info) buys the 50 good, not the 100 one (commonshops_goodspool).
+		string items = "GuildShopWnd(Clone)/Panel_goods/";
+		Assert.Equal("80", Label("GuildShopWnd(Clone)/Coin2/bg_money/label_money"));
+		Assert.Equal("生命藥水", Label(items + "item0/Label_name"));
+		Assert.Equal("僅限購買：3/3", Label(items + "item0/Label_buytimes"));
+		Assert.Equal("btn", GameObject.Find(items + "item0/btn_guildbuy/Background").GetComponent<UISprite>().spriteName);
+		Assert.Equal("100", Label(items + "item1/Sprite/Label_contribution"));
+		Assert.Equal("btn_2d", GameObject.Find(items + "item1/btn_guildbuy/Background").GetComponent<UISprite>().spriteName);
+
+		// A refresh costs 10 diamonds (commonshops): refused without them, asked for once the role's data brings them.
+		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		TownFixture.Click("GuildShopWnd(Clone)/btn_fresh");
+		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
+		Assert.Equal("您的鑽石不足，是否前往充值？", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.DoesNotContain("CS_COMMON_SHOP_REFRESH_REQ", m_Town.Server.Output);
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		pro.m_DBID = role.DBID;
+		Encoding.UTF8.GetBytes(role.Name).CopyTo(pro.m_Name, 0);
+		pro.m_Level = role.Level;
+		pro.m_Cash = 50;
+		TownFixture.Receive(pro);
+		TownFixture.Click("GuildShopWnd(Clone)/btn_fresh");
+		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_REFRESH_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
