@@ -339,4 +339,44 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_REFRESH_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	static HeaderProto.SGuildListInfoPkg WarGuild(string name, int weekPoint, int weekWin, int monthPoint)
+	{
+		HeaderProto.SGuildListInfoPkg guild = new HeaderProto.SGuildListInfoPkg();
+		Encoding.UTF8.GetBytes(name).CopyTo(guild.m_Info.m_GuildName, 0);
+		guild.m_PVP.m_Week.m_Point = weekPoint;
+		guild.m_PVP.m_Week.m_Win = weekWin;
+		guild.m_PVP.m_Month.m_Point = monthPoint;
+		return guild;
+	}
+
+	static SC_GUILD_RANK_ACK WarRanks(int type, params HeaderProto.SGuildListInfoPkg[] guilds)
+	{
+		SC_GUILD_RANK_ACK ranks = new SC_GUILD_RANK_ACK();
+		ranks.m_Ack.m_Req.m_RankType = type;
+		ranks.m_Ack.m_Count = (byte)guilds.Length;
+		for (int i = 0; i < ranks.m_Ack.m_Info.Length; i++)
+			ranks.m_Ack.m_Info[i] = i < guilds.Length ? guilds[i] : new HeaderProto.SGuildListInfoPkg();
+		return ranks;
+	}
+
+	[Fact]
+	public void GuildWarRanks_ShowWeekThenSeasonStandings()
+	{
+		Singleton<sdUICharacter>.Instance.ShowGuildWarRanklistWnd(true);
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_ROLE_RANK_REQ"));
+		TownFixture.Receive(WarRanks(RankType.RT_GUILD_WEEK, WarGuild("星火", 120, 4, 900), WarGuild("燎原", 80, 2, 1500)));
+		string rows = "sdGuildWarRanklistWnd(Clone)/Scroll View/";
+		Assert.Equal("星火", Label(rows + "item0/name"));
+		Assert.Equal("120", Label(rows + "item0/score"));
+		Assert.Equal("4勝0平0負", Label(rows + "item0/wins"));
+		Assert.Equal("2", Label(rows + "item1/ranking"));
+
+		TownFixture.Click("sdGuildWarRanklistWnd(Clone)/bt_season");
+		TownFixture.Receive(WarRanks(RankType.RT_GUILD_MONTH, WarGuild("燎原", 80, 2, 1500), WarGuild("星火", 120, 4, 900)));
+		Assert.Equal("燎原", Label(rows + "item0/name"));
+		Assert.Equal("1500", Label(rows + "item0/score"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
