@@ -1459,7 +1459,7 @@ public class sdUICharacter
 	{
 		if (bShow)
 			m_iGuildPartyUID = uid;
-		ShowWnd<sdGuildPartyDetail>("GuildPartyDetail", bShow, delegate(sdGuildPartyDetail w) { w.OnOpen(bFadeIn); });
+		ShowWnd<sdGuildPartyDetail>("GuildPartyDetail", bShow, delegate(sdGuildPartyDetail w) { w.OnOpen(bFadeIn); w.ShowAddSauce(m_iGuildPartyUID); });
 	}
 
 	public void ShowGuildNoticeEdit(bool bShow, string str, int nType)

@@ -25,6 +25,18 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		TownFixture.Receive(info);
 	}
 
+	// The role's own data again (as on entering the game), now holding that many diamonds.
+	static void ReceiveRoleWithDiamonds(uint cash)
+	{
+		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		pro.m_DBID = role.DBID;
+		Encoding.UTF8.GetBytes(role.Name).CopyTo(pro.m_Name, 0);
+		pro.m_Level = role.Level;
+		pro.m_Cash = cash;
+		TownFixture.Receive(pro);
+	}
+
 	static string Label(string path)
 	{
 		return GameObject.Find(path).GetComponent<UILabel>().text;
@@ -323,17 +335,12 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.Equal("btn_2d", GameObject.Find(items + "item1/btn_guildbuy/Background").GetComponent<UISprite>().spriteName);
 
 		// A refresh costs 10 diamonds (commonshops): refused without them, asked for once the role's data brings them.
-		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		ReceiveRoleWithDiamonds(0);
 		TownFixture.Click("GuildShopWnd(Clone)/btn_fresh");
 		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
 		Assert.Equal("您的鑽石不足，是否前往充值？", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
 		Assert.DoesNotContain("CS_COMMON_SHOP_REFRESH_REQ", m_Town.Server.Output);
-		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
-		pro.m_DBID = role.DBID;
-		Encoding.UTF8.GetBytes(role.Name).CopyTo(pro.m_Name, 0);
-		pro.m_Level = role.Level;
-		pro.m_Cash = 50;
-		TownFixture.Receive(pro);
+		ReceiveRoleWithDiamonds(50);
 		TownFixture.Click("GuildShopWnd(Clone)/btn_fresh");
 		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
 		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_REFRESH_REQ"));
@@ -377,6 +384,39 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		TownFixture.Receive(WarRanks(RankType.RT_GUILD_MONTH, WarGuild("燎原", 80, 2, 1500), WarGuild("星火", 120, 4, 900)));
 		Assert.Equal("燎原", Label(rows + "item0/name"));
 		Assert.Equal("1500", Label(rows + "item0/score"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void PartyDetail_OtherPartyRefused_SauceAskedOnlyWithDiamonds()
+	{
+		ulong self = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
+		SC_GUILD_PARTIES_NTF parties = new SC_GUILD_PARTIES_NTF();
+		parties.m_Ntf.m_Count = 2;
+		for (int i = 0; i < parties.m_Ntf.m_GuildParty.Length; i++)
+			parties.m_Ntf.m_GuildParty[i] = Party(0, 0);
+		parties.m_Ntf.m_GuildParty[0] = Party(41, 1, (811, "阿福"), (self, "我"));
+		parties.m_Ntf.m_GuildParty[1] = Party(42, 2, (813, "小美"));
+		TownFixture.Receive(parties);
+		Singleton<sdUICharacter>.Instance.ShowGuildParty(true);
+		TownFixture.Frames();
+
+		// Already at the first party: the second is refused, the first opens its detail.
+		string items = "GuildParty(Clone)/panel/scrollview/";
+		TownFixture.Click(items + "item1/Sprite_party/Sprite_type");
+		Assert.True(MsgLineShown("您已經參加其他宴會！"));
+		TownFixture.Click(items + "item0/Sprite_party/Sprite_type");
+		Assert.True(Singleton<sdUICharacter>.Instance.guildPartyDetail.activeInHierarchy);
+
+		// Sauce for the plain party costs 100 diamonds (guildparty): refused without them, asked once the role has them.
+		string sauce = "GuildPartyDetail(Clone)/addSaucePanel/right/addsauce";
+		ReceiveRoleWithDiamonds(0);
+		TownFixture.Click(sauce);
+		Assert.Equal("您的鑽石不足，是否前往充值？", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		ReceiveRoleWithDiamonds(500);
+		TownFixture.Click(sauce);
+		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
+		Assert.True(m_Town.ServerGot("CS_GUILD_PARTY_ADDSAUCE_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
