@@ -23,6 +23,17 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		return false;
 	}
 
+	// A guild activity, as the guild's activity window opens it: the card named after it (guildact).
+	static void OpenFromGuildActivities(string name)
+	{
+		Singleton<sdUICharacter>.Instance.ShowGuildActWnd(true);
+		TownFixture.Frames();
+		foreach (sdGuildActCard card in GameObject.Find("GuildAct(Clone)").GetComponentsInChildren<sdGuildActCard>())
+			if (card.transform.Find("name").GetComponent<UILabel>().text == name)
+				card.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
 	// Presses a button of a window, with its click script T as the prefab holds it.
 	static void Press<T>(GameObject wnd, string path) where T : Component
 	{
@@ -66,8 +77,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 	public void BossList_ShowsBosses_SummonsAndFights()
 	{
 		ReceiveGuildDetail(50);
-		Singleton<sdGuildBossControl>.Instance.ActiveGuildBossListWnd(null);
-		TownFixture.Frames();
+		OpenFromGuildActivities("公會首領");
 		SC_GUILD_BOSSES_NTF bosses = new SC_GUILD_BOSSES_NTF();
 		bosses.m_Ntf.m_Count = 2;
 		for (int i = 0; i < bosses.m_Ntf.m_GuildBoss.Length; i++)
@@ -122,8 +132,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		boss.m_Status = 1;
 		TownFixture.Receive(info);
 
-		Singleton<sdGuildWorldBossControl>.Instance.ActiveGuildWorldBossWnd(null);
-		TownFixture.Frames();
+		OpenFromGuildActivities("公會世界首領");
 		Assert.True(m_Town.ServerGot("CS_GUILD_WB_INFO_REFRESH_REQ"));
 		sdGuildWorldBossWnd wnd = sdGuildWorldBossControl.m_GuildWorldBossWnd.GetComponent<sdGuildWorldBossWnd>();
 		Assert.Equal("654321", wnd.m_lbBossBlood.text);

@@ -43,6 +43,17 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		return false;
 	}
 
+	// The mine, as the guild's activity window opens it: the card named after it (guildact).
+	static void OpenMineFromGuildActivities()
+	{
+		Singleton<sdUICharacter>.Instance.ShowGuildActWnd(true);
+		TownFixture.Frames();
+		foreach (sdGuildActCard card in GameObject.Find("GuildAct(Clone)").GetComponentsInChildren<sdGuildActCard>())
+			if (card.transform.Find("name").GetComponent<UILabel>().text == "公會礦山")
+				card.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
 	// A button of a mine window, with its click script as the prefab holds it.
 	static void ClickButton(GameObject wnd, string path)
 	{
@@ -68,8 +79,7 @@ public class GuildMineTests : IClassFixture<TownFixture>
 	public void MineLists_ShowCaves_AndFreeMineAskedOnlyAtCaveLevel()
 	{
 		ReceiveGuildAndMines();
-		Singleton<sdGuildMineControl>.Instance.ActiveGuildMineWnd(null);
-		TownFixture.Frames();
+		OpenMineFromGuildActivities();
 		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine1");
 
 		string list = "GuildMineListWnd(Clone)/";
@@ -113,8 +123,7 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		ReceiveGuildAndMines();
 		ReceivePets();
 		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
-		Singleton<sdGuildMineControl>.Instance.ActiveGuildMineWnd(null);
-		TownFixture.Frames();
+		OpenMineFromGuildActivities();
 		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine1");
 		ClickButton(sdGuildMineControl.m_GuildMineListWnd, "bottom/btnRob");
 		Assert.True(m_Town.ServerGot("CS_GUILD_SEARCH_ENEMY_REQ"));
@@ -179,8 +188,7 @@ public class GuildMineTests : IClassFixture<TownFixture>
 	public void RankLists_ShowGuildAndPersonalRobbers()
 	{
 		ReceiveGuildAndMines();
-		Singleton<sdGuildMineControl>.Instance.ActiveGuildMineWnd(null);
-		TownFixture.Frames();
+		OpenMineFromGuildActivities();
 		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine3");
 		GameObject wnd = sdGuildMineControl.m_GuildMineRankListWnd;
 		Assert.True(wnd != null && wnd.activeInHierarchy);
