@@ -154,6 +154,10 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		Assert.Equal(7001UL, Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[0]);
 		ClickButton(wnd, "btnRob0");
 		Assert.True(m_Town.ServerGot("CS_GUILD_PIRATE_MINE_REQ"));
+		SC_GUILD_PIRATE_MINE_ACK refused = new SC_GUILD_PIRATE_MINE_ACK();
+		refused.m_PirateMineAck.m_Result = 1;
+		TownFixture.Receive(refused);
+		Assert.True(MsgLineShown("您沒有足夠的掠奪次數"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
