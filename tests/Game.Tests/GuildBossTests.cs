@@ -102,6 +102,12 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		Press<sdGuildBossBtn>(card1.gameObject, "btnEnter");
 		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
 		Assert.True(m_Town.ServerGot("CS_GUILD_BOSS_OPEN_REQ"));
+		SC_GUILD_BOSS_OPEN_ACK opened = new SC_GUILD_BOSS_OPEN_ACK();
+		opened.m_Ack.m_TID = 1;
+		opened.m_Ack.m_GuildActivity = 400;
+		TownFixture.Receive(opened);
+		Assert.True(MsgLineShown("山賊頭目 召喚成功"));
+		Assert.Equal(400u, Singleton<sdGuildManager>.Instance.m_activity);
 
 		// The summoned boss opens its window; the fight is asked for at the boss's player level (25) only.
 		Press<sdGuildBossBtn>(card2.gameObject, "btnEnter");

@@ -64,6 +64,10 @@ public class GuildTests : IClassFixture<TownFixture>
 		TownFixture.Receive(found);
 		Assert.True(GameObject.Find("GuildViewWnd(Clone)").GetComponent<sdGuildViewWnd>().m_bSearch);
 		Assert.Equal("夜貓", Label(rows + "item0/Label_name"));
+		SC_GUILD_SEARCH_ACK missing = new SC_GUILD_SEARCH_ACK();
+		missing.m_Ack.m_Result = 1;
+		TownFixture.Receive(missing);
+		Assert.Equal("沒有找到該公會！", MsgBoxText());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -109,21 +113,30 @@ public class GuildTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
-	public void CreateGuild_SendsTypedName_AndRefusesEmptyName()
+	public void CreateGuild_SendsTypedName_AndRefusesEmptyFields()
 	{
 		Singleton<sdUICharacter>.Instance.ShowGuildCreateWnd(true);
 		string panel = "GuildCreate(Clone)/Panel_Create/";
 		UIInput name = GameObject.Find(panel + "Label_name/Input").GetComponent<UIInput>();
-		GameObject.Find(panel + "Label_declaration/Input").GetComponent<UIInput>().value = "一起打怪";
+		UIInput declaration = GameObject.Find(panel + "Label_declaration/Input").GetComponent<UIInput>();
 
 		TownFixture.Click(panel + "btn_guild_create");
 		Assert.Equal("公會名字不能為空！", MsgBoxText());
-
 		name.value = "夜貓";
 		TownFixture.Click(panel + "btn_guild_create");
+		Assert.Equal("公會宗旨不能為空！", MsgBoxText());
+		declaration.value = "一起打怪";
+
+		TownFixture.Click(panel + "btn_guild_create");
 		Assert.Equal("夜貓", Label(panel + "Label_name/Input/Label"));
+		Assert.Equal("一起打怪", Label(panel + "Label_declaration/Input/Label"));
 		Assert.True(m_Town.ServerGot("CS_GUILD_CREATE_REQ"));
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(m_Town.Server.Output, " CS_GUILD_CREATE_REQ"));
+
+		SC_GUILD_CREATE_ACK created = new SC_GUILD_CREATE_ACK();
+		created.m_Ack.m_Result = (byte)HeaderProto.EGuildCreateResult.EGuildCreateResult_OK;
+		TownFixture.Receive(created);
+		Assert.True(Singleton<sdUICharacter>.Instance.guildMainWnd.activeInHierarchy);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
