@@ -419,4 +419,25 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_GUILD_PARTY_ADDSAUCE_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	[Fact]
+	public void HoldParty_ShowsPartyKinds_AndOpensOnlyWithDiamonds()
+	{
+		Singleton<sdUICharacter>.Instance.ShowGuildPartyHoldWnd(true);
+		TownFixture.Frames();
+		string items = "GuildPartyHold(Clone)/scroll view/";
+		Assert.Equal("50", Label(items + "item0/Sprite_bottom/Label_hold/Sprite/Label"));
+		Assert.Equal("1000", Label(items + "item0/Sprite_bottom/Label_holdcost/Label_cost"));
+		Assert.Equal("40", Label(items + "item1/Sprite_bottom/Label_join/Sprite/Label"));
+
+		// The plain party costs 1000 diamonds (guildparty): refused without them, asked once the role has them.
+		ReceiveRoleWithDiamonds(0);
+		TownFixture.Click(items + "item0/Sprite_bottom/btn_hold");
+		Assert.Equal("您的鑽石不足，是否前往充值？", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.DoesNotContain("CS_GUILD_PARTY_OPEN_REQ", m_Town.Server.Output);
+		ReceiveRoleWithDiamonds(1500);
+		TownFixture.Click(items + "item0/Sprite_bottom/btn_hold");
+		Assert.True(m_Town.ServerGot("CS_GUILD_PARTY_OPEN_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
