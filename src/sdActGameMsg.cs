@@ -16,6 +16,7 @@ public class sdActGameMsg
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_KILLED_NTF, msg_SC_WB_KILLED_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_RUN_NTF, msg_SC_WB_RUN_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FUND_BUY_FUND_ACK, msg_SC_FUND_BUY_FUND_ACK);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FUND_FUND_LIST_NTF, msg_SC_FUND_FUND_LIST_NTF);
 		return true;
 	}
 
@@ -102,9 +103,22 @@ public class sdActGameMsg
 	{
 		SC_FUND_BUY_FUND_ACK kRecvMsg = (SC_FUND_BUY_FUND_ACK)msg;
 		if (kRecvMsg.m_Result == 0)
+		{
+			Singleton<ActivityOnline>.Instance.BuyFundSuccess(kRecvMsg.m_FundID);
 			Singleton<sdUICharacter>.Instance.ShowMsgLine("購買成功", MSGCOLOR.Yellow);
+		}
 		else
 			Singleton<sdUICharacter>.Instance.ShowMsgLine("購買失敗", MSGCOLOR.Yellow);
+	}
+
+	//基金列表: 各基金是否已购买, 距开售/停售的秒数
+	static void msg_SC_FUND_FUND_LIST_NTF(int iMsgID, ref CMessage msg)
+	{
+		SC_FUND_FUND_LIST_NTF kRecvMsg = (SC_FUND_FUND_LIST_NTF)msg;
+		Singleton<ActivityOnline>.Instance.m_fundlst.Clear();
+		for (int i = 0; i < kRecvMsg.m_Count; i++)
+			Singleton<ActivityOnline>.Instance.m_fundlst.Add(kRecvMsg.m_FundList[i]);
+		Singleton<ActivityOnline>.Instance.RefreshFundWnd();
 	}
 
 	//熔炼线下捡漏: 第 iIndex 个, 熔炼种类 iSmeltMask

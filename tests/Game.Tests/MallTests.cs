@@ -98,4 +98,56 @@ public class MallTests : IClassFixture<TownFixture>
 		Assert.Contains("儲值服務忙碌中，請稍後重試！", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
 		Assert.False(m_Town.ServerGot("CS_VIP_PAYINFO_REQ"));
 	}
+
+	static string[] MsgLines()
+	{
+		return Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text).ToArray();
+	}
+
+	// The funds the server lists: another one, and the new-server fund (1000), bought or on sale for a day, an hour and a minute more.
+	static SC_FUND_FUND_LIST_NTF Funds(byte bought)
+	{
+		SC_FUND_FUND_LIST_NTF ntf = new SC_FUND_FUND_LIST_NTF();
+		ntf.m_Count = 2;
+		ntf.m_FundList[0] = new SFundInfo { m_FundID = 1, m_DiffEnd = 100 };
+		ntf.m_FundList[1] = new SFundInfo { m_FundID = 1000, m_HasBuy = bought, m_DiffEnd = 90061 };
+		return ntf;
+	}
+
+	// The town checks its activity icons every two seconds; the fund's icon (1014) opens the fund window.
+	static Transform OpenFund()
+	{
+		System.Threading.Thread.Sleep(2100);
+		TownFixture.Frames(1);
+		GameObject icon = Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().Btn_ActIcon.First(i => i.activeSelf && i.GetComponent<sdUIActHintIcon>().m_iActID == 1014);
+		icon.SendMessage("OnClick");
+		TownFixture.Frames();
+		return GameObject.Find("FundWnd(Clone)").transform;
+	}
+
+	[Fact]
+	public void Fund_OpensFromItsTownIcon_IsBought_AndItsLevelAwardClaimed()
+	{
+		TownFixture.Receive(Funds(0));
+		Transform wnd = OpenFund();
+		Assert.Equal("VIP2及以上可花費1000", Label(wnd.gameObject, "topitem/Sprite_bg/Sprite/Label_cost1"));
+		Assert.Equal("剩餘1天1時1分可購買，購買後永久有效！", Label(wnd.gameObject, "topitem/Label_tick"));
+
+		TownFixture.Click("FundWnd(Clone)/topitem/Sprite_bg/btn_get");
+		GameObject.Find("sdMsgBox(Clone)").GetComponent<sdMsgBox>().okBtn.SendMessage("OnClick");
+		Assert.True(m_Town.ServerGot("CS_FUND_BUY_FUND_REQ"));
+
+		TownFixture.Receive(new SC_FUND_BUY_FUND_ACK { m_Result = 0, m_FundID = 1000 });
+		TownFixture.Receive(Funds(1));
+		Assert.Equal("基金購買後永久有效，努力升級領取超值獎勵吧！", Label(wnd.gameObject, "topitem/Label_tick"));
+		Assert.Equal("角色達到1級可領取", Label(wnd.gameObject, "Scroll View/item0/Label_level"));
+		Assert.Equal("btn_2", wnd.FindChild("Scroll View/item0/btn_get/Background").GetComponent<UISprite>().spriteName);
+		Assert.Equal("btn_2d", wnd.FindChild("Scroll View/item1/btn_get/Background").GetComponent<UISprite>().spriteName);
+
+		TownFixture.Click("FundWnd(Clone)/Scroll View/item0/btn_get");
+		Assert.True(m_Town.ServerGot("CS_GET_MAIN_TASK_REWARD_REQ"));
+		TownFixture.Click("FundWnd(Clone)/Scroll View/item1/btn_get");
+		Assert.Contains("角色等級不夠，無法領取！", MsgLines());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
