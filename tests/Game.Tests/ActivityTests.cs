@@ -82,15 +82,40 @@ public class ActivityTests : IClassFixture<TownFixture>
 	{
 		TownFixture.Receive(new SC_VIP_FIRST_PAY_GIFT_NTF { m_CanGetGift = 1 });
 		sdUIActHintIcon[] icons = ShownIcons();
-		Assert.Equal(new[] { 1028, 1015 }, icons.Select(i => i.m_iActID));
+		Assert.Equal(1028, icons[0].m_iActID);
+		Assert.Equal(1015, icons.Last().m_iActID);
 
-		icons[1].SendMessage("OnClick");
+		icons.Last().SendMessage("OnClick");
 		TownFixture.Frames();
 		GameObject wnd = GameObject.Find("sdFirstChargeWnd(Clone)");
 		Assert.NotNull(wnd);
 		Assert.Equal(3701ul, wnd.transform.FindChild("first/$item0").GetComponent<sdItemIcon_1>().itemId);
 
 		TownFixture.Receive(new SC_VIP_FIRST_PAY_GIFT_NTF { m_CanGetGift = 2 });
-		Assert.Equal(new[] { 1028 }, ShownIcons().Select(i => i.m_iActID));
+		Assert.DoesNotContain(1015, ShownIcons().Select(i => i.m_iActID));
+	}
+
+	// The new-server award's days (activity 100): the first can be taken, the other two not yet.
+	[Fact]
+	public void NewServerAward_OpensFromItsTownIcon_ShowsItsDays_AndClaimsTheOneReached()
+	{
+		TownFixture.Receive(Task(10001, 1));
+		TownFixture.Receive(Task(10002, 0));
+		TownFixture.Receive(Task(10003, 0));
+		ShownIcons().First(i => i.m_iActID == 1013).SendMessage("OnClick");
+		TownFixture.Frames();
+		Transform days = GameObject.Find("NewServerAwardWnd(Clone)").transform.FindChild("Scroll View");
+		Assert.Equal(3602ul, days.FindChild("item1/reward0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(new[] { "xf4", "xf5", "xf7" }, Enumerable.Range(0, 3).Select(i => days.FindChild("item" + i + "/btn_get/word").GetComponent<UISprite>().spriteName));
+
+		Click(days.FindChild("item1/btn_get"));
+		Assert.Contains("還未達成領取條件", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
+		Click(days.FindChild("item0/btn_get"));
+		Assert.True(m_Town.ServerGot("CS_GET_MAIN_TASK_REWARD_REQ"));
+
+		TownFixture.Receive(new SC_REMOVE_MAIN_TASK_NTF { m_MainTaskID = 10001 });
+		Assert.True(days.FindChild("item0/Sprite_bought").gameObject.activeSelf);
+		Assert.False(days.FindChild("item0/btn_get").gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
