@@ -118,4 +118,32 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.False(days.FindChild("item0/btn_get").gameObject.activeSelf);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The panel's row showing that kind of reward (the rows' order is the Hashtable's).
+	static Transform Row(System.Collections.Hashtable rows, ResourceRetrieveItemType type)
+	{
+		return rows.Values.Cast<ResourceRetrieveItem>().Single(r => r.gameObject.activeSelf && r.m_ItemType == type).transform;
+	}
+
+	// The town opened the resource retrieve panel on arriving; the missed rewards arrive: experience, and reputation free and for diamonds.
+	[Fact]
+	public void ResourceRetrieve_ShowsTheMissedRewards_AndClaimsTheFreeOnes()
+	{
+		TownFixture.Receive(new SC_OL_REWARDS_INFO_ACK { m_Exp = 5000, m_FreeRepute = 100, m_BuyRepute = 200, m_PVPBuyRewardCost = 50 });
+		Transform panel = Singleton<ResourceRetrieveMsg>.Instance.m_goWndRoot.transform;
+		Assert.True(panel.gameObject.activeSelf);
+		System.Collections.Hashtable rows = panel.GetComponent<ResourceRetrievePanel>().m_ItemList;
+		Assert.Equal("[FFFFFF]獲取未完成日常任務[2DFF12]50%[FFFFFF]的經驗補償", Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("Title").GetComponent<UILabel>().text);
+		Assert.Equal("[FFFFFF]獲取未完成競技場[2DFF12]50%[FFFFFF]的聲望補償", Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("Title").GetComponent<UILabel>().text);
+
+		Click(Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("btn_diamondget"));
+		Assert.Contains("鑽石不足！", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
+
+		Click(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("btn_baseget"));
+		Assert.True(m_Town.ServerGot("CS_OL_GET_REWARDS_REQ"));
+		TownFixture.Receive(new SC_OL_GET_REWARDS_ACK { m_Type = (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreeExp });
+		Assert.Equal(5000, Singleton<GetItemTips>.Instance._itemInfos[0].m_itemNum);
+		Assert.True(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("Sprite_basebought").gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
