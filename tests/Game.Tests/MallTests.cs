@@ -97,6 +97,8 @@ public class MallTests : IClassFixture<TownFixture>
 
 		Assert.Contains("儲值服務忙碌中，請稍後重試！", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
 		Assert.False(m_Town.ServerGot("CS_VIP_PAYINFO_REQ"));
+		Singleton<MonthCardPanel>.Instance.ClosePanel();
+		TownFixture.Frames();
 	}
 
 	static string[] MsgLines()
@@ -128,6 +130,7 @@ public class MallTests : IClassFixture<TownFixture>
 	[Fact]
 	public void Fund_OpensFromItsTownIcon_IsBought_AndItsLevelAwardClaimed()
 	{
+		PlayerLoop.Exceptions.Clear();
 		TownFixture.Receive(Funds(0));
 		Transform wnd = OpenFund();
 		Assert.Equal("VIP2及以上可花費1000", Label(wnd.gameObject, "topitem/Sprite_bg/Sprite/Label_cost1"));
