@@ -18,6 +18,8 @@ public class sdMallMsg
 		SDNetGlobal.setCallBackFunc(SC_VIP_FIRST_PAY_GIFT_NTF.static_id, new MessageCallback(msg_SC_VIP_FIRST_PAY_GIFT_NTF));
 		SDNetGlobal.setCallBackFunc(SC_VIP_MONTHCARD_NTF.static_id, new MessageCallback(msg_SC_VIP_MONTHCARD_NTF));
 		SDNetGlobal.setCallBackFunc(SC_VIP_MONTHCARD_GETITEM_ACK.static_id, new MessageCallback(msg_SC_VIP_MONTHCARD_GETITEM_ACK));
+		SDNetGlobal.setCallBackFunc(SC_DIANJIN_INFO_ACK.static_id, new MessageCallback(msg_SC_DIANJIN_INFO_ACK));
+		SDNetGlobal.setCallBackFunc(SC_DIANJIN_ACK.static_id, new MessageCallback(msg_SC_DIANJIN_ACK));
 		return true;
 	}
 
@@ -66,6 +68,18 @@ public class sdMallMsg
 		sdMallManager.diamondcost = ack.m_ExpensiveBoughtCount;
 		sdMallManager.diamond10cost = ack.m_Expensive10BoughtCount;
 		sdMallManager.holycost = ack.m_HolyBoughtCount;
+	}
+
+	// 点金手: 今日可用/已用次数
+	static void msg_SC_DIANJIN_INFO_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<GoldFingerPanel>.Instance.OnDianJinInfoAck((SC_DIANJIN_INFO_ACK)msg);
+	}
+
+	// 点金手: 一次点金的花费, 所得和暴击
+	static void msg_SC_DIANJIN_ACK(int iMsgID, ref CMessage msg)
+	{
+		Singleton<GoldFingerPanel>.Instance.OnDianJinAck((SC_DIANJIN_ACK)msg);
 	}
 
 	static void msg_SC_VIP_INFO_NTF(int iMsgID, ref CMessage msg)

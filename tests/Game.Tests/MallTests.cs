@@ -153,4 +153,90 @@ public class MallTests : IClassFixture<TownFixture>
 		Assert.Contains("角色等級不夠，無法領取！", MsgLines());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The role's own data sent again by the server, now with diamonds.
+	static void Diamonds(uint cash)
+	{
+		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO { m_DBID = prop.DBID, m_Level = prop.Level, m_BaseJob = (byte)prop.BaseJob, m_Job = (byte)prop.Job, m_Cash = cash };
+		System.Text.Encoding.UTF8.GetBytes(prop.Name).CopyTo(pro.m_Name, 0);
+		TownFixture.Receive(pro);
+	}
+
+	// True once the server stand-in has read one more request of that name than it had (within 5 s).
+	bool ServerGotAnother(string name, int before)
+	{
+		for (int i = 0; i < 250 && Requests(name) <= before; i++)
+			System.Threading.Thread.Sleep(20);
+		return Requests(name) > before;
+	}
+
+	int Requests(string name)
+	{
+		return m_Town.Server.Output.Split(" " + name + "\n").Length - 1;
+	}
+
+	static string MsgBoxText()
+	{
+		return GameObject.Find("sdMsgBox(Clone)").GetComponent<sdMsgBox>().txt.GetComponent<UILabel>().text;
+	}
+
+	[Fact]
+	public void VipTab_ShowsTheVipLevelAndItsPacks_BuyingOneNeedsDiamonds()
+	{
+		TownFixture.Receive(new SC_VIP_INFO_NTF { m_VIPLevel = 1 });
+		TownFixture.Receive(new SC_VIP_RMBINFO_NTF { m_RMBSum = 20 });
+		Singleton<sdMallManager>.Instance.ActiveMainPanel(null, MallPanel.TabName.TAB_NAME_VIP);
+		TownFixture.Frames();
+		GameObject tab = GameObject.Find("MallPanel/m_goVipTab");
+		Assert.Equal("x100 ，即可升至VIP2。", Label(tab, "Bottom/Label/NextLevel"));
+		Assert.Equal("200/300", Label(tab, "Bottom/MedalNum"));
+		Assert.Equal("VIP1  周禮包", Label(tab, "Panel/Item1/frame1/Title"));
+		Assert.Equal("轉職書", Label(tab, "Panel/Item1/frame1/Award/item3/ItemName"));
+		Assert.Equal("60", Label(tab, "Panel/Item1/frame1/CoinNum/SaleCash"));
+
+		TownFixture.Click("MallPanel/m_goVipTab/Panel/Item1/frame1/Button");
+		Assert.Equal("您的鑽石不足，是否前往充值？", MsgBoxText());
+
+		Diamonds(100);
+		TownFixture.Receive(new SC_ROLE_LIMIT_NTF { m_MaxRoleBagCount = 50 });
+		int before = Requests("CS_SHOP_BUY_GOODS_REQ");
+		TownFixture.Click("MallPanel/m_goVipTab/Panel/Item1/frame1/Button");
+		Assert.True(ServerGotAnother("CS_SHOP_BUY_GOODS_REQ", before));
+		TownFixture.Receive(Bought(101));
+		Singleton<sdMallManager>.Instance.ActiveMainPanel(null, MallPanel.TabName.TAB_NAME_VIP);
+		TownFixture.Frames();
+		// Each refresh draws the page into the other of the two items (they slide in turn).
+		Assert.Equal("已購買", Label(tab, "Panel/Item0/frame1/Text"));
+		Assert.False(tab.transform.FindChild("Panel/Item0/frame1/Button").gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void GoldFinger_ShowsTodaysTrades_AndAnsweredTradeWithItsCrit()
+	{
+		Diamonds(0);
+		Singleton<GoldFingerPanel>.Instance.OpenPanel();
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_DIANJIN_INFO_REQ"));
+		TownFixture.Receive(new SC_DIANJIN_INFO_ACK { m_AvailableTimes = 2, m_UsedTimes = 1 });
+		GameObject page = Singleton<GoldFingerPanel>.Instance.m_goWndRoot.transform.FindChild("Frame/Page").gameObject;
+		Assert.Equal("（今日已使用：1/3）", Label(page, "UseCounter"));
+		Assert.Equal("10", Label(page, "ExchangeInfo/GemNum"));
+		Assert.Equal("1920", Label(page, "ExchangeInfo/CoinNum"));
+
+		GameObject use = Singleton<GoldFingerPanel>.Instance.m_goWndRoot.transform.FindChild("Frame/ButtonUse").gameObject;
+		use.SendMessage("OnClick");
+		TownFixture.Frames();
+		Assert.Equal("您的鑽石不足，是否前往充值？", MsgBoxText());
+
+		Diamonds(100);
+		use.SendMessage("OnClick");
+		Assert.True(m_Town.ServerGot("CS_DIANJIN_REQ"));
+		TownFixture.Receive(new SC_DIANJIN_ACK { m_AvailableTimes = 1, m_UsedTimes = 2, m_Cost = 10, m_Add = 1920, m_Crit = 20000 });
+		PlayerLoop.RunSeconds(0.6f);
+		GameObject row = Singleton<GoldFingerPanel>.Instance.m_goWndRoot.transform.FindChild("Frame/MsgList/ItemRoot/Item_0").gameObject;
+		Assert.Equal("1920", Label(row, "CoinNum"));
+		Assert.Equal("暴擊 x 2", Label(row, "Combo"));
+		Assert.Equal("（今日已使用：2/3）", Label(page, "UseCounter"));
+	}
 }
