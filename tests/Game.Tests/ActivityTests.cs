@@ -146,4 +146,45 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.True(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("Sprite_basebought").gameObject.activeSelf);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The guild world boss fled: the server's result comes back; the award message box tells how the fight ended and its OK opens the results.
+	[Fact]
+	public void AwardMsgDlg_TellsHowTheBossFightEnded_AndItsOkOpensTheResults()
+	{
+		TownFixture.Receive(new SC_GUILD_WB_RUN_NTF());
+		SC_GUILD_WB_RESULT_ACK result = new SC_GUILD_WB_RESULT_ACK();
+		for (int i = 0; i < result.m_Info.m_Guildlist.Length; i++)
+			result.m_Info.m_Guildlist[i] = new HeaderProto.SGuildWBInfo { m_Id = (ulong)i + 1, m_Dmg = 1000 - i };
+		TownFixture.Receive(result);
+		GameObject dlg = Singleton<sdUICharacter>.Instance.awardMsgDlg;
+		Assert.StartsWith("[00FF00]時間到了，魔王已經逃跑！[FFFF00]", dlg.GetComponent<sdAwardMsgDlg>().m_text.GetComponent<UILabel>().text);
+
+		// The prefab's OK button carries the same script, which forwards its click to the box (on the placeholder it is there on demand).
+		Transform ok = dlg.transform.FindChild("btnAmsgOk");
+		ok.GetComponent<sdAwardMsgDlg>();
+		Click(ok);
+		Assert.False(dlg.activeSelf);
+		Assert.True(Singleton<sdUICharacter>.Instance.GetJiesuanWnd().activeSelf);
+		Assert.Equal(1f, sdTime.timeScale);
+	}
+
+	// The PVP centre's activity cards, as the activity centre's button opens it: the arena is open every day with its attempts left, the chaos battle waits for level 35.
+	[Fact]
+	public void ActCards_ShowTheirActivities_AndALockedOneRefusesTheClick()
+	{
+		Singleton<PvpCenterPanel>.Instance.OpenPanel();
+		TownFixture.Frames();
+		Transform cards = Singleton<PvpCenterPanel>.Instance.m_goWndRoot.transform.FindChild("Panel/PanelFrame");
+		sdUIActCard arena = cards.FindChild("btn_Arena").GetComponent<sdUIActCard>();
+		Assert.Equal("競技場", arena.name.GetComponent<UILabel>().text);
+		Assert.Equal("每天開放", arena.time.GetComponent<UILabel>().text);
+		Assert.Equal("3/6", arena.canplay2.GetComponent<UILabel>().text);
+		sdUIActCard chaos = cards.FindChild("btn_DeadOrAlive").GetComponent<sdUIActCard>();
+		Assert.Equal("35級開放", chaos.time.GetComponent<UILabel>().text);
+
+		Click(chaos.transform);
+		Assert.Contains("您還未達到參加該活動的等級！", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
+		Click(arena.transform);
+		Assert.True(m_Town.ServerGot("CS_SELF_PVP_PRO_REQ"));
+	}
 }
