@@ -95,6 +95,12 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.DoesNotContain(1015, ShownIcons().Select(i => i.m_iActID));
 	}
 
+	// The newest line of text floating on the screen.
+	static string LastMsgLine()
+	{
+		return Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Last().txt.text;
+	}
+
 	// The new-server award's days (activity 100): the first can be taken, the other two not yet.
 	[Fact]
 	public void NewServerAward_OpensFromItsTownIcon_ShowsItsDays_AndClaimsTheOneReached()
@@ -109,7 +115,7 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Equal(new[] { "xf4", "xf5", "xf7" }, Enumerable.Range(0, 3).Select(i => days.FindChild("item" + i + "/btn_get/word").GetComponent<UISprite>().spriteName));
 
 		Click(days.FindChild("item1/btn_get"));
-		Assert.Contains("還未達成領取條件", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
+		Assert.Equal("還未達成領取條件", LastMsgLine());
 		Click(days.FindChild("item0/btn_get"));
 		Assert.True(m_Town.ServerGot("CS_GET_MAIN_TASK_REWARD_REQ"));
 
@@ -137,7 +143,7 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Equal("[FFFFFF]獲取未完成競技場[2DFF12]50%[FFFFFF]的聲望補償", Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("Title").GetComponent<UILabel>().text);
 
 		Click(Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("btn_diamondget"));
-		Assert.Contains("鑽石不足！", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
+		Assert.Equal("鑽石不足！", LastMsgLine());
 
 		Click(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("btn_baseget"));
 		Assert.True(m_Town.ServerGot("CS_OL_GET_REWARDS_REQ"));
@@ -183,7 +189,7 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Equal("35級開放", chaos.time.GetComponent<UILabel>().text);
 
 		Click(chaos.transform);
-		Assert.Contains("您還未達到參加該活動的等級！", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
+		Assert.Equal("您還未達到參加該活動的等級！", LastMsgLine());
 		Click(arena.transform);
 		Assert.True(m_Town.ServerGot("CS_SELF_PVP_PRO_REQ"));
 	}

@@ -101,9 +101,10 @@ public class MallTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 	}
 
-	static string[] MsgLines()
+	// The newest line of text floating on the screen.
+	static string LastMsgLine()
 	{
-		return Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text).ToArray();
+		return Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Last().txt.text;
 	}
 
 	// The funds the server lists: another one, and the new-server fund (1000), bought or on sale for a day, an hour and a minute more.
@@ -150,7 +151,7 @@ public class MallTests : IClassFixture<TownFixture>
 		TownFixture.Click("FundWnd(Clone)/Scroll View/item0/btn_get");
 		Assert.True(m_Town.ServerGot("CS_GET_MAIN_TASK_REWARD_REQ"));
 		TownFixture.Click("FundWnd(Clone)/Scroll View/item1/btn_get");
-		Assert.Contains("角色等級不夠，無法領取！", MsgLines());
+		Assert.Equal("角色等級不夠，無法領取！", LastMsgLine());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -176,9 +177,14 @@ public class MallTests : IClassFixture<TownFixture>
 		return m_Town.Server.Output.Split(" " + name + "\n").Length - 1;
 	}
 
-	static string MsgBoxText()
+	// The text of the message box showing, which the player then cancels.
+	static string MsgBoxTextCancelled()
 	{
-		return GameObject.Find("sdMsgBox(Clone)").GetComponent<sdMsgBox>().txt.GetComponent<UILabel>().text;
+		sdMsgBox box = GameObject.Find("sdMsgBox(Clone)").GetComponent<sdMsgBox>();
+		string text = box.txt.GetComponent<UILabel>().text;
+		box.cancelBtn.SendMessage("OnClick");
+		TownFixture.Frames();
+		return text;
 	}
 
 	[Fact]
@@ -196,7 +202,7 @@ public class MallTests : IClassFixture<TownFixture>
 		Assert.Equal("60", Label(tab, "Panel/Item1/frame1/CoinNum/SaleCash"));
 
 		TownFixture.Click("MallPanel/m_goVipTab/Panel/Item1/frame1/Button");
-		Assert.Equal("您的鑽石不足，是否前往充值？", MsgBoxText());
+		Assert.Equal("您的鑽石不足，是否前往充值？", MsgBoxTextCancelled());
 
 		Diamonds(100);
 		TownFixture.Receive(new SC_ROLE_LIMIT_NTF { m_MaxRoleBagCount = 50 });
@@ -227,7 +233,7 @@ public class MallTests : IClassFixture<TownFixture>
 		GameObject use = Singleton<GoldFingerPanel>.Instance.m_goWndRoot.transform.FindChild("Frame/ButtonUse").gameObject;
 		use.SendMessage("OnClick");
 		TownFixture.Frames();
-		Assert.Equal("您的鑽石不足，是否前往充值？", MsgBoxText());
+		Assert.Equal("您的鑽石不足，是否前往充值？", MsgBoxTextCancelled());
 
 		Diamonds(100);
 		use.SendMessage("OnClick");
