@@ -96,8 +96,9 @@ public class FmTowerTests : IClassFixture<TownFixture>
 	public void Tower_ShowsFloor_FightSendsOpenAndEnter()
 	{
 		PlayerLoop.Exceptions.Clear();
+		int asked = m_Town.ServerCount("CS_FMTOWER_INFO_REQ");
 		sdUIFmTowerWnd wnd = Open(Floor(3, 0, "Rival", "Other"), 12, 0);
-		Assert.True(m_Town.ServerGot("CS_FMTOWER_INFO_REQ"));
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_INFO_REQ", asked + 1));
 		Assert.Equal(3, Singleton<sdFmTowerManager>.Instance.m_CurTowerID);
 		Assert.Equal("第3層", Text(wnd.lbNowLevel));
 		Assert.Equal("12", Text(wnd.label_star));

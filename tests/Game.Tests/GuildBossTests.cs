@@ -138,8 +138,9 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		boss.m_Status = 1;
 		TownFixture.Receive(info);
 
+		int asked = m_Town.ServerCount("CS_GUILD_WB_INFO_REFRESH_REQ");
 		OpenFromGuildActivities("公會世界首領");
-		Assert.True(m_Town.ServerGot("CS_GUILD_WB_INFO_REFRESH_REQ"));
+		Assert.True(m_Town.ServerGot("CS_GUILD_WB_INFO_REFRESH_REQ", asked + 1));
 		sdGuildWorldBossWnd wnd = sdGuildWorldBossControl.m_GuildWorldBossWnd.GetComponent<sdGuildWorldBossWnd>();
 		Assert.Equal("654321", wnd.m_lbBossBlood.text);
 		Assert.Equal("1200", wnd.m_lbMyDmg.text);

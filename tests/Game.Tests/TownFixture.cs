@@ -79,13 +79,20 @@ public sealed class TownFixture : IDisposable
 		Frames();
 	}
 
-	// True once the server stand-in has read a request of that message class (it logs "recv ID NAME"), within 5 s.
-	public bool ServerGot(string messageName)
+	// How many requests of that message class the server stand-in has read (it logs "recv ID NAME").
+	public int ServerCount(string messageName)
+	{
+		string output = Server.Output.Replace("\r\n", "\n");
+		return (output.Length - output.Replace(" " + messageName + "\n", "").Length) / (messageName.Length + 2);
+	}
+
+	// True once the server stand-in has read `times` requests of that message class in all, within 5 s.
+	public bool ServerGot(string messageName, int times = 1)
 	{
 		Stopwatch watch = Stopwatch.StartNew();
 		while (watch.Elapsed < TimeSpan.FromSeconds(5))
 		{
-			if (Server.Output.Contains(" " + messageName + "\n") || Server.Output.Contains(" " + messageName + "\r\n"))
+			if (ServerCount(messageName) >= times)
 				return true;
 			Thread.Sleep(20);
 		}
