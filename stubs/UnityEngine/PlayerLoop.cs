@@ -341,6 +341,7 @@ namespace UnityEngine
 
 		// A script added to a placeholder gets blank objects in its empty object fields, as a scene would have filled them.
 		static int s_FillDepth;
+		const int ArrayFill = 2;
 		static void FillFields(Component c)
 		{
 			if (!(c is MonoBehaviour) || s_FillDepth >= 3)
@@ -351,6 +352,19 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type ft = f.FieldType;
+					// An empty array of objects gets ArrayFill blank elements (name0, name1, ...): a count no file fixes.
+					if (ft.IsArray && f.GetValue(c) == null && (ft.GetElementType() == typeof(GameObject) || ft.GetElementType() == typeof(Transform) || GameObject.CanMake(ft.GetElementType())))
+					{
+						Type et = ft.GetElementType();
+						Array items = Array.CreateInstance(et, ArrayFill);
+						for (int i = 0; i < ArrayFill; i++)
+						{
+							Transform e = c.transform.Find(f.Name + i);
+							items.SetValue(et == typeof(GameObject) ? e.m_GameObject : et == typeof(Transform) ? (object)e : e.m_GameObject.GetComponent(et), i);
+						}
+						f.SetValue(c, items);
+						continue;
+					}
 					if (ft != typeof(GameObject) && ft != typeof(Transform) && !GameObject.CanMake(ft))
 						continue;
 					if (!Object.IsNull(f.GetValue(c) as Object))

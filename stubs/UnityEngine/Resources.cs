@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (see README): Resources, assets by path. Text assets are files under data/; any other
-// path gives a blank placeholder object named after the path's last part, which fills itself in as it is used.
+// path gives a blank placeholder object named after the path's last part, which fills itself in as it is used
+// (holding the objects data/prefabs/<path>.txt lists, if there is one).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +29,7 @@ namespace UnityEngine
 			{
 				GameObject go = new GameObject(LastPart(path), false);
 				go.m_Lenient = true;
+				HoldLayout(go, path);
 				asset = go;
 			}
 			else if (typeof(Object).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract && systemTypeInstance != typeof(TextAsset)
@@ -39,6 +41,30 @@ namespace UnityEngine
 			if (asset != null)
 				s_Loaded[key] = asset;
 			return asset;
+		}
+
+		// A prefab's layout: data/prefabs/<path>.txt lists objects the prefab holds, one path a line (then a tab and
+		// "inactive" for one the prefab keeps inactive); they are counted among their parents' children (childCount,
+		// GetChild), unlike the ones made on demand.
+		static void HoldLayout(GameObject go, string path)
+		{
+			string file = Path.Combine(PlayerLoop.DataPath, "prefabs", path + ".txt");
+			if (!File.Exists(file))
+				return;
+			foreach (string line in File.ReadAllLines(file))
+			{
+				if (line.Trim().Length == 0 || line.StartsWith("#"))
+					continue;
+				string[] fields = line.Split('\t');
+				Transform t = go.transform;
+				foreach (string part in fields[0].Trim().Split('/'))
+				{
+					t = t.Find(part);
+					t.m_Made = false;
+				}
+				if (fields.Length > 1 && fields[1].Trim() == "inactive")
+					t.gameObject.SetActive(false);
+			}
 		}
 
 		static string LastPart(string path) => path.Substring(path.LastIndexOf('/') + 1);
