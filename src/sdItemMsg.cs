@@ -183,6 +183,8 @@ public class sdItemMsg
 	{
 		SC_SET_PETDRUG_ACK ack = (SC_SET_PETDRUG_ACK)msg;
 		Singleton<sdGameItemMgr>.Instance.m_equipPetDrugID = ack.m_ItemID;
+		if (Singleton<sdUICharacter>.Instance.mNotifyPetDrugEquip != null)
+			Singleton<sdUICharacter>.Instance.mNotifyPetDrugEquip();
 	}
 
 	// 穿上(isEquip=1)/卸下(0)装备

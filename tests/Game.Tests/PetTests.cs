@@ -29,6 +29,19 @@ public class PetTests : IClassFixture<TownFixture>
 		return ntf;
 	}
 
+	// The bag: drugs potions (table petdrug: 3601 for pet 1001, 3603 for pet 1002) of which the role holds `owned`.
+	static CliProto.SC_ROLE_BAG_NTF DrugBag(int owned)
+	{
+		CliProto.SC_ROLE_BAG_NTF ntf = new CliProto.SC_ROLE_BAG_NTF();
+		ntf.m_MaxRoleBagCount = 100;
+		ntf.m_Items.m_ItemCount = (ushort)(owned > 0 ? 1 : 0);
+		ntf.m_Items.m_Items[0] = new HeaderProto.SXITEM();
+		ntf.m_Items.m_Items[0].m_UID = 801;
+		ntf.m_Items.m_Items[0].m_TID = 3601;
+		ntf.m_Items.m_Items[0].m_CT = owned;
+		return ntf;
+	}
+
 	// Sends OnClick to a window's object (its click script on it, as the prefab holds it), then runs frames.
 	static void Click(GameObject button)
 	{
@@ -78,5 +91,45 @@ public class PetTests : IClassFixture<TownFixture>
 		TownFixture.Receive(ntf);
 		Assert.Equal(1, Singleton<sdNewPetMgr>.Instance.GetPetTeamPosByDBID(502));
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The drug window lists the potions (owned first, then the table's others greyed), shows the chosen one and
+	// equips it; the answer marks it equipped.
+	[Fact]
+	public void DrugWindow_ShowsPotions_EquipSendsRequest_AnswerMarksEquipped()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(DrugBag(2));
+		Singleton<sdUICharacter>.Instance.ShowPetDrugWnd(true);
+		TownFixture.Frames();
+		Transform wnd = Singleton<sdUICharacter>.Instance.petDrugWnd.transform;
+		Assert.Equal("戰魂藥劑", wnd.FindChild("Sprite_rightbg/Sprite_top/Label_skillname").GetComponent<UILabel>().text);
+		Assert.Equal("　　[ffbb6a]效果：[ffffff]戰魂攻擊提升", wnd.FindChild("Sprite_rightbg/Sprite_bottombg/Label_3").GetComponent<UILabel>().text);
+		Assert.Equal(Color.grey, wnd.FindChild("drugBagPanel/item1/icon").GetComponent<UISprite>().color);
+
+		Click(wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
+		Assert.True(m_Town.ServerGot("CS_SET_PETDRUG_REQ"));
+		CliProto.SC_SET_PETDRUG_ACK ack = new CliProto.SC_SET_PETDRUG_ACK();
+		ack.m_ItemID = 3601;
+		TownFixture.Receive(ack);
+		Assert.Equal("xxz", wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip/Sprite_word").GetComponent<UISprite>().spriteName);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// A potion the role does not hold is refused with its message, and nothing is sent.
+	[Fact]
+	public void DrugWindow_EquipUnownedPotion_IsRefused()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(DrugBag(0));
+		Singleton<sdUICharacter>.Instance.ShowPetDrugWnd(true);
+		TownFixture.Frames();
+		int sent = Requests("CS_SET_PETDRUG_REQ");
+
+		Click(Singleton<sdUICharacter>.Instance.petDrugWnd.transform.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
+
+		Assert.Equal("未獲得該戰魂藥劑！", LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, Requests("CS_SET_PETDRUG_REQ"));
 	}
 }
