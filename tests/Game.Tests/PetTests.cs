@@ -132,4 +132,23 @@ public class PetTests : IClassFixture<TownFixture>
 		Thread.Sleep(200);
 		Assert.Equal(sent, Requests("CS_SET_PETDRUG_REQ"));
 	}
+
+	// The bag help (its help button's call) lists where pets and materials come from (table petbaghelp, open levels in
+	// systemopen); an entry above the role's level is refused with its message.
+	[Fact]
+	public void BagHelpWindow_ShowsSources_EntryAboveRoleLevelIsRefused()
+	{
+		Singleton<sdUIPetControl>.Instance.ActivePetBagHelpWnd(null);
+		TownFixture.Frames();
+		sdUIPetBagHelpWnd help = sdUIPetControl.m_UIPetBagHelpWnd.GetComponent<sdUIPetBagHelpWnd>();
+		Assert.Equal("戰魂獲得", help.m_titleItemList[0].transform.FindChild("strName").GetComponent<UILabel>().text);
+		Assert.Equal("升級材料", help.m_titleItemList[1].transform.FindChild("strName").GetComponent<UILabel>().text);
+		Assert.Equal(5, help.m_fromItemList.FindAll(o => o.activeSelf).Count);
+		sdUIPetBagHelpItem entry = help.m_fromItemList[2].GetComponent<sdUIPetBagHelpItem>();
+		Assert.Equal("[u]封魔塔[/u]", entry.name.GetComponent<UILabel>().text);
+
+		Click(entry.gameObject);
+		Assert.Equal("角色需要達到20級才能進入該系統", LastMsgLine());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
