@@ -44,12 +44,14 @@ public class sdGameMonster : sdGameActor
 	}
 
 	/// <summary>
-	/// 初始化: 宠物取 PetBaseProperty, 满血满蓝
+	/// 初始化: 宠物取 PetBaseProperty(没给时按 DBID 取自己的战魂), 满血满蓝
 	/// </summary>
 	public void Init(int skillTreeID)
 	{
 		if (m_bInitialized)
 			return;
+		if (PetBaseProperty == null && mDBID != 0)
+			PetBaseProperty = Singleton<sdNewPetMgr>.Instance.GetPetInfo(mDBID);
 		if (PetBaseProperty != null)
 		{
 			actorType = ActorType.AT_Pet;

@@ -352,13 +352,16 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type ft = f.FieldType;
-					// An empty array of objects gets ArrayFill blank elements (name0, name1, ...): a count no file fixes.
-					if (ft.IsArray && f.GetValue(c) == null && (ft.GetElementType() == typeof(GameObject) || ft.GetElementType() == typeof(Transform) || GameObject.CanMake(ft.GetElementType())))
+					// An array of objects gets blank elements (name0, name1, ...) where it has none: as many as the script
+					// made it with, or ArrayFill for a null one (a count no file fixes).
+					if (ft.IsArray && (ft.GetElementType() == typeof(GameObject) || ft.GetElementType() == typeof(Transform) || GameObject.CanMake(ft.GetElementType())))
 					{
 						Type et = ft.GetElementType();
-						Array items = Array.CreateInstance(et, ArrayFill);
-						for (int i = 0; i < ArrayFill; i++)
+						Array items = (Array)f.GetValue(c) ?? Array.CreateInstance(et, ArrayFill);
+						for (int i = 0; i < items.Length; i++)
 						{
+							if (!Object.IsNull(items.GetValue(i) as Object))
+								continue;
 							Transform e = c.transform.Find(f.Name + i);
 							items.SetValue(et == typeof(GameObject) ? e.m_GameObject : et == typeof(Transform) ? (object)e : e.m_GameObject.GetComponent(et), i);
 						}

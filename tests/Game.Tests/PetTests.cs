@@ -24,7 +24,8 @@ public class PetTests : IClassFixture<TownFixture>
 			ntf.m_PetsInfo[i] = new CliProto.SPetInfo();
 			ntf.m_PetsInfo[i].m_DBID = (ulong)(501 + i);
 			ntf.m_PetsInfo[i].m_TemplateID = (uint)(1001 + i);
-			ntf.m_PetsInfo[i].m_Level = 3 + i;
+			ntf.m_PetsInfo[i].m_Level = 1 + i;
+			ntf.m_PetsInfo[i].m_TrainRet.m_Potential = 10;
 		}
 		return ntf;
 	}
@@ -40,6 +41,45 @@ public class PetTests : IClassFixture<TownFixture>
 		ntf.m_Items.m_Items[0].m_TID = 3601;
 		ntf.m_Items.m_Items[0].m_CT = owned;
 		return ntf;
+	}
+
+	// The pet shard counts (SC_GATHER_INFO_NTF): training stones (3600) and lock stones (3601).
+	static CliProto.SC_GATHER_INFO_NTF Gathers(int stones)
+	{
+		CliProto.SC_GATHER_INFO_NTF ntf = new CliProto.SC_GATHER_INFO_NTF();
+		ntf.m_Count = 2;
+		int[] ids = { 3600, 3601 };
+		for (int i = 0; i < 2; i++)
+		{
+			ntf.m_Gathers[i] = new CliProto.SC_GATHER_ITEM();
+			ntf.m_Gathers[i].m_ID = ids[i];
+			ntf.m_Gathers[i].m_CT = i == 0 ? stones : 4;
+		}
+		return ntf;
+	}
+
+	// The pet bag (SC_PET_BAG_NTF): two soul-seal books, 3801 狂暴魂印 and 3802 守護魂印.
+	static CliProto.SC_PET_BAG_NTF Books()
+	{
+		CliProto.SC_PET_BAG_NTF ntf = new CliProto.SC_PET_BAG_NTF();
+		ntf.m_MaxPetBagCount = 50;
+		ntf.m_Items.m_ItemCount = 2;
+		for (int i = 0; i < 2; i++)
+		{
+			ntf.m_Items.m_Items[i] = new HeaderProto.SXITEM();
+			ntf.m_Items.m_Items[i].m_UID = (ulong)(701 + i);
+			ntf.m_Items.m_Items[i].m_TID = 3801 + i;
+			ntf.m_Items.m_Items[i].m_CT = 1;
+		}
+		return ntf;
+	}
+
+	// A window button with the pet windows' click script on it, as the prefab holds it.
+	static void ClickPetButton(GameObject wnd, string name)
+	{
+		GameObject button = wnd.transform.FindChild(name).gameObject;
+		button.GetComponent<sdUIPetBtnClick>();
+		Click(button);
 	}
 
 	// Sends OnClick to a window's object (its click script on it, as the prefab holds it), then runs frames.
@@ -150,5 +190,75 @@ public class PetTests : IClassFixture<TownFixture>
 		Click(entry.gameObject);
 		Assert.Equal("角色需要達到20級才能進入該系統", LastMsgLine());
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// Training (from the grow panel): the window shows the stones the level needs (table petlevels, row 10000 +
+	// level) against those held; the train button sends the request, and is refused with too few stones.
+	[Fact]
+	public void TrainingWindow_ShowsCosts_TrainSendsRequest_RefusedWithoutStones()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(Gathers(5));
+		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
+		TownFixture.Frames();
+		sdUIPetTrainingWnd wnd = sdUIPetControl.m_UIPetTrainingWnd.GetComponent<sdUIPetTrainingWnd>();
+		Assert.Equal("[00ff00]5 / 2", wnd.m_CostTrainingStone.GetComponentInChildren<UILabel>().text);
+		ClickPetButton(wnd.gameObject, "TrainingBtn");
+		Assert.True(m_Town.ServerGot("CS_PET_TRAIN_REQ"));
+		int sent = Requests("CS_PET_TRAIN_REQ");
+
+		TownFixture.Receive(Gathers(1));
+		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
+		TownFixture.Frames();
+		Assert.Equal("[ff0000]1 / 2", wnd.m_CostTrainingStone.GetComponentInChildren<UILabel>().text);
+		ClickPetButton(wnd.gameObject, "TrainingBtn");
+		Assert.Equal("訓練石不足！", LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, Requests("CS_PET_TRAIN_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The book window (from the grow panel) lists the books of the pet bag, the chosen one goes to the grow panel and
+	// its equip button sends the push; with none chosen it is refused.
+	[Fact]
+	public void BookWindow_ListsBooks_ChosenBookIsPushed_NoneChosenIsRefused()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(Books());
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
+		TownFixture.Frames();
+		GameObject grow = sdUIPetControl.m_UIPetGrowPnl;
+		ClickPetButton(grow, "btnEquipBook");
+		Assert.Equal("請先選擇魂印！", LastMsgLine());
+
+		Singleton<sdUIPetControl>.Instance.ActivePetBookWnd(null, ulong.MaxValue, 501);
+		TownFixture.Frames();
+		sdUIPetBookWnd book = sdUIPetControl.m_UIPetBookWnd.GetComponent<sdUIPetBookWnd>();
+		Assert.Equal("狂暴魂印", book.m_GamePetItemSelect.strName);
+		Assert.False(book.m_HintPnl.activeSelf);
+		ClickPetButton(book.gameObject, "btnBookSelect");
+		Assert.Equal(701ul, grow.GetComponent<sdUIPetGrowPnl>().m_BookSelectedItem.instanceID);
+		ClickPetButton(grow, "btnEquipBook");
+		Assert.True(m_Town.ServerGot("CS_PET_PUSH_BOOK_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The grow panel shows the pet; feeding it experience past the role's level (both at level 1) is refused and
+	// nothing is sent.
+	[Fact]
+	public void GrowPanel_ShowsPet_ExperiencePastRoleLevelIsRefused()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
+		TownFixture.Frames();
+		sdUIPetGrowPnl grow = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
+		Assert.Equal("火焰獸", grow.m_PetInfo.Name);
+		int sent = Requests("CS_PET_USE_EXP_RPT");
+
+		grow.OnDoEatPetLevelWater(510);
+
+		Assert.Equal("戰魂等級不可高於主角等級！", LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, Requests("CS_PET_USE_EXP_RPT"));
 	}
 }
