@@ -58,17 +58,19 @@ public class PetTests : IClassFixture<TownFixture>
 		return ntf;
 	}
 
-	// The pet bag (SC_PET_BAG_NTF): two soul-seal books, 3801 狂暴魂印 and 3802 守護魂印.
-	static CliProto.SC_PET_BAG_NTF Books()
+	// The pet bag (SC_PET_BAG_NTF): two soul-seal books, 3801 狂暴魂印 and 3802 守護魂印 (UIDs 701, 702), and two
+	// white assist treasures, 3901 and 3902 (UIDs 703, 704).
+	static CliProto.SC_PET_BAG_NTF PetBag()
 	{
 		CliProto.SC_PET_BAG_NTF ntf = new CliProto.SC_PET_BAG_NTF();
 		ntf.m_MaxPetBagCount = 50;
-		ntf.m_Items.m_ItemCount = 2;
-		for (int i = 0; i < 2; i++)
+		ntf.m_Items.m_ItemCount = 4;
+		int[] tids = { 3801, 3802, 3901, 3902 };
+		for (int i = 0; i < 4; i++)
 		{
 			ntf.m_Items.m_Items[i] = new HeaderProto.SXITEM();
 			ntf.m_Items.m_Items[i].m_UID = (ulong)(701 + i);
-			ntf.m_Items.m_Items[i].m_TID = 3801 + i;
+			ntf.m_Items.m_Items[i].m_TID = tids[i];
 			ntf.m_Items.m_Items[i].m_CT = 1;
 		}
 		return ntf;
@@ -111,6 +113,7 @@ public class PetTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 		sdUIPetListPnl list = sdUIPetControl.m_UIPetListPnl.GetComponent<sdUIPetListPnl>();
 		Assert.Equal("2", list.m_txtnum0.GetComponent<UILabel>().text);
+		Assert.Contains(list.GetComponentsInChildren<sdUIPetCard>(), c => c.txtName.GetComponent<UILabel>().text == "冰霜狼");
 
 		Singleton<sdUIPetControl>.Instance.ActivePetWarPnl(null, -1);
 		TownFixture.Frames();
@@ -224,7 +227,7 @@ public class PetTests : IClassFixture<TownFixture>
 	public void BookWindow_ListsBooks_ChosenBookIsPushed_NoneChosenIsRefused()
 	{
 		TownFixture.Receive(Pets());
-		TownFixture.Receive(Books());
+		TownFixture.Receive(PetBag());
 		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
 		TownFixture.Frames();
 		GameObject grow = sdUIPetControl.m_UIPetGrowPnl;
@@ -260,5 +263,47 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Equal("戰魂等級不可高於主角等級！", LastMsgLine());
 		Thread.Sleep(200);
 		Assert.Equal(sent, Requests("CS_PET_USE_EXP_RPT"));
+	}
+
+	// The pet bag window (its bag button's call) shows the treasures of the bag; selling with none chosen is refused,
+	// the white-quality button chooses both white treasures and the confirmed sale sends a request for each.
+	[Fact]
+	public void PetBagWindow_SellsChosenTreasures_NoneChosenIsRefused()
+	{
+		TownFixture.Receive(PetBag());
+		Singleton<sdUIPetControl>.Instance.ActivePetBagWnd(null);
+		TownFixture.Frames();
+		sdUIPetBagWnd bag = sdUIPetControl.m_UIPetBagWnd.GetComponent<sdUIPetBagWnd>();
+		int sent = Requests("CS_PET_EVENT_REQ");
+
+		ClickPetButton(bag.gameObject, "btnSale");
+		Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.Equal("沒有選擇需要出售的裝備！", LastMsgLine());
+
+		ClickPetButton(bag.gameObject, "choosePanel/btnWhite");
+		Assert.Equal(new ulong[] { 703, 704 }, bag.m_SelectUUIDList.ToArray());
+		ClickPetButton(bag.gameObject, "btnSale");
+		Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.Equal(200, sdPetMsg.iPetSaleMoney);
+		Assert.True(m_Town.ServerGot("CS_PET_EVENT_REQ"));
+		Thread.Sleep(200);
+		Assert.Equal(sent + 2, Requests("CS_PET_EVENT_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// An empty war slot clicked with no pet chosen asks for one first and sends nothing.
+	[Fact]
+	public void WarSlot_WithNoPetChosen_IsRefused()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetWarPnl(null, -1);
+		TownFixture.Frames();
+		int sent = Requests("CS_SET_BATTLE_PET_REQ");
+
+		Click(sdUIPetControl.m_UIPetWarPnl.GetComponent<sdUIPetWarPnl>().m_warCard3);
+
+		Assert.Equal("請先在左側選擇將要出戰的戰魂！", LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, Requests("CS_SET_BATTLE_PET_REQ"));
 	}
 }
