@@ -83,12 +83,9 @@ public class LoginUI : MonoBehaviour
 		TencentCallBack(SDNetGlobal.AccountID);
 	}
 
-	//注册协议和各模块的消息处理, 只做一次
+	//注册协议和登录的消息处理(每次进登录场景), 各模块的消息处理只做一次
 	static void InitMsg()
 	{
-		if (ms_bMsgInit)
-			return;
-		ms_bMsgInit = true;
 		CliProto.AddEncode_Decode();
 		HeaderProto.AddEncode_Decode();
 
@@ -98,6 +95,9 @@ public class LoginUI : MonoBehaviour
 		SDNetGlobal.setCallBackFunc(CliProto.GSPKG_ENTERGAME_ACK.static_id, new MessageCallback(msg_GSPKG_ENTERGAME_ACK));
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_BASE_PRO.static_id, new MessageCallback(msg_SC_SELF_BASE_PRO));
 		SDNetGlobal.setCallBackFunc(CliProto.SC_SELF_ENTERSCENE.static_id, new MessageCallback(msg_SC_SELF_ENTERSCENE));
+		if (ms_bMsgInit)
+			return;
+		ms_bMsgInit = true;
 
 		sdRoleCreateMsg.init();
 		sdEnterScene.init();
