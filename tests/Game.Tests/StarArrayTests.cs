@@ -17,7 +17,7 @@ public class StarArrayTests : IClassFixture<TownFixture>
 
 	// Two star arrays (table StarIDs 1 and 2): 1 unlocked and active with hole 0 open at level 0, 2 unlocked; the
 	// other holes locked. openHole1 opens hole 1 of array 1.
-	static CliProto.SC_STAR_LIST_NTF StarList(bool openHole1)
+	static CliProto.SC_STAR_LIST_NTF StarList(bool openHole1, int rolledBuff = 0)
 	{
 		CliProto.SC_STAR_LIST_NTF ntf = new CliProto.SC_STAR_LIST_NTF();
 		ntf.m_StarInfo.m_Base.m_StarID = 1;
@@ -33,6 +33,7 @@ public class StarArrayTests : IClassFixture<TownFixture>
 				group.m_Hole[h] = new HeaderProto.HDSSTARHOLE();
 				group.m_Hole[h].m_Open = (byte)((g == 0 && (h == 0 || (h == 1 && openHole1))) ? 1 : 0);
 			}
+			group.m_TmpSap.m_SAPID = rolledBuff;
 			ntf.m_StarInfo.m_StarGroup[g] = group;
 		}
 		return ntf;
@@ -145,5 +146,34 @@ public class StarArrayTests : IClassFixture<TownFixture>
 	int Requests(string messageName)
 	{
 		return m_Town.Server.Output.Split(" " + messageName + "\n").Length - 1;
+	}
+
+	// The astrology window (the main window's astrology button) shows the chosen array's name and today's cost
+	// (table starcost, by the buy count); astrology sends its request and the answer shows the rolled trait. In the
+	// lay-out mode the button is refused.
+	[Fact]
+	public void AstrologyWindow_ShowsCost_AstrologySendsRequest_AnswerShowsRolledTrait()
+	{
+		TownFixture.Receive(Bag(5));
+		TownFixture.Receive(StarList(false));
+		sdStarArrayMainWnd wnd = OpenMainWnd();
+		Click(wnd.gameObject, "bg/btn_Embattle");
+		Assert.True(wnd.m_isEmbattle);
+		Click(wnd.gameObject, "btn_Astrology");
+		Assert.Equal("不能在佈陣狀態下占星。", LastMsgLine());
+		Click(wnd.gameObject, "bg/btn_Embattle");
+
+		Click(wnd.gameObject, "btn_Astrology");
+		sdStarArrayAstrologyWnd astrology = sdStarArrayWndControl.m_UIStarArrayAstrologyWnd.GetComponent<sdStarArrayAstrologyWnd>();
+		Assert.Equal("天蠍星陣", astrology.iconName.text);
+		Assert.Equal("今日第 [2DFF12]2 [ffffff]次占星，消耗 20", astrology.astrologyCost.text);
+		Click(astrology.gameObject, "btn_starArrayAstrology");
+		Assert.True(m_Town.ServerGot("CS_REFRESH_STAR_SAP_REQ"));
+
+		TownFixture.Receive(StarList(false, 301));
+		TownFixture.Receive(new CliProto.SC_REFRESH_STAR_SAP_ACK());
+		Assert.Equal("刷新占星屬性成功！", LastMsgLine());
+		Assert.EndsWith("戰魂攻擊提升10%", astrology.astrologyNew.text);
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
