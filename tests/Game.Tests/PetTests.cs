@@ -136,8 +136,8 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
-	// The drug window lists the potions (owned first, then the table's others greyed), shows the chosen one and
-	// equips it; the answer marks it equipped.
+	// The drug window lists the potions (owned first, then the table's others greyed), shows the chosen one (its
+	// effect window the buff of each breakthrough) and equips it; the answer marks it equipped.
 	[Fact]
 	public void DrugWindow_ShowsPotions_EquipSendsRequest_AnswerMarksEquipped()
 	{
@@ -149,6 +149,9 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Equal("戰魂藥劑", wnd.FindChild("Sprite_rightbg/Sprite_top/Label_skillname").GetComponent<UILabel>().text);
 		Assert.Equal("　　[ffbb6a]效果：[ffffff]戰魂攻擊提升", wnd.FindChild("Sprite_rightbg/Sprite_bottombg/Label_3").GetComponent<UILabel>().text);
 		Assert.Equal(Color.grey, wnd.FindChild("drugBagPanel/item1/icon").GetComponent<UISprite>().color);
+		Click(wnd.FindChild("Sprite_rightbg/Sprite_bottombg/question").gameObject);
+		Transform effect = GameObject.Find("sdPetDrugEffectWnd(Clone)").transform;
+		Assert.Equal("突破1：戰魂攻擊提升20%", effect.FindChild("Frame/Label_break1").GetComponent<UILabel>().text);
 
 		Click(wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
 		Assert.True(m_Town.ServerGot("CS_SET_PETDRUG_REQ"));
