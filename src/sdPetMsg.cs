@@ -82,6 +82,16 @@ public class sdPetMsg
 	{
 		SC_SET_BATTLE_PET_NTF ntf = (SC_SET_BATTLE_PET_NTF)msg;
 		Singleton<sdNewPetMgr>.Instance.SetBattlePet(ntf.m_BattlePos, ntf.m_DBID);
+		// 出战界面开着时刷新队伍格和战魂卡
+		if (sdUIPetControl.m_UIPetWarPnl != null)
+		{
+			sdUIPetWarPnl wnd = sdUIPetControl.m_UIPetWarPnl.GetComponent<sdUIPetWarPnl>();
+			if (wnd != null)
+			{
+				wnd.ReflashPetBattleTeam();
+				wnd.ReflashPetBagValue();
+			}
+		}
 	}
 
 	// 战魂背包

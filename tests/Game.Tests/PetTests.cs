@@ -133,6 +133,8 @@ public class PetTests : IClassFixture<TownFixture>
 		ntf.m_DBID = 502;
 		TownFixture.Receive(ntf);
 		Assert.Equal(1, Singleton<sdNewPetMgr>.Instance.GetPetTeamPosByDBID(502));
+		Assert.Equal(502ul, war.m_warCard1.GetComponent<sdUIPetWarSelectCard>().m_uuDBID);
+		Assert.Equal("冰霜狼", war.m_warCard1.GetComponent<sdUIPetWarSelectCard>().txtName.GetComponent<UILabel>().text);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
