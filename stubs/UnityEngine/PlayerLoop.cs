@@ -353,11 +353,15 @@ namespace UnityEngine
 				{
 					Type ft = f.FieldType;
 					// An array of objects gets blank elements (name0, name1, ...) where it has none: as many as the script
-					// made it with, or ArrayFill for a null one (a count no file fixes).
+					// made it with, or for a null one as many as the prefab's layout holds (name0, name1, ... children),
+					// else ArrayFill (a count no file fixes).
 					if (ft.IsArray && (ft.GetElementType() == typeof(GameObject) || ft.GetElementType() == typeof(Transform) || GameObject.CanMake(ft.GetElementType())))
 					{
 						Type et = ft.GetElementType();
-						Array items = (Array)f.GetValue(c) ?? Array.CreateInstance(et, ArrayFill);
+						int held = 0;
+						while (c.transform.FindDirect(f.Name + held, false) != null)
+							held++;
+						Array items = (Array)f.GetValue(c) ?? Array.CreateInstance(et, held > 0 ? held : ArrayFill);
 						for (int i = 0; i < items.Length; i++)
 						{
 							if (!Object.IsNull(items.GetValue(i) as Object))

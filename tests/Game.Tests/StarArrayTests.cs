@@ -101,6 +101,11 @@ public class StarArrayTests : IClassFixture<TownFixture>
 		Click(wnd.gameObject, "middlePanel/dragpanel/bg0/allstars/starInBg1");
 		Assert.Equal(1, wnd.GetSelectStarIndex());
 		Assert.Equal("[FFE2B9]星位二:[2DFF12]未解鎖", wnd.rightFrameStarPosName.text);
+		Click(wnd.gameObject, "infotip");
+		sdStarArrayHoleInfoShowWnd info = sdStarArrayWndControl.m_UIStarHoleInfoWnd.GetComponent<sdStarArrayHoleInfoShowWnd>();
+		Assert.Equal("星位二", info.name.text);
+		Assert.Equal(3, info.info.Length);
+		Assert.StartsWith("[2DFF12]3[FFE2B9]階：轉化[2DFF12]7.50%", info.info[2].text);
 		Click(wnd.gameObject, "rightFrameStarPosUpdatePanel/unlock/btn_UpdateConfirm");
 		Assert.True(m_Town.ServerGot("CS_OPEN_STAR_HOLE_REQ"));
 
