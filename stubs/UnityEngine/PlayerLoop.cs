@@ -240,31 +240,10 @@ namespace UnityEngine
 			if (go.IsLenient)
 			{
 				FillFields(c);
-				FillElements(c);
 			}
 			if (go.m_Live)
 				Activate(c);
 			return c;
-		}
-
-		// A script's array of objects made with its length but empty slots (new T[3]) gets a blank object in each slot
-		// (name0, name1, ...), as the scene file would have filled them.
-		static void FillElements(Component c)
-		{
-			if (!(c is MonoBehaviour))
-				return;
-			foreach (FieldInfo f in SerializedFields(c.GetType()))
-			{
-				Type et = f.FieldType.GetElementType();
-				if (!f.FieldType.IsArray || !(f.GetValue(c) is Array items) || (et != typeof(GameObject) && !GameObject.CanMake(et)))
-					continue;
-				for (int i = 0; i < items.Length; i++)
-					if (Object.IsNull(items.GetValue(i) as Object))
-					{
-						Transform e = c.transform.Find(f.Name + i);
-						items.SetValue(et == typeof(GameObject) ? e.m_GameObject : (object)e.m_GameObject.GetComponent(et), i);
-					}
-			}
 		}
 
 		internal static void RefreshActive(GameObject go)
@@ -385,10 +364,11 @@ namespace UnityEngine
 			return go.transform;
 		}
 
-		// A script added to a placeholder gets blank objects in its empty object fields (and in the empty slots of its object
-		// arrays: children field/0, field/1...), as a scene would have filled them; a script field that the object's parents
+		// A script added to a placeholder gets blank objects in its empty object fields (and in its object arrays: children
+		// field0, field1...), as a scene would have filled them; a script field that the object's parents
 		// hold is linked to it (the window a piece belongs to). Values listed in data/prefabs.txt are set first.
 		static int s_FillDepth;
+		const int ArrayFill = 2;
 		static void FillFields(Component c)
 		{
 			if (!(c is MonoBehaviour))
@@ -402,17 +382,26 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type ft = f.FieldType;
-					// A serialized array is never null in a scene or prefab: an empty one when nothing was set.
+					// An array of objects gets blank elements (name0, name1, ...) where it has none: as many as the script
+					// made it with, or for a null one as many as the prefab's layout holds (name0, name1, ... children),
+					// else ArrayFill (a count no file fixes). Any other serialized array is never null in a scene or
+					// prefab: an empty one when nothing was set.
+					if (ft.IsArray && CanFill(ft.GetElementType()))
+					{
+						Type et = ft.GetElementType();
+						int held = 0;
+						while (c.transform.FindDirect(f.Name + held, false) != null)
+							held++;
+						Array items = (Array)f.GetValue(c) ?? Array.CreateInstance(et, held > 0 ? held : ArrayFill);
+						for (int i = 0; i < items.Length; i++)
+							if (Object.IsNull(items.GetValue(i) as Object))
+								items.SetValue(Blank(c.transform.Find(f.Name + i), et), i);
+						f.SetValue(c, items);
+						continue;
+					}
 					if (ft.IsArray && f.GetValue(c) == null && IsSerializable(ft))
 					{
 						f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
-						continue;
-					}
-					if (ft.IsArray && f.GetValue(c) is Array slots && CanFill(ft.GetElementType()))
-					{
-						for (int i = 0; i < slots.Length; i++)
-							if (Object.IsNull(slots.GetValue(i) as Object))
-								slots.SetValue(Blank(c.transform.Find(f.Name + "/" + i), ft.GetElementType()), i);
 						continue;
 					}
 					if (!CanFill(ft))
