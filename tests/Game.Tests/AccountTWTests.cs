@@ -12,6 +12,7 @@ public class AccountTWTests : IClassFixture<TownFixture>
 	public AccountTWTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static string MsgBoxText()

@@ -11,6 +11,7 @@ public class ActivityTests : IClassFixture<TownFixture>
 	public ActivityTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static SC_MAIN_TASK_INFO_NTF Task(int id, int cd00)

@@ -10,6 +10,7 @@ public class BlackMarketTests : IClassFixture<TownFixture>
 	public BlackMarketTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static string LastMsgLine()

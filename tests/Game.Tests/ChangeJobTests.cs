@@ -13,6 +13,7 @@ public class ChangeJobTests : IClassFixture<TownFixture>
 	public ChangeJobTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	[Fact]

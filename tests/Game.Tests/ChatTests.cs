@@ -18,6 +18,7 @@ public class ChatTests : IClassFixture<TownFixture>
 	public ChatTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static CliProto.SC_CHAT Chat(EChatType type, string from, string txt)

@@ -11,6 +11,7 @@ public class FmTowerTests : IClassFixture<TownFixture>
 	public FmTowerTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static HeaderProto.SFMTowerBattleInfo Floor(int towerID, int kills = 0, params string[] rivals)

@@ -17,6 +17,7 @@ public class FriendTests : IClassFixture<TownFixture>
 	public FriendTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static SSimpleFriendInfo Friend(ulong id, string name, ushort level, bool online)
@@ -155,7 +156,7 @@ public class FriendTests : IClassFixture<TownFixture>
 	[Fact]
 	public void RefereeWindow_RefusesEmptyName_SearchesBinds_AndShowsTheBoundAwards()
 	{
-		Assert.True(m_Town.ServerGot("CS_RECOMMEND_INFO_REQ"));
+		Assert.Contains(" CS_RECOMMEND_INFO_REQ\n", m_Town.Server.Output);
 		Singleton<sdRefereeMgr>.Instance.OpenPanel();
 		TownFixture.Frames();
 		CliProto.SC_RECOMMEND_INFO_ACK info = new CliProto.SC_RECOMMEND_INFO_ACK();

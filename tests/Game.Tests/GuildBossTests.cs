@@ -13,6 +13,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 	public GuildBossTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static bool MsgLineShown(string text)

@@ -12,6 +12,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 	public GuildMemberTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 		SC_GUILD_BASEINFO_ACK info = new SC_GUILD_BASEINFO_ACK();
 		info.m_Ack.m_GuildDBId = 777;
 		info.m_Ack.m_GuildId = 7;

@@ -12,6 +12,7 @@ public class GuildMineTests : IClassFixture<TownFixture>
 	public GuildMineTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	// A mine list of one type (ids type*1000+1...); an owner of 0 leaves the mine free.

@@ -14,6 +14,7 @@ public class GuildTests : IClassFixture<TownFixture>
 	public GuildTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static HeaderProto.SGuildListInfo Guild(ulong dbid, int id, string name, int level, int members)

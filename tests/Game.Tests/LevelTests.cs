@@ -10,6 +10,7 @@ public class LevelTests : IClassFixture<TownFixture>
 	public LevelTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	// Level 1011: 3 stars, 1 of 5 tries used; 1021: 1 star, all 5 tries used; 1031 not listed (locked).

@@ -11,6 +11,7 @@ public class MallTests : IClassFixture<TownFixture>
 	public MallTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static GameObject OpenMall()

@@ -14,6 +14,7 @@ public class MissionTests : IClassFixture<TownFixture>
 	public MissionTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static SMainTaskInfo Task(int id, int cd00)

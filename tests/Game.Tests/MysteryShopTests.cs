@@ -10,6 +10,7 @@ public class MysteryShopTests : IClassFixture<TownFixture>
 	public MysteryShopTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static CliProto.SC_COMMON_SHOP_GOODS_ACK Goods(params int[] uids)

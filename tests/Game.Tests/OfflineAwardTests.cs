@@ -10,6 +10,7 @@ public class OfflineAwardTests : IClassFixture<TownFixture>
 	public OfflineAwardTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static CliProto.SPTHoleInfo Hole(int caveID, ulong end, params ulong[] pets)

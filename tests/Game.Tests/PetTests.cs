@@ -11,6 +11,7 @@ public class PetTests : IClassFixture<TownFixture>
 	public PetTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	// Two pets of the pet table (1001 火焰獸, 1002 冰霜狼), DBIDs 501 and 502.

@@ -10,6 +10,7 @@ public class PvpTests : IClassFixture<TownFixture>
 	public PvpTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static byte[] Name(string name)

@@ -14,6 +14,7 @@ public class RankTests : IClassFixture<TownFixture>
 	public RankTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static SRankRole Row(ulong dbid, string name, int level, int point)

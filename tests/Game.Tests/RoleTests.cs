@@ -14,6 +14,7 @@ public class RoleTests : IClassFixture<TownFixture>
 	public RoleTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static SXITEM Item(ulong uid, int tid)

@@ -14,6 +14,7 @@ public class SettingsTests : IClassFixture<TownFixture>
 	public SettingsTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static UILabel Label(string path)
@@ -29,6 +30,7 @@ public class SettingsTests : IClassFixture<TownFixture>
 	[Fact]
 	public void ConfigWnd_ShowsServerLines_ChoosesOne_AndKeepsCameraSetting()
 	{
+		Singleton<sdUICharacter>.Instance.ShowConfigWnd(false);
 		Singleton<sdUICharacter>.Instance.ShowConfigWnd(true);
 		TownFixture.Frames();
 		Assert.True(m_Town.ServerGot("CG_GET_LINE_INFO_REQ"));

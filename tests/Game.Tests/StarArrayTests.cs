@@ -13,6 +13,7 @@ public class StarArrayTests : IClassFixture<TownFixture>
 	public StarArrayTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	// Two star arrays (table StarIDs 1 and 2): 1 unlocked and active with hole 0 open at level 0, 2 unlocked; the

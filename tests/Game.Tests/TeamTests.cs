@@ -11,6 +11,7 @@ public class TeamTests : IClassFixture<TownFixture>
 	public TeamTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static byte[] Name(string name)

@@ -79,14 +79,22 @@ public sealed class TownFixture : IDisposable
 		Frames();
 	}
 
-	// How many requests of that message class the server stand-in has read (it logs "recv ID NAME").
+	int m_TestStart;
+
+	// A test begins: the requests counted from here on are its own (the login's and earlier tests' are left out).
+	public void NewTest()
+	{
+		m_TestStart = Server.Output.Length;
+	}
+
+	// How many requests of that message class the server stand-in has read in this test (it logs "recv ID NAME").
 	public int ServerCount(string messageName)
 	{
-		string output = Server.Output.Replace("\r\n", "\n");
+		string output = Server.Output.Substring(m_TestStart).Replace("\r\n", "\n");
 		return (output.Length - output.Replace(" " + messageName + "\n", "").Length) / (messageName.Length + 2);
 	}
 
-	// True once the server stand-in has read `times` requests of that message class in all, within 5 s.
+	// True once the server stand-in has read `times` requests of that message class in this test, within 5 s.
 	public bool ServerGot(string messageName, int times = 1)
 	{
 		Stopwatch watch = Stopwatch.StartNew();

@@ -11,6 +11,7 @@ public class TradeRingTests : IClassFixture<TownFixture>
 	public TradeRingTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static void Open()

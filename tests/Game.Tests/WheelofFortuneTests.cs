@@ -13,6 +13,7 @@ public class WheelofFortuneTests : IClassFixture<TownFixture>
 	public WheelofFortuneTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static CliProto.SC_LUCKY_WHEEL_NTF Wheel(ushort rollCost)

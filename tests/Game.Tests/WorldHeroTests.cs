@@ -10,6 +10,7 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 	public WorldHeroTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static byte[] Name(string name)
