@@ -14,15 +14,15 @@ using UnityEngine;
 /// </summary>
 public class sdConfDataMgr
 {
-	// 神器界面的装备位置
+	// 神器界面的装备位置, 取值同 HeaderProto.ERoleItemEquipSlot 的 Artifact1..6
 	public enum EquipPos_Enum
 	{
-		Equip_WuQi = 0,
-		Equip_YiFu = 1,
-		Equip_YuYi = 2,
-		Equip_TouKui = 3,
-		Equip_Divine_WuQi = 4,
-		Equip_Divine_YiFu = 5,
+		Equip_WuQi = 71,
+		Equip_YiFu = 72,
+		Equip_YuYi = 73,
+		Equip_TouKui = 74,
+		Equip_Divine_WuQi = 75,
+		Equip_Divine_YiFu = 76,
 	}
 
 	// 物品所在位置, 取值同 HeaderProto.EItemPos

@@ -351,6 +351,9 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type ft = f.FieldType;
+					Type et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
+					if (et != null && (et == typeof(GameObject) || et == typeof(Transform) || GameObject.CanMake(et)))
+						FillElements(c, f, et);
 					if (ft != typeof(GameObject) && ft != typeof(Transform) && !GameObject.CanMake(ft))
 						continue;
 					if (!Object.IsNull(f.GetValue(c) as Object))
@@ -363,6 +366,26 @@ namespace UnityEngine
 			{
 				s_FillDepth--;
 			}
+		}
+
+		// A placeholder's arrays and lists of objects hold what a prefab would: an array's empty elements get blank
+		// children (field name + index); an empty list of GameObjects gets ListCount of them, a count no file fixes
+		// (enough for the tab buttons that windows index; lists of scripts are the game's own, left empty).
+		const int ListCount = 4;
+		static void FillElements(Component c, FieldInfo f, Type et)
+		{
+			IList list = f.GetValue(c) as IList;
+			if (list == null || (!f.FieldType.IsArray && (list.Count > 0 || et != typeof(GameObject))))
+				return;
+			if (!f.FieldType.IsArray)
+				for (int i = 0; i < ListCount; i++)
+					list.Add(null);
+			for (int i = 0; i < list.Count; i++)
+				if (Object.IsNull(list[i] as Object))
+				{
+					Transform t = c.transform.Find(f.Name + i);
+					list[i] = et == typeof(GameObject) ? t.m_GameObject : et == typeof(Transform) ? (object)t : t.m_GameObject.GetComponent(et);
+				}
 		}
 
 		// ---- serialized fields (what Instantiate copies) ----
