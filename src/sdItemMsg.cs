@@ -114,6 +114,18 @@ public class sdItemMsg
 		sdGameItem item = Singleton<sdGameItemMgr>.Instance.getItem(ntf.m_ItemUUID);
 		if (item != null)
 			item.upLevel = ntf.m_CurUp;
+		// 神器进阶界面在等结果
+		if (sdUIDivineEquipAdvancedWnd.bIsDivineEquipAdv && sdUIDivineEquipControl.m_UIDivineEquipAdvancedWnd != null)
+		{
+			sdUIDivineEquipAdvancedWnd.bIsDivineEquipAdv = false;
+			sdUILoading.ActiveSmallLoadingUI(false);
+			sdUIDivineEquipAdvancedWnd wnd = sdUIDivineEquipControl.m_UIDivineEquipAdvancedWnd.GetComponent<sdUIDivineEquipAdvancedWnd>();
+			if (ntf.m_OK == 1)
+				wnd.OnAdvancedSuccess();
+			else
+				wnd.OnAdvancedFail();
+			wnd.ReflashDivineEquipAdvancedUI();
+		}
 	}
 
 	// 制造结果

@@ -42,38 +42,93 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 	}
 
-	[Fact]
-	public void Bag_ShowsArrivedItems_AdvanceSendsRequest()
+	// The newest line of the message lines the game shows (sdUICharacter.ShowMsgLine).
+	static string MsgLine()
 	{
-		PlayerLoop.Exceptions.Clear();
+		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
+		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
+	}
+
+	// The role's money, as the server sends it with the role's properties.
+	static void ReceiveMoney(uint money)
+	{
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		byte[] name = System.Text.Encoding.UTF8.GetBytes(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name);
+		System.Array.Copy(name, pro.m_Name, name.Length);
+		pro.m_Level = 1;
+		pro.m_NonMoney = money;
+		TownFixture.Receive(pro);
+	}
+
+	static int Count(string text, string word)
+	{
+		return text.Split(word).Length - 1;
+	}
+
+	// Opens the advance window on an item from the bag, as the bag's advance button does; its title label.
+	static UILabel OpenAdvanced(GameObject cell)
+	{
+		cell.SendMessage("OnClick");
+		Click(sdUIDivineEquipControl.m_UIDivineEquipBagWnd, "btnBagAdvanced");
+		return sdUIDivineEquipControl.m_UIDivineEquipAdvancedWnd.transform.FindChild("m_TitleName").GetComponent<UILabel>();
+	}
+
+	// The divine equipment window, then its bag on the weapon tab; the bag's cells by the item they show.
+	static Dictionary<ulong, GameObject> OpenBag()
+	{
 		ReceiveBag(Item(7001, 5001, 2, 1), Item(7002, 5002, 0, 1), Item(7003, 900001, 0, 50), Item(7004, 5001, 0, 1));
 		Singleton<sdUIDivineEquipControl>.Instance.ActiveDivineEquipWnd(null);
 		TownFixture.Frames();
 		Click(sdUIDivineEquipControl.m_UIDivineEquipWnd, "btnShowAll");
-
-		// The bag opens on the weapon tab (71): both swords show, not the cup or the stones.
 		sdUIDivineEquipBagWnd bag = sdUIDivineEquipControl.m_UIDivineEquipBagWnd.GetComponent<sdUIDivineEquipBagWnd>();
-		List<ulong> shown = new List<ulong>();
-		GameObject sword = null;
+		Dictionary<ulong, GameObject> cells = new Dictionary<ulong, GameObject>();
 		foreach (Transform cell in bag.m_DivineEquipBagItem.transform.parent)
 		{
 			sdUIDivineEquipIcon icon = cell.GetComponent<sdUIDivineEquipIcon>();
 			if (cell.name.StartsWith("EquipBagItem") && icon.m_uuDBID != ulong.MaxValue)
-				shown.Add(icon.m_uuDBID);
-			if (icon.m_uuDBID == 7001)
-				sword = cell.gameObject;
+				cells[icon.m_uuDBID] = cell.gameObject;
 		}
+		return cells;
+	}
+
+	[Fact]
+	public void Bag_ShowsArrivedItems_AdvanceSendsRequestAndShowsAnswer()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		// The weapon tab (slot 71) shows both swords, not the cup (72) or the stones.
+		List<ulong> shown = new List<ulong>(cells.Keys);
 		shown.Sort();
 		Assert.Equal(new List<ulong> { 7001, 7004 }, shown);
 
-		sword.SendMessage("OnClick");
-		Assert.Equal(7001UL, bag.m_uuSelectDBID);
-		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
-		Assert.Empty(PlayerLoop.Exceptions);
-
-		Click(sdUIDivineEquipControl.m_UIDivineEquipBagWnd, "btnBagAdvanced");
+		ReceiveMoney(5000);
+		UILabel title = OpenAdvanced(cells[7001]);
+		Assert.EndsWith("神兵·天劍 +2", title.text);
 		Click(sdUIDivineEquipControl.m_UIDivineEquipAdvancedWnd, "btnDoAdvanced");
 		Assert.True(m_Town.ServerGot("CS_ROLE_ITEMUP_RPT"));
+
+		SC_ROLE_ITEMUP_NTF ntf = new SC_ROLE_ITEMUP_NTF();
+		ntf.m_ItemUUID = 7001;
+		ntf.m_Up = 1;
+		ntf.m_CurUp = 3;
+		ntf.m_OK = 1;
+		TownFixture.Receive(ntf);
+		Assert.Equal(3, Singleton<sdGameItemMgr>.Instance.getItem(7001).upLevel);
+		Assert.EndsWith("神兵·天劍 +3", title.text);
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void Advance_WithTooLittleMoney_IsRefused()
+	{
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		ReceiveMoney(10);
+		OpenAdvanced(cells[7004]);
+		int sent = Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT");
+		Click(sdUIDivineEquipControl.m_UIDivineEquipAdvancedWnd, "btnDoAdvanced");
+
+		Assert.Equal("金錢不足！", MsgLine());
+		System.Threading.Thread.Sleep(100);
+		Assert.Equal(sent, Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT"));
 	}
 }
