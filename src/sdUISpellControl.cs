@@ -116,6 +116,12 @@ public class sdUISpellControl : Singleton<sdUISpellControl>
 			
 			m_iEquipPos = iEquipPos;
 			WndAni.ShowWndAniImm(m_UISpellBagWnd, "bg_grey");
+
+			sdUISpellBagWnd spellBagWnd = m_UISpellBagWnd.GetComponent<sdUISpellBagWnd>();
+			if(spellBagWnd != null)
+			{
+				spellBagWnd.ActiveSpellBagWnd(PreWnd, iEquipPos);
+			}
 		}
 	}
 	

@@ -185,6 +185,7 @@ namespace UnityEngine
 		}
 
 		// The first active object in the scene with that name; a name with '/' is a path of names (leading '/': from a root).
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public static GameObject Find(string name)
 		{
 			if (name == null)
@@ -196,6 +197,14 @@ namespace UnityEngine
 				GameObject found = FindIn(root, parts, fromRoot);
 				if (found != null)
 					return found;
+			}
+			// A path nothing holds, looked up by a script of a placeholder window (a prefab the code made): the window's
+			// prefab would hold it, so it is made there, as Transform.Find does under a placeholder.
+			if (parts.Length > 1 && !fromRoot)
+			{
+				GameObject wnd = PlayerLoop.PlaceholderWindowOf(new System.Diagnostics.StackFrame(1).GetMethod()?.DeclaringType);
+				if (wnd != null)
+					return wnd.transform.Find(name)?.m_GameObject;
 			}
 			return null;
 		}

@@ -331,6 +331,23 @@ namespace UnityEngine
 		}
 
 		// A blank child (of a placeholder) named `name`.
+		// The placeholder window (a copy of a prefab placeholder) that holds the newest live script of that type, or null.
+		internal static GameObject PlaceholderWindowOf(Type type)
+		{
+			while (type != null && type.IsNested && type.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false))
+				type = type.DeclaringType;
+			for (int i = s_Behaviours.Count - 1; i >= 0; i--)
+			{
+				MonoBehaviour b = s_Behaviours[i];
+				if (b.GetType() != type || b.m_Destroyed || !b.gameObject.activeInHierarchy)
+					continue;
+				for (Transform t = b.transform; t != null; t = t.m_Parent)
+					if (t.m_GameObject.m_Lenient && t.m_GameObject.m_Name.EndsWith("(Clone)"))
+						return t.m_GameObject;
+			}
+			return null;
+		}
+
 		internal static Transform MakeChild(Transform parent, string name)
 		{
 			GameObject go = new GameObject(name, false);

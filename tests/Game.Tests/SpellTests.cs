@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+
+// J12: spells (runes). The runes arrive in the role bag (SC_ROLE_BAG_NTF); the spell window opens as its control does,
+// its bag shows them and sends the equip request; the smelt window lists them and sends the smelt request.
+public class SpellTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public SpellTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static HeaderProto.SXITEM Item(ulong uid, int tid, int up)
+	{
+		HeaderProto.SXITEM item = new HeaderProto.SXITEM();
+		item.m_UID = uid;
+		item.m_TID = tid;
+		item.m_UP = up;
+		item.m_CT = 1;
+		return item;
+	}
+
+	static void ReceiveRunes()
+	{
+		SC_ROLE_BAG_NTF ntf = new SC_ROLE_BAG_NTF();
+		ntf.m_MaxRoleBagCount = 100;
+		HeaderProto.SXITEM[] items = { Item(8001, 6001, 1), Item(8002, 6002, 0), Item(8003, 1001, 0) };
+		ntf.m_Items.m_ItemCount = (ushort)items.Length;
+		items.CopyTo(ntf.m_Items.m_Items, 0);
+		TownFixture.Receive(ntf);
+	}
+
+	// Presses a button of a window as the player does: the prefab holds the button and its click script.
+	static void Click<T>(GameObject wnd, string button) where T : Component
+	{
+		GameObject go = wnd.transform.FindChild(button).gameObject;
+		go.GetComponent<T>();
+		go.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	static string MsgLine()
+	{
+		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
+		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
+	}
+
+	// The spell window, then its bag; the bag's cells by the rune they show.
+	static Dictionary<ulong, GameObject> OpenBag()
+	{
+		ReceiveRunes();
+		Singleton<sdUISpellControl>.Instance.ActiveSpellWnd(null);
+		TownFixture.Frames();
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellWnd, "btnShowAll");
+		sdUISpellBagWnd bag = sdUISpellControl.m_UISpellBagWnd.GetComponent<sdUISpellBagWnd>();
+		Dictionary<ulong, GameObject> cells = new Dictionary<ulong, GameObject>();
+		foreach (Transform cell in bag.m_SpellBagItem.transform.parent)
+		{
+			sdUISpellIcon icon = cell.GetComponent<sdUISpellIcon>();
+			if (cell.name.StartsWith("spellBagItem") && icon.m_uuDBID != ulong.MaxValue)
+				cells[icon.m_uuDBID] = cell.gameObject;
+		}
+		return cells;
+	}
+
+	[Fact]
+	public void Bag_ShowsArrivedRunes_EquipSendsRequest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		List<ulong> shown = new List<ulong>(cells.Keys);
+		shown.Sort();
+		Assert.Equal(new List<ulong> { 8001, 8002 }, shown);
+
+		cells[8002].SendMessage("OnClick");
+		TownFixture.Frames();
+		Assert.Equal(8002UL, sdUISpellControl.m_UISpellBagWnd.GetComponent<sdUISpellBagWnd>().m_uuSelectDBID);
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellBagWnd, "btnEquip");
+		Assert.True(m_Town.ServerGot("CS_ROLE_EQUIP_REQ"));
+		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
