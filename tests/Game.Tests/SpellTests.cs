@@ -43,6 +43,11 @@ public class SpellTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 	}
 
+	static int Count(string text, string word)
+	{
+		return text.Split(word).Length - 1;
+	}
+
 	static string MsgLine()
 	{
 		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
@@ -81,7 +86,69 @@ public class SpellTests : IClassFixture<TownFixture>
 		Assert.Equal(8002UL, sdUISpellControl.m_UISpellBagWnd.GetComponent<sdUISpellBagWnd>().m_uuSelectDBID);
 		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellBagWnd, "btnEquip");
 		Assert.True(m_Town.ServerGot("CS_ROLE_EQUIP_REQ"));
-		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The smelt window on its stone tab, as the tab's button opens it; its cells by the item they show.
+	static Dictionary<ulong, GameObject> OpenSmelt()
+	{
+		ReceiveRunes();
+		Singleton<sdUICharacter>.Instance.ShowSmeltWnd(true);
+		TownFixture.Frames();
+		GameObject wnd = Singleton<sdUICharacter>.Instance.smeltWnd;
+		GameObject tab = wnd.transform.FindChild("tab_stone").gameObject;
+		tab.GetComponent<sdRadioButton>();
+		tab.GetComponent<sdSmeltButtons>();
+		TownFixture.Frames();
+		tab.SendMessage("OnClick");
+		TownFixture.Frames();
+		Dictionary<ulong, GameObject> cells = new Dictionary<ulong, GameObject>();
+		foreach (Transform cell in wnd.GetComponent<sdSmeltWnd>().itemPanel)
+			if (cell.gameObject.activeSelf && cell.GetComponent<sdItemIcon_1>().itemId != ulong.MaxValue)
+				cells[cell.GetComponent<sdItemIcon_1>().itemId] = cell.gameObject;
+		return cells;
+	}
+
+	[Fact]
+	public void Smelt_ListsRunes_SmeltSendsChosenOnes()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Dictionary<ulong, GameObject> cells = OpenSmelt();
+		// The stone tab lists the runes the smelt table holds, not the sword.
+		List<ulong> shown = new List<ulong>(cells.Keys);
+		shown.Sort();
+		Assert.Equal(new List<ulong> { 8001, 8002 }, shown);
+
+		GameObject wnd = Singleton<sdUICharacter>.Instance.smeltWnd;
+		sdSmeltWnd smelt = wnd.GetComponent<sdSmeltWnd>();
+		cells[8002].SendMessage("OnClick");
+		Assert.Equal(1, smelt.m_SelectUUIDListInSoul.m_Count);
+		Assert.Equal(8002UL, smelt.m_SelectUUIDListInSoul.m_Smelt[0].m_UID);
+		Assert.Equal("+20", smelt.rightSmeltBarNextNum.text);
+		Click<sdSmeltButtons>(wnd, "btnSmelt");
+		Assert.True(m_Town.ServerGot("CS_SMELT_ROLE_RPT2"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void Refusals_SmeltWithNothingChosen_UpgradePastHalfTheRoleLevel()
+	{
+		OpenSmelt();
+		int sent = Count(m_Town.Server.Output, "CS_SMELT_ROLE_RPT2");
+		Click<sdSmeltButtons>(Singleton<sdUICharacter>.Instance.smeltWnd, "btnSmelt");
+		Assert.Equal("没有选择需要熔炼的物品！", MsgLine());
+
+		// The role is level 1: no rune may be upgraded yet.
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		cells[8002].SendMessage("OnClick");
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellBagWnd, "btnStrong");
+		Assert.Equal(8002UL, sdUISpellControl.m_UISpellUpWnd.GetComponent<sdUISpellUpWnd>().m_uuDBID);
+		int upSent = Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT");
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellUpWnd, "btnUp");
+		Assert.Equal("符文強化等級不可超過主角等級的1/2！", MsgLine());
+
+		System.Threading.Thread.Sleep(100);
+		Assert.Equal(sent, Count(m_Town.Server.Output, "CS_SMELT_ROLE_RPT2"));
+		Assert.Equal(upSent, Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT"));
 	}
 }
