@@ -1174,7 +1174,7 @@ public class sdUICharacter
 	{
 		if (bShow && bHideOther)
 			HideAllWnd();
-		ShowWnd<FashionWnd_2>("FashionPanel", bShow);
+		ShowWnd<FashionWnd_2>("FashionPanel", bShow, delegate(FashionWnd_2 w) { w.ShowFashion(); });
 	}
 
 	public void ShowFashionBuyWnd(bool bShow, Hashtable cart = null)

@@ -34,7 +34,18 @@ namespace UnityEngine
 		List<Transform> Counted() => m_Children.FindAll(c => !c.m_Made);
 		public int childCount => Counted().Count;
 		public int GetChildCount() => childCount;
-		public Transform GetChild(int index) => Counted()[index];
+		// Under a placeholder, an index past the prefab's children takes the children made on demand, in the order they were
+		// made, then new blank ones, as the prefab would hold them.
+		public Transform GetChild(int index)
+		{
+			List<Transform> counted = Counted();
+			if (index < counted.Count || index < 0 || !IsLenientObject())
+				return counted[index];
+			List<Transform> made = m_Children.FindAll(c => c.m_Made);
+			while (made.Count <= index - counted.Count)
+				made.Add(PlayerLoop.MakeChild(this, "child" + (counted.Count + made.Count)));
+			return made[index - counted.Count];
+		}
 		public IEnumerator GetEnumerator() => Counted().GetEnumerator();
 		public bool IsChildOf(Transform parent)
 		{

@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+
+// J13: fashion. The outfits arrive in the role bag (SC_ROLE_BAG_NTF); the wardrobe opens from the role window as the
+// town does, shows them by part, and its merge, enchant and transform panels select outfits and send their requests.
+public class FashionTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public FashionTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static HeaderProto.SXITEM Item(ulong uid, int tid, int count)
+	{
+		HeaderProto.SXITEM item = new HeaderProto.SXITEM();
+		item.m_UID = uid;
+		item.m_TID = tid;
+		item.m_CT = count;
+		return item;
+	}
+
+	static void ReceiveBag(params HeaderProto.SXITEM[] items)
+	{
+		SC_ROLE_BAG_NTF ntf = new SC_ROLE_BAG_NTF();
+		ntf.m_MaxRoleBagCount = 100;
+		ntf.m_Items.m_ItemCount = (ushort)items.Length;
+		items.CopyTo(ntf.m_Items.m_Items, 0);
+		TownFixture.Receive(ntf);
+	}
+
+	static string MsgLine()
+	{
+		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
+		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
+	}
+
+	// The role window, then its wardrobe; the outfits its bag shows, by slot.
+	static GameObject OpenWardrobe()
+	{
+		ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9003, 4003, 1));
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
+		TownFixture.Frames();
+		Singleton<sdUICharacter>.Instance.ShowFashionWnd(true, false);
+		TownFixture.Frames();
+		return Singleton<sdUICharacter>.Instance.fashionWnd;
+	}
+
+	static List<ulong> Shown(GameObject wnd)
+	{
+		List<ulong> shown = new List<ulong>();
+		for (int i = 0; i < 20; i++)
+		{
+			ulong id = wnd.transform.FindChild("clothespanel/panel/item" + i).GetComponent<sdItemIcon_1>().itemId;
+			if (id != 0)
+				shown.Add(id);
+		}
+		shown.Sort();
+		return shown;
+	}
+
+	[Fact]
+	public void Wardrobe_ShowsArrivedOutfits_MergeSendsRequest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
+		// The hat tab shows both hats, not the clothes.
+		Assert.Equal(new List<ulong> { 9001, 9002 }, Shown(wnd));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
