@@ -41,12 +41,19 @@ public class FashionTests : IClassFixture<TownFixture>
 	// The role window, then its wardrobe; the outfits its bag shows, by slot.
 	static GameObject OpenWardrobe()
 	{
-		ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9003, 4003, 1));
+		ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9003, 4003, 1), Item(9004, 5101, 3));
 		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
 		TownFixture.Frames();
 		Singleton<sdUICharacter>.Instance.ShowFashionWnd(true, false);
 		TownFixture.Frames();
 		return Singleton<sdUICharacter>.Instance.fashionWnd;
+	}
+
+	// Presses a button the window listens to (UIEventListener), as the player does.
+	static void Press(GameObject wnd, string path)
+	{
+		wnd.transform.FindChild(path).gameObject.SendMessage("OnClick");
+		TownFixture.Frames();
 	}
 
 	static List<ulong> Shown(GameObject wnd)
@@ -67,9 +74,26 @@ public class FashionTests : IClassFixture<TownFixture>
 	{
 		PlayerLoop.Exceptions.Clear();
 		GameObject wnd = OpenWardrobe();
-		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
-		// The hat tab shows both hats, not the clothes.
+		// The hat tab shows both hats, not the clothes or the merger.
 		Assert.Equal(new List<ulong> { 9001, 9002 }, Shown(wnd));
+
+		// The merge panel: its selection window lists the hats; picking both puts them and the owned merger in the slots.
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_merge");
+		FMergeSelectItemWnd_2 select = Singleton<sdUICharacter>.Instance.FMergeSelectItemWnd_2.GetComponent<FMergeSelectItemWnd_2>();
+		Transform cells = Singleton<sdUICharacter>.Instance.FMergeSelectItemWnd_2.transform.FindChild("panel");
+		Assert.Equal(9001UL, cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9002UL, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(0UL, cells.FindChild("item2").GetComponent<sdItemIcon_1>().itemId);
+		select.SetInstanceID(0);
+		select.SetInstanceID(1);
+		Transform merge = wnd.transform.FindChild("mergepanel");
+		Assert.Equal(9001UL, merge.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9002UL, merge.FindChild("item2").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9004UL, merge.FindChild("merger").GetComponent<sdItemIcon_1>().itemId);
+
+		Press(wnd, "mergepanel/Sprite_bottom/Btn_merge");
+		Assert.True(m_Town.ServerGot("CS_ROLE_AVATAR_MERGE_REQ"));
+		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
