@@ -93,7 +93,38 @@ public class FashionTests : IClassFixture<TownFixture>
 
 		Press(wnd, "mergepanel/Sprite_bottom/Btn_merge");
 		Assert.True(m_Town.ServerGot("CS_ROLE_AVATAR_MERGE_REQ"));
-		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void TransformAndHandbook_ListOutfits_MergeWithNothingPickedIsRefused()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+
+		// Merging with no outfit picked: refused, nothing sent.
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_merge");
+		int sent = m_Town.Server.Output.Split("CS_ROLE_AVATAR_MERGE_REQ").Length;
+		Press(wnd, "mergepanel/Sprite_bottom/Btn_merge");
+		Assert.Equal("請選擇兩個相同部件合成！", MsgLine());
+
+		// The transform panel's selection window lists the hats on its first tab.
+		Press(wnd, "mergepanel/Sprite_bottom/Btn_backfbag");
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_transform");
+		Transform cells = Singleton<sdUICharacter>.Instance.FTransformSelectItemWnd_1.transform.FindChild("panel");
+		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
+		Assert.Equal(9001UL, cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9002UL, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+
+		// The handbook lists every outfit template of the item table (green tab), not the merger.
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_handbook");
+		Transform book = Singleton<sdUICharacter>.Instance.fashionHandbook.transform.FindChild("clothespanel");
+		Assert.Equal(4001UL, book.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(4002UL, book.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(4003UL, book.FindChild("item2").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Empty(PlayerLoop.Exceptions);
+
+		System.Threading.Thread.Sleep(100);
+		Assert.Equal(sent, m_Town.Server.Output.Split("CS_ROLE_AVATAR_MERGE_REQ").Length);
 	}
 }
