@@ -76,7 +76,9 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 	// The divine equipment window, then its bag on the weapon tab; the bag's cells by the item they show.
 	static Dictionary<ulong, GameObject> OpenBag()
 	{
-		ReceiveBag(Item(7001, 5001, 2, 1), Item(7002, 5002, 0, 1), Item(7003, 900001, 0, 50), Item(7004, 5001, 0, 1));
+		HeaderProto.SXITEM locked = Item(7005, 5001, 0, 1);
+		locked.m_LK = 1;
+		ReceiveBag(Item(7001, 5001, 2, 1), Item(7002, 5002, 0, 1), Item(7003, 900001, 0, 50), Item(7004, 5001, 0, 1), locked);
 		Singleton<sdUIDivineEquipControl>.Instance.ActiveDivineEquipWnd(null);
 		TownFixture.Frames();
 		Click(sdUIDivineEquipControl.m_UIDivineEquipWnd, "btnShowAll");
@@ -96,10 +98,10 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 	{
 		PlayerLoop.Exceptions.Clear();
 		Dictionary<ulong, GameObject> cells = OpenBag();
-		// The weapon tab (slot 71) shows both swords, not the cup (72) or the stones.
+		// The weapon tab (slot 71) shows the swords, not the cup (72) or the stones.
 		List<ulong> shown = new List<ulong>(cells.Keys);
 		shown.Sort();
-		Assert.Equal(new List<ulong> { 7001, 7004 }, shown);
+		Assert.Equal(new List<ulong> { 7001, 7004, 7005 }, shown);
 
 		ReceiveMoney(5000);
 		UILabel title = OpenAdvanced(cells[7001]);
@@ -130,5 +132,29 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		Assert.Equal("金錢不足！", MsgLine());
 		System.Threading.Thread.Sleep(100);
 		Assert.Equal(sent, Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT"));
+	}
+
+	[Fact]
+	public void Decompose_SendsRequestOnConfirm_LockedIsRefused()
+	{
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		GameObject bag = sdUIDivineEquipControl.m_UIDivineEquipBagWnd;
+		int sent = Count(m_Town.Server.Output, "CS_ROLE_EVENT_REQ");
+		cells[7005].SendMessage("OnClick");
+		Click(bag, "btnSingleDecomposition");
+		sdMsgBox box = Singleton<sdUICharacter>.Instance.GetMsgBox();
+		Assert.Equal("不能分解已經鎖定的神器！", box.txt.GetComponent<UILabel>().text);
+		box.okBtn.SendMessage("OnClick");
+
+		// A sword above blue quality asks first; its OK sends the decomposition.
+		cells[7004].SendMessage("OnClick");
+		Click(bag, "btnSingleDecomposition");
+		Assert.Equal("是否要分解該神器？", box.txt.GetComponent<UILabel>().text);
+		box.okBtn.SendMessage("OnClick");
+		System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+		while (Count(m_Town.Server.Output, "CS_ROLE_EVENT_REQ") == sent && watch.ElapsedMilliseconds < 5000)
+			System.Threading.Thread.Sleep(20);
+		System.Threading.Thread.Sleep(100);
+		Assert.Equal(sent + 1, Count(m_Town.Server.Output, "CS_ROLE_EVENT_REQ"));
 	}
 }

@@ -112,7 +112,6 @@ public class FashionTests : IClassFixture<TownFixture>
 		Press(wnd, "mergepanel/Sprite_bottom/Btn_backfbag");
 		Press(wnd, "clothespanel/Sprite_bottom/Btn_transform");
 		Transform cells = Singleton<sdUICharacter>.Instance.FTransformSelectItemWnd_1.transform.FindChild("panel");
-		foreach (var e in PlayerLoop.Exceptions) System.Console.WriteLine("EXC " + e);
 		Assert.Equal(9001UL, cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal(9002UL, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
 
