@@ -78,7 +78,7 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 	{
 		HeaderProto.SXITEM locked = Item(7005, 5001, 0, 1);
 		locked.m_LK = 1;
-		ReceiveBag(Item(7001, 5001, 2, 1), Item(7002, 5002, 0, 1), Item(7003, 900001, 0, 50), Item(7004, 5001, 0, 1), locked);
+		ReceiveBag(Item(7001, 5001, 2, 1), Item(7002, 5002, 0, 1), Item(7003, 900001, 0, 50), Item(7006, 900002, 0, 20), Item(7004, 5001, 0, 1), locked);
 		Singleton<sdUIDivineEquipControl>.Instance.ActiveDivineEquipWnd(null);
 		TownFixture.Frames();
 		Click(sdUIDivineEquipControl.m_UIDivineEquipWnd, "btnShowAll");
@@ -156,5 +156,19 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 			System.Threading.Thread.Sleep(20);
 		System.Threading.Thread.Sleep(100);
 		Assert.Equal(sent + 1, Count(m_Town.Server.Output, "CS_ROLE_EVENT_REQ"));
+	}
+
+	// Refining the chosen sword: 5 star dust and 100 money a time (divineequipconcise), both held.
+	[Fact]
+	public void Concise_SendsRequest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		ReceiveMoney(5000);
+		cells[7001].SendMessage("OnClick");
+		Click(sdUIDivineEquipControl.m_UIDivineEquipBagWnd, "btnBagConcise");
+		Click(sdUIDivineEquipControl.m_UIDivineEquipConciseWnd, "btnDoConcise");
+		Assert.True(m_Town.ServerGot("CS_ROLE_ITEM_ARTIFACT_REFRESH_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
