@@ -89,6 +89,21 @@ public class SpellTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The select window (the spell window's eat button): the green toggle picks the green rune, its sale sends it.
+	[Fact]
+	public void Select_GreenRunesChosen_SaleSendsThem()
+	{
+		PlayerLoop.Exceptions.Clear();
+		OpenBag();
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellWnd, "btnEat");
+		GameObject wnd = sdUISpellControl.m_UISpellSelectWnd;
+		Click<sdUISpellBtnClick>(wnd, "btnGreen");
+		Assert.Equal(new List<ulong> { 8001 }, wnd.GetComponent<sdUISpellSelectWnd>().m_ListSelectDBID);
+		Click<sdUISpellBtnClick>(wnd, "btnSale");
+		Assert.True(m_Town.ServerGot("CS_ROLE_EVENT_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	// The smelt window on its stone tab, as the tab's button opens it; its cells by the item they show.
 	static Dictionary<ulong, GameObject> OpenSmelt()
 	{
