@@ -695,6 +695,12 @@ public class sdUICharacter
 		ShowWnd<sdAgreementWnd>("AgreementWnd", bShow, delegate(sdAgreementWnd w) { w.Open(nType); });
 	}
 
+	//设置窗口
+	public void ShowConfigWnd(bool bShow)
+	{
+		ShowWnd<sdConfigWnd>("ConfigWnd", bShow);
+	}
+
 	public void ShowWebviewWnd(bool bShow, string url)
 	{
 		ShowWnd<WebViewObject>("WebViewWnd", bShow, delegate(WebViewObject w)
@@ -1288,7 +1294,7 @@ public class sdUICharacter
 
 	public void ShowChangeJob(bool bShow)
 	{
-		ShowWnd("ChangeJobUI", bShow);
+		ShowWnd<ChangeJobUI>("ChangeJobUI", bShow, delegate(ChangeJobUI w) { w.RefreshJobUI(); });
 	}
 
 	// ---------------------------------------------------------------------------------------

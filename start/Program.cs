@@ -53,6 +53,12 @@ public static class Program
 	// The town UI is shown once the level has made the main character (ShowTownUI).
 	public static void BuildLevel(string name)
 	{
+		// the login scene again, after a log-out (ConfigWndBtn, BackToSelServer)
+		if (name == "login")
+		{
+			BuildLoginScene();
+			return;
+		}
 		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
 		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.MainCity : sdGameLevel.LevelType.Fight;
 		if (name != "$MainCity")
@@ -66,6 +72,15 @@ public static class Program
 		for (int i = 0; i < script.Btn_ActIcon.Length; i++)
 			script.Btn_ActIcon[i] = town.transform.FindChild("MainCity/actbtns/Btn_ActIcon" + i).gameObject;
 		script.YunEffect = new GameObject[] { town.transform.FindChild("YunEffect/yun0").gameObject };
+		// System buttons (sdRoleWndButton), locked and unlocked by their systemlock rows (SystemUnlockBtn, sdSystemMgr),
+		// checked when their bar starts (systemlock).
+		town.transform.FindChild("MainCity/rightbottom/bg1").gameObject.AddComponent<systemlock>();
+		foreach (string button in new[] { "Btn_Act", "Btn_Guild" })
+		{
+			GameObject btn = town.transform.FindChild("MainCity/rightbottom/bg1/" + button).gameObject;
+			btn.AddComponent<sdRoleWndButton>();
+			btn.AddComponent<SystemUnlockBtn>();
+		}
 		s_TownUI = town;
 	}
 

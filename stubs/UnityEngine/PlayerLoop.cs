@@ -368,6 +368,12 @@ namespace UnityEngine
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 				{
 					Type ft = f.FieldType;
+					// A serialized array is never null in a scene or prefab: an empty one when nothing was set.
+					if (ft.IsArray && f.GetValue(c) == null && IsSerializable(ft))
+					{
+						f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+						continue;
+					}
 					Type et = ft.IsArray ? ft.GetElementType() : ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) ? ft.GetGenericArguments()[0] : null;
 					if (et != null && (et == typeof(GameObject) || et == typeof(Transform) || GameObject.CanMake(et)))
 						FillElements(c, f, et);
