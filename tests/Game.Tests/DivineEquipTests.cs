@@ -97,7 +97,15 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 	public void Bag_ShowsArrivedItems_AdvanceSendsRequestAndShowsAnswer()
 	{
 		PlayerLoop.Exceptions.Clear();
+		// A worn cup (slot 72) shows on the main window's second icon.
+		SC_ROLE_EQUIP_NTF worn = new SC_ROLE_EQUIP_NTF();
+		worn.m_Items.m_ItemCount = 1;
+		worn.m_Items.m_Items[0] = Item(7007, 5002, 1, 1);
+		TownFixture.Receive(worn);
 		Dictionary<ulong, GameObject> cells = OpenBag();
+		sdUIDivineEquipWnd main = sdUIDivineEquipControl.m_UIDivineEquipWnd.GetComponent<sdUIDivineEquipWnd>();
+		Assert.Equal(7007UL, main.m_SQEquipIcon.GetComponent<sdUIDivineEquipIcon>().m_uuDBID);
+		Assert.Equal(ulong.MaxValue, main.m_WQEquipIcon.GetComponent<sdUIDivineEquipIcon>().m_uuDBID);
 		// The weapon tab (slot 71) shows the swords, not the cup (72) or the stones.
 		List<ulong> shown = new List<ulong>(cells.Keys);
 		shown.Sort();
