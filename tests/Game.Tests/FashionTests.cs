@@ -126,4 +126,28 @@ public class FashionTests : IClassFixture<TownFixture>
 		System.Threading.Thread.Sleep(100);
 		Assert.Equal(sent, m_Town.Server.Output.Split("CS_ROLE_AVATAR_MERGE_REQ").Length);
 	}
+
+	// Enchanting a purple hat with the other one: the selection window lists the purple hats only; the target and
+	// material slots take what its picks put there (the slots' own clicks, whose kind the prefab sets).
+	[Fact]
+	public void Enchant_PurpleTargetAndMaterial_SendsRequest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		ReceiveBag(Item(9001, 4001, 1), Item(9005, 4004, 1), Item(9006, 4005, 1));
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_enchants");
+		FashionWnd_2 fashion = wnd.GetComponent<FashionWnd_2>();
+		fashion.SetEnchantsItem(3, 9005);
+		fashion.GetEnchantsFrameShow(9005);
+		fashion.SetEnchantsItem(0, 9006);
+		Transform cells = Singleton<sdUICharacter>.Instance.FEnchantsSelectItemWnd_1.transform.FindChild("panel");
+		List<ulong> listed = new List<ulong> { cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId, cells.FindChild("item2").GetComponent<sdItemIcon_1>().itemId };
+		listed.Sort();
+		Assert.Equal(new List<ulong> { 0, 9005, 9006 }, listed);
+		Assert.Equal(9005UL, wnd.transform.FindChild("enchantspanel/itemnew").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9006UL, wnd.transform.FindChild("enchantspanel/item1").GetComponent<sdItemIcon_1>().itemId);
+		Press(wnd, "enchantspanel/Sprite_bottom/Btn_enchants");
+		Assert.True(m_Town.ServerGot("CS_ROLE_AVATAR_SEAL_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
