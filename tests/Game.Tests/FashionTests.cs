@@ -150,4 +150,55 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_ROLE_AVATAR_SEAL_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The role's diamonds, as the server sends them with the role's properties.
+	static void ReceiveCash(uint cash)
+	{
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		byte[] name = System.Text.Encoding.UTF8.GetBytes(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name);
+		System.Array.Copy(name, pro.m_Name, name.Length);
+		pro.m_Level = 1;
+		pro.m_Cash = cash;
+		TownFixture.Receive(pro);
+	}
+
+	// The fashion mall lists the goods the server answers; a try-on (what the fashion tip's button does for the mall item
+	// clicked) fills the cart, and the buy window's confirm sends it, or refuses with too few diamonds.
+	[Fact]
+	public void Mall_ShowsGoods_BuySendsCart()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_GOODS_REQ"));
+		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
+		goods.m_ShopType = 8;
+		goods.m_ItemCount = 3;
+		for (int i = 0; i < 3; i++)
+			goods.m_SecretItems[i] = new SCommonItemInfo { m_UID = 801 + i, m_Pos = (byte)i };
+		TownFixture.Receive(goods);
+		// The hat tab lists the two hats on sale with their prices, not the clothes.
+		Transform mall = wnd.transform.FindChild("mallpanel/panel");
+		Assert.Equal("紫晶禮帽", mall.FindChild("item0/Sprite_name/Label_name").GetComponent<UILabel>().text);
+		Assert.Equal("100", mall.FindChild("item0/Sprite_bg/Button_buy/Label").GetComponent<UILabel>().text);
+		Assert.Equal("紫霞禮帽", mall.FindChild("item1/Sprite_name/Label_name").GetComponent<UILabel>().text);
+
+		Singleton<sdUICharacter>.Instance.lastTipId = 4004;
+		Singleton<sdUICharacter>.Instance.lastFashionUid = 801;
+		wnd.GetComponent<FashionWnd_2>().FMallTryOn();
+		ReceiveCash(50);
+		Press(wnd, "btn_buyall");
+		GameObject buy = GameObject.Find("FashionBuyWnd_prefab(Clone)");
+		Assert.Equal("100", buy.transform.FindChild("Label_cash").GetComponent<UILabel>().text);
+		int sent = m_Town.Server.Output.Split("CS_COMMON_SHOP_BUY_REQ").Length;
+		Press(buy, "btn_confirm");
+		Assert.Equal("鑽石不足，無法購買！", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+
+		ReceiveCash(500);
+		Press(wnd, "btn_buyall");
+		Press(buy, "btn_confirm");
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_BUY_REQ"));
+		Assert.Equal(sent + 1, m_Town.Server.Output.Split("CS_COMMON_SHOP_BUY_REQ").Length);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
