@@ -4,7 +4,7 @@ using Xunit;
 using static CliProto;
 
 // J11: divine equipment. The items arrive in the role bag (SC_ROLE_BAG_NTF), the divine equipment window opens as its
-// own control does, the bag shows them, and the advance window sends the item-up request.
+// own control does, the bag shows them; advance, refine and decompose send their requests, and the advance answer shows.
 public class DivineEquipTests : IClassFixture<TownFixture>
 {
 	readonly TownFixture m_Town;

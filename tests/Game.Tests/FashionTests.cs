@@ -4,7 +4,8 @@ using Xunit;
 using static CliProto;
 
 // J13: fashion. The outfits arrive in the role bag (SC_ROLE_BAG_NTF); the wardrobe opens from the role window as the
-// town does, shows them by part, and its merge, enchant and transform panels select outfits and send their requests.
+// town does and shows them by part; its merge and enchant panels take outfits and send their requests, the mall lists
+// the server's goods and buys the cart; the transform and handbook windows list the outfits.
 public class FashionTests : IClassFixture<TownFixture>
 {
 	readonly TownFixture m_Town;

@@ -4,7 +4,8 @@ using Xunit;
 using static CliProto;
 
 // J12: spells (runes). The runes arrive in the role bag (SC_ROLE_BAG_NTF); the spell window opens as its control does,
-// its bag shows them and sends the equip request; the smelt window lists them and sends the smelt request.
+// its bag shows them and sends the equip request, the select window sells the chosen ones; the smelt window lists them
+// and sends the smelt request.
 public class SpellTests : IClassFixture<TownFixture>
 {
 	readonly TownFixture m_Town;
