@@ -49,14 +49,15 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
 	}
 
-	// The role's money, as the server sends it with the role's properties.
-	static void ReceiveMoney(uint money)
+	// The role's money (and diamonds), as the server sends them with the role's properties.
+	static void ReceiveMoney(uint money, uint cash = 0)
 	{
 		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
 		byte[] name = System.Text.Encoding.UTF8.GetBytes(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name);
 		System.Array.Copy(name, pro.m_Name, name.Length);
 		pro.m_Level = 1;
 		pro.m_NonMoney = money;
+		pro.m_Cash = cash;
 		TownFixture.Receive(pro);
 	}
 
@@ -177,6 +178,39 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		Click(sdUIDivineEquipControl.m_UIDivineEquipBagWnd, "btnBagConcise");
 		Click(sdUIDivineEquipControl.m_UIDivineEquipConciseWnd, "btnDoConcise");
 		Assert.True(m_Town.ServerGot("CS_ROLE_ITEM_ARTIFACT_REFRESH_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// Picks an item for one side of the inherit window: its icon opens the bag's select window, a cell there and confirm.
+	static void PickForInherit(string icon, ulong uid)
+	{
+		GameObject side = sdUIDivineEquipControl.m_UIDivineEquipInheritWnd.transform.FindChild(icon).gameObject;
+		side.GetComponent<sdUIDivineEquipIcon>();
+		side.SendMessage("OnClick");
+		TownFixture.Frames();
+		GameObject select = sdUIDivineEquipControl.m_UIDivineEquipBagSelectWnd;
+		foreach (Transform cell in select.GetComponent<sdUIDivineEquipBagSelectWnd>().m_DivineEquipBagItem.transform.parent)
+			if (cell.name.StartsWith("EquipBagSelectItem") && cell.GetComponent<sdUIDivineEquipIcon>().m_uuDBID == uid)
+				cell.gameObject.SendMessage("OnClick");
+		Click(select, "btnSelectConfirm");
+	}
+
+	// Inheriting the +2 sword's advance into the +0 one: 50 diamonds (divineequipinherit); refused without them.
+	[Fact]
+	public void Inherit_TwoSwordsPicked_SendsRequest_TooFewDiamondsRefused()
+	{
+		PlayerLoop.Exceptions.Clear();
+		OpenBag();
+		Click(sdUIDivineEquipControl.m_UIDivineEquipWnd, "btnInherit");
+		PickForInherit("DequipItem1", 7001);
+		PickForInherit("DequipItem2", 7004);
+		ReceiveMoney(0, 10);
+		Click(sdUIDivineEquipControl.m_UIDivineEquipInheritWnd, "btnDoInherit");
+		Assert.Equal("鑽石不足！", MsgLine());
+
+		ReceiveMoney(0, 100);
+		Click(sdUIDivineEquipControl.m_UIDivineEquipInheritWnd, "btnDoInherit");
+		Assert.True(m_Town.ServerGot("CS_ROLE_ITEM_ARTIFACT_MERGE_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
