@@ -114,6 +114,10 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 
 		ReceiveMoney(5000);
 		UILabel title = OpenAdvanced(cells[7001]);
+		// The bag's detail panel shows the chosen sword.
+		sdUIDivineEquipBagWnd bag = sdUIDivineEquipControl.m_UIDivineEquipBagWnd.GetComponent<sdUIDivineEquipBagWnd>();
+		Assert.EndsWith("神兵·天劍  +2", bag.txtName.GetComponent<UILabel>().text);
+		Assert.Equal("神兵天劍", bag.txtDesc.GetComponent<UILabel>().text);
 		Assert.EndsWith("神兵·天劍 +2", title.text);
 		Click(sdUIDivineEquipControl.m_UIDivineEquipAdvancedWnd, "btnDoAdvanced");
 		Assert.True(m_Town.ServerGot("CS_ROLE_ITEMUP_RPT"));
