@@ -1329,7 +1329,7 @@ public class sdUICharacter
 	//推图(战役)界面
 	public void ShowTuitu(bool bShow)
 	{
-		ShowWnd<LevelWnd_1>("$CampaignWnd", bShow, delegate(LevelWnd_1 w) { mCampaignMgr = w; });
+		ShowWnd<LevelWnd_1>("$CampaignWnd", bShow, delegate(LevelWnd_1 w) { mCampaignMgr = w; w.ShowCampaign(iLastCampaignID); });
 	}
 
 	public void HideTuitu(bool bImm)
@@ -1351,7 +1351,7 @@ public class sdUICharacter
 
 	public void ShowChallengeBuyWnd(int iType)
 	{
-		ShowWnd("sdChallengeBuyWnd", true);
+		ShowWnd<sdPVPTimeBuyWnd>("pvpbuytime", true, delegate(sdPVPTimeBuyWnd w) { w.Refresh((byte)iType); });
 	}
 
 	public void ShowScrollTextWnd(bool bShow)
@@ -1465,7 +1465,7 @@ public class sdUICharacter
 	{
 		if (bShow)
 			m_iGuildPartyUID = uid;
-		ShowWnd<sdGuildPartyDetail>("GuildPartyDetail", bShow, delegate(sdGuildPartyDetail w) { w.OnOpen(bFadeIn); });
+		ShowWnd<sdGuildPartyDetail>("GuildPartyDetail", bShow, delegate(sdGuildPartyDetail w) { w.OnOpen(bFadeIn); w.ShowAddSauce(m_iGuildPartyUID); });
 	}
 
 	public void ShowGuildNoticeEdit(bool bShow, string str, int nType)
@@ -1634,7 +1634,7 @@ public class sdUICharacter
 
 	public void ShowTeamInviteWnd()
 	{
-		ShowWnd("sdTeamInviteWnd", true);
+		ShowWnd<sdTeamInvitePanel>("sdTeamInviteWnd", true, delegate(sdTeamInvitePanel w) { w.ShowWnd(); });
 	}
 
 	public void HideTeamInviteWnd()
@@ -1662,12 +1662,15 @@ public class sdUICharacter
 	public HeaderProto.SRoleRsServerInfo[] m_OurCamps = null;
 	public HeaderProto.SRoleRsServerInfo[] m_EnemyCamps = null;
 
-	//匹配结果: 双方成员
+	//匹配结果: 双方成员, 交给匹配界面显示
 	public void SetMatchingInfo(int result, int ourCount, HeaderProto.SRoleRsServerInfo[] ourCamps, int enemyCount, HeaderProto.SRoleRsServerInfo[] enemyCamps)
 	{
 		m_iMatchResult = result;
 		m_OurCamps = ourCamps;
 		m_EnemyCamps = enemyCamps;
+		GameObject wnd = GetWnd("sdMatchingPanel_1");
+		if (wnd != null)
+			wnd.GetComponent<sdMatchingPanel_1>().SetInfo(result, ourCount, ourCamps, enemyCount, enemyCamps);
 	}
 
 	public void ShowBattleWnd()
@@ -1731,7 +1734,7 @@ public class sdUICharacter
 
 	public void showTeamChallengeWnd(bool bShow)
 	{
-		ShowWnd<sdTeamChallengeWnd>("sdTeamChallengeWnd", bShow);
+		ShowWnd<sdTeamChallengeWnd>("sdTeamChallengeWnd", bShow, delegate(sdTeamChallengeWnd w) { w.ActiveTeamChallengeWnd(w.gameObject); });
 	}
 
 	public void ShowTeamChallengeRewardWnd(bool bShow)
@@ -1770,11 +1773,16 @@ public class sdUICharacter
 			wnd.GetComponent<sdWorldheroHpBarWnd>().InitPetIcon();
 	}
 
+	//主角的名字和等级重新显示 (世界英雄界面刷新时调用)
 	public void RefreshRoleInfo()
 	{
-		GameObject wnd = worldheroWnd;
-		if (wnd != null)
-			wnd.GetComponent<sdWorldHeroWnd>().Reset();
+		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		Hashtable name = new Hashtable();
+		name["value"] = prop.Name;
+		SetProperty("Name", name);
+		Hashtable level = new Hashtable();
+		level["value"] = prop.Level;
+		SetProperty("Level", level);
 	}
 
 	// ---------------------------------------------------------------------------------------

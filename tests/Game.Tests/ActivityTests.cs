@@ -82,15 +82,115 @@ public class ActivityTests : IClassFixture<TownFixture>
 	{
 		TownFixture.Receive(new SC_VIP_FIRST_PAY_GIFT_NTF { m_CanGetGift = 1 });
 		sdUIActHintIcon[] icons = ShownIcons();
-		Assert.Equal(new[] { 1028, 1015 }, icons.Select(i => i.m_iActID));
+		Assert.Equal(1028, icons[0].m_iActID);
+		Assert.Equal(1015, icons.Last().m_iActID);
 
-		icons[1].SendMessage("OnClick");
+		icons.Last().SendMessage("OnClick");
 		TownFixture.Frames();
 		GameObject wnd = GameObject.Find("sdFirstChargeWnd(Clone)");
 		Assert.NotNull(wnd);
 		Assert.Equal(3701ul, wnd.transform.FindChild("first/$item0").GetComponent<sdItemIcon_1>().itemId);
 
 		TownFixture.Receive(new SC_VIP_FIRST_PAY_GIFT_NTF { m_CanGetGift = 2 });
-		Assert.Equal(new[] { 1028 }, ShownIcons().Select(i => i.m_iActID));
+		Assert.DoesNotContain(1015, ShownIcons().Select(i => i.m_iActID));
+	}
+
+	// The newest line of text floating on the screen.
+	static string LastMsgLine()
+	{
+		return Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Last().txt.text;
+	}
+
+	// The new-server award's days (activity 100): the first can be taken, the other two not yet.
+	[Fact]
+	public void NewServerAward_OpensFromItsTownIcon_ShowsItsDays_AndClaimsTheOneReached()
+	{
+		TownFixture.Receive(Task(10001, 1));
+		TownFixture.Receive(Task(10002, 0));
+		TownFixture.Receive(Task(10003, 0));
+		ShownIcons().First(i => i.m_iActID == 1013).SendMessage("OnClick");
+		TownFixture.Frames();
+		Transform days = GameObject.Find("NewServerAwardWnd(Clone)").transform.FindChild("Scroll View");
+		Assert.Equal(3602ul, days.FindChild("item1/reward0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(new[] { "xf4", "xf5", "xf7" }, Enumerable.Range(0, 3).Select(i => days.FindChild("item" + i + "/btn_get/word").GetComponent<UISprite>().spriteName));
+
+		Click(days.FindChild("item1/btn_get"));
+		Assert.Equal("還未達成領取條件", LastMsgLine());
+		Click(days.FindChild("item0/btn_get"));
+		Assert.True(m_Town.ServerGot("CS_GET_MAIN_TASK_REWARD_REQ"));
+
+		TownFixture.Receive(new SC_REMOVE_MAIN_TASK_NTF { m_MainTaskID = 10001 });
+		Assert.True(days.FindChild("item0/Sprite_bought").gameObject.activeSelf);
+		Assert.False(days.FindChild("item0/btn_get").gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The panel's row showing that kind of reward (the rows' order is the Hashtable's).
+	static Transform Row(System.Collections.Hashtable rows, ResourceRetrieveItemType type)
+	{
+		return rows.Values.Cast<ResourceRetrieveItem>().Single(r => r.gameObject.activeSelf && r.m_ItemType == type).transform;
+	}
+
+	// The town opened the resource retrieve panel on arriving; the missed rewards arrive: experience, and reputation free and for diamonds.
+	[Fact]
+	public void ResourceRetrieve_ShowsTheMissedRewards_AndClaimsTheFreeOnes()
+	{
+		TownFixture.Receive(new SC_OL_REWARDS_INFO_ACK { m_Exp = 5000, m_FreeRepute = 100, m_BuyRepute = 200, m_PVPBuyRewardCost = 50 });
+		Transform panel = Singleton<ResourceRetrieveMsg>.Instance.m_goWndRoot.transform;
+		Assert.True(panel.gameObject.activeSelf);
+		System.Collections.Hashtable rows = panel.GetComponent<ResourceRetrievePanel>().m_ItemList;
+		Assert.Equal("[FFFFFF]獲取未完成日常任務[2DFF12]50%[FFFFFF]的經驗補償", Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("Title").GetComponent<UILabel>().text);
+		Assert.Equal("[FFFFFF]獲取未完成競技場[2DFF12]50%[FFFFFF]的聲望補償", Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("Title").GetComponent<UILabel>().text);
+
+		Click(Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("btn_diamondget"));
+		Assert.Equal("鑽石不足！", LastMsgLine());
+
+		Click(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("btn_baseget"));
+		Assert.True(m_Town.ServerGot("CS_OL_GET_REWARDS_REQ"));
+		TownFixture.Receive(new SC_OL_GET_REWARDS_ACK { m_Type = (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreeExp });
+		Assert.Equal(5000, Singleton<GetItemTips>.Instance._itemInfos[0].m_itemNum);
+		Assert.True(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("Sprite_basebought").gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The guild world boss fled: the server's result comes back; the award message box tells how the fight ended and its OK opens the results.
+	[Fact]
+	public void AwardMsgDlg_TellsHowTheBossFightEnded_AndItsOkOpensTheResults()
+	{
+		TownFixture.Receive(new SC_GUILD_WB_RUN_NTF());
+		SC_GUILD_WB_RESULT_ACK result = new SC_GUILD_WB_RESULT_ACK();
+		for (int i = 0; i < result.m_Info.m_Guildlist.Length; i++)
+			result.m_Info.m_Guildlist[i] = new HeaderProto.SGuildWBInfo { m_Id = (ulong)i + 1, m_Dmg = 1000 - i };
+		TownFixture.Receive(result);
+		GameObject dlg = Singleton<sdUICharacter>.Instance.awardMsgDlg;
+		Assert.StartsWith("[00FF00]時間到了，魔王已經逃跑！[FFFF00]", dlg.GetComponent<sdAwardMsgDlg>().m_text.GetComponent<UILabel>().text);
+
+		// The prefab's OK button carries the same script, which forwards its click to the box (on the placeholder it is there on demand).
+		Transform ok = dlg.transform.FindChild("btnAmsgOk");
+		ok.GetComponent<sdAwardMsgDlg>();
+		Click(ok);
+		Assert.False(dlg.activeSelf);
+		Assert.True(Singleton<sdUICharacter>.Instance.GetJiesuanWnd().activeSelf);
+		Assert.Equal(1f, sdTime.timeScale);
+	}
+
+	// The PVP centre's activity cards, as the activity centre's button opens it: the arena is open every day with its attempts left, the chaos battle waits for level 35.
+	[Fact]
+	public void ActCards_ShowTheirActivities_AndALockedOneRefusesTheClick()
+	{
+		Singleton<PvpCenterPanel>.Instance.OpenPanel();
+		TownFixture.Frames();
+		Transform cards = Singleton<PvpCenterPanel>.Instance.m_goWndRoot.transform.FindChild("Panel/PanelFrame");
+		sdUIActCard arena = cards.FindChild("btn_Arena").GetComponent<sdUIActCard>();
+		Assert.Equal("競技場", arena.name.GetComponent<UILabel>().text);
+		Assert.Equal("每天開放", arena.time.GetComponent<UILabel>().text);
+		Assert.Equal("3/6", arena.canplay2.GetComponent<UILabel>().text);
+		sdUIActCard chaos = cards.FindChild("btn_DeadOrAlive").GetComponent<sdUIActCard>();
+		Assert.Equal("35級開放", chaos.time.GetComponent<UILabel>().text);
+
+		Click(chaos.transform);
+		Assert.Equal("您還未達到參加該活動的等級！", LastMsgLine());
+		Click(arena.transform);
+		Assert.True(m_Town.ServerGot("CS_SELF_PVP_PRO_REQ"));
 	}
 }

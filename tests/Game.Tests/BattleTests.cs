@@ -1,0 +1,135 @@
+using UnityEngine;
+using Xunit;
+
+// J26: in the fight level (entered from the campaign window as the player does), the main character is built with its
+// finger control and skill tree; its skills run as action states that raise StateEvent when they are left.
+public class BattleTests : IClassFixture<TownFixture>
+{
+	public BattleTests(TownFixture town)
+	{
+		if (Application.loadedLevelName != "$Level1011")
+			EnterLevel(town);
+	}
+
+	// Level 1011 opened by the server, chosen in the campaign window and started; the server's answer loads it.
+	static void EnterLevel(TownFixture town)
+	{
+		CliProto.SC_LEVEL_INFO info = new CliProto.SC_LEVEL_INFO();
+		info.m_Count = 2;
+		info.m_Info[0] = new HeaderProto.SLevelInfo { m_LevelID = 1011, m_Crystal = 1 };
+		info.m_Info[1] = new HeaderProto.SLevelInfo { m_LevelID = 1021 };
+		TownFixture.Receive(info);
+		Singleton<sdUICharacter>.Instance.iCampaignDifficulty = 1;
+		sdWorldMapPath.SetLevel(1, false);
+		Singleton<sdUICharacter>.Instance.ShowTuitu(true);
+		TownFixture.Frames();
+		TownFixture.Click("CampaignWnd(Clone)/m_LevelBtns/0");
+		GameObject start = Singleton<sdUICharacter>.Instance.GetCampaignWnd().transform.Find("m_LevelPrepare/btn_start").gameObject;
+		start.GetComponent<LevelClicks_1>();
+		while (Time.realtimeSinceStartup < 2.05f)
+			System.Threading.Thread.Sleep(20);
+		start.SendMessage("OnClick");
+		Assert.True(town.ServerGot("CS_LEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_LEVEL_ACK());
+		TownFixture.Frames(10);
+	}
+
+	// The roll casts the general roll skill (1002) toward its direction; the skill's action plays its animation, and
+	// when it has played the state machine leaves it: the leave event ends the roll. A roll meanwhile is refused.
+	[Fact]
+	public void Roll_CastsRollSkill_EndsWhenItsActionIsLeft()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		Assert.Equal("$Level1011", Application.loadedLevelName);
+		Assert.IsType<FingerControl>(mainChar.AutoFightSystem);
+
+		RollState roll = new RollState();
+		roll.vDir = Vector3.right;
+		Assert.True(roll.CanRoll());
+		roll.Active(true, mainChar.AutoFightSystem);
+
+		Assert.True(roll.Active());
+		Assert.Equal(1002, mainChar.logicTSM._currentSkill.property.dwTemplateID);
+		Assert.Equal("roll01", roll.animState.name);
+		Assert.Equal(Vector3.right, mainChar._moveVector);
+
+		// A second roll while the first one's action plays is refused.
+		TownFixture.Frames(10);
+		RollState again = new RollState();
+		again.Active(true, mainChar.AutoFightSystem);
+		Assert.False(again.Active());
+		Assert.True(roll.Active());
+
+		TownFixture.Frames(30);
+		Assert.False(roll.Active());
+		Assert.Null(mainChar.logicTSM._currentSkill);
+		Assert.Equal(Vector3.zero, mainChar._moveVector);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	static CliProto.SMonsterAppearInfo Monster(ulong objID, uint hp, int x)
+	{
+		CliProto.SMonsterAppearInfo info = new CliProto.SMonsterAppearInfo { m_ObjID = objID, m_HP = hp, m_IsBornLive = 1 };
+		info.m_Pos.m_X = x;
+		return info;
+	}
+
+	static void Damage(ulong cast, ulong receiver, uint damage)
+	{
+		TownFixture.Receive(new CliProto.CSSC_CHAOS_DAMAGE_NTF { m_CastID = cast, m_ReceiveID = receiver, m_DamageData = damage });
+	}
+
+	// The level's two monsters (its scene holds them) get their place and HP from the server; in auto mode the main
+	// character targets the nearest one and attacks it; the server's damage shows as numbers and takes its HP down until
+	// it dies, and the main character turns to the other one.
+	[Fact]
+	public void Monsters_Appear_AutoFightAttacks_DamageKillsOne()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		CliProto.SC_MONSTER_APPEAR appear = new CliProto.SC_MONSTER_APPEAR();
+		appear.m_Count = 2;
+		appear.m_MonsterInfo[0] = Monster(1, 250, 1500);
+		appear.m_MonsterInfo[1] = Monster(2, 700, 6000);
+		TownFixture.Receive(appear);
+
+		sdNetMonster near = sdGameLevel.instance.actorMgr.FindMonsterById(1);
+		sdNetMonster far = sdGameLevel.instance.actorMgr.FindMonsterById(2);
+		Assert.Equal(250, near.GetCurrentHP());
+		Assert.Equal(300, near.GetMaxHP());
+		Assert.Equal(6f, far.transform.position.x, 3);
+
+		Singleton<sdUICharacter>.Instance.ShowFightUi();
+		TownFixture.Frames();
+		ClickMode("atmt_at");
+		TownFixture.Frames(30);
+		Assert.Same(near, mainChar.AutoFightSystem.GetAttackTarget());
+		Assert.Equal("attack01", mainChar.logicTSM._currentState.info);
+
+		Damage(mainChar.DBID, 1, 120);
+		Assert.Equal(130, near.GetCurrentHP());
+		Assert.Contains(Object.FindObjectsOfType(typeof(UILabel)), label => ((UILabel)label).text == "120");
+		Damage(mainChar.DBID, 1, 200);
+		Assert.Equal(0, near.GetCurrentHP());
+		Assert.True(near.AnimController["death01"].enabled);
+
+		TownFixture.Frames(30);
+		Assert.Same(far, mainChar.AutoFightSystem.GetAttackTarget());
+		Assert.Equal(700, far.GetCurrentHP());
+
+		// Back to manual: the attack under way ends and no other starts.
+		ClickMode("atmt_mt");
+		TownFixture.Frames(40);
+		Assert.Null(mainChar.logicTSM._currentSkill);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The fight UI's auto/manual buttons (their click script, as the prefab holds it).
+	static void ClickMode(string name)
+	{
+		GameObject button = Singleton<sdUICharacter>.Instance.GetFightUi().transform.Find(name).gameObject;
+		button.GetComponent<sdATMTBtn>();
+		button.SendMessage("OnClick");
+	}
+}
