@@ -1238,6 +1238,8 @@ public class sdUICharacter
 		if (FEnchantsSelectItemWnd_1 == null)
 			return;
 		FEnchantsSelectItemWnd_1.SetActive(bShow);
+		if (bShow)
+			fashionWnd.GetComponent<FashionWnd_2>().SetEnchantsItem(3, enchantsUid);
 	}
 
 	//宠物药剂

@@ -85,8 +85,9 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.Equal(9001UL, cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal(9002UL, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal(0UL, cells.FindChild("item2").GetComponent<sdItemIcon_1>().itemId);
-		select.SetInstanceID(0);
-		select.SetInstanceID(1);
+		cells.FindChild("item0").gameObject.SendMessage("OnClick");
+		cells.FindChild("item1").gameObject.SendMessage("OnClick");
+		Assert.Equal(new List<ulong> { 9001, 9002 }, select.lst);
 		Transform merge = wnd.transform.FindChild("mergepanel");
 		Assert.Equal(9001UL, merge.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal(9002UL, merge.FindChild("item2").GetComponent<sdItemIcon_1>().itemId);
@@ -115,6 +116,9 @@ public class FashionTests : IClassFixture<TownFixture>
 		Transform cells = Singleton<sdUICharacter>.Instance.FTransformSelectItemWnd_1.transform.FindChild("panel");
 		Assert.Equal(9001UL, cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal(9002UL, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		// No hat is worn: picking one to transform into is refused.
+		cells.FindChild("item0").gameObject.SendMessage("OnClick");
+		Assert.Equal("此部位沒有時裝，不能幻化！", MsgLine());
 
 		// The handbook lists every outfit template of the item table (green tab), not the merger.
 		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_handbook");
@@ -128,8 +132,8 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.Equal(sent, m_Town.Server.Output.Split("CS_ROLE_AVATAR_MERGE_REQ").Length);
 	}
 
-	// Enchanting a purple hat with the other one: the selection window lists the purple hats only; the target and
-	// material slots take what its picks put there (the slots' own clicks, whose kind the prefab sets).
+	// Enchanting a purple hat with the other one: the selection window lists the purple hats only; a hat picked there
+	// goes to the slot clicked next, the target first, then the material.
 	[Fact]
 	public void Enchant_PurpleTargetAndMaterial_SendsRequest()
 	{
@@ -137,14 +141,16 @@ public class FashionTests : IClassFixture<TownFixture>
 		GameObject wnd = OpenWardrobe();
 		ReceiveBag(Item(9001, 4001, 1), Item(9005, 4004, 1), Item(9006, 4005, 1));
 		Press(wnd, "clothespanel/Sprite_bottom/Btn_enchants");
-		FashionWnd_2 fashion = wnd.GetComponent<FashionWnd_2>();
-		fashion.SetEnchantsItem(3, 9005);
-		fashion.GetEnchantsFrameShow(9005);
-		fashion.SetEnchantsItem(0, 9006);
 		Transform cells = Singleton<sdUICharacter>.Instance.FEnchantsSelectItemWnd_1.transform.FindChild("panel");
-		List<ulong> listed = new List<ulong> { cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId, cells.FindChild("item2").GetComponent<sdItemIcon_1>().itemId };
-		listed.Sort();
-		Assert.Equal(new List<ulong> { 0, 9005, 9006 }, listed);
+		Dictionary<ulong, GameObject> listed = new Dictionary<ulong, GameObject>();
+		for (int i = 0; i < 2; i++)
+			listed[cells.FindChild("item" + i).GetComponent<sdItemIcon_1>().itemId] = cells.FindChild("item" + i).gameObject;
+		Assert.Equal(new List<ulong> { 9005, 9006 }, new SortedSet<ulong>(listed.Keys));
+
+		listed[9005].SendMessage("OnClick");
+		Press(wnd, "enchantspanel/itemnew");
+		listed[9006].SendMessage("OnClick");
+		Press(wnd, "enchantspanel/item1");
 		Assert.Equal(9005UL, wnd.transform.FindChild("enchantspanel/itemnew").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal(9006UL, wnd.transform.FindChild("enchantspanel/item1").GetComponent<sdItemIcon_1>().itemId);
 		Press(wnd, "enchantspanel/Sprite_bottom/Btn_enchants");
