@@ -42,7 +42,7 @@ public class FashionTests : IClassFixture<TownFixture>
 	// The role window, then its wardrobe; the outfits its bag shows, by slot.
 	static GameObject OpenWardrobe()
 	{
-		ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9003, 4003, 1), Item(9004, 5101, 3));
+		ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9003, 4003, 1), Item(9004, 4101, 3));
 		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
 		TownFixture.Frames();
 		Singleton<sdUICharacter>.Instance.ShowFashionWnd(true, false);

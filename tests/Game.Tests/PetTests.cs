@@ -1,0 +1,314 @@
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// J10: pets. The pets arrive (SC_USER_PETS_NTF) in sdNewPetMgr, show in the pet list as the town opens it, and the war
+// team panel takes a chosen pet into a slot and sends the change.
+public class PetTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public PetTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	// Two pets of the pet table (1001 火焰獸, 1002 冰霜狼), DBIDs 501 and 502.
+	static CliProto.SC_USER_PETS_NTF Pets()
+	{
+		CliProto.SC_USER_PETS_NTF ntf = new CliProto.SC_USER_PETS_NTF();
+		ntf.m_MaxPetCount = 60;
+		ntf.m_PetCount = 2;
+		for (int i = 0; i < 2; i++)
+		{
+			ntf.m_PetsInfo[i] = new CliProto.SPetInfo();
+			ntf.m_PetsInfo[i].m_DBID = (ulong)(501 + i);
+			ntf.m_PetsInfo[i].m_TemplateID = (uint)(1001 + i);
+			ntf.m_PetsInfo[i].m_Level = 1 + i;
+			ntf.m_PetsInfo[i].m_TrainRet.m_Potential = 10;
+		}
+		return ntf;
+	}
+
+	// The bag: drugs potions (table petdrug: 3601 for pet 1001, 3603 for pet 1002) of which the role holds `owned`.
+	static CliProto.SC_ROLE_BAG_NTF DrugBag(int owned)
+	{
+		CliProto.SC_ROLE_BAG_NTF ntf = new CliProto.SC_ROLE_BAG_NTF();
+		ntf.m_MaxRoleBagCount = 100;
+		ntf.m_Items.m_ItemCount = (ushort)(owned > 0 ? 1 : 0);
+		ntf.m_Items.m_Items[0] = new HeaderProto.SXITEM();
+		ntf.m_Items.m_Items[0].m_UID = 801;
+		ntf.m_Items.m_Items[0].m_TID = 3601;
+		ntf.m_Items.m_Items[0].m_CT = owned;
+		return ntf;
+	}
+
+	// The pet shard counts (SC_GATHER_INFO_NTF): training stones (3600) and lock stones (3601).
+	static CliProto.SC_GATHER_INFO_NTF Gathers(int stones)
+	{
+		CliProto.SC_GATHER_INFO_NTF ntf = new CliProto.SC_GATHER_INFO_NTF();
+		ntf.m_Count = 2;
+		int[] ids = { 3600, 3601 };
+		for (int i = 0; i < 2; i++)
+		{
+			ntf.m_Gathers[i] = new CliProto.SC_GATHER_ITEM();
+			ntf.m_Gathers[i].m_ID = ids[i];
+			ntf.m_Gathers[i].m_CT = i == 0 ? stones : 4;
+		}
+		return ntf;
+	}
+
+	// The pet bag (SC_PET_BAG_NTF): two soul-seal books, 3801 狂暴魂印 and 3802 守護魂印 (UIDs 701, 702), and two
+	// white assist treasures, 3901 and 3902 (UIDs 703, 704).
+	static CliProto.SC_PET_BAG_NTF PetBag()
+	{
+		CliProto.SC_PET_BAG_NTF ntf = new CliProto.SC_PET_BAG_NTF();
+		ntf.m_MaxPetBagCount = 50;
+		ntf.m_Items.m_ItemCount = 4;
+		int[] tids = { 3801, 3802, 3901, 3902 };
+		for (int i = 0; i < 4; i++)
+		{
+			ntf.m_Items.m_Items[i] = new HeaderProto.SXITEM();
+			ntf.m_Items.m_Items[i].m_UID = (ulong)(701 + i);
+			ntf.m_Items.m_Items[i].m_TID = tids[i];
+			ntf.m_Items.m_Items[i].m_CT = 1;
+		}
+		return ntf;
+	}
+
+	// A window button with the pet windows' click script on it, as the prefab holds it.
+	static void ClickPetButton(GameObject wnd, string name)
+	{
+		GameObject button = wnd.transform.FindChild(name).gameObject;
+		button.GetComponent<sdUIPetBtnClick>();
+		Click(button);
+	}
+
+	// Sends OnClick to a window's object (its click script on it, as the prefab holds it), then runs frames.
+	static void Click(GameObject button)
+	{
+		button.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	static string LastMsgLine()
+	{
+		sdMsgLine[] lines = Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>();
+		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
+	}
+
+	int Requests(string messageName)
+	{
+		return m_Town.Server.Output.Split(" " + messageName + "\n").Length - 1;
+	}
+
+	[Fact]
+	public void PetsArrive_ShowInPetList_WarTeamTakesPetAndSendsChange()
+	{
+		TownFixture.Receive(Pets());
+		Assert.Equal(2, Singleton<sdNewPetMgr>.Instance.GetMyPetCount());
+		Assert.Equal("冰霜狼", Singleton<sdNewPetMgr>.Instance.GetPetInfo(502).Name);
+
+		Singleton<sdUIPetControl>.Instance.ActivePetListPnl(null, true, false);
+		TownFixture.Frames();
+		sdUIPetListPnl list = sdUIPetControl.m_UIPetListPnl.GetComponent<sdUIPetListPnl>();
+		Assert.Equal("2", list.m_txtnum0.GetComponent<UILabel>().text);
+		Assert.Contains(list.GetComponentsInChildren<sdUIPetCard>(), c => c.txtName.GetComponent<UILabel>().text == "冰霜狼");
+
+		Singleton<sdUIPetControl>.Instance.ActivePetWarPnl(null, -1);
+		TownFixture.Frames();
+		sdUIPetWarPnl war = sdUIPetControl.m_UIPetWarPnl.GetComponent<sdUIPetWarPnl>();
+		sdUIPetWarCard card = null;
+		foreach (sdUIPetWarCard c in war.GetComponentsInChildren<sdUIPetWarCard>())
+			if (c.m_uuDBID == 502)
+				card = c;
+		Assert.Equal("冰霜狼", card.txtName.GetComponent<UILabel>().text);
+		Click(card.gameObject);
+		Assert.Equal(502ul, sdUIPetWarPnl.m_uuSelectID);
+		Click(war.m_warCard1);
+		Assert.True(m_Town.ServerGot("CS_SET_BATTLE_PET_REQ"));
+
+		CliProto.SC_SET_BATTLE_PET_NTF ntf = new CliProto.SC_SET_BATTLE_PET_NTF();
+		ntf.m_BattlePos = 1;
+		ntf.m_DBID = 502;
+		TownFixture.Receive(ntf);
+		Assert.Equal(1, Singleton<sdNewPetMgr>.Instance.GetPetTeamPosByDBID(502));
+		Assert.Equal(502ul, war.m_warCard1.GetComponent<sdUIPetWarSelectCard>().m_uuDBID);
+		Assert.Equal("冰霜狼", war.m_warCard1.GetComponent<sdUIPetWarSelectCard>().txtName.GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The drug window lists the potions (owned first, then the table's others greyed), shows the chosen one (its
+	// effect window the buff of each breakthrough) and equips it; the answer marks it equipped.
+	[Fact]
+	public void DrugWindow_ShowsPotions_EquipSendsRequest_AnswerMarksEquipped()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(DrugBag(2));
+		Singleton<sdUICharacter>.Instance.ShowPetDrugWnd(true);
+		TownFixture.Frames();
+		Transform wnd = Singleton<sdUICharacter>.Instance.petDrugWnd.transform;
+		Assert.Equal("戰魂藥劑", wnd.FindChild("Sprite_rightbg/Sprite_top/Label_skillname").GetComponent<UILabel>().text);
+		Assert.Equal("　　[ffbb6a]效果：[ffffff]戰魂攻擊提升", wnd.FindChild("Sprite_rightbg/Sprite_bottombg/Label_3").GetComponent<UILabel>().text);
+		Assert.Equal(Color.grey, wnd.FindChild("drugBagPanel/item1/icon").GetComponent<UISprite>().color);
+		Click(wnd.FindChild("Sprite_rightbg/Sprite_bottombg/question").gameObject);
+		Transform effect = GameObject.Find("sdPetDrugEffectWnd(Clone)").transform;
+		Assert.Equal("突破1：戰魂攻擊提升20%", effect.FindChild("Frame/Label_break1").GetComponent<UILabel>().text);
+
+		Click(wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
+		Assert.True(m_Town.ServerGot("CS_SET_PETDRUG_REQ"));
+		CliProto.SC_SET_PETDRUG_ACK ack = new CliProto.SC_SET_PETDRUG_ACK();
+		ack.m_ItemID = 3601;
+		TownFixture.Receive(ack);
+		Assert.Equal("xxz", wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip/Sprite_word").GetComponent<UISprite>().spriteName);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// A potion the role does not hold is refused with its message, and nothing is sent.
+	[Fact]
+	public void DrugWindow_EquipUnownedPotion_IsRefused()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(DrugBag(0));
+		Singleton<sdUICharacter>.Instance.ShowPetDrugWnd(true);
+		TownFixture.Frames();
+		int sent = Requests("CS_SET_PETDRUG_REQ");
+
+		Click(Singleton<sdUICharacter>.Instance.petDrugWnd.transform.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
+
+		Assert.Equal("未獲得該戰魂藥劑！", LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, Requests("CS_SET_PETDRUG_REQ"));
+	}
+
+	// The bag help (its help button's call) lists where pets and materials come from (table petbaghelp, open levels in
+	// systemopen); an entry above the role's level is refused with its message.
+	[Fact]
+	public void BagHelpWindow_ShowsSources_EntryAboveRoleLevelIsRefused()
+	{
+		Singleton<sdUIPetControl>.Instance.ActivePetBagHelpWnd(null);
+		TownFixture.Frames();
+		sdUIPetBagHelpWnd help = sdUIPetControl.m_UIPetBagHelpWnd.GetComponent<sdUIPetBagHelpWnd>();
+		Assert.Equal("戰魂獲得", help.m_titleItemList[0].transform.FindChild("strName").GetComponent<UILabel>().text);
+		Assert.Equal("升級材料", help.m_titleItemList[1].transform.FindChild("strName").GetComponent<UILabel>().text);
+		Assert.Equal(5, help.m_fromItemList.FindAll(o => o.activeSelf).Count);
+		sdUIPetBagHelpItem entry = help.m_fromItemList[2].GetComponent<sdUIPetBagHelpItem>();
+		Assert.Equal("[u]封魔塔[/u]", entry.name.GetComponent<UILabel>().text);
+
+		Click(entry.gameObject);
+		Assert.Equal("角色需要達到20級才能進入該系統", LastMsgLine());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// Training (from the grow panel): the window shows the stones the level needs (table petlevels, row 10000 +
+	// level) against those held; the train button sends the request, and is refused with too few stones.
+	[Fact]
+	public void TrainingWindow_ShowsCosts_TrainSendsRequest_RefusedWithoutStones()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(Gathers(5));
+		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
+		TownFixture.Frames();
+		sdUIPetTrainingWnd wnd = sdUIPetControl.m_UIPetTrainingWnd.GetComponent<sdUIPetTrainingWnd>();
+		Assert.Equal("[00ff00]5 / 2", wnd.m_CostTrainingStone.GetComponentInChildren<UILabel>().text);
+		ClickPetButton(wnd.gameObject, "TrainingBtn");
+		Assert.True(m_Town.ServerGot("CS_PET_TRAIN_REQ"));
+		int sent = Requests("CS_PET_TRAIN_REQ");
+
+		TownFixture.Receive(Gathers(1));
+		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
+		TownFixture.Frames();
+		Assert.Equal("[ff0000]1 / 2", wnd.m_CostTrainingStone.GetComponentInChildren<UILabel>().text);
+		ClickPetButton(wnd.gameObject, "TrainingBtn");
+		Assert.Equal("訓練石不足！", LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, Requests("CS_PET_TRAIN_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The book window (from the grow panel) lists the books of the pet bag, the chosen one goes to the grow panel and
+	// its equip button sends the push; with none chosen it is refused.
+	[Fact]
+	public void BookWindow_ListsBooks_ChosenBookIsPushed_NoneChosenIsRefused()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(PetBag());
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
+		TownFixture.Frames();
+		GameObject grow = sdUIPetControl.m_UIPetGrowPnl;
+		ClickPetButton(grow, "btnEquipBook");
+		Assert.Equal("請先選擇魂印！", LastMsgLine());
+
+		Singleton<sdUIPetControl>.Instance.ActivePetBookWnd(null, ulong.MaxValue, 501);
+		TownFixture.Frames();
+		sdUIPetBookWnd book = sdUIPetControl.m_UIPetBookWnd.GetComponent<sdUIPetBookWnd>();
+		Assert.Equal("狂暴魂印", book.m_GamePetItemSelect.strName);
+		Assert.False(book.m_HintPnl.activeSelf);
+		ClickPetButton(book.gameObject, "btnBookSelect");
+		Assert.Equal(701ul, grow.GetComponent<sdUIPetGrowPnl>().m_BookSelectedItem.instanceID);
+		ClickPetButton(grow, "btnEquipBook");
+		Assert.True(m_Town.ServerGot("CS_PET_PUSH_BOOK_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The grow panel shows the pet; feeding it experience past the role's level (both at level 1) is refused and
+	// nothing is sent.
+	[Fact]
+	public void GrowPanel_ShowsPet_ExperiencePastRoleLevelIsRefused()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
+		TownFixture.Frames();
+		sdUIPetGrowPnl grow = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
+		Assert.Equal("火焰獸", grow.m_PetInfo.Name);
+		int sent = Requests("CS_PET_USE_EXP_RPT");
+
+		grow.OnDoEatPetLevelWater(510);
+
+		Assert.Equal("戰魂等級不可高於主角等級！", LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, Requests("CS_PET_USE_EXP_RPT"));
+	}
+
+	// The pet bag window (its bag button's call) shows the treasures of the bag; selling with none chosen is refused,
+	// the white-quality button chooses both white treasures and the confirmed sale sends a request for each.
+	[Fact]
+	public void PetBagWindow_SellsChosenTreasures_NoneChosenIsRefused()
+	{
+		TownFixture.Receive(PetBag());
+		Singleton<sdUIPetControl>.Instance.ActivePetBagWnd(null);
+		TownFixture.Frames();
+		sdUIPetBagWnd bag = sdUIPetControl.m_UIPetBagWnd.GetComponent<sdUIPetBagWnd>();
+		int sent = Requests("CS_PET_EVENT_REQ");
+
+		ClickPetButton(bag.gameObject, "btnSale");
+		Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.Equal("沒有選擇需要出售的裝備！", LastMsgLine());
+
+		ClickPetButton(bag.gameObject, "choosePanel/btnWhite");
+		Assert.Equal(new ulong[] { 703, 704 }, bag.m_SelectUUIDList.ToArray());
+		ClickPetButton(bag.gameObject, "btnSale");
+		Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.Equal(200, sdPetMsg.iPetSaleMoney);
+		Assert.True(m_Town.ServerGot("CS_PET_EVENT_REQ"));
+		Thread.Sleep(200);
+		Assert.Equal(sent + 2, Requests("CS_PET_EVENT_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// An empty war slot clicked with no pet chosen asks for one first and sends nothing.
+	[Fact]
+	public void WarSlot_WithNoPetChosen_IsRefused()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetWarPnl(null, -1);
+		TownFixture.Frames();
+		int sent = Requests("CS_SET_BATTLE_PET_REQ");
+
+		Click(sdUIPetControl.m_UIPetWarPnl.GetComponent<sdUIPetWarPnl>().m_warCard3);
+
+		Assert.Equal("請先在左側選擇將要出戰的戰魂！", LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, Requests("CS_SET_BATTLE_PET_REQ"));
+	}
+}
