@@ -1180,7 +1180,7 @@ public class sdUICharacter
 	{
 		if (bShow && bHideOther)
 			HideAllWnd();
-		ShowWnd<FashionWnd_2>("FashionPanel", bShow);
+		ShowWnd<FashionWnd_2>("FashionPanel", bShow, delegate(FashionWnd_2 w) { w.ShowFashion(); });
 	}
 
 	public void ShowFashionBuyWnd(bool bShow, Hashtable cart = null)
@@ -1238,6 +1238,8 @@ public class sdUICharacter
 		if (FEnchantsSelectItemWnd_1 == null)
 			return;
 		FEnchantsSelectItemWnd_1.SetActive(bShow);
+		if (bShow)
+			fashionWnd.GetComponent<FashionWnd_2>().SetEnchantsItem(3, enchantsUid);
 	}
 
 	//宠物药剂

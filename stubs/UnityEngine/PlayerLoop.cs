@@ -355,6 +355,23 @@ namespace UnityEngine
 				SetInScene(t.m_GameObject, inScene);
 		}
 
+		// The placeholder window (a copy of a prefab placeholder) that holds the newest live script of that type, or null.
+		internal static GameObject PlaceholderWindowOf(Type type)
+		{
+			while (type != null && type.IsNested && type.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false))
+				type = type.DeclaringType;
+			for (int i = s_Behaviours.Count - 1; i >= 0; i--)
+			{
+				MonoBehaviour b = s_Behaviours[i];
+				if (b.GetType() != type || b.m_Destroyed || !b.gameObject.activeInHierarchy)
+					continue;
+				for (Transform t = b.transform; t != null; t = t.m_Parent)
+					if (t.m_GameObject.m_Lenient && t.m_GameObject.m_Name.EndsWith("(Clone)"))
+						return t.m_GameObject;
+			}
+			return null;
+		}
+
 		// A blank child (of a placeholder) named `name`.
 		internal static Transform MakeChild(Transform parent, string name)
 		{
@@ -369,6 +386,7 @@ namespace UnityEngine
 		// hold is linked to it (the window a piece belongs to). Values listed in data/prefabs.txt are set first.
 		static int s_FillDepth;
 		const int ArrayFill = 2;
+		const int ListCount = 4;
 		static void FillFields(Component c)
 		{
 			if (!(c is MonoBehaviour))
@@ -397,6 +415,18 @@ namespace UnityEngine
 							if (Object.IsNull(items.GetValue(i) as Object))
 								items.SetValue(Blank(c.transform.Find(f.Name + i), et), i);
 						f.SetValue(c, items);
+						continue;
+					}
+					// An empty list of objects gets blank ones the same way: as many as the layout holds, else ListCount
+					// (a count no file fixes, enough for the tab buttons that windows index); lists of scripts are the
+					// game's own, left empty.
+					if (f.GetValue(c) is List<GameObject> objects && objects.Count == 0)
+					{
+						int held = 0;
+						while (c.transform.FindDirect(f.Name + held, false) != null)
+							held++;
+						for (int i = 0; i < (held > 0 ? held : ListCount); i++)
+							objects.Add(c.transform.Find(f.Name + i).m_GameObject);
 						continue;
 					}
 					if (ft.IsArray && f.GetValue(c) == null && IsSerializable(ft))

@@ -1,0 +1,211 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+
+// J13: fashion. The outfits arrive in the role bag (SC_ROLE_BAG_NTF); the wardrobe opens from the role window as the
+// town does and shows them by part; its merge and enchant panels take outfits and send their requests, the mall lists
+// the server's goods and buys the cart; the transform and handbook windows list the outfits.
+public class FashionTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public FashionTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static HeaderProto.SXITEM Item(ulong uid, int tid, int count)
+	{
+		HeaderProto.SXITEM item = new HeaderProto.SXITEM();
+		item.m_UID = uid;
+		item.m_TID = tid;
+		item.m_CT = count;
+		return item;
+	}
+
+	static void ReceiveBag(params HeaderProto.SXITEM[] items)
+	{
+		SC_ROLE_BAG_NTF ntf = new SC_ROLE_BAG_NTF();
+		ntf.m_MaxRoleBagCount = 100;
+		ntf.m_Items.m_ItemCount = (ushort)items.Length;
+		items.CopyTo(ntf.m_Items.m_Items, 0);
+		TownFixture.Receive(ntf);
+	}
+
+	static string MsgLine()
+	{
+		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
+		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
+	}
+
+	// The role window, then its wardrobe; the outfits its bag shows, by slot.
+	static GameObject OpenWardrobe()
+	{
+		ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9003, 4003, 1), Item(9004, 4101, 3));
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
+		TownFixture.Frames();
+		Singleton<sdUICharacter>.Instance.ShowFashionWnd(true, false);
+		TownFixture.Frames();
+		return Singleton<sdUICharacter>.Instance.fashionWnd;
+	}
+
+	// Presses a button the window listens to (UIEventListener), as the player does.
+	static void Press(GameObject wnd, string path)
+	{
+		wnd.transform.FindChild(path).gameObject.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	static List<ulong> Shown(GameObject wnd)
+	{
+		List<ulong> shown = new List<ulong>();
+		for (int i = 0; i < 20; i++)
+		{
+			ulong id = wnd.transform.FindChild("clothespanel/panel/item" + i).GetComponent<sdItemIcon_1>().itemId;
+			if (id != 0)
+				shown.Add(id);
+		}
+		shown.Sort();
+		return shown;
+	}
+
+	[Fact]
+	public void Wardrobe_ShowsArrivedOutfits_MergeSendsRequest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		// The hat tab shows both hats, not the clothes or the merger.
+		Assert.Equal(new List<ulong> { 9001, 9002 }, Shown(wnd));
+
+		// The merge panel: its selection window lists the hats; picking both puts them and the owned merger in the slots.
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_merge");
+		FMergeSelectItemWnd_2 select = Singleton<sdUICharacter>.Instance.FMergeSelectItemWnd_2.GetComponent<FMergeSelectItemWnd_2>();
+		Transform cells = Singleton<sdUICharacter>.Instance.FMergeSelectItemWnd_2.transform.FindChild("panel");
+		Assert.Equal(9001UL, cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9002UL, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(0UL, cells.FindChild("item2").GetComponent<sdItemIcon_1>().itemId);
+		cells.FindChild("item0").gameObject.SendMessage("OnClick");
+		cells.FindChild("item1").gameObject.SendMessage("OnClick");
+		Assert.Equal(new List<ulong> { 9001, 9002 }, select.lst);
+		Transform merge = wnd.transform.FindChild("mergepanel");
+		Assert.Equal(9001UL, merge.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9002UL, merge.FindChild("item2").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9004UL, merge.FindChild("merger").GetComponent<sdItemIcon_1>().itemId);
+
+		Press(wnd, "mergepanel/Sprite_bottom/Btn_merge");
+		Assert.True(m_Town.ServerGot("CS_ROLE_AVATAR_MERGE_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void TransformAndHandbook_ListOutfits_MergeWithNothingPickedIsRefused()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+
+		// Merging with no outfit picked: refused, nothing sent.
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_merge");
+		int sent = m_Town.Server.Output.Split("CS_ROLE_AVATAR_MERGE_REQ").Length;
+		Press(wnd, "mergepanel/Sprite_bottom/Btn_merge");
+		Assert.Equal("請選擇兩個相同部件合成！", MsgLine());
+
+		// The transform panel's selection window lists the hats on its first tab.
+		Press(wnd, "mergepanel/Sprite_bottom/Btn_backfbag");
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_transform");
+		Transform cells = Singleton<sdUICharacter>.Instance.FTransformSelectItemWnd_1.transform.FindChild("panel");
+		Assert.Equal(9001UL, cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9002UL, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		// No hat is worn: picking one to transform into is refused.
+		cells.FindChild("item0").gameObject.SendMessage("OnClick");
+		Assert.Equal("此部位沒有時裝，不能幻化！", MsgLine());
+
+		// The handbook lists every outfit template of the item table (green tab), not the merger.
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_handbook");
+		Transform book = Singleton<sdUICharacter>.Instance.fashionHandbook.transform.FindChild("clothespanel");
+		Assert.Equal(4001UL, book.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(4002UL, book.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(4003UL, book.FindChild("item2").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Empty(PlayerLoop.Exceptions);
+
+		System.Threading.Thread.Sleep(100);
+		Assert.Equal(sent, m_Town.Server.Output.Split("CS_ROLE_AVATAR_MERGE_REQ").Length);
+	}
+
+	// Enchanting a purple hat with the other one: the selection window lists the purple hats only; a hat picked there
+	// goes to the slot clicked next, the target first, then the material.
+	[Fact]
+	public void Enchant_PurpleTargetAndMaterial_SendsRequest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		ReceiveBag(Item(9001, 4001, 1), Item(9005, 4004, 1), Item(9006, 4005, 1));
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_enchants");
+		Transform cells = Singleton<sdUICharacter>.Instance.FEnchantsSelectItemWnd_1.transform.FindChild("panel");
+		Dictionary<ulong, GameObject> listed = new Dictionary<ulong, GameObject>();
+		for (int i = 0; i < 2; i++)
+			listed[cells.FindChild("item" + i).GetComponent<sdItemIcon_1>().itemId] = cells.FindChild("item" + i).gameObject;
+		Assert.Equal(new List<ulong> { 9005, 9006 }, new SortedSet<ulong>(listed.Keys));
+
+		listed[9005].SendMessage("OnClick");
+		Press(wnd, "enchantspanel/itemnew");
+		listed[9006].SendMessage("OnClick");
+		Press(wnd, "enchantspanel/item1");
+		Assert.Equal(9005UL, wnd.transform.FindChild("enchantspanel/itemnew").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(9006UL, wnd.transform.FindChild("enchantspanel/item1").GetComponent<sdItemIcon_1>().itemId);
+		Press(wnd, "enchantspanel/Sprite_bottom/Btn_enchants");
+		Assert.True(m_Town.ServerGot("CS_ROLE_AVATAR_SEAL_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The role's diamonds, as the server sends them with the role's properties.
+	static void ReceiveCash(uint cash)
+	{
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		byte[] name = System.Text.Encoding.UTF8.GetBytes(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name);
+		System.Array.Copy(name, pro.m_Name, name.Length);
+		pro.m_Level = 1;
+		pro.m_Cash = cash;
+		TownFixture.Receive(pro);
+	}
+
+	// The fashion mall lists the goods the server answers; a try-on (what the fashion tip's button does for the mall item
+	// clicked) fills the cart, and the buy window's confirm sends it, or refuses with too few diamonds.
+	[Fact]
+	public void Mall_ShowsGoods_BuySendsCart()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_GOODS_REQ"));
+		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
+		goods.m_ShopType = 8;
+		goods.m_ItemCount = 3;
+		for (int i = 0; i < 3; i++)
+			goods.m_SecretItems[i] = new SCommonItemInfo { m_UID = 801 + i, m_Pos = (byte)i };
+		TownFixture.Receive(goods);
+		// The hat tab lists the two hats on sale with their prices, not the clothes.
+		Transform mall = wnd.transform.FindChild("mallpanel/panel");
+		Assert.Equal("紫晶禮帽", mall.FindChild("item0/Sprite_name/Label_name").GetComponent<UILabel>().text);
+		Assert.Equal("100", mall.FindChild("item0/Sprite_bg/Button_buy/Label").GetComponent<UILabel>().text);
+		Assert.Equal("紫霞禮帽", mall.FindChild("item1/Sprite_name/Label_name").GetComponent<UILabel>().text);
+
+		Singleton<sdUICharacter>.Instance.lastTipId = 4004;
+		Singleton<sdUICharacter>.Instance.lastFashionUid = 801;
+		wnd.GetComponent<FashionWnd_2>().FMallTryOn();
+		ReceiveCash(50);
+		Press(wnd, "btn_buyall");
+		GameObject buy = GameObject.Find("FashionBuyWnd_prefab(Clone)");
+		Assert.Equal("100", buy.transform.FindChild("Label_cash").GetComponent<UILabel>().text);
+		int sent = m_Town.Server.Output.Split("CS_COMMON_SHOP_BUY_REQ").Length;
+		Press(buy, "btn_confirm");
+		Assert.Equal("鑽石不足，無法購買！", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+
+		ReceiveCash(500);
+		Press(wnd, "btn_buyall");
+		Press(buy, "btn_confirm");
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_BUY_REQ"));
+		Assert.Equal(sent + 1, m_Town.Server.Output.Split("CS_COMMON_SHOP_BUY_REQ").Length);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}

@@ -1,0 +1,170 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+using static CliProto;
+
+// J12: spells (runes). The runes arrive in the role bag (SC_ROLE_BAG_NTF); the spell window opens as its control does,
+// its bag shows them and sends the equip request, the select window sells the chosen ones; the smelt window lists them
+// and sends the smelt request.
+public class SpellTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public SpellTests(TownFixture town)
+	{
+		m_Town = town;
+	}
+
+	static HeaderProto.SXITEM Item(ulong uid, int tid, int up)
+	{
+		HeaderProto.SXITEM item = new HeaderProto.SXITEM();
+		item.m_UID = uid;
+		item.m_TID = tid;
+		item.m_UP = up;
+		item.m_CT = 1;
+		return item;
+	}
+
+	static void ReceiveRunes()
+	{
+		SC_ROLE_BAG_NTF ntf = new SC_ROLE_BAG_NTF();
+		ntf.m_MaxRoleBagCount = 100;
+		HeaderProto.SXITEM[] items = { Item(8001, 6001, 1), Item(8002, 6002, 0), Item(8003, 1001, 0) };
+		ntf.m_Items.m_ItemCount = (ushort)items.Length;
+		items.CopyTo(ntf.m_Items.m_Items, 0);
+		TownFixture.Receive(ntf);
+	}
+
+	// Presses a button of a window as the player does: the prefab holds the button and its click script.
+	static void Click<T>(GameObject wnd, string button) where T : Component
+	{
+		GameObject go = wnd.transform.FindChild(button).gameObject;
+		go.GetComponent<T>();
+		go.SendMessage("OnClick");
+		TownFixture.Frames();
+	}
+
+	static int Count(string text, string word)
+	{
+		return text.Split(word).Length - 1;
+	}
+
+	static string MsgLine()
+	{
+		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
+		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
+	}
+
+	// The spell window, then its bag; the bag's cells by the rune they show.
+	static Dictionary<ulong, GameObject> OpenBag()
+	{
+		ReceiveRunes();
+		Singleton<sdUISpellControl>.Instance.ActiveSpellWnd(null);
+		TownFixture.Frames();
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellWnd, "btnShowAll");
+		sdUISpellBagWnd bag = sdUISpellControl.m_UISpellBagWnd.GetComponent<sdUISpellBagWnd>();
+		Dictionary<ulong, GameObject> cells = new Dictionary<ulong, GameObject>();
+		foreach (Transform cell in bag.m_SpellBagItem.transform.parent)
+		{
+			sdUISpellIcon icon = cell.GetComponent<sdUISpellIcon>();
+			if (cell.name.StartsWith("spellBagItem") && icon.m_uuDBID != ulong.MaxValue)
+				cells[icon.m_uuDBID] = cell.gameObject;
+		}
+		return cells;
+	}
+
+	[Fact]
+	public void Bag_ShowsArrivedRunes_EquipSendsRequest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		List<ulong> shown = new List<ulong>(cells.Keys);
+		shown.Sort();
+		Assert.Equal(new List<ulong> { 8001, 8002 }, shown);
+
+		cells[8002].SendMessage("OnClick");
+		TownFixture.Frames();
+		Assert.Equal(8002UL, sdUISpellControl.m_UISpellBagWnd.GetComponent<sdUISpellBagWnd>().m_uuSelectDBID);
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellBagWnd, "btnEquip");
+		Assert.True(m_Town.ServerGot("CS_ROLE_EQUIP_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The select window (the spell window's eat button): the green toggle picks the green rune, its sale sends it.
+	[Fact]
+	public void Select_GreenRunesChosen_SaleSendsThem()
+	{
+		PlayerLoop.Exceptions.Clear();
+		OpenBag();
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellWnd, "btnEat");
+		GameObject wnd = sdUISpellControl.m_UISpellSelectWnd;
+		Click<sdUISpellBtnClick>(wnd, "btnGreen");
+		Assert.Equal(new List<ulong> { 8001 }, wnd.GetComponent<sdUISpellSelectWnd>().m_ListSelectDBID);
+		Click<sdUISpellBtnClick>(wnd, "btnSale");
+		Assert.True(m_Town.ServerGot("CS_ROLE_EVENT_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The smelt window on its stone tab, as the tab's button opens it; its cells by the item they show.
+	static Dictionary<ulong, GameObject> OpenSmelt()
+	{
+		ReceiveRunes();
+		Singleton<sdUICharacter>.Instance.ShowSmeltWnd(true);
+		TownFixture.Frames();
+		GameObject wnd = Singleton<sdUICharacter>.Instance.smeltWnd;
+		GameObject tab = wnd.transform.FindChild("tab_stone").gameObject;
+		tab.GetComponent<sdRadioButton>();
+		tab.GetComponent<sdSmeltButtons>();
+		TownFixture.Frames();
+		tab.SendMessage("OnClick");
+		TownFixture.Frames();
+		Dictionary<ulong, GameObject> cells = new Dictionary<ulong, GameObject>();
+		foreach (Transform cell in wnd.GetComponent<sdSmeltWnd>().itemPanel)
+			if (cell.gameObject.activeSelf && cell.GetComponent<sdItemIcon_1>().itemId != ulong.MaxValue)
+				cells[cell.GetComponent<sdItemIcon_1>().itemId] = cell.gameObject;
+		return cells;
+	}
+
+	[Fact]
+	public void Smelt_ListsRunes_SmeltSendsChosenOnes()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Dictionary<ulong, GameObject> cells = OpenSmelt();
+		// The stone tab lists the runes the smelt table holds, not the sword.
+		List<ulong> shown = new List<ulong>(cells.Keys);
+		shown.Sort();
+		Assert.Equal(new List<ulong> { 8001, 8002 }, shown);
+
+		GameObject wnd = Singleton<sdUICharacter>.Instance.smeltWnd;
+		sdSmeltWnd smelt = wnd.GetComponent<sdSmeltWnd>();
+		cells[8002].SendMessage("OnClick");
+		Assert.Equal(1, smelt.m_SelectUUIDListInSoul.m_Count);
+		Assert.Equal(8002UL, smelt.m_SelectUUIDListInSoul.m_Smelt[0].m_UID);
+		Assert.Equal("+20", smelt.rightSmeltBarNextNum.text);
+		Click<sdSmeltButtons>(wnd, "btnSmelt");
+		Assert.True(m_Town.ServerGot("CS_SMELT_ROLE_RPT2"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void Refusals_SmeltWithNothingChosen_UpgradePastHalfTheRoleLevel()
+	{
+		OpenSmelt();
+		int sent = Count(m_Town.Server.Output, "CS_SMELT_ROLE_RPT2");
+		Click<sdSmeltButtons>(Singleton<sdUICharacter>.Instance.smeltWnd, "btnSmelt");
+		Assert.Equal("没有选择需要熔炼的物品！", MsgLine());
+
+		// The role is level 1: no rune may be upgraded yet.
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		cells[8002].SendMessage("OnClick");
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellBagWnd, "btnStrong");
+		Assert.Equal(8002UL, sdUISpellControl.m_UISpellUpWnd.GetComponent<sdUISpellUpWnd>().m_uuDBID);
+		int upSent = Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT");
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellUpWnd, "btnUp");
+		Assert.Equal("符文強化等級不可超過主角等級的1/2！", MsgLine());
+
+		System.Threading.Thread.Sleep(100);
+		Assert.Equal(sent, Count(m_Town.Server.Output, "CS_SMELT_ROLE_RPT2"));
+		Assert.Equal(upSent, Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT"));
+	}
+}
