@@ -15,21 +15,16 @@ public class AccountTWTests : IClassFixture<TownFixture>
 		town.NewTest();
 	}
 
-	static string MsgBoxText()
-	{
-		return Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text;
-	}
-
 	// Runs frames until the message box shows something other than the waiting text (the HTTP answer came), 5 s at most.
 	static string AwaitAnswer()
 	{
 		Stopwatch watch = Stopwatch.StartNew();
-		while (watch.Elapsed.TotalSeconds < 5 && MsgBoxText() == "連接伺服器處理中! 請稍候...")
+		while (watch.Elapsed.TotalSeconds < 5 && TownFixture.MsgBoxText() == "連接伺服器處理中! 請稍候...")
 		{
 			Thread.Sleep(10);
 			TownFixture.Frames(1);
 		}
-		return MsgBoxText();
+		return TownFixture.MsgBoxText();
 	}
 
 	// Logs out to the login panel (the settings window's log-out) and opens its inherit panel; returns its OK button.
@@ -93,7 +88,7 @@ public class AccountTWTests : IClassFixture<TownFixture>
 		ok.SendMessage("OnClick");
 
 		Assert.True(Singleton<sdUICharacter>.Instance.GetMsgBox().gameObject.activeSelf);
-		Assert.Equal("引繼失敗,請檢查是否有輸入錯誤!", MsgBoxText());
+		Assert.Equal("引繼失敗,請檢查是否有輸入錯誤!", TownFixture.MsgBoxText());
 		Thread.Sleep(200);
 		Assert.Equal(asked, m_Town.Server.Output.Split("/accountInherit/inherit").Length);
 	}

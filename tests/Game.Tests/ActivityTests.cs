@@ -27,12 +27,6 @@ public class ActivityTests : IClassFixture<TownFixture>
 		return Singleton<ActivityOnline>.Instance.activityOnlineWnd.transform.FindChild(path);
 	}
 
-	static void Click(Transform button)
-	{
-		button.gameObject.SendMessage("OnClick");
-		TownFixture.Frames();
-	}
-
 	// A second in the town (the activities open by server time), the town's activity button opens the activity centre; the login award's tasks arrive; its row lists them.
 	static Transform OpenLoginAward()
 	{
@@ -41,7 +35,7 @@ public class ActivityTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 		TownFixture.Receive(Task(5001, 1));
 		TownFixture.Receive(Task(5002, 1));
-		Click(Window("Sprite_left_bg/Scroll View/item0"));
+		TownFixture.Click(Window("Sprite_left_bg/Scroll View/item0").gameObject);
 		return Window("Sprite_right_task/Scroll View");
 	}
 
@@ -53,7 +47,7 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Equal("角色達到1級[00FF00]  (1/1)", tasks.FindChild("item0/Label_name").GetComponent<UILabel>().text);
 		Assert.StartsWith("角色達到10級", tasks.FindChild("item1/Label_name").GetComponent<UILabel>().text);
 
-		Click(tasks.FindChild("item0/btn_get"));
+		TownFixture.Click(tasks.FindChild("item0/btn_get").gameObject);
 		Assert.True(m_Town.ServerGot("CS_GET_MAIN_TASK_REWARD_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
@@ -64,9 +58,9 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Transform tasks = OpenLoginAward();
 		int requests = m_Town.Server.Output.Split("CS_GET_MAIN_TASK_REWARD_REQ").Length;
 
-		Click(tasks.FindChild("item1/btn_get"));
+		TownFixture.Click(tasks.FindChild("item1/btn_get").gameObject);
 
-		Assert.Contains("還未達成領取條件", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
+		Assert.Contains("還未達成領取條件", TownFixture.MsgLines());
 		Assert.Equal(requests, m_Town.Server.Output.Split("CS_GET_MAIN_TASK_REWARD_REQ").Length);
 	}
 
@@ -96,12 +90,6 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.DoesNotContain(1015, ShownIcons().Select(i => i.m_iActID));
 	}
 
-	// The newest line of text floating on the screen.
-	static string LastMsgLine()
-	{
-		return Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Last().txt.text;
-	}
-
 	// The new-server award's days (activity 100): the first can be taken, the other two not yet.
 	[Fact]
 	public void NewServerAward_OpensFromItsTownIcon_ShowsItsDays_AndClaimsTheOneReached()
@@ -115,9 +103,9 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Equal(3602ul, days.FindChild("item1/reward0").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal(new[] { "xf4", "xf5", "xf7" }, Enumerable.Range(0, 3).Select(i => days.FindChild("item" + i + "/btn_get/word").GetComponent<UISprite>().spriteName));
 
-		Click(days.FindChild("item1/btn_get"));
-		Assert.Equal("還未達成領取條件", LastMsgLine());
-		Click(days.FindChild("item0/btn_get"));
+		TownFixture.Click(days.FindChild("item1/btn_get").gameObject);
+		Assert.Equal("還未達成領取條件", TownFixture.LastMsgLine());
+		TownFixture.Click(days.FindChild("item0/btn_get").gameObject);
 		Assert.True(m_Town.ServerGot("CS_GET_MAIN_TASK_REWARD_REQ"));
 
 		TownFixture.Receive(new SC_REMOVE_MAIN_TASK_NTF { m_MainTaskID = 10001 });
@@ -143,10 +131,10 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Equal("[FFFFFF]獲取未完成日常任務[2DFF12]50%[FFFFFF]的經驗補償", Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("Title").GetComponent<UILabel>().text);
 		Assert.Equal("[FFFFFF]獲取未完成競技場[2DFF12]50%[FFFFFF]的聲望補償", Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("Title").GetComponent<UILabel>().text);
 
-		Click(Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("btn_diamondget"));
-		Assert.Equal("鑽石不足！", LastMsgLine());
+		TownFixture.Click(Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("btn_diamondget").gameObject);
+		Assert.Equal("鑽石不足！", TownFixture.LastMsgLine());
 
-		Click(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("btn_baseget"));
+		TownFixture.Click(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("btn_baseget").gameObject);
 		Assert.True(m_Town.ServerGot("CS_OL_GET_REWARDS_REQ"));
 		TownFixture.Receive(new SC_OL_GET_REWARDS_ACK { m_Type = (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreeExp });
 		Assert.Equal(5000, Singleton<GetItemTips>.Instance._itemInfos[0].m_itemNum);
@@ -169,7 +157,7 @@ public class ActivityTests : IClassFixture<TownFixture>
 		// The prefab's OK button carries the same script, which forwards its click to the box (on the placeholder it is there on demand).
 		Transform ok = dlg.transform.FindChild("btnAmsgOk");
 		ok.GetComponent<sdAwardMsgDlg>();
-		Click(ok);
+		TownFixture.Click(ok.gameObject);
 		Assert.False(dlg.activeSelf);
 		Assert.True(Singleton<sdUICharacter>.Instance.GetJiesuanWnd().activeSelf);
 		Assert.Equal(1f, sdTime.timeScale);
@@ -189,9 +177,9 @@ public class ActivityTests : IClassFixture<TownFixture>
 		sdUIActCard chaos = cards.FindChild("btn_DeadOrAlive").GetComponent<sdUIActCard>();
 		Assert.Equal("35級開放", chaos.time.GetComponent<UILabel>().text);
 
-		Click(chaos.transform);
-		Assert.Equal("您還未達到參加該活動的等級！", LastMsgLine());
-		Click(arena.transform);
+		TownFixture.Click(chaos.gameObject);
+		Assert.Equal("您還未達到參加該活動的等級！", TownFixture.LastMsgLine());
+		TownFixture.Click(arena.gameObject);
 		Assert.True(m_Town.ServerGot("CS_SELF_PVP_PRO_REQ"));
 	}
 }

@@ -13,12 +13,6 @@ public class BlackMarketTests : IClassFixture<TownFixture>
 		town.NewTest();
 	}
 
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
-		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
-	}
-
 	static void Click(GameObject button)
 	{
 		button.GetComponent<sdTradeRingBtnClick>();
@@ -69,7 +63,7 @@ public class BlackMarketTests : IClassFixture<TownFixture>
 		GameObject confirm = Singleton<sdTradeRingMgr>.Instance.m_TradeRingBatchTipRoot.transform.FindChild("BlackMarketBiddingBtn").gameObject;
 		int bids = Bids();
 		Click(confirm);
-		Assert.Equal("金幣不足！", LastMsgLine());
+		Assert.Equal("金幣不足！", TownFixture.LastMsgLine());
 		Assert.Equal(bids, Bids());
 
 		Gold(5000);

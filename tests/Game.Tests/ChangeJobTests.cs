@@ -44,7 +44,7 @@ public class ChangeJobTests : IClassFixture<TownFixture>
 		// 确认按钮(OnChoosenSure): 角色不到50级, 只提示
 		wnd.gameObject.SendMessage("OnChoosenSure");
 		TownFixture.Frames();
-		Assert.Equal("50級開放轉職", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("50級開放轉職", TownFixture.MsgBoxText());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }

@@ -34,7 +34,7 @@ public class ChatTests : IClassFixture<TownFixture>
 	// How many chat requests the server stand-in has read.
 	int ChatsSent()
 	{
-		return m_Town.Server.Output.Split(" CS_CHAT\n").Length - 1;
+		return m_Town.ServerCount("CS_CHAT");
 	}
 
 	// Waits up to 2 s for the server stand-in to have read that many chat requests.
@@ -44,12 +44,6 @@ public class ChatTests : IClassFixture<TownFixture>
 		while (ChatsSent() < count && watch.Elapsed.TotalSeconds < 2)
 			Thread.Sleep(20);
 		return ChatsSent();
-	}
-
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>();
-		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
 	}
 
 	static sdChatBigPanel OpenPrivateChat(string name)
@@ -123,7 +117,7 @@ public class ChatTests : IClassFixture<TownFixture>
 		int sent = ChatsSent();
 		big.chatInput2.GetComponent<UIInput>().value = "  ";
 		big.sendBtn.gameObject.SendMessage("OnClick");
-		Assert.Equal("請輸入聊天內容！", LastMsgLine());
+		Assert.Equal("請輸入聊天內容！", TownFixture.LastMsgLine());
 
 		Singleton<sdChatMgr>.Instance.OnReturnTownChat();
 		sdChatControl.m_ChatSmallPanel.GetComponent<sdChatSmallPanel>().OnSwitchBtnClick();
@@ -131,7 +125,7 @@ public class ChatTests : IClassFixture<TownFixture>
 		Assert.True(big.gameObject.activeInHierarchy);
 		big.chatInput.GetComponent<UIInput>().value = "anyone?";
 		big.sendBtn.gameObject.SendMessage("OnClick");
-		Assert.Equal("等級達到10級才能在世界頻道發送聊天信息！", LastMsgLine());
+		Assert.Equal("等級達到10級才能在世界頻道發送聊天信息！", TownFixture.LastMsgLine());
 
 		Thread.Sleep(200);
 		Assert.Equal(sent, ChatsSent());
@@ -148,7 +142,7 @@ public class ChatTests : IClassFixture<TownFixture>
 		voice.SendMessage("OnPress", true);
 		TownFixture.Frames(2);
 		voice.SendMessage("OnPress", false);
-		Assert.Equal("長按可發送語音。", LastMsgLine());
+		Assert.Equal("長按可發送語音。", TownFixture.LastMsgLine());
 
 		voice.SendMessage("OnPress", true);
 		Assert.True(Singleton<sdVoiceMgr>.Instance.Begin_Record);

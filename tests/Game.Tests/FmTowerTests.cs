@@ -31,8 +31,7 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		ack.m_Ack.m_ReqType = (int)HeaderProto.ERankType.RANKTYPE_FMTOWER;
 		HeaderProto.SRoleBaseInfo role = ack.m_Ack.m_Info.m_BaseInfo;
 		role.m_DBID = dbid;
-		role.m_Name = new byte[32];
-		Encoding.UTF8.GetBytes(name).CopyTo(role.m_Name, 0);
+		role.m_Name = TownFixture.Name(name);
 		role.m_Level = level;
 		role.m_Attack = attack;
 		return ack;
@@ -71,12 +70,6 @@ public class FmTowerTests : IClassFixture<TownFixture>
 	static GameObject WndButton(string name)
 	{
 		return sdUIFmTowerControl.m_UIFmTowerWnd.transform.FindChild(name).gameObject;
-	}
-
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
-		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
 	}
 
 	static CliProto.SC_FMTOWER_RESULT_ACK Result(HeaderProto.SFMTowerBattleInfo cur, int sweep, int stars, params int[] items)
@@ -142,7 +135,7 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		Assert.Equal("x20", Text(box.lbNowMoney));
 
 		Click(box.btnOpen);
-		Assert.Equal("鑽石不足,寶箱開啟失敗", LastMsgLine());
+		Assert.Equal("鑽石不足,寶箱開啟失敗", TownFixture.LastMsgLine());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -156,7 +149,7 @@ public class FmTowerTests : IClassFixture<TownFixture>
 
 		Click(wnd.buff2);
 		Click(WndButton("btnEnterBuff"));
-		Assert.Equal("封魔星數量不足,兌換失敗！", LastMsgLine());
+		Assert.Equal("封魔星數量不足,兌換失敗！", TownFixture.LastMsgLine());
 
 		Click(wnd.buff1);
 		Click(WndButton("btnEnterBuff"));
@@ -205,7 +198,7 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		sdMsgBox box = sdUICharacter.Instance.GetMsgBox();
 		Assert.Equal("是否花費[FFEE00]50[-]      掃蕩到寶箱層？", box.txt.GetComponent<UILabel>().text);
 		box.ClickOk();
-		Assert.Equal("鑽石不足,掃蕩失敗", LastMsgLine());
+		Assert.Equal("鑽石不足,掃蕩失敗", TownFixture.LastMsgLine());
 
 		Open(Floor(3), 12, 5);
 		Click(WndButton("btnTotalFastKill"));

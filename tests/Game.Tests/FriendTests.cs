@@ -40,12 +40,6 @@ public class FriendTests : IClassFixture<TownFixture>
 		return f;
 	}
 
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>();
-		return lines.Length == 0 ? null : lines[lines.Length - 1].txt.text;
-	}
-
 	// How many requests of that message the server stand-in has read, after waiting up to 2 s for at least `least`.
 	int Requests(string name, int least = 0)
 	{
@@ -90,7 +84,7 @@ public class FriendTests : IClassFixture<TownFixture>
 		TownFixture.Receive(added);
 		Assert.Equal(4, Singleton<sdFriendMgr>.Instance.GetFriendNum());
 		Assert.True(Singleton<sdFriendMgr>.Instance.IsFriend("Gus"));
-		Assert.Equal("添加好友成功！", LastMsgLine());
+		Assert.Equal("添加好友成功！", TownFixture.LastMsgLine());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -104,7 +98,7 @@ public class FriendTests : IClassFixture<TownFixture>
 		refused.m_Info.m_Friends[0] = Found(8020, "Hal");
 		TownFixture.Receive(refused);
 
-		Assert.Equal("添加好友失敗！", LastMsgLine());
+		Assert.Equal("添加好友失敗！", TownFixture.LastMsgLine());
 		Assert.Equal(friends, Singleton<sdFriendMgr>.Instance.GetFriendNum());
 		Assert.False(Singleton<sdFriendMgr>.Instance.IsFriend("Hal"));
 	}
@@ -167,7 +161,7 @@ public class FriendTests : IClassFixture<TownFixture>
 		UILabel input = wnd.transform.FindChild("addReferpanel/searchItem/Input/Label").GetComponent<UILabel>();
 		input.text = " ";
 		TownFixture.Click("RefereeSysWnd(Clone)/addReferpanel/searchItem/btn_searchfri");
-		Assert.Equal("請輸入要搜索的玩家名字！", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("請輸入要搜索的玩家名字！", TownFixture.MsgBoxText());
 		Assert.Equal(0, Requests("CS_RECOMMEND_QUERY_ROLE_REQ"));
 
 		input.text = "Kim";

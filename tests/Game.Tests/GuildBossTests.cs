@@ -16,14 +16,6 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		town.NewTest();
 	}
 
-	static bool MsgLineShown(string text)
-	{
-		foreach (sdMsgLine line in Object.FindObjectsOfType<sdMsgLine>())
-			if (line.txt.text == text)
-				return true;
-		return false;
-	}
-
 	// A guild activity, as the guild's activity window opens it: the card named after it (guildact).
 	static void OpenFromGuildActivities(string name)
 	{
@@ -98,7 +90,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		// Summoning the unsummoned boss costs 100 activity: refused with 50, asked with 500.
 		Press<sdGuildBossBtn>(card1.gameObject, "btnEnter");
 		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
-		Assert.True(MsgLineShown("公會活躍度不足,無法召喚！"));
+		Assert.True(TownFixture.MsgLineShown("公會活躍度不足,無法召喚！"));
 		ReceiveGuildDetail(500);
 		Press<sdGuildBossBtn>(card1.gameObject, "btnEnter");
 		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
@@ -107,7 +99,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		opened.m_Ack.m_TID = 1;
 		opened.m_Ack.m_GuildActivity = 400;
 		TownFixture.Receive(opened);
-		Assert.True(MsgLineShown("山賊頭目 召喚成功"));
+		Assert.True(TownFixture.MsgLineShown("山賊頭目 召喚成功"));
 		Assert.Equal(400u, Singleton<sdGuildManager>.Instance.m_activity);
 
 		// The summoned boss opens its window; the fight is asked for at the boss's player level (25) only.
@@ -117,7 +109,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		Assert.Equal("3/3", wnd.m_lbAttackCount.text);
 		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 1;
 		Press<sdGuildBossBtn>(wnd.gameObject, "btnBegin");
-		Assert.True(MsgLineShown("您的等級不足，無法挑戰！"));
+		Assert.True(TownFixture.MsgLineShown("您的等級不足，無法挑戰！"));
 		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
 		Press<sdGuildBossBtn>(wnd.gameObject, "btnBegin");
 		Assert.True(m_Town.ServerGot("CS_GUILD_BOSS_ENTER_REQ"));
@@ -148,7 +140,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 
 		// Inspiring costs 100 diamonds: refused without them, asked for once the role's data brings them.
 		Press<sdGuildWorldBossWndBtn>(wnd.gameObject, "btnRmb");
-		Assert.True(MsgLineShown("您的鑽石不足！"));
+		Assert.True(TownFixture.MsgLineShown("您的鑽石不足！"));
 		Assert.DoesNotContain("CS_GUILD_WB_ADD_BUF_REQ", m_Town.Server.Output);
 		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
 		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
@@ -162,7 +154,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		SC_GUILD_WB_ADD_BUF_ACK buff = new SC_GUILD_WB_ADD_BUF_ACK();
 		buff.m_BuffID = 77;
 		TownFixture.Receive(buff);
-		Assert.True(MsgLineShown("鼓舞成功，祝您好運"));
+		Assert.True(TownFixture.MsgLineShown("鼓舞成功，祝您好運"));
 		Assert.True(wnd.m_PlayerBuff.activeSelf);
 
 		Singleton<sdGuildWorldBossControl>.Instance.ActiveGuildWorldBossDetailWnd(null, 909);

@@ -38,28 +38,15 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		TownFixture.Receive(pro);
 	}
 
-	static string Label(string path)
-	{
-		return GameObject.Find(path).GetComponent<UILabel>().text;
-	}
-
-	static bool MsgLineShown(string text)
-	{
-		foreach (sdMsgLine line in Object.FindObjectsOfType<sdMsgLine>())
-			if (line.txt.text == text)
-				return true;
-		return false;
-	}
-
 	[Fact]
 	public void MainWindow_ShowsGuild_AndEditedNoticeIsSent()
 	{
 		Singleton<sdUICharacter>.Instance.ShowGuildMainWnd(true);
 		TownFixture.Frames();
 		string root = "GuildMainWnd(Clone)/4:3/";
-		Assert.Equal("星火", Label(root + "Sprite_name/Label_name"));
-		Assert.Equal("人數：9/40", Label(root + "Sprite_bottom/Sprite_top/Label_count"));
-		Assert.Equal("今晚八點集合", Label(root + "Sprite_bottom/Input/Label"));
+		Assert.Equal("星火", TownFixture.Label(root + "Sprite_name/Label_name"));
+		Assert.Equal("人數：9/40", TownFixture.Label(root + "Sprite_bottom/Sprite_top/Label_count"));
+		Assert.Equal("今晚八點集合", TownFixture.Label(root + "Sprite_bottom/Input/Label"));
 		Assert.True(m_Town.ServerGot("CS_GUILD_DAY_ACTIVITY_REQ"));
 
 		// A notice holding a masked word (maskword) is refused; a clean one is sent and, once accepted, shown.
@@ -67,7 +54,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		UIInput input = GameObject.Find("GuildNoticeEdit(Clone)/Panel_Create/Input").GetComponent<UIInput>();
 		input.value = "買外掛找我";
 		TownFixture.Click("GuildNoticeEdit(Clone)/Panel_Create/btn_guild_create");
-		Assert.Equal("有非法字符，無法修改！", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("有非法字符，無法修改！", TownFixture.MsgBoxText());
 		Assert.DoesNotContain("CS_GUILD_CHANGE_NOTICE_REQ", m_Town.Server.Output);
 		input.value = "明早九點打首領";
 		TownFixture.Click("GuildNoticeEdit(Clone)/Panel_Create/btn_guild_create");
@@ -77,7 +64,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		changed.m_Ack.m_Result = (byte)HeaderProto.EGuildChangeNoticeResult.EGuildChangeNoticeResult_OK;
 		Encoding.UTF8.GetBytes("明早九點打首領").CopyTo(changed.m_Ack.m_NewNotice, 0);
 		TownFixture.Receive(changed);
-		Assert.Equal("明早九點打首領", Label(root + "Sprite_bottom/Input/Label"));
+		Assert.Equal("明早九點打首領", TownFixture.Label(root + "Sprite_bottom/Input/Label"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -94,20 +81,20 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 
 		string wnd = "GuildPrayWnd(Clone)/";
-		Assert.Equal("120", Label(wnd + "Sprite_bottom/Label_contribution"));
-		Assert.Equal("3400", Label(wnd + "Sprite_bottom/Label_money"));
-		Assert.Equal("2", Label(wnd + "Sprite_bottom/Label_praytimes"));
-		Assert.Equal("10000", Label(wnd + "Sprite_lowpray/bg_money/label_money"));
-		Assert.Equal("20", Label(wnd + "Sprite_middlepray/bg_money/label_money"));
+		Assert.Equal("120", TownFixture.Label(wnd + "Sprite_bottom/Label_contribution"));
+		Assert.Equal("3400", TownFixture.Label(wnd + "Sprite_bottom/Label_money"));
+		Assert.Equal("2", TownFixture.Label(wnd + "Sprite_bottom/Label_praytimes"));
+		Assert.Equal("10000", TownFixture.Label(wnd + "Sprite_lowpray/bg_money/label_money"));
+		Assert.Equal("20", TownFixture.Label(wnd + "Sprite_middlepray/bg_money/label_money"));
 
 		SC_GUILD_PRAY_ACK prayed = new SC_GUILD_PRAY_ACK();
 		prayed.m_Ack.m_Type = 2;
 		TownFixture.Receive(prayed);
-		Assert.Equal("個人貢獻值+30\n公會活躍度+300", Label(wnd + "Sprite_middlepray/bubble"));
+		Assert.Equal("個人貢獻值+30\n公會活躍度+300", TownFixture.Label(wnd + "Sprite_middlepray/bubble"));
 
 		prayed.m_Ack.m_Result = 3;
 		TownFixture.Receive(prayed);
-		Assert.True(MsgLineShown("祈福次數已用完！"));
+		Assert.True(TownFixture.MsgLineShown("祈福次數已用完！"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -142,11 +129,11 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 
 		string items = "GuildParty(Clone)/panel/scrollview/";
-		Assert.Equal("可參加的會餐次數：2/3", Label("GuildParty(Clone)/FullscreenFrame/lb_count"));
-		Assert.Equal("[dad0c8]由[00ff00]阿福[dad0c8]舉辦", Label(items + "item0/Sprite_party/hold_name"));
-		Assert.Equal("2/20", Label(items + "item0/Sprite_party/Sprite_progress/Label"));
-		Assert.Equal("[dad0c8]由[00ff00]小美[dad0c8]舉辦", Label(items + "item1/Sprite_party/hold_name"));
-		Assert.Equal("1/30", Label(items + "item1/Sprite_party/Sprite_progress/Label"));
+		Assert.Equal("可參加的會餐次數：2/3", TownFixture.Label("GuildParty(Clone)/FullscreenFrame/lb_count"));
+		Assert.Equal("[dad0c8]由[00ff00]阿福[dad0c8]舉辦", TownFixture.Label(items + "item0/Sprite_party/hold_name"));
+		Assert.Equal("2/20", TownFixture.Label(items + "item0/Sprite_party/Sprite_progress/Label"));
+		Assert.Equal("[dad0c8]由[00ff00]小美[dad0c8]舉辦", TownFixture.Label(items + "item1/Sprite_party/hold_name"));
+		Assert.Equal("1/30", TownFixture.Label(items + "item1/Sprite_party/Sprite_progress/Label"));
 
 		TownFixture.Click(items + "item1/Sprite_party/Sprite_type");
 		Assert.True(m_Town.ServerGot("CS_GUILD_PARTY_ENTER_REQ"));
@@ -200,16 +187,16 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 
 		// The ability tab holds techs 1 and 3 (Type 1 in guildtechconfig); tech 3 has no next level.
 		string items = "GuildScienceTechWnd(Clone)/Panel/";
-		Assert.Equal("2600", Label("GuildScienceTechWnd(Clone)/FullscreenFrame/Sprite_activity/Sprite/Label_activity"));
-		Assert.Equal("攻擊研究", Label(items + "item0/Label_name"));
-		Assert.Equal("等級：1", Label(items + "item0/Label_level"));
-		Assert.Equal("下一級：\n攻擊+20", Label(items + "item0/Label_nexteffect"));
-		Assert.Equal("500", Label(items + "item0/Sprite_cost/Sprite_bg/Label_cost"));
-		Assert.Equal("生命研究", Label(items + "item1/Label_name"));
-		Assert.Equal("滿級", Label(items + "item1/Sprite_cost/Sprite_bg/Label_cost"));
+		Assert.Equal("2600", TownFixture.Label("GuildScienceTechWnd(Clone)/FullscreenFrame/Sprite_activity/Sprite/Label_activity"));
+		Assert.Equal("攻擊研究", TownFixture.Label(items + "item0/Label_name"));
+		Assert.Equal("等級：1", TownFixture.Label(items + "item0/Label_level"));
+		Assert.Equal("下一級：\n攻擊+20", TownFixture.Label(items + "item0/Label_nexteffect"));
+		Assert.Equal("500", TownFixture.Label(items + "item0/Sprite_cost/Sprite_bg/Label_cost"));
+		Assert.Equal("生命研究", TownFixture.Label(items + "item1/Label_name"));
+		Assert.Equal("滿級", TownFixture.Label(items + "item1/Sprite_cost/Sprite_bg/Label_cost"));
 
 		TownFixture.Click(items + "item1/btn_learn");
-		Assert.True(MsgLineShown("該科技已滿級！"));
+		Assert.True(TownFixture.MsgLineShown("該科技已滿級！"));
 		Assert.DoesNotContain("CS_GUILD_TECH_UP_REQ", m_Town.Server.Output);
 		TownFixture.Click(items + "item0/btn_learn");
 		Assert.True(m_Town.ServerGot("CS_GUILD_TECH_UP_REQ"));
@@ -246,9 +233,9 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 
 		// Day activity 60 (base info): the 30 gift is taken, the 50 one is reachable, the 100 one is not yet.
 		string items = "GuildActivity(Clone)/Scroll View/";
-		Assert.Equal("今日累計活躍度：60", Label("GuildActivity(Clone)/FullscreenFrame/Sprite_bg/Label_activity"));
+		Assert.Equal("今日累計活躍度：60", TownFixture.Label("GuildActivity(Clone)/FullscreenFrame/Sprite_bg/Label_activity"));
 		Assert.True(GameObject.Find(items + "item0/Sprite_bought").activeSelf);
-		Assert.Equal("活躍度 50", Label(items + "item1/Label_name"));
+		Assert.Equal("活躍度 50", TownFixture.Label(items + "item1/Label_name"));
 		Assert.Equal("btn_2", GameObject.Find(items + "item1/btn_get/Background").GetComponent<UISprite>().spriteName);
 		Assert.Equal("btn_2d", GameObject.Find(items + "item2/btn_get/Background").GetComponent<UISprite>().spriteName);
 
@@ -287,11 +274,11 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 
 		// Members sorted by position: the president first.
 		string room = "GuildRoomWnd(Clone)/Sprite_room/";
-		Assert.Equal("4", Label(room + "Sprite_introduce/Label_level"));
-		Assert.Equal("2/40", Label(room + "Sprite_introduce/Label_memeber"));
-		Assert.Equal("會長", Label(room + "Panel_member/guild_member0/Sprite_bg/Label_name"));
-		Assert.Equal("35", Label(room + "Panel_member/guild_member0/Sprite_bg/Label_level"));
-		Assert.Equal("副會長", Label(room + "Panel_member/guild_member1/Sprite_bg/Label_name"));
+		Assert.Equal("4", TownFixture.Label(room + "Sprite_introduce/Label_level"));
+		Assert.Equal("2/40", TownFixture.Label(room + "Sprite_introduce/Label_memeber"));
+		Assert.Equal("會長", TownFixture.Label(room + "Panel_member/guild_member0/Sprite_bg/Label_name"));
+		Assert.Equal("35", TownFixture.Label(room + "Panel_member/guild_member0/Sprite_bg/Label_level"));
+		Assert.Equal("副會長", TownFixture.Label(room + "Panel_member/guild_member1/Sprite_bg/Label_name"));
 
 		TownFixture.Click("GuildRoomWnd(Clone)/btn_guildapplylist");
 		Assert.True(m_Town.ServerGot("CS_GUILD_ENTERLIST_REQ"));
@@ -305,8 +292,8 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		applicants.m_Ack.m_EnterList[1].m_Level = 16;
 		TownFixture.Receive(applicants);
 		string apply = "GuildRoomWnd(Clone)/Sprite_applylist/Panel_apply/";
-		Assert.Equal("新人乙", Label(apply + "item0/Sprite_left/Label_name"));
-		Assert.Equal("新人甲", Label(apply + "item1/Sprite_left/Label_name"));
+		Assert.Equal("新人乙", TownFixture.Label(apply + "item0/Sprite_left/Label_name"));
+		Assert.Equal("新人甲", TownFixture.Label(apply + "item1/Sprite_left/Label_name"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -328,18 +315,18 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 
 		// Contribution 80 (base info) buys the 50 good, not the 100 one (commonshops_goodspool).
 		string items = "GuildShopWnd(Clone)/Panel_goods/";
-		Assert.Equal("80", Label("GuildShopWnd(Clone)/Coin2/bg_money/label_money"));
-		Assert.Equal("生命藥水", Label(items + "item0/Label_name"));
-		Assert.Equal("僅限購買：3/3", Label(items + "item0/Label_buytimes"));
+		Assert.Equal("80", TownFixture.Label("GuildShopWnd(Clone)/Coin2/bg_money/label_money"));
+		Assert.Equal("生命藥水", TownFixture.Label(items + "item0/Label_name"));
+		Assert.Equal("僅限購買：3/3", TownFixture.Label(items + "item0/Label_buytimes"));
 		Assert.Equal("btn", GameObject.Find(items + "item0/btn_guildbuy/Background").GetComponent<UISprite>().spriteName);
-		Assert.Equal("100", Label(items + "item1/Sprite/Label_contribution"));
+		Assert.Equal("100", TownFixture.Label(items + "item1/Sprite/Label_contribution"));
 		Assert.Equal("btn_2d", GameObject.Find(items + "item1/btn_guildbuy/Background").GetComponent<UISprite>().spriteName);
 
 		// A refresh costs 10 diamonds (commonshops): refused without them, asked for once the role's data brings them.
 		ReceiveRoleWithDiamonds(0);
 		TownFixture.Click("GuildShopWnd(Clone)/btn_fresh");
 		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
-		Assert.Equal("您的鑽石不足，是否前往充值？", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("您的鑽石不足，是否前往充值？", TownFixture.MsgBoxText());
 		Assert.DoesNotContain("CS_COMMON_SHOP_REFRESH_REQ", m_Town.Server.Output);
 		ReceiveRoleWithDiamonds(50);
 		TownFixture.Click("GuildShopWnd(Clone)/btn_fresh");
@@ -376,15 +363,15 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_ROLE_RANK_REQ"));
 		TownFixture.Receive(WarRanks(RankType.RT_GUILD_WEEK, WarGuild("星火", 120, 4, 900), WarGuild("燎原", 80, 2, 1500)));
 		string rows = "sdGuildWarRanklistWnd(Clone)/Scroll View/";
-		Assert.Equal("星火", Label(rows + "item0/name"));
-		Assert.Equal("120", Label(rows + "item0/score"));
-		Assert.Equal("4勝0平0負", Label(rows + "item0/wins"));
-		Assert.Equal("2", Label(rows + "item1/ranking"));
+		Assert.Equal("星火", TownFixture.Label(rows + "item0/name"));
+		Assert.Equal("120", TownFixture.Label(rows + "item0/score"));
+		Assert.Equal("4勝0平0負", TownFixture.Label(rows + "item0/wins"));
+		Assert.Equal("2", TownFixture.Label(rows + "item1/ranking"));
 
 		TownFixture.Click("sdGuildWarRanklistWnd(Clone)/bt_season");
 		TownFixture.Receive(WarRanks(RankType.RT_GUILD_MONTH, WarGuild("燎原", 80, 2, 1500), WarGuild("星火", 120, 4, 900)));
-		Assert.Equal("燎原", Label(rows + "item0/name"));
-		Assert.Equal("1500", Label(rows + "item0/score"));
+		Assert.Equal("燎原", TownFixture.Label(rows + "item0/name"));
+		Assert.Equal("1500", TownFixture.Label(rows + "item0/score"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -405,7 +392,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		// Already at the first party: the second is refused, the first opens its detail.
 		string items = "GuildParty(Clone)/panel/scrollview/";
 		TownFixture.Click(items + "item1/Sprite_party/Sprite_type");
-		Assert.True(MsgLineShown("您已經參加其他宴會！"));
+		Assert.True(TownFixture.MsgLineShown("您已經參加其他宴會！"));
 		TownFixture.Click(items + "item0/Sprite_party/Sprite_type");
 		Assert.True(Singleton<sdUICharacter>.Instance.guildPartyDetail.activeInHierarchy);
 
@@ -413,7 +400,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		string sauce = "GuildPartyDetail(Clone)/addSaucePanel/right/addsauce";
 		ReceiveRoleWithDiamonds(0);
 		TownFixture.Click(sauce);
-		Assert.Equal("您的鑽石不足，是否前往充值？", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("您的鑽石不足，是否前往充值？", TownFixture.MsgBoxText());
 		ReceiveRoleWithDiamonds(500);
 		TownFixture.Click(sauce);
 		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
@@ -427,14 +414,14 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Singleton<sdUICharacter>.Instance.ShowGuildPartyHoldWnd(true);
 		TownFixture.Frames();
 		string items = "GuildPartyHold(Clone)/scroll view/";
-		Assert.Equal("50", Label(items + "item0/Sprite_bottom/Label_hold/Sprite/Label"));
-		Assert.Equal("1000", Label(items + "item0/Sprite_bottom/Label_holdcost/Label_cost"));
-		Assert.Equal("40", Label(items + "item1/Sprite_bottom/Label_join/Sprite/Label"));
+		Assert.Equal("50", TownFixture.Label(items + "item0/Sprite_bottom/Label_hold/Sprite/Label"));
+		Assert.Equal("1000", TownFixture.Label(items + "item0/Sprite_bottom/Label_holdcost/Label_cost"));
+		Assert.Equal("40", TownFixture.Label(items + "item1/Sprite_bottom/Label_join/Sprite/Label"));
 
 		// The plain party costs 1000 diamonds (guildparty): refused without them, asked once the role has them.
 		ReceiveRoleWithDiamonds(0);
 		TownFixture.Click(items + "item0/Sprite_bottom/btn_hold");
-		Assert.Equal("您的鑽石不足，是否前往充值？", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("您的鑽石不足，是否前往充值？", TownFixture.MsgBoxText());
 		Assert.DoesNotContain("CS_GUILD_PARTY_OPEN_REQ", m_Town.Server.Output);
 		ReceiveRoleWithDiamonds(1500);
 		TownFixture.Click(items + "item0/Sprite_bottom/btn_hold");

@@ -31,19 +31,6 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		return ntf;
 	}
 
-	static string Label(string path)
-	{
-		return GameObject.Find(path).GetComponent<UILabel>().text;
-	}
-
-	static bool MsgLineShown(string text)
-	{
-		foreach (sdMsgLine line in Object.FindObjectsOfType<sdMsgLine>())
-			if (line.txt.text == text)
-				return true;
-		return false;
-	}
-
 	// The mine, as the guild's activity window opens it: the card named after it (guildact).
 	static void OpenMineFromGuildActivities()
 	{
@@ -84,16 +71,16 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine1");
 
 		string list = "GuildMineListWnd(Clone)/";
-		Assert.Equal("金幣礦山", Label(list + "mines/mineName/lbMineName"));
-		Assert.EndsWith("小華", Label(list + "mines/mine0/lbName"));
-		Assert.Equal("[ffffff]點擊開採", Label(list + "mines/mine1/lbName"));
-		Assert.Equal("[ff9200]完 成", Label(list + "bottom/mylistmine0/lbWord"));
-		Assert.Equal("[54de18]點擊開採", Label(list + "bottom/mylistmine1/lbWord"));
+		Assert.Equal("金幣礦山", TownFixture.Label(list + "mines/mineName/lbMineName"));
+		Assert.EndsWith("小華", TownFixture.Label(list + "mines/mine0/lbName"));
+		Assert.Equal("[ffffff]點擊開採", TownFixture.Label(list + "mines/mine1/lbName"));
+		Assert.Equal("[ff9200]完 成", TownFixture.Label(list + "bottom/mylistmine0/lbWord"));
+		Assert.Equal("[54de18]點擊開採", TownFixture.Label(list + "bottom/mylistmine1/lbWord"));
 
 		// The coin cave asks for role level 30 (guildminecave): below it the free mine is refused and nothing is asked.
 		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 1;
 		TownFixture.Click(list + "mines/mine1");
-		Assert.True(MsgLineShown("玩家達到30級才能開採該種資源"));
+		Assert.True(TownFixture.MsgLineShown("玩家達到30級才能開採該種資源"));
 		Assert.DoesNotContain("CS_GUILD_MINE_DETAIL_REQ", m_Town.Server.Output);
 
 		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 30;
@@ -143,12 +130,12 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		}
 		TownFixture.Receive(found);
 		GameObject wnd = sdGuildMineControl.m_GuildMineAtkListWnd;
-		Assert.True(MsgLineShown("成功搜索到掠奪對像"));
+		Assert.True(TownFixture.MsgLineShown("成功搜索到掠奪對像"));
 		Assert.Equal("[ffffff]敵人乙", System.Array.Find(wnd.transform.Find("resource1").GetComponentsInChildren<UILabel>(), l => l.name == "lbname").text);
 
 		// With no pet sent out the attack is refused; a pet chosen from the panel and placed in a slot goes with it.
 		ClickButton(wnd, "btnRob0");
-		Assert.True(MsgLineShown("請至少選擇一個戰魂出戰!"));
+		Assert.True(TownFixture.MsgLineShown("請至少選擇一個戰魂出戰!"));
 		ClickButton(wnd, "btnPetConf");
 		System.Array.Find(wnd.GetComponentsInChildren<sdGuildMinePetChooseIcon>(), c => c.m_uuDBID == 7001).SendMessage("OnClick");
 		wnd.transform.Find("myPetPnl/myPet0").GetComponent<sdGuildMineAtkSltPet>().SendMessage("OnClick");
@@ -158,7 +145,7 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		SC_GUILD_PIRATE_MINE_ACK refused = new SC_GUILD_PIRATE_MINE_ACK();
 		refused.m_PirateMineAck.m_Result = 1;
 		TownFixture.Receive(refused);
-		Assert.True(MsgLineShown("您沒有足夠的掠奪次數"));
+		Assert.True(TownFixture.MsgLineShown("您沒有足夠的掠奪次數"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -179,7 +166,7 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		sdGuildMineDefPet[] cards = System.Array.FindAll(wnd.GetComponentsInChildren<sdGuildMineDefPet>(), c => c.m_uuDBID == 7001 || c.m_uuDBID == 7002);
 		Assert.Single(cards);
 		ClickButton(wnd, "btnMineDef0");
-		Assert.True(MsgLineShown("請至少選擇一個防守的戰魂"));
+		Assert.True(TownFixture.MsgLineShown("請至少選擇一個防守的戰魂"));
 
 		cards[0].SendMessage("OnClick");
 		wnd.transform.Find("panRight/rightCenter/starPet0").GetComponent<sdGuildMineDefSltPet>().SendMessage("OnClick");
@@ -277,7 +264,7 @@ public class GuildMineTests : IClassFixture<TownFixture>
 
 		// Harvesting before the mining period ends is refused; once it has ended the gain is asked for.
 		ClickButton(wnd, "panRight/rightDown/btnGetAward");
-		Assert.True(MsgLineShown("還未到收穫資源的時間，請稍後再試"));
+		Assert.True(TownFixture.MsgLineShown("還未到收穫資源的時間，請稍後再試"));
 		Assert.DoesNotContain("CS_GUILD_GAIN_MINE_REQ", m_Town.Server.Output);
 		TownFixture.Receive(OwnMineDetail((uint)now - 7200, 3600));
 		ClickButton(wnd, "panRight/rightDown/btnGetAward");

@@ -31,11 +31,6 @@ public class GuildTests : IClassFixture<TownFixture>
 		return info;
 	}
 
-	static string Label(string path)
-	{
-		return GameObject.Find(path).GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void GuildList_ShowsRows_AndEnterAckMarksApplied()
 	{
@@ -47,10 +42,10 @@ public class GuildTests : IClassFixture<TownFixture>
 		TownFixture.Receive(list);
 
 		string rows = "GuildViewWnd(Clone)/Panel_view/Panel_guildlist/";
-		Assert.Equal("龍門", Label(rows + "item0/Label_name"));
-		Assert.Equal("鳳巢", Label(rows + "item1/Label_name"));
-		Assert.Equal("20/30", Label(rows + "item1/Label_members"));
-		Assert.Equal("[ffb30f]公會宗旨：[d6d6d6]aim 龍門", Label("GuildViewWnd(Clone)/Panel_view/Sprite_bottom2/Label_declaration"));
+		Assert.Equal("龍門", TownFixture.Label(rows + "item0/Label_name"));
+		Assert.Equal("鳳巢", TownFixture.Label(rows + "item1/Label_name"));
+		Assert.Equal("20/30", TownFixture.Label(rows + "item1/Label_members"));
+		Assert.Equal("[ffb30f]公會宗旨：[d6d6d6]aim 龍門", TownFixture.Label("GuildViewWnd(Clone)/Panel_view/Sprite_bottom2/Label_declaration"));
 
 		SC_GUILD_ENTER_ACK applied = new SC_GUILD_ENTER_ACK();
 		applied.m_Ack.m_Result = (byte)HeaderProto.EGuildEnterResult.EGuildEnterResult_OK;
@@ -58,17 +53,17 @@ public class GuildTests : IClassFixture<TownFixture>
 		TownFixture.Receive(applied);
 		Assert.Equal("Tddsh", GameObject.Find(rows + "item1/btn_enterguild/word").GetComponent<UISprite>().spriteName);
 		Assert.Equal("Tsqrh", GameObject.Find(rows + "item0/btn_enterguild/word").GetComponent<UISprite>().spriteName);
-		Assert.Equal("已發起入會申請：1", Label("GuildViewWnd(Clone)/Label_applycount"));
+		Assert.Equal("已發起入會申請：1", TownFixture.Label("GuildViewWnd(Clone)/Label_applycount"));
 
 		SC_GUILD_SEARCH_ACK found = new SC_GUILD_SEARCH_ACK();
 		found.m_Ack.m_GuildInfo = Guild(503, 13, "夜貓", 2, 4);
 		TownFixture.Receive(found);
 		Assert.True(GameObject.Find("GuildViewWnd(Clone)").GetComponent<sdGuildViewWnd>().m_bSearch);
-		Assert.Equal("夜貓", Label(rows + "item0/Label_name"));
+		Assert.Equal("夜貓", TownFixture.Label(rows + "item0/Label_name"));
 		SC_GUILD_SEARCH_ACK missing = new SC_GUILD_SEARCH_ACK();
 		missing.m_Ack.m_Result = 1;
 		TownFixture.Receive(missing);
-		Assert.Equal("沒有找到該公會！", MsgBoxText());
+		Assert.Equal("沒有找到該公會！", TownFixture.MsgBoxText());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -87,30 +82,17 @@ public class GuildTests : IClassFixture<TownFixture>
 		}
 		Singleton<sdUICharacter>.Instance.ShowTownInteraction(true, players, 0);
 		TownFixture.Click("TownInteraction(Clone)/character1");
-		Assert.Equal("會長大人", Label("TownInteraction(Clone)/character0/lb_name"));
+		Assert.Equal("會長大人", TownFixture.Label("TownInteraction(Clone)/character0/lb_name"));
 
 		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 1;
 		TownFixture.Click("TownInteraction(Clone)/btn_applyguild");
-		Assert.True(MsgLineShown("您的等級低於15級，無法申請入會！"));
+		Assert.True(TownFixture.MsgLineShown("您的等級低於15級，無法申請入會！"));
 		Assert.DoesNotContain("CS_GUILD_ENTER_REQ", m_Town.Server.Output);
 
 		Singleton<sdGlobalDatabase>.Instance.mainChar.Level = 20;
 		TownFixture.Click("TownInteraction(Clone)/btn_applyguild");
 		Assert.True(m_Town.ServerGot("CS_GUILD_ENTER_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
-	}
-
-	static bool MsgLineShown(string text)
-	{
-		foreach (sdMsgLine line in Object.FindObjectsOfType<sdMsgLine>())
-			if (line.txt.text == text)
-				return true;
-		return false;
-	}
-
-	static string MsgBoxText()
-	{
-		return Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text;
 	}
 
 	[Fact]
@@ -122,15 +104,15 @@ public class GuildTests : IClassFixture<TownFixture>
 		UIInput declaration = GameObject.Find(panel + "Label_declaration/Input").GetComponent<UIInput>();
 
 		TownFixture.Click(panel + "btn_guild_create");
-		Assert.Equal("公會名字不能為空！", MsgBoxText());
+		Assert.Equal("公會名字不能為空！", TownFixture.MsgBoxText());
 		name.value = "夜貓";
 		TownFixture.Click(panel + "btn_guild_create");
-		Assert.Equal("公會宗旨不能為空！", MsgBoxText());
+		Assert.Equal("公會宗旨不能為空！", TownFixture.MsgBoxText());
 		declaration.value = "一起打怪";
 
 		TownFixture.Click(panel + "btn_guild_create");
-		Assert.Equal("夜貓", Label(panel + "Label_name/Input/Label"));
-		Assert.Equal("一起打怪", Label(panel + "Label_declaration/Input/Label"));
+		Assert.Equal("夜貓", TownFixture.Label(panel + "Label_name/Input/Label"));
+		Assert.Equal("一起打怪", TownFixture.Label(panel + "Label_declaration/Input/Label"));
 		Assert.True(m_Town.ServerGot("CS_GUILD_CREATE_REQ"));
 		Assert.Single(System.Text.RegularExpressions.Regex.Matches(m_Town.Server.Output, " CS_GUILD_CREATE_REQ"));
 

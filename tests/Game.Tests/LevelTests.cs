@@ -99,20 +99,20 @@ public class LevelTests : IClassFixture<TownFixture>
 
 		ClickLevelButton(2);
 		Assert.Equal(-1, wnd.m_ActiveBtn);
-		Assert.Contains("此關卡還未解鎖。", MsgLines());
+		Assert.Contains("此關卡還未解鎖。", TownFixture.MsgLines());
 
 		ClickLevelButton(1);
 		Assert.Equal("林間小路", wnd.m_LevelPrepare.m_Title.text);
 		int sent = m_Town.Server.Output.Split("CS_LEVEL_REQ").Length;
 		ClickStart(wnd);
-		Assert.Equal("今日挑戰次數已用完。", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("今日挑戰次數已用完。", TownFixture.MsgBoxText());
 		Assert.Equal(sent, m_Town.Server.Output.Split("CS_LEVEL_REQ").Length);
 
 		ClickSweep(wnd);
-		Assert.Contains("三星通關後才能掃蕩。", MsgLines());
+		Assert.Contains("三星通關後才能掃蕩。", TownFixture.MsgLines());
 		ClickLevelButton(0);
 		ClickSweep(wnd);
-		Assert.Contains("角色10級後開放掃蕩。", MsgLines());
+		Assert.Contains("角色10級後開放掃蕩。", TownFixture.MsgLines());
 	}
 
 	static void ClickSweep(LevelWnd_1 wnd)
@@ -121,12 +121,6 @@ public class LevelTests : IClassFixture<TownFixture>
 		button.GetComponent<LevelClicks_1>();
 		button.SendMessage("OnClick");
 		TownFixture.Frames();
-	}
-
-	static System.Collections.Generic.IEnumerable<string> MsgLines()
-	{
-		foreach (Object line in Object.FindObjectsOfType(typeof(sdMsgLine)))
-			yield return ((sdMsgLine)line).txt.text;
 	}
 
 	// Campaign 2 with 9 stars: its 9-star chest can be taken (the 18-star one not yet); the chest window shows its

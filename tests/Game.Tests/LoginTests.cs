@@ -59,7 +59,7 @@ public class LoginTests : IClassFixture<GameServerProcess>, IDisposable
 
 		Assert.Equal(LoginUI.LoginStep.CreateRole, LoginUI.m_Step);
 		Assert.NotNull(GameObject.Find("@GameLevel/m_CreatePanel/btn_Create"));
-		Assert.Equal("角色名字不能為空！", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("角色名字不能為空！", TownFixture.MsgBoxText());
 		Assert.Empty(SDNetGlobal.playerList);
 	}
 }

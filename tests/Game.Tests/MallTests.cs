@@ -96,16 +96,10 @@ public class MallTests : IClassFixture<TownFixture>
 		TownFixture.Click("MonthCardPanel(Clone)/MonthCard/BuyBtn");
 		TownFixture.Click("MonthCardPanel(Clone)/MonthCard/BuyBtn");
 
-		Assert.Contains("儲值服務忙碌中，請稍後重試！", Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Select(l => l.txt.text));
+		Assert.Contains("儲值服務忙碌中，請稍後重試！", TownFixture.MsgLines());
 		Assert.False(m_Town.ServerGot("CS_VIP_PAYINFO_REQ"));
 		Singleton<MonthCardPanel>.Instance.ClosePanel();
 		TownFixture.Frames();
-	}
-
-	// The newest line of text floating on the screen.
-	static string LastMsgLine()
-	{
-		return Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>().Last().txt.text;
 	}
 
 	// The funds the server lists: another one, and the new-server fund (1000), bought or on sale for a day, an hour and a minute more.
@@ -152,7 +146,7 @@ public class MallTests : IClassFixture<TownFixture>
 		TownFixture.Click("FundWnd(Clone)/Scroll View/item0/btn_get");
 		Assert.True(m_Town.ServerGot("CS_GET_MAIN_TASK_REWARD_REQ"));
 		TownFixture.Click("FundWnd(Clone)/Scroll View/item1/btn_get");
-		Assert.Equal("角色等級不夠，無法領取！", LastMsgLine());
+		Assert.Equal("角色等級不夠，無法領取！", TownFixture.LastMsgLine());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -163,19 +157,6 @@ public class MallTests : IClassFixture<TownFixture>
 		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO { m_DBID = prop.DBID, m_Level = prop.Level, m_BaseJob = (byte)prop.BaseJob, m_Job = (byte)prop.Job, m_Cash = cash };
 		System.Text.Encoding.UTF8.GetBytes(prop.Name).CopyTo(pro.m_Name, 0);
 		TownFixture.Receive(pro);
-	}
-
-	// True once the server stand-in has read one more request of that name than it had (within 5 s).
-	bool ServerGotAnother(string name, int before)
-	{
-		for (int i = 0; i < 250 && Requests(name) <= before; i++)
-			System.Threading.Thread.Sleep(20);
-		return Requests(name) > before;
-	}
-
-	int Requests(string name)
-	{
-		return m_Town.Server.Output.Split(" " + name + "\n").Length - 1;
 	}
 
 	// The text of the message box showing, which the player then cancels.
@@ -207,9 +188,9 @@ public class MallTests : IClassFixture<TownFixture>
 
 		Diamonds(100);
 		TownFixture.Receive(new SC_ROLE_LIMIT_NTF { m_MaxRoleBagCount = 50 });
-		int before = Requests("CS_SHOP_BUY_GOODS_REQ");
+		int before = m_Town.ServerCount("CS_SHOP_BUY_GOODS_REQ");
 		TownFixture.Click("MallPanel/m_goVipTab/Panel/Item1/frame1/Button");
-		Assert.True(ServerGotAnother("CS_SHOP_BUY_GOODS_REQ", before));
+		Assert.True(m_Town.ServerGot("CS_SHOP_BUY_GOODS_REQ", before + 1));
 		TownFixture.Receive(Bought(101));
 		Singleton<sdMallManager>.Instance.ActiveMainPanel(null, MallPanel.TabName.TAB_NAME_VIP);
 		TownFixture.Frames();

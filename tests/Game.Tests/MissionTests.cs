@@ -89,27 +89,22 @@ public class MissionTests : IClassFixture<TownFixture>
 	public void DayPointBox_WithTooFewPointsOrClaimed_OnlyPreviews_AndFailedAckSaysSo()
 	{
 		OpenWithTasks(30);
-		int sent = Count(m_Town.Server.Output, "CS_GIFT_RECEIVE_DP_REQ");
+		int sent = m_Town.ServerCount("CS_GIFT_RECEIVE_DP_REQ");
 		Transform boxes = Singleton<MissionPanel2>.Instance.m_goWndRoot.transform.FindChild("BottomFrame/boxes");
 		boxes.FindChild("box3").gameObject.SendMessage("OnClick");
 		boxes.FindChild("box2").gameObject.SendMessage("OnClick");
 		TownFixture.Frames();
 		Assert.Equal(3602, sdMissionMsg.iDayPointGetItemTID[1]);
-		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "已領取");
+		Assert.Contains("已領取", TownFixture.MsgLines());
 
 		SC_GIFT_RECEIVE_DP_ACK ack = new SC_GIFT_RECEIVE_DP_ACK();
 		ack.m_Result = 0;
 		ack.m_GiftID = 3;
 		TownFixture.Receive(ack);
-		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "活躍度不足");
+		Assert.Contains("活躍度不足", TownFixture.MsgLines());
 		Assert.DoesNotContain(3, Singleton<MissionPanel2>.Instance.mGotDayPointRewardIDs);
 		Thread.Sleep(200);
-		Assert.Equal(sent, Count(m_Town.Server.Output, "CS_GIFT_RECEIVE_DP_REQ"));
-	}
-
-	static int Count(string text, string word)
-	{
-		return text.Split(" " + word).Length - 1;
+		Assert.Equal(sent, m_Town.ServerCount("CS_GIFT_RECEIVE_DP_REQ"));
 	}
 
 	// J28 剧情对话: 前往任务先放开场对话, 点对话窗跳过后才去任务目标

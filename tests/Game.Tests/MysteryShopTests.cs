@@ -34,12 +34,6 @@ public class MysteryShopTests : IClassFixture<TownFixture>
 		return Singleton<sdUICharacter>.Instance.GetTownUI().transform.FindChild(path).gameObject;
 	}
 
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
-		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
-	}
-
 	[Fact]
 	public void Shop_OpensWithCountdown_GoodsArrive_BuySendsAndMarksBought()
 	{
@@ -79,9 +73,9 @@ public class MysteryShopTests : IClassFixture<TownFixture>
 		int buys = Buys();
 
 		Singleton<sdMysteryShopMgr>.Instance.Buy(0, 0);
-		Assert.Equal("不能重複購買！", LastMsgLine());
+		Assert.Equal("不能重複購買！", TownFixture.LastMsgLine());
 		Singleton<sdMysteryShopMgr>.Instance.Buy(1, 0);
-		Assert.Equal("您的鑽石不足，是否前往充值？", Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text);
+		Assert.Equal("您的鑽石不足，是否前往充值？", TownFixture.MsgBoxText());
 
 		TownFixture.Frames(10);
 		Assert.Equal(buys, Buys());

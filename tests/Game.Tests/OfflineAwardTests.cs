@@ -63,12 +63,6 @@ public class OfflineAwardTests : IClassFixture<TownFixture>
 		Click(sdOfflineAwardControl.m_UIOfflineAwardSltWnd, "btnSelectPet");
 	}
 
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
-		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
-	}
-
 	static string Text(GameObject label)
 	{
 		return label.GetComponent<UILabel>().text;
@@ -144,7 +138,7 @@ public class OfflineAwardTests : IClassFixture<TownFixture>
 		int starts = Starts();
 
 		Click(sdOfflineAwardControl.m_UIOfflineAwardWnd, "btnStart");
-		Assert.Equal("請選擇需要探寶的戰魂！", LastMsgLine());
+		Assert.Equal("請選擇需要探寶的戰魂！", TownFixture.LastMsgLine());
 
 		GameObject cave = sdOfflineAwardControl.m_UIOfflineAwardWnd.transform.FindChild("cave3").gameObject;
 		cave.GetComponent<sdOfflineAwardCaveBtn>().m_iCaveID = 3001;
@@ -152,10 +146,10 @@ public class OfflineAwardTests : IClassFixture<TownFixture>
 		Assert.Equal("熔岩洞窟", Text(wnd.m_lbAwardName));
 		ChoosePet(wnd, 503);
 		Click(sdOfflineAwardControl.m_UIOfflineAwardWnd, "btnStart");
-		Assert.Equal("等級不足,開啟探寶失敗！", LastMsgLine());
+		Assert.Equal("等級不足,開啟探寶失敗！", TownFixture.LastMsgLine());
 		Assert.Equal(starts, Starts());
 
 		TownFixture.Receive(new CliProto.SC_PT_TREASURE_RESULT_ACK { m_Result = 1, m_MapId = 3001 });
-		Assert.Equal("領取失敗,探寶還未結束", LastMsgLine());
+		Assert.Equal("領取失敗,探寶還未結束", TownFixture.LastMsgLine());
 	}
 }

@@ -82,25 +82,7 @@ public class PetTests : IClassFixture<TownFixture>
 	{
 		GameObject button = wnd.transform.FindChild(name).gameObject;
 		button.GetComponent<sdUIPetBtnClick>();
-		Click(button);
-	}
-
-	// Sends OnClick to a window's object (its click script on it, as the prefab holds it), then runs frames.
-	static void Click(GameObject button)
-	{
-		button.SendMessage("OnClick");
-		TownFixture.Frames();
-	}
-
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>();
-		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
-	}
-
-	int Requests(string messageName)
-	{
-		return m_Town.Server.Output.Split(" " + messageName + "\n").Length - 1;
+		TownFixture.Click(button);
 	}
 
 	[Fact]
@@ -124,9 +106,9 @@ public class PetTests : IClassFixture<TownFixture>
 			if (c.m_uuDBID == 502)
 				card = c;
 		Assert.Equal("冰霜狼", card.txtName.GetComponent<UILabel>().text);
-		Click(card.gameObject);
+		TownFixture.Click(card.gameObject);
 		Assert.Equal(502ul, sdUIPetWarPnl.m_uuSelectID);
-		Click(war.m_warCard1);
+		TownFixture.Click(war.m_warCard1);
 		Assert.True(m_Town.ServerGot("CS_SET_BATTLE_PET_REQ"));
 
 		CliProto.SC_SET_BATTLE_PET_NTF ntf = new CliProto.SC_SET_BATTLE_PET_NTF();
@@ -152,11 +134,11 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Equal("戰魂藥劑", wnd.FindChild("Sprite_rightbg/Sprite_top/Label_skillname").GetComponent<UILabel>().text);
 		Assert.Equal("　　[ffbb6a]效果：[ffffff]戰魂攻擊提升", wnd.FindChild("Sprite_rightbg/Sprite_bottombg/Label_3").GetComponent<UILabel>().text);
 		Assert.Equal(Color.grey, wnd.FindChild("drugBagPanel/item1/icon").GetComponent<UISprite>().color);
-		Click(wnd.FindChild("Sprite_rightbg/Sprite_bottombg/question").gameObject);
+		TownFixture.Click(wnd.FindChild("Sprite_rightbg/Sprite_bottombg/question").gameObject);
 		Transform effect = GameObject.Find("sdPetDrugEffectWnd(Clone)").transform;
 		Assert.Equal("突破1：戰魂攻擊提升20%", effect.FindChild("Frame/Label_break1").GetComponent<UILabel>().text);
 
-		Click(wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
+		TownFixture.Click(wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
 		Assert.True(m_Town.ServerGot("CS_SET_PETDRUG_REQ"));
 		CliProto.SC_SET_PETDRUG_ACK ack = new CliProto.SC_SET_PETDRUG_ACK();
 		ack.m_ItemID = 3601;
@@ -173,13 +155,13 @@ public class PetTests : IClassFixture<TownFixture>
 		TownFixture.Receive(DrugBag(0));
 		Singleton<sdUICharacter>.Instance.ShowPetDrugWnd(true);
 		TownFixture.Frames();
-		int sent = Requests("CS_SET_PETDRUG_REQ");
+		int sent = m_Town.ServerCount("CS_SET_PETDRUG_REQ");
 
-		Click(Singleton<sdUICharacter>.Instance.petDrugWnd.transform.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.petDrugWnd.transform.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
 
-		Assert.Equal("未獲得該戰魂藥劑！", LastMsgLine());
+		Assert.Equal("未獲得該戰魂藥劑！", TownFixture.LastMsgLine());
 		Thread.Sleep(200);
-		Assert.Equal(sent, Requests("CS_SET_PETDRUG_REQ"));
+		Assert.Equal(sent, m_Town.ServerCount("CS_SET_PETDRUG_REQ"));
 	}
 
 	// The bag help (its help button's call) lists where pets and materials come from (table petbaghelp, open levels in
@@ -196,8 +178,8 @@ public class PetTests : IClassFixture<TownFixture>
 		sdUIPetBagHelpItem entry = help.m_fromItemList[2].GetComponent<sdUIPetBagHelpItem>();
 		Assert.Equal("[u]封魔塔[/u]", entry.name.GetComponent<UILabel>().text);
 
-		Click(entry.gameObject);
-		Assert.Equal("角色需要達到20級才能進入該系統", LastMsgLine());
+		TownFixture.Click(entry.gameObject);
+		Assert.Equal("角色需要達到20級才能進入該系統", TownFixture.LastMsgLine());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -214,16 +196,16 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Equal("[00ff00]5 / 2", wnd.m_CostTrainingStone.GetComponentInChildren<UILabel>().text);
 		ClickPetButton(wnd.gameObject, "TrainingBtn");
 		Assert.True(m_Town.ServerGot("CS_PET_TRAIN_REQ"));
-		int sent = Requests("CS_PET_TRAIN_REQ");
+		int sent = m_Town.ServerCount("CS_PET_TRAIN_REQ");
 
 		TownFixture.Receive(Gathers(1));
 		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
 		TownFixture.Frames();
 		Assert.Equal("[ff0000]1 / 2", wnd.m_CostTrainingStone.GetComponentInChildren<UILabel>().text);
 		ClickPetButton(wnd.gameObject, "TrainingBtn");
-		Assert.Equal("訓練石不足！", LastMsgLine());
+		Assert.Equal("訓練石不足！", TownFixture.LastMsgLine());
 		Thread.Sleep(200);
-		Assert.Equal(sent, Requests("CS_PET_TRAIN_REQ"));
+		Assert.Equal(sent, m_Town.ServerCount("CS_PET_TRAIN_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -238,7 +220,7 @@ public class PetTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 		GameObject grow = sdUIPetControl.m_UIPetGrowPnl;
 		ClickPetButton(grow, "btnEquipBook");
-		Assert.Equal("請先選擇魂印！", LastMsgLine());
+		Assert.Equal("請先選擇魂印！", TownFixture.LastMsgLine());
 
 		Singleton<sdUIPetControl>.Instance.ActivePetBookWnd(null, ulong.MaxValue, 501);
 		TownFixture.Frames();
@@ -262,13 +244,13 @@ public class PetTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 		sdUIPetGrowPnl grow = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
 		Assert.Equal("火焰獸", grow.m_PetInfo.Name);
-		int sent = Requests("CS_PET_USE_EXP_RPT");
+		int sent = m_Town.ServerCount("CS_PET_USE_EXP_RPT");
 
 		grow.OnDoEatPetLevelWater(510);
 
-		Assert.Equal("戰魂等級不可高於主角等級！", LastMsgLine());
+		Assert.Equal("戰魂等級不可高於主角等級！", TownFixture.LastMsgLine());
 		Thread.Sleep(200);
-		Assert.Equal(sent, Requests("CS_PET_USE_EXP_RPT"));
+		Assert.Equal(sent, m_Town.ServerCount("CS_PET_USE_EXP_RPT"));
 	}
 
 	// The pet bag window (its bag button's call) shows the treasures of the bag; selling with none chosen is refused,
@@ -280,20 +262,20 @@ public class PetTests : IClassFixture<TownFixture>
 		Singleton<sdUIPetControl>.Instance.ActivePetBagWnd(null);
 		TownFixture.Frames();
 		sdUIPetBagWnd bag = sdUIPetControl.m_UIPetBagWnd.GetComponent<sdUIPetBagWnd>();
-		int sent = Requests("CS_PET_EVENT_REQ");
+		int sent = m_Town.ServerCount("CS_PET_EVENT_REQ");
 
 		ClickPetButton(bag.gameObject, "btnSale");
-		Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
-		Assert.Equal("沒有選擇需要出售的裝備！", LastMsgLine());
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.Equal("沒有選擇需要出售的裝備！", TownFixture.LastMsgLine());
 
 		ClickPetButton(bag.gameObject, "choosePanel/btnWhite");
 		Assert.Equal(new ulong[] { 703, 704 }, bag.m_SelectUUIDList.ToArray());
 		ClickPetButton(bag.gameObject, "btnSale");
-		Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
 		Assert.Equal(200, sdPetMsg.iPetSaleMoney);
 		Assert.True(m_Town.ServerGot("CS_PET_EVENT_REQ"));
 		Thread.Sleep(200);
-		Assert.Equal(sent + 2, Requests("CS_PET_EVENT_REQ"));
+		Assert.Equal(sent + 2, m_Town.ServerCount("CS_PET_EVENT_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -304,12 +286,12 @@ public class PetTests : IClassFixture<TownFixture>
 		TownFixture.Receive(Pets());
 		Singleton<sdUIPetControl>.Instance.ActivePetWarPnl(null, -1);
 		TownFixture.Frames();
-		int sent = Requests("CS_SET_BATTLE_PET_REQ");
+		int sent = m_Town.ServerCount("CS_SET_BATTLE_PET_REQ");
 
-		Click(sdUIPetControl.m_UIPetWarPnl.GetComponent<sdUIPetWarPnl>().m_warCard3);
+		TownFixture.Click(sdUIPetControl.m_UIPetWarPnl.GetComponent<sdUIPetWarPnl>().m_warCard3);
 
-		Assert.Equal("請先在左側選擇將要出戰的戰魂！", LastMsgLine());
+		Assert.Equal("請先在左側選擇將要出戰的戰魂！", TownFixture.LastMsgLine());
 		Thread.Sleep(200);
-		Assert.Equal(sent, Requests("CS_SET_BATTLE_PET_REQ"));
+		Assert.Equal(sent, m_Town.ServerCount("CS_SET_BATTLE_PET_REQ"));
 	}
 }

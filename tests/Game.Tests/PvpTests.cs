@@ -1,4 +1,3 @@
-using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -13,18 +12,6 @@ public class PvpTests : IClassFixture<TownFixture>
 		town.NewTest();
 	}
 
-	static byte[] Name(string name)
-	{
-		byte[] buf = new byte[32];
-		Encoding.UTF8.GetBytes(name).CopyTo(buf, 0);
-		return buf;
-	}
-
-	static string Label(string path)
-	{
-		return GameObject.Find(path).GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void Battle15V15_RecordAndRanksArrive_ApplySends()
 	{
@@ -34,8 +21,8 @@ public class PvpTests : IClassFixture<TownFixture>
 		info.m_RoleInfo.m_Win = 4;
 		info.m_RoleInfo.m_Lose = 2;
 		TownFixture.Receive(info);
-		Assert.Equal("我當前排名：7", Label("sdPVP15V15Wnd(Clone)/mainPanel/leftFrame/myrank"));
-		Assert.Equal("我當前積分：1250", Label("sdPVP15V15Wnd(Clone)/mainPanel/leftFrame/myscore"));
+		Assert.Equal("我當前排名：7", TownFixture.Label("sdPVP15V15Wnd(Clone)/mainPanel/leftFrame/myrank"));
+		Assert.Equal("我當前積分：1250", TownFixture.Label("sdPVP15V15Wnd(Clone)/mainPanel/leftFrame/myscore"));
 		Assert.True(m_Town.ServerGot("CS_ROLE_RANK_REQ"));
 
 		CliProto.SC_ROLE_RANK_ACK ranks = new CliProto.SC_ROLE_RANK_ACK();
@@ -45,15 +32,15 @@ public class PvpTests : IClassFixture<TownFixture>
 		for (int i = 0; i < names.Length; i++)
 		{
 			HeaderProto.SRankRole role = new HeaderProto.SRankRole();
-			role.m_RoleInfo.m_BaseInfo.m_Name = Name(names[i]);
+			role.m_RoleInfo.m_BaseInfo.m_Name = TownFixture.Name(names[i]);
 			role.m_RoleInfo.m_V15V15Info.m_Point = 2000 - i * 100;
 			role.m_RoleInfo.m_V15V15Info.m_Win = 10 - i;
 			ranks.m_Ack.m_Rank[i] = role;
 		}
 		ranks.m_Ack.m_RankCount = names.Length;
 		TownFixture.Receive(ranks);
-		Assert.Equal("1900", Label("sdPVP15V15Wnd(Clone)/mainPanel/rankPanel/panel/item1/pkvalue"));
-		Assert.Equal("7/7", Label("sdPVP15V15Wnd(Clone)/mainPanel/rankPanel/panel/item3/pvLv"));
+		Assert.Equal("1900", TownFixture.Label("sdPVP15V15Wnd(Clone)/mainPanel/rankPanel/panel/item1/pkvalue"));
+		Assert.Equal("7/7", TownFixture.Label("sdPVP15V15Wnd(Clone)/mainPanel/rankPanel/panel/item3/pvLv"));
 
 		TownFixture.Click("sdPVP15V15Wnd(Clone)/mainPanel/leftFrame/ButtonApply");
 		Assert.True(m_Town.ServerGot("CS_15V15_APPLY_REQ"));
@@ -79,34 +66,24 @@ public class PvpTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 		Assert.True(m_Town.ServerGot("CS_CHAOS_INFO_REQ"));
 		ReceiveChaosInfo(0, 2);
-		Assert.Equal("3", Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Text1/Value"));
-		Assert.Equal("15", Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Text2/Value"));
-		Assert.Equal("0次", Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/Times"));
+		Assert.Equal("3", TownFixture.Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Text1/Value"));
+		Assert.Equal("15", TownFixture.Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Text2/Value"));
+		Assert.Equal("0次", TownFixture.Label("ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/Times"));
 
 		// No times left: the apply is refused on the client.
 		TownFixture.Click("ChaosEnterPanel(Clone)/PanelFrame/frame1/ButtonApply");
-		Assert.Equal("挑戰次數不足", LastMsgLine());
+		Assert.Equal("挑戰次數不足", TownFixture.LastMsgLine());
 
 		// Buying times opens the buy window with the cost of the next purchase and of all that are left.
 		TownFixture.Click("ChaosEnterPanel(Clone)/PanelFrame/frame1/Challange/btn_pluse");
-		Assert.Equal("生死亂鬥挑戰次數", Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label_title"));
-		Assert.Equal("本次購買花費[10ff10]20", Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label11"));
-		Assert.Equal("購買全部次數花費[10ff10]60", Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label12"));
+		Assert.Equal("生死亂鬥挑戰次數", TownFixture.Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label_title"));
+		Assert.Equal("本次購買花費[10ff10]20", TownFixture.Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label11"));
+		Assert.Equal("購買全部次數花費[10ff10]60", TownFixture.Label("pvpbuytime(Clone)/Sprite_pvpbuytimewnd_bg/Label12"));
 
 		ReceiveChaosInfo(2, 2);
 		TownFixture.Click("ChaosEnterPanel(Clone)/PanelFrame/frame1/ButtonApply");
 		Assert.True(m_Town.ServerGot("CS_CHAOS_APPLY_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
-	}
-
-	static string LastMsgLine()
-	{
-		Transform root = Singleton<sdUICharacter>.Instance.UIRoot.transform;
-		string text = null;
-		for (int i = 0; i < root.childCount; i++)
-			if (root.GetChild(i).name == "MsgLine")
-				text = root.GetChild(i).GetComponent<UILabel>().text;
-		return text;
 	}
 
 	[Fact]
@@ -122,7 +99,7 @@ public class PvpTests : IClassFixture<TownFixture>
 
 		// The 15v15 card asks for level 40: refused.
 		battle.SendMessage("OnClick");
-		Assert.Equal("您還未達到參加該活動的等級！", LastMsgLine());
+		Assert.Equal("您還未達到參加該活動的等級！", TownFixture.LastMsgLine());
 
 		// The arena card asks for the rivals and the role's record; the answers reach the manager.
 		arena.SendMessage("OnClick");
@@ -134,7 +111,7 @@ public class PvpTests : IClassFixture<TownFixture>
 		{
 			match.m_PVPMatchList.m_PVPMatchList[i] = new HeaderProto.PVP_MATCH();
 			match.m_PVPMatchList.m_PVPMatchList[i].m_Roleid = (ulong)(500 + i);
-			match.m_PVPMatchList.m_PVPMatchList[i].m_RoleName = Name(names[i]);
+			match.m_PVPMatchList.m_PVPMatchList[i].m_RoleName = TownFixture.Name(names[i]);
 			match.m_PVPMatchList.m_PVPMatchList[i].m_Points = 100 * i;
 		}
 		match.m_PVPMatchList.m_Count = 3;
@@ -172,7 +149,7 @@ public class PvpTests : IClassFixture<TownFixture>
 		// Back in the town the stored result is shown (sdTown.Start does this on the world map).
 		sdTeamMsg.ShowTeamPVPWnd();
 		TownFixture.Frames(40);
-		Assert.Equal("評級積分 +80", Label("sdPVP15V15ResultWnd(Clone)/score/Label_addscore"));
+		Assert.Equal("評級積分 +80", TownFixture.Label("sdPVP15V15ResultWnd(Clone)/score/Label_addscore"));
 		Assert.True(GameObject.Find("sdPVP15V15ResultWnd(Clone)/main/player0/item1").activeSelf);
 		Assert.Null(GameObject.Find("sdPVP15V15ResultWnd(Clone)/main/player0/item2"));
 		Assert.Null(Singleton<sdTeamMgr>.Instance.m_cross_pvpresult_ntf);

@@ -97,7 +97,7 @@ public class RoleTests : IClassFixture<TownFixture>
 		ack.m_Result = 1;
 		ack.m_TitleID = 3;
 		TownFixture.Receive(ack);
-		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "您還未達成使用條件！");
+		Assert.Contains("您還未達成使用條件！", TownFixture.MsgLines());
 	}
 
 	static sdMsgBox MsgBox()
@@ -145,7 +145,7 @@ public class RoleTests : IClassFixture<TownFixture>
 		// 守护专精要 10 个水晶, 只有 8 个
 		wnd.SendMessage("OnTab2");
 		wnd.SendMessage("SetExpertID");
-		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "靈魂水晶不足");
+		Assert.Contains("靈魂水晶不足", TownFixture.MsgLines());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }

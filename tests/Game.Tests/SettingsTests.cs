@@ -17,16 +17,6 @@ public class SettingsTests : IClassFixture<TownFixture>
 		town.NewTest();
 	}
 
-	static UILabel Label(string path)
-	{
-		return GameObject.Find(path).GetComponent<UILabel>();
-	}
-
-	static string MsgBoxText()
-	{
-		return Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text;
-	}
-
 	[Fact]
 	public void ConfigWnd_ShowsServerLines_ChoosesOne_AndKeepsCameraSetting()
 	{
@@ -49,7 +39,7 @@ public class SettingsTests : IClassFixture<TownFixture>
 		Assert.Equal(new[] { "1線", "2線", "3線" }, lines.Select(l => l.text.text).OrderBy(t => t));
 		Assert.Equal(2, Singleton<sdUICharacter>.Instance.m_iCurLine);
 		lines.First(l => l.text.text == "3線").SendMessage("OnClick");
-		Assert.Equal("確定要切換線路嗎？", MsgBoxText());
+		Assert.Equal("確定要切換線路嗎？", TownFixture.MsgBoxText());
 
 		GameObject angle = GameObject.Find("ConfigWnd(Clone)").transform.FindChild("btn_anglemode").gameObject;
 		angle.GetComponent<ConfigWndBtn>();
@@ -77,7 +67,7 @@ public class SettingsTests : IClassFixture<TownFixture>
 		TownFixture.Receive(ack);
 		sdLineBtn current = GameObject.Find("ConfigWnd(Clone)").GetComponentsInChildren<sdLineBtn>().First(l => l.text.text == "1線");
 		current.SendMessage("OnClick");
-		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "您已在此線路");
+		Assert.Contains("您已在此線路", TownFixture.MsgLines());
 	}
 
 	[Fact]
@@ -91,15 +81,15 @@ public class SettingsTests : IClassFixture<TownFixture>
 		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
 		TownFixture.Frames();
 		TownFixture.Click("RoleWnd(Clone)/background/bg2/proppanel/dragpanel/toppanel/lb_namedes/Sprite_rename");
-		Assert.Equal("[ffffff]需要改名卡：[00ff00]1/1 ", Label("InputBox_prefab(Clone)/Panel_Create/Label_count").text);
+		Assert.Equal("[ffffff]需要改名卡：[00ff00]1/1 ", TownFixture.Label("InputBox_prefab(Clone)/Panel_Create/Label_count"));
 
 		UIInput input = GameObject.Find("InputBox_prefab(Clone)/Panel_Create/Input").GetComponent<UIInput>();
 		TownFixture.Click("InputBox_prefab(Clone)/Panel_Create/btn_confirm");
-		Assert.Equal("新名字不能為空！", MsgBoxText());
+		Assert.Equal("新名字不能為空！", TownFixture.MsgBoxText());
 
 		input.value = "新名字";
 		TownFixture.Click("InputBox_prefab(Clone)/Panel_Create/btn_confirm");
-		Assert.Equal("勇士！您確認要改名為[00ff00]【新名字】[ffffff]嗎？", MsgBoxText());
+		Assert.Equal("勇士！您確認要改名為[00ff00]【新名字】[ffffff]嗎？", TownFixture.MsgBoxText());
 		Singleton<sdUICharacter>.Instance.GetMsgBox().ClickOk();
 		Assert.True(m_Town.ServerGot("GSPKG_CHANGEROLENAME_REQ"));
 	}
@@ -161,7 +151,7 @@ public class SettingsTests : IClassFixture<TownFixture>
 		Assert.True(bar.FindChild("Btn_Guild/sp_lock").gameObject.activeSelf);
 
 		TownFixture.Click("$TownUi/MainCity/rightbottom/bg1/Btn_Guild");
-		Assert.Contains(UnityEngine.Object.FindObjectsOfType<sdMsgLine>(), l => l.txt.text == "15級開放公會");
+		Assert.Contains("15級開放公會", TownFixture.MsgLines());
 	}
 
 	[Fact]

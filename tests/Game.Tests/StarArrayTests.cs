@@ -74,12 +74,6 @@ public class StarArrayTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 	}
 
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Singleton<sdUICharacter>.Instance.UIRoot.GetComponentsInChildren<sdMsgLine>();
-		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
-	}
-
 	[Fact]
 	public void StarsArrive_ShowInWindow_LightingAStarSendsRequest_AndAnswerUpdates()
 	{
@@ -115,7 +109,7 @@ public class StarArrayTests : IClassFixture<TownFixture>
 		ack.m_StarID = 1;
 		ack.m_HoleID = 1;
 		TownFixture.Receive(ack);
-		Assert.Equal("星位已解鎖！", LastMsgLine());
+		Assert.Equal("星位已解鎖！", TownFixture.LastMsgLine());
 		Assert.False(stars[0].allStar[1].isLock);
 		Assert.Equal("[FFE2B9]星位二:[2DFF12]1[FFE2B9]階", wnd.rightFrameStarPosName.text);
 		Assert.Empty(PlayerLoop.Exceptions);
@@ -129,29 +123,23 @@ public class StarArrayTests : IClassFixture<TownFixture>
 		TownFixture.Receive(Bag(0));
 		TownFixture.Receive(StarList(false));
 		sdStarArrayMainWnd wnd = OpenMainWnd();
-		int sent = Requests("CS_OPEN_STAR_HOLE_REQ") + Requests("CS_LEARN_STAR_HOLE_REQ");
+		int sent = m_Town.ServerCount("CS_OPEN_STAR_HOLE_REQ") + m_Town.ServerCount("CS_LEARN_STAR_HOLE_REQ");
 
 		Click(wnd.gameObject, "middlePanel/dragpanel/bg0/allstars/starInBg1");
 		Click(wnd.gameObject, "rightFrameStarPosUpdatePanel/unlock/btn_UpdateConfirm");
-		Assert.Equal("碎片不足，不能解鎖。", LastMsgLine());
+		Assert.Equal("碎片不足，不能解鎖。", TownFixture.LastMsgLine());
 
 		Click(wnd.gameObject, "middlePanel/dragpanel/bg0/allstars/starInBg2");
 		Click(wnd.gameObject, "rightFrameStarPosUpdatePanel/unlock/btn_UpdateConfirm");
-		Assert.Equal("請先解鎖前置星位。", LastMsgLine());
+		Assert.Equal("請先解鎖前置星位。", TownFixture.LastMsgLine());
 
 		Click(wnd.gameObject, "middlePanel/dragpanel/bg0/allstars/starInBg0");
 		Click(wnd.gameObject, "rightFrameStarPosUpdatePanel/unlock/btn_UpdateConfirm");
-		Assert.Equal("材料還未齊備。", LastMsgLine());
+		Assert.Equal("材料還未齊備。", TownFixture.LastMsgLine());
 
 		Thread.Sleep(200);
-		Assert.Equal(sent, Requests("CS_OPEN_STAR_HOLE_REQ") + Requests("CS_LEARN_STAR_HOLE_REQ"));
+		Assert.Equal(sent, m_Town.ServerCount("CS_OPEN_STAR_HOLE_REQ") + m_Town.ServerCount("CS_LEARN_STAR_HOLE_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
-	}
-
-	// How many requests of that message the server stand-in has read.
-	int Requests(string messageName)
-	{
-		return m_Town.Server.Output.Split(" " + messageName + "\n").Length - 1;
 	}
 
 	// The astrology window (the main window's astrology button) shows the chosen array's name and today's cost
@@ -166,7 +154,7 @@ public class StarArrayTests : IClassFixture<TownFixture>
 		Click(wnd.gameObject, "bg/btn_Embattle");
 		Assert.True(wnd.m_isEmbattle);
 		Click(wnd.gameObject, "btn_Astrology");
-		Assert.Equal("不能在佈陣狀態下占星。", LastMsgLine());
+		Assert.Equal("不能在佈陣狀態下占星。", TownFixture.LastMsgLine());
 		Click(wnd.gameObject, "bg/btn_Embattle");
 
 		Click(wnd.gameObject, "btn_Astrology");
@@ -178,7 +166,7 @@ public class StarArrayTests : IClassFixture<TownFixture>
 
 		TownFixture.Receive(StarList(false, 301));
 		TownFixture.Receive(new CliProto.SC_REFRESH_STAR_SAP_ACK());
-		Assert.Equal("刷新占星屬性成功！", LastMsgLine());
+		Assert.Equal("刷新占星屬性成功！", TownFixture.LastMsgLine());
 		Assert.EndsWith("戰魂攻擊提升10%", astrology.astrologyNew.text);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}

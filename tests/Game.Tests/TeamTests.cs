@@ -1,4 +1,3 @@
-using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -14,36 +13,13 @@ public class TeamTests : IClassFixture<TownFixture>
 		town.NewTest();
 	}
 
-	static byte[] Name(string name)
-	{
-		byte[] buf = new byte[32];
-		Encoding.UTF8.GetBytes(name).CopyTo(buf, 0);
-		return buf;
-	}
-
 	static HeaderProto.SRoleRsServerInfo Member(ulong dbid, string name, int level)
 	{
 		HeaderProto.SRoleRsServerInfo info = new HeaderProto.SRoleRsServerInfo();
 		info.m_BaseInfo.m_DBID = dbid;
-		info.m_BaseInfo.m_Name = Name(name);
+		info.m_BaseInfo.m_Name = TownFixture.Name(name);
 		info.m_BaseInfo.m_Level = level;
 		return info;
-	}
-
-	// The last line shown in the middle of the screen.
-	static string LastMsgLine()
-	{
-		Transform root = Singleton<sdUICharacter>.Instance.UIRoot.transform;
-		string text = null;
-		for (int i = 0; i < root.childCount; i++)
-			if (root.GetChild(i).name == "MsgLine")
-				text = root.GetChild(i).GetComponent<UILabel>().text;
-		return text;
-	}
-
-	static int Count(string text, string part)
-	{
-		return (text.Length - text.Replace(part, "").Length) / part.Length;
 	}
 
 	static void ReceiveFriends(params string[] names)
@@ -53,7 +29,7 @@ public class TeamTests : IClassFixture<TownFixture>
 		{
 			HeaderProto.SSimpleFriendInfo f = new HeaderProto.SSimpleFriendInfo();
 			f.m_RoleDBID = (ulong)(900 + i);
-			f.m_Name = Name(names[i]);
+			f.m_Name = TownFixture.Name(names[i]);
 			f.m_Level = (ushort)(20 + i);
 			f.m_Attack = (uint)(1000 + i);
 			f.m_IsOnline = 1;
@@ -120,11 +96,11 @@ public class TeamTests : IClassFixture<TownFixture>
 			CliProto.SC_TEAM_INVITE_NTF invite = new CliProto.SC_TEAM_INVITE_NTF();
 			invite.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVP3V3;
 			invite.m_TeamID = (ulong)(700 + i);
-			invite.m_RoleName = Name(from[i]);
+			invite.m_RoleName = TownFixture.Name(from[i]);
 			invite.m_RoleLevel = 20;
 			TownFixture.Receive(invite);
 		}
-		Assert.Equal("小紅邀請你組隊", LastMsgLine());
+		Assert.Equal("小紅邀請你組隊", TownFixture.LastMsgLine());
 
 		Singleton<sdUICharacter>.Instance.ShowTeamInviteWnd();
 		TownFixture.Frames();
@@ -145,12 +121,12 @@ public class TeamTests : IClassFixture<TownFixture>
 	{
 		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
 		TownFixture.Frames();
-		int sent = Count(m_Town.Server.Output, " CS_TEAM_CREATE_REQ\n");
+		int sent = m_Town.ServerCount("CS_TEAM_CREATE_REQ");
 		Singleton<sdUICharacter>.Instance.GetTeamCopyWnd().CreateTeam();
 		TownFixture.Frames();
-		Assert.Equal("請先選擇副本", LastMsgLine());
+		Assert.Equal("請先選擇副本", TownFixture.LastMsgLine());
 		System.Threading.Thread.Sleep(200);
-		Assert.Equal(sent, Count(m_Town.Server.Output, " CS_TEAM_CREATE_REQ\n"));
+		Assert.Equal(sent, m_Town.ServerCount("CS_TEAM_CREATE_REQ"));
 	}
 
 	// A 3v3 team led by the role arrives, with two team mates.
@@ -188,7 +164,7 @@ public class TeamTests : IClassFixture<TownFixture>
 
 		// Ten matches are needed for the third reward (eight played); five wins give the second.
 		wnd.SendMessage("OnReward3");
-		Assert.Equal("領取獎勵失敗", LastMsgLine());
+		Assert.Equal("領取獎勵失敗", TownFixture.LastMsgLine());
 		wnd.SendMessage("OnReward2");
 		TownFixture.Frames();
 		Assert.True(m_Town.ServerGot("CS_3V3_REWARD_REQ"));

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -75,8 +77,62 @@ public sealed class TownFixture : IDisposable
 	{
 		GameObject button = GameObject.Find(path);
 		Assert.True(button != null, "no button " + path);
+		Click(button);
+	}
+
+	// Clicks a button the test holds (its OnClick scripts), then runs a few frames.
+	public static void Click(GameObject button)
+	{
 		button.SendMessage("OnClick");
 		Frames();
+	}
+
+	// The text of the label at that path.
+	public static string Label(string path)
+	{
+		return GameObject.Find(path).GetComponent<UILabel>().text;
+	}
+
+	// The texts of the lines floating on the screen (sdUICharacter.ShowMsgLine), oldest first.
+	public static List<string> MsgLines()
+	{
+		List<string> texts = new List<string>();
+		foreach (sdMsgLine line in UnityEngine.Object.FindObjectsOfType<sdMsgLine>())
+			texts.Add(line.txt.text);
+		return texts;
+	}
+
+	// True while a line with that text floats on the screen.
+	public static bool MsgLineShown(string text)
+	{
+		return MsgLines().Contains(text);
+	}
+
+	// The newest line floating on the screen, or null while there is none.
+	public static string LastMsgLine()
+	{
+		List<string> texts = MsgLines();
+		return texts.Count > 0 ? texts[texts.Count - 1] : null;
+	}
+
+	// The text of the message box showing.
+	public static string MsgBoxText()
+	{
+		return Singleton<sdUICharacter>.Instance.GetMsgBox().txt.GetComponent<UILabel>().text;
+	}
+
+	// A name as the protocol's 32-byte name field holds it (UTF-8, the rest zeros).
+	public static byte[] Name(string name)
+	{
+		byte[] buf = new byte[32];
+		Encoding.UTF8.GetBytes(name).CopyTo(buf, 0);
+		return buf;
+	}
+
+	// How many times `part` stands in the text.
+	public static int Count(string text, string part)
+	{
+		return (text.Length - text.Replace(part, "").Length) / part.Length;
 	}
 
 	int m_TestStart;
@@ -90,8 +146,7 @@ public sealed class TownFixture : IDisposable
 	// How many requests of that message class the server stand-in has read in this test (it logs "recv ID NAME").
 	public int ServerCount(string messageName)
 	{
-		string output = Server.Output.Substring(m_TestStart).Replace("\r\n", "\n");
-		return (output.Length - output.Replace(" " + messageName + "\n", "").Length) / (messageName.Length + 2);
+		return Count(Server.Output.Substring(m_TestStart).Replace("\r\n", "\n"), " " + messageName + "\n");
 	}
 
 	// True once the server stand-in has read `times` requests of that message class in this test, within 5 s.

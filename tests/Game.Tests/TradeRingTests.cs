@@ -46,12 +46,6 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		return shown.ToArray();
 	}
 
-	static void Click(Component c)
-	{
-		c.gameObject.SendMessage("OnClick");
-		TownFixture.Frames();
-	}
-
 	// The role's bag arrives: room for 30, a sword and five training stones.
 	static void ReceiveBag()
 	{
@@ -78,21 +72,6 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		TownFixture.Frames();
 	}
 
-	static string LastMsgLine()
-	{
-		Transform root = Singleton<sdUICharacter>.Instance.UIRoot.transform;
-		string text = null;
-		for (int i = 0; i < root.childCount; i++)
-			if (root.GetChild(i).name == "MsgLine")
-				text = root.GetChild(i).GetComponent<UILabel>().text;
-		return text;
-	}
-
-	static int Count(string text, string part)
-	{
-		return (text.Length - text.Replace(part, "").Length) / part.Length;
-	}
-
 	static string[] Names(sdTradeRingItem[] items)
 	{
 		return System.Array.ConvertAll(items, i => i.m_ItemName.text + " " + i.m_Price.text);
@@ -105,11 +84,11 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		sdTradeRingWnd wnd = Singleton<sdTradeRingMgr>.Instance.m_goWndRoot.GetComponent<sdTradeRingWnd>();
 		sdTradeRingItem equip = System.Array.Find(Shown(wnd.m_BigItemSelectItem, "bigSelectitem"), b => b.m_uuDBID == 1);
 		equip.GetComponent<sdTradeRingItemClick>();
-		Click(equip);
+		TownFixture.Click(equip.gameObject);
 		Assert.True(m_Town.ServerGot("CS_MARKET_ITEM_COUNT_REQ"));
 		sdTradeRingItem[] small = Shown(wnd.m_SmallItemSelectItem, "TradeSmallItem");
 		small[0].GetComponent<sdTradeRingItemClick>();
-		Click(small[0]);
+		TownFixture.Click(small[0].gameObject);
 		Assert.True(m_Town.ServerGot("CS_MARKET_ITEM_INFO_REQ"));
 		Assert.Equal(1001000, Singleton<sdTradeRingMgr>.Instance.m_CurClassId);
 
@@ -139,7 +118,7 @@ public class TradeRingTests : IClassFixture<TownFixture>
 				level30 = item;
 		level30.name = "DivineEquipLevelItem0";
 		level30.GetComponent<sdTradeRingLevelFilterItemClick>();
-		Click(level30);
+		TownFixture.Click(level30.gameObject);
 		sdTradeRingItem[] filtered = Shown(wnd.m_ItemTradeListItem, "TradeItem");
 		Assert.Equal(new[] { "[00ff00]試煉戰斧 300" }, Names(filtered));
 
@@ -147,18 +126,18 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		ReceiveBag();
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 1000;
 		filtered[0].GetComponent<sdTradeRingItemClick>();
-		Click(filtered[0]);
+		TownFixture.Click(filtered[0].gameObject);
 		Assert.Equal(503UL, wnd.m_uuSelectDBID);
 		ClickButton("BuyTradeItemBtn");
 		GameObject batch = Singleton<sdTradeRingMgr>.Instance.m_TradeRingBatchTipRoot;
 		Assert.True(batch.GetComponent<sdTradeRingBatchTipPanel>().TradeBatchPnl.activeSelf);
-		int sent = Count(m_Town.Server.Output, " CS_MARKET_ITEM_BUY_REQ\n");
+		int sent = m_Town.ServerCount("CS_MARKET_ITEM_BUY_REQ");
 		GameObject confirm = batch.transform.Find("TradeConfirmBtn").gameObject;
 		confirm.GetComponent<sdTradeRingBtnClick>();
 		confirm.SendMessage("OnClick");
 		TownFixture.Frames();
 		System.Threading.Thread.Sleep(200);
-		Assert.Equal(sent + 1, Count(m_Town.Server.Output, " CS_MARKET_ITEM_BUY_REQ\n"));
+		Assert.Equal(sent + 1, m_Town.ServerCount("CS_MARKET_ITEM_BUY_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -184,7 +163,7 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		Assert.Equal(2, System.Array.FindAll(bag, b => b.m_TradeMaterialType == TradeMaterialType.saleBagPersonItem).Length);
 		sdTradeRingItem stones = System.Array.Find(bag, b => b.m_uuDBID == 8001);
 		stones.GetComponent<sdTradeRingItemClick>();
-		Click(stones);
+		TownFixture.Click(stones.gameObject);
 		GameObject batch = Singleton<sdTradeRingMgr>.Instance.m_TradeRingBatchTipRoot;
 		Assert.True(batch.GetComponent<sdTradeRingBatchTipPanel>().SaleBatchPnl.activeSelf);
 
@@ -194,7 +173,7 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		confirm.GetComponent<sdTradeRingBtnClick>();
 		confirm.SendMessage("OnClick");
 		TownFixture.Frames();
-		Assert.Equal("金錢不足！", LastMsgLine());
+		Assert.Equal("金錢不足！", TownFixture.LastMsgLine());
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 1000;
 		confirm.SendMessage("OnClick");
 		TownFixture.Frames();

@@ -56,12 +56,6 @@ public class WheelofFortuneTests : IClassFixture<TownFixture>
 		return Singleton<sdWheelofFortuneMgr>.Instance.wheelofFortuneWnd;
 	}
 
-	static string LastMsgLine()
-	{
-		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
-		return lines.Length > 0 ? lines[lines.Length - 1].txt.text : null;
-	}
-
 	static bool Highlighted(int slot)
 	{
 		return GameObject.Find("WheelofFortune(Clone)").transform.FindChild("MainPanel/Wheel/item" + slot + "/Fx_Tishi1Prefab").gameObject.activeSelf;
@@ -108,7 +102,7 @@ public class WheelofFortuneTests : IClassFixture<TownFixture>
 		int rolls = Rolls();
 
 		TownFixture.Click("WheelofFortune(Clone)/MainPanel/Wheel/clickGO");
-		Assert.Equal("鑽石不足", LastMsgLine());
+		Assert.Equal("鑽石不足", TownFixture.LastMsgLine());
 
 		TownFixture.Receive(Wheel(0));
 		TownFixture.Click("WheelofFortune(Clone)/MainPanel/Wheel/clickGO");
@@ -116,7 +110,7 @@ public class WheelofFortuneTests : IClassFixture<TownFixture>
 			Thread.Sleep(10);
 		Assert.Equal(rolls + 1, Rolls());
 		TownFixture.Receive(new CliProto.SC_LUCKY_WHEEL_ROLL_ACK { m_Result = 0, m_Index = 4 });
-		Assert.Equal("轉動次數不足", LastMsgLine());
+		Assert.Equal("轉動次數不足", TownFixture.LastMsgLine());
 		TownFixture.Frames(600);
 		Assert.False(Highlighted(4));
 	}

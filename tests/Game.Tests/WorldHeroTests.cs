@@ -1,4 +1,3 @@
-using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -13,18 +12,6 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		town.NewTest();
 	}
 
-	static byte[] Name(string name)
-	{
-		byte[] buf = new byte[32];
-		Encoding.UTF8.GetBytes(name).CopyTo(buf, 0);
-		return buf;
-	}
-
-	static string Label(string path)
-	{
-		return GameObject.Find(path).GetComponent<UILabel>().text;
-	}
-
 	// A rank page of the world heroes (1000 rivals, 1001 worship, 1002 rank list) as the server answers it.
 	static void ReceiveRanks(int type, int selfRank, params string[] names)
 	{
@@ -36,7 +23,7 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		{
 			HeaderProto.SRankRole role = new HeaderProto.SRankRole();
 			role.m_RoleInfo.m_BaseInfo.m_DBID = (ulong)(300 + i);
-			role.m_RoleInfo.m_BaseInfo.m_Name = Name(names[i]);
+			role.m_RoleInfo.m_BaseInfo.m_Name = TownFixture.Name(names[i]);
 			role.m_RoleInfo.m_BaseInfo.m_Level = 30 + i;
 			role.m_RoleInfo.m_SkyRank.m_Rank = 10 + i;
 			ack.m_Ack.m_Rank[i] = role;
@@ -51,9 +38,9 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		Singleton<sdUICharacter>.Instance.ShowWorldHero();
 		TownFixture.Frames();
 		ReceiveRanks(1000, 25, "阿明", "小紅", "老王");
-		Assert.Equal("您的排名：25", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_top/line2/Label_rank"));
-		Assert.Equal("小紅", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role1/Label_name"));
-		Assert.Equal("排名：12", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role2/Label_rank"));
+		Assert.Equal("您的排名：25", TownFixture.Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_top/line2/Label_rank"));
+		Assert.Equal("小紅", TownFixture.Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role1/Label_name"));
+		Assert.Equal("排名：12", TownFixture.Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_rivals/role2/Label_rank"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -65,13 +52,13 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		GameObject.Find("WorldHeroesWnd(Clone)").GetComponent<sdWorldHeroWnd>().rank_click();
 		Assert.True(m_Town.ServerGot("CS_ROLE_RANK_REQ"));
 		ReceiveRanks(1002, 0, "阿明", "小紅", "老王", "阿花");
-		Assert.Equal("我的排名：10000名之後", Label("WorldHeroesWnd(Clone)/Sprite_rank/Sprite/Sprite_bg/Label_rank"));
+		Assert.Equal("我的排名：10000名之後", TownFixture.Label("WorldHeroesWnd(Clone)/Sprite_rank/Sprite/Sprite_bg/Label_rank"));
 		UILabel[] labels = GameObject.Find("WorldHeroesWnd(Clone)/Sprite_rank/panel_ranklist").GetComponentsInChildren<UILabel>();
 		Assert.Equal(new[] { "阿明", "小紅", "老王", "阿花" }, System.Array.ConvertAll(System.Array.FindAll(labels, l => l.name == "Label_ranklistname"), l => l.text));
 		Assert.Contains(labels, l => l.name == "Label_rankindex" && l.text == "第4名");
 
 		TownFixture.Click("WorldHeroesWnd(Clone)/Sprite_rank/Sprite/Sprite_bg/btn_rewards");
-		Assert.Equal("第51-100名", Label("WorldHeroRewards(Clone)/Sprite/panel_pvpreward/pvprewarditem03/Label_reward1"));
+		Assert.Equal("第51-100名", TownFixture.Label("WorldHeroRewards(Clone)/Sprite/panel_pvpreward/pvprewarditem03/Label_reward1"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -81,11 +68,6 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		self.m_War.m_Count = used;
 		self.m_War.m_MaxCount = max;
 		TownFixture.Receive(self);
-	}
-
-	static int Count(string text, string part)
-	{
-		return (text.Length - text.Replace(part, "").Length) / part.Length;
 	}
 
 	[Fact]
@@ -98,15 +80,15 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		rival.GetComponent<sdWorldHeroRivalBtn>();
 
 		ReceiveSelf(5, 5);
-		Assert.Equal("[d6d6d6]今日還可以挑戰：[ff0000]0[d6d6d6]次", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_bottom/Label_times"));
-		int sent = Count(m_Town.Server.Output, " CS_SKY_RANK_WAR_REQ\n");
+		Assert.Equal("[d6d6d6]今日還可以挑戰：[ff0000]0[d6d6d6]次", TownFixture.Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_bottom/Label_times"));
+		int sent = m_Town.ServerCount("CS_SKY_RANK_WAR_REQ");
 		rival.SendMessage("OnClick");
 		TownFixture.Frames();
 		System.Threading.Thread.Sleep(200);
-		Assert.Equal(sent, Count(m_Town.Server.Output, " CS_SKY_RANK_WAR_REQ\n"));
+		Assert.Equal(sent, m_Town.ServerCount("CS_SKY_RANK_WAR_REQ"));
 
 		ReceiveSelf(2, 5);
-		Assert.Equal("[d6d6d6]今日還可以挑戰：3次", Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_bottom/Label_times"));
+		Assert.Equal("[d6d6d6]今日還可以挑戰：3次", TownFixture.Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_bottom/Label_times"));
 		rival.SendMessage("OnClick");
 		TownFixture.Frames();
 		Assert.True(m_Town.ServerGot("CS_SKY_RANK_WAR_REQ"));
