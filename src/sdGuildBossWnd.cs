@@ -13,9 +13,9 @@ public class sdGuildBossWnd : MonoBehaviour
 	public GameObject m_DescPanel;
 	public UILabel m_lbBossName;
 	public UILabel m_lbAttackCount;			//剩余挑战次数
-	public sdGuildBossAwardItem[] m_AwardItems = new sdGuildBossAwardItem[0];	//奖励行，奖励id依次为1,2,3...
-	public UILabel[] m_RankNames = new UILabel[0];
-	public UILabel[] m_RankDamages = new UILabel[0];
+	public sdGuildBossAwardItem[] m_AwardItems;	//奖励行，奖励id依次为1,2,3...
+	public UILabel[] m_RankNames;
+	public UILabel[] m_RankDamages;
 
 	public int m_iBossTID = 0;
 	public int m_iPanShow = 1;				//1 奖励 2 排行 3 说明

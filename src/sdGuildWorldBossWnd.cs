@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Text;
 using UnityEngine;
 
 /// <summary>
@@ -14,6 +16,8 @@ public class sdGuildWorldBossWnd : MonoBehaviour
 	public UILabel m_lbMyDmg;
 	public GameObject m_BtnRmb;				//鼓舞按钮
 	public GameObject m_PlayerBuff;			//已鼓舞的buff图标
+	public sdGuildWorldBossRankItem[] m_RankItems;		//公会伤害排行行
+	public sdGuildWorldBossAwardItem[] m_AwardItems;	//奖励行，奖励id依次为1,2,3...
 
 	public int m_iPanShow = 1;				//右边显示的页签 1 排行 2 奖励 3 说明
 	public bool m_bGuildWorldBossAck = false;	//进入公会BOSS有响应
@@ -54,7 +58,31 @@ public class sdGuildWorldBossWnd : MonoBehaviour
 			m_lbMyDmg.text = info.m_Atk.m_Dmg.ToString();
 		ReflashGuildBossPlayerBuff();
 		ReflashBtnRmbUI();
+		ReflashRankListUI(info);
+		ReflashAwardListUI();
 		ShowRightUIPanel();
+	}
+
+	// 公会按名次排列, 多余的行隐藏(名次0)
+	public void ReflashRankListUI(HeaderProto.SGuildWorldBossInfo info)
+	{
+		List<HeaderProto.SGuildWBInfo> list = new List<HeaderProto.SGuildWBInfo>();
+		for (int i = 0; i < info.m_GuildNum && i < info.m_Guildlist.Length; i++)
+			list.Add(info.m_Guildlist[i]);
+		list.Sort((a, b) => a.m_Rank.CompareTo(b.m_Rank));
+		for (int i = 0; i < m_RankItems.Length; i++)
+		{
+			if (i < list.Count)
+				m_RankItems[i].SetIdAndReflashUI(list[i].m_Rank, Encoding.UTF8.GetString(list[i].m_Name).TrimEnd('\0'), list[i].m_Dmg, list[i].m_Id, list[i].m_Lvl);
+			else
+				m_RankItems[i].SetIdAndReflashUI(0, string.Empty, 0, ulong.MaxValue, 0);
+		}
+	}
+
+	public void ReflashAwardListUI()
+	{
+		for (int i = 0; i < m_AwardItems.Length; i++)
+			m_AwardItems[i].SetIdAndReflashUI(sdConfDataMgr.Instance().GetGuildWorldBossAwardItem(i + 1) != null ? i + 1 : 0);
 	}
 
 	public void ReflashGuildBossPlayerBuff()

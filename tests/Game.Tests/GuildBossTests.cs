@@ -177,4 +177,68 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		Assert.Equal(new[] { "1 [ffffff]大將 900", "2 [ffffff]小兵 300" }, shown);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+	[Fact]
+	public void BossWindow_ShowsAwardRowsReached_AndFightersByDamage()
+	{
+		ReceiveGuildDetail(50);
+		OpenFromGuildActivities("公會首領");
+		SC_GUILD_BOSSES_NTF bosses = new SC_GUILD_BOSSES_NTF();
+		bosses.m_Ntf.m_Count = 1;
+		for (int i = 0; i < bosses.m_Ntf.m_GuildBoss.Length; i++)
+			bosses.m_Ntf.m_GuildBoss[i] = Boss(0, 0, 0);
+		HeaderProto.SGuildBoss boss = bosses.m_Ntf.m_GuildBoss[0] = Boss(21, 2, 1, "甲", "乙");
+		boss.m_Damage = 50;
+		boss.m_Participants[0].m_Blood = 199990;
+		boss.m_Participants[1].m_Blood = 199960;
+		TownFixture.Receive(bosses);
+
+		Singleton<sdGuildBossControl>.Instance.ActiveGuildBossWnd(null, 2);	// 卡片的进入按钮
+		TownFixture.Frames();
+		sdGuildBossWnd wnd = sdGuildBossControl.m_GuildBossWnd.GetComponent<sdGuildBossWnd>();
+		// 奖励 1 (10 点伤害) 已达到, 本角色没打: FB2; 奖励 2 (100 点) 未达到: FB3
+		Assert.Equal("10", wnd.m_AwardItems[0].lbDamage.GetComponent<UILabel>().text);
+		Assert.Equal("FB2", wnd.m_AwardItems[0].ok.GetComponent<UISprite>().spriteName);
+		Assert.Equal("100", wnd.m_AwardItems[1].lbDamage.GetComponent<UILabel>().text);
+		Assert.Equal("FB3", wnd.m_AwardItems[1].ok.GetComponent<UISprite>().spriteName);
+		Assert.Equal(new[] { "乙", "甲" }, System.Array.ConvertAll(wnd.m_RankNames, l => l.text));
+		Assert.Equal(new[] { "40", "10" }, System.Array.ConvertAll(wnd.m_RankDamages, l => l.text));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void WorldBoss_RanksGuildsByTheirRank_AndListsAwards()
+	{
+		OpenFromGuildActivities("公會世界首領");
+		SC_GUILD_WB_INFO_REFRESH_ACK info = new SC_GUILD_WB_INFO_REFRESH_ACK();
+		info.m_Infos.m_Count = 1;
+		HeaderProto.SGuildWorldBossInfo boss = info.m_Infos.m_Infos[0] = new HeaderProto.SGuildWorldBossInfo();
+		for (int i = 0; i < boss.m_Guildlist.Length; i++)
+			boss.m_Guildlist[i] = new HeaderProto.SGuildWBInfo();
+		boss.m_WBDBID = 4242;
+		boss.m_WBTmpId = 1;
+		boss.m_Status = 1;
+		boss.m_GuildNum = 2;
+		boss.m_Guildlist[0].m_Id = 71;
+		boss.m_Guildlist[0].m_Name = TownFixture.Name("鐵衛");
+		boss.m_Guildlist[0].m_Dmg = 800;
+		boss.m_Guildlist[0].m_Rank = 2;
+		boss.m_Guildlist[1].m_Id = 72;
+		boss.m_Guildlist[1].m_Name = TownFixture.Name("龍騎");
+		boss.m_Guildlist[1].m_Dmg = 5000;
+		boss.m_Guildlist[1].m_Rank = 1;
+		TownFixture.Receive(info);
+
+		sdGuildWorldBossWnd wnd = sdGuildWorldBossControl.m_GuildWorldBossWnd.GetComponent<sdGuildWorldBossWnd>();
+		string[] rows = System.Array.ConvertAll(wnd.m_RankItems, r => r.transform.Find("lbRank").GetComponent<UILabel>().text + " " + r.transform.Find("lbName").GetComponent<UILabel>().text + " " + r.transform.Find("lbDamage").GetComponent<UILabel>().text);
+		Assert.Equal(new[] { "1 龍騎 5000", "2 鐵衛 800" }, rows);
+		Assert.Equal("boss-h", wnd.m_RankItems[0].transform.Find("rank").GetComponent<UISprite>().spriteName);
+		Assert.Equal("300", wnd.m_AwardItems[0].transform.Find("lbPoint").GetComponent<UILabel>().text);
+		Assert.Equal("第2-10名", wnd.m_AwardItems[1].transform.Find("lbRank").GetComponent<UILabel>().text);
+
+		// 第二名公会的详情按钮打开它的伤害排行
+		TownFixture.Click(wnd.m_RankItems[1].transform.Find("btnDetail").gameObject);
+		Assert.True(m_Town.ServerGot("CS_GUILD_WB_GUILD_ATKLIST_REQ"));
+		Assert.Equal(71ul, sdGuildWorldBossControl.m_GuildWorldBossDetailWnd.GetComponent<sdGuildWorldBossDetailWnd>().m_uuGuildID);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
