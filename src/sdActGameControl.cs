@@ -89,6 +89,7 @@ public class sdActGameControl : Singleton<sdActGameControl>
 			return;
 		}
 		ShowWnd(m_UIWorldBossWnd, PreWnd);
+		m_UIWorldBossWnd.GetComponent<sdUIWorldBossWnd>().m_Bullet.ActiveWorldBossBullet();
 		//打开时刷新世界BOSS信息
 		sdActGameMsg.Send_CS_WB_INFO_REFRESH_REQ();
 	}

@@ -241,4 +241,44 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		Assert.Equal(71ul, sdGuildWorldBossControl.m_GuildWorldBossDetailWnd.GetComponent<sdGuildWorldBossDetailWnd>().m_uuGuildID);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+	static SC_WB_INFO_REFRESH_ACK WorldBossInfo(int status)
+	{
+		SC_WB_INFO_REFRESH_ACK info = new SC_WB_INFO_REFRESH_ACK();
+		for (int i = 0; i < info.m_Info.m_Atklist.Length; i++)
+			info.m_Info.m_Atklist[i] = new HeaderProto.WBAtkInfo();
+		info.m_Info.m_WBDBID = 5151;
+		info.m_Info.m_Status = status;
+		return info;
+	}
+
+	[Fact]
+	public void WorldBossBarrage_AsksForDamages_AndFliesThemWhileTheBossFights()
+	{
+		TownFixture.Receive(WorldBossInfo(2));
+		sdUIActCard.OnClickActCard(1002);	// 勇者之战的活动卡片
+		TownFixture.Frames();
+		Assert.True(m_Town.ServerGot("CS_WB_BULLET_SCREEN_REQ"));
+		sdUIWorldBossBullet bullet = sdActGameControl.m_UIWorldBossWnd.GetComponent<sdUIWorldBossWnd>().m_Bullet;
+		Assert.True(bullet.BulletPnl.activeSelf);
+
+		SC_WB_BULLET_SCREEN_ACK ack = new SC_WB_BULLET_SCREEN_ACK();
+		for (int i = 0; i < ack.m_Info.m_BulletScreens.Length; i++)
+			ack.m_Info.m_BulletScreens[i] = new HeaderProto.SWBBulletScreen();
+		ack.m_Info.m_Count = 2;
+		ack.m_Info.m_BulletScreens[0].m_Name = TownFixture.Name("甲");
+		ack.m_Info.m_BulletScreens[0].m_Damage = 900;
+		ack.m_Info.m_BulletScreens[1].m_Name = TownFixture.Name("乙");
+		ack.m_Info.m_BulletScreens[1].m_Damage = 120;
+		TownFixture.Receive(ack);
+
+		// 低伤害的从队头飞过(1001 行: 白色), 高伤害的从队尾弹出
+		string[] shown = System.Array.ConvertAll(bullet.GetComponentsInChildren<UILabel>(), l => l.text);
+		Assert.Contains(shown, t => t.StartsWith("[ffffff]【乙】輸出了120點傷害，"));
+		Assert.Contains(shown, t => t.Contains("【甲】輸出了900點傷害，"));
+		Assert.Empty(Singleton<sdActGameMgr>.Instance.m_listWBBullet);
+
+		TownFixture.Receive(WorldBossInfo(1));
+		Assert.False(bullet.BulletPnl.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
