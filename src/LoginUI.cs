@@ -378,6 +378,7 @@ public class LoginUI : MonoBehaviour
 		m_Step = LoginStep.EnterScene;
 		SDNetGlobal.SendMessage(new CliProto.CS_ENTERSCENE());
 		sdTown.ReInGame();
+		Singleton<sdVoiceMgr>.Instance.ClearData();	//角色的语音设置, 登录语音SDK
 	}
 
 	//进入场景: 对时, 显示加载界面, 加载主城

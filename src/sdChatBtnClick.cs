@@ -68,5 +68,26 @@ public class sdChatBtnClick : MonoBehaviour
             if (null != comp)
                 comp.OnHideLinkWnd();
         }
+        // 大聊天框的频道按钮: 切换当前频道
+        else if (gameObject.name.StartsWith("channel_") && null != sdChatControl.m_ChatBigPanel && sdChatControl.m_ChatBigPanel.activeSelf)
+        {
+            sdChatBigPanel comp = sdChatControl.m_ChatBigPanel.GetComponent<sdChatBigPanel>();
+            if (null == comp)
+                return;
+            switch (gameObject.name)
+            {
+                case "channel_sys": Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_SYSTEM; break;
+                case "channel_world": Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_WORLD; break;
+                case "channel_cur": Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_SCENE; break;
+                case "channel_guild": Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_GUILD; break;
+                case "channel_team": Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_GROUP; break;
+                case "channel_private": Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_PRIVATE; break;
+                case "channel_applyteam": Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_APPLYTEAM; break;
+                case "channel_online": Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_KEFU; break;
+                default: return;
+            }
+            comp.OnChatTypeChanged();
+            comp.RefreshChat();
+        }
     }
 }

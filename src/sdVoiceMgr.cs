@@ -667,7 +667,7 @@ public class sdVoiceMgr : Singleton<sdVoiceMgr>
     /// </summary>
     private void GetSetting()
     {
-        string str = sdConfDataMgr.Instance().GetSetting("team_voice");
+        string str = sdConfDataMgr.Instance().GetRoleSetting("team_voice");
 
         if (str == "1")
         {
@@ -699,7 +699,7 @@ public class sdVoiceMgr : Singleton<sdVoiceMgr>
             sdGlobalDatabase.m_world_voice = false;
         }
 
-        str = sdConfDataMgr.Instance().GetSetting("guild_voice");
+        str = sdConfDataMgr.Instance().GetRoleSetting("guild_voice");
 
         if (str == "1")
         {

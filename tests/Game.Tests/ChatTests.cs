@@ -152,4 +152,48 @@ public class ChatTests : IClassFixture<TownFixture>
 		Assert.False(Singleton<sdVoiceMgr>.Instance.Begin_Record);
 		Assert.Equal(sent + 1, AwaitChatsSent(sent + 1));
 	}
+	// Clicks a channel button of the big panel (its click script, as the prefab holds it).
+	static void ClickChannel(GameObject channel)
+	{
+		channel.GetComponent<sdChatBtnClick>();
+		TownFixture.Click(channel);
+	}
+
+	[Fact]
+	public void ChannelButtons_ShowThatChannel_SystemChannelRefusesToSend()
+	{
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_WORLD, "Dave", "trade?"));
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_SYSTEM, "", "double exp tonight"));
+		sdChatBigPanel big = OpenPrivateChat("Carol");
+
+		ClickChannel(big.channel_world);
+		Assert.Equal(EChatType.CHAT_TYPE_WORLD, Singleton<sdChatMgr>.Instance.curChatType);
+		Assert.True(big.channel_world.GetComponent<sdRadioButton>().isActive);
+		Assert.False(big.channel_private.GetComponent<sdRadioButton>().isActive);
+		Assert.True(big.btn_Send.activeSelf);
+		Assert.Contains(big.GetComponentsInChildren<sdChatMsgItem_1>(), item => item.msg.GetComponent<UILabel>().text.EndsWith("trade?"));
+
+		ClickChannel(big.channel_sys);
+		Assert.Equal(EChatType.CHAT_TYPE_SYSTEM, Singleton<sdChatMgr>.Instance.curChatType);
+		Assert.False(big.btn_Send.activeSelf);
+		Assert.True(big.sysHint.activeSelf);
+		Assert.Contains(big.GetComponentsInChildren<sdChatMsgItem_1>(), item => item.msg.GetComponent<UILabel>().text.EndsWith("double exp tonight"));
+		int sent = ChatsSent();
+		big.sendBtn.gameObject.SendMessage("OnClick");
+		Assert.Equal("此頻道僅供查看系統消息,不可發言！", TownFixture.LastMsgLine());
+		Thread.Sleep(200);
+		Assert.Equal(sent, ChatsSent());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void EnteringTheGame_LoadsTheRolesVoiceSettings()
+	{
+		// 进入游戏时 sdVoiceMgr.ClearData: 没存过的设置取默认值(队伍、公会开, 世界关)并按角色存下
+		Assert.Equal("1", sdConfDataMgr.Instance().GetRoleSetting("team_voice"));
+		Assert.Equal("1", sdConfDataMgr.Instance().GetRoleSetting("guild_voice"));
+		Assert.Equal("0", sdConfDataMgr.Instance().GetRoleSetting("world_voice"));
+		Assert.True(sdGlobalDatabase.m_team_voice);
+		Assert.False(sdGlobalDatabase.m_world_voice);
+	}
 }
