@@ -176,6 +176,9 @@ public class sdSystemMgr : Singleton<sdSystemMgr>
                 {
                     // Saves the unlock so later calls take the shortcut above.
                     sdConfDataMgr.Instance().SetRoleSetting(sys, "1");
+                    //新开启的系统: 主城显示开启效果
+                    if (Singleton<sdUICharacter>.Instance.GetTownUI() != null)
+                        Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().ShowSystemUnlockWnd(sys);
                 }
             }   
             

@@ -764,8 +764,22 @@ public class sdTown : MonoBehaviour
         dragPanel.SetActive(bFlag);
     }
 
-    void ShowSystemUnlockWnd(string sys)
+    //新开启系统的效果窗口: 第一次先加载(加载完再进来), 之后显示窗口并开始它的效果
+    public void ShowSystemUnlockWnd(string sys)
     {
+        if (SystemUnlockWnd == null)
+        {
+            if (isLoadSystemUnlockWnd)
+                return;
+            isLoadSystemUnlockWnd = true;
+            ResLoadParams param = new ResLoadParams();
+            param.info = sys;
+            sdUILoading.ActiveSmallLoadingUI(true, 60f);
+            Singleton<sdResourceMgr>.Instance.LoadResource("UI/UIPrefab/SystemUnlockWnd.prefab", LoadWnd, param);
+            return;
+        }
+        SystemUnlockWnd.SetActive(true);
+        SystemUnlockWnd.GetComponent<SystemUnlockEffect>().InitEffect(sys, SystemUnlockWnd.transform.FindChild("effect").gameObject);
     }
 
     void LoadWnd(ResLoadParams param, UnityEngine.Object obj)

@@ -152,6 +152,26 @@ public class SettingsTests : IClassFixture<TownFixture>
 
 		TownFixture.Click("$TownUi/MainCity/rightbottom/bg1/Btn_Guild");
 		Assert.Contains("15級開放公會", TownFixture.MsgLines());
+		GameObject unlock = Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().SystemUnlockWnd;
+		unlock.SetActive(false);	// 进主城时 1 级开放的活动按钮已显示过开启效果
+
+		// 升到 15 级, 回到主城(主城界面重新显示)时公会按钮解锁, 并显示开启效果
+		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		pro.m_DBID = role.DBID;
+		System.Text.Encoding.UTF8.GetBytes(role.Name).CopyTo(pro.m_Name, 0);
+		pro.m_Level = 15;
+		TownFixture.Receive(pro);
+		GameObject town = Singleton<sdUICharacter>.Instance.GetTownUI();
+		town.SetActive(false);
+		town.SetActive(true);
+		TownFixture.Frames();
+		Assert.False(guild.mSystemLock);
+		Assert.False(bar.FindChild("Btn_Guild/sp_lock").gameObject.activeSelf);
+		Assert.Equal("1", sdConfDataMgr.Instance().GetRoleSetting("Btn_Guild"));
+		Assert.True(unlock.activeSelf);
+		Assert.NotNull(unlock.GetComponent<SystemUnlockEffect>());
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
 	[Fact]
