@@ -206,6 +206,40 @@ public class GuildBossTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void WorldBossKilledByOthers_ReportsTheFight_AndTheResultShowsTheAward()
+	{
+		SC_GUILD_WB_INFO_REFRESH_ACK info = new SC_GUILD_WB_INFO_REFRESH_ACK();
+		info.m_Infos.m_Count = 1;
+		HeaderProto.SGuildWorldBossInfo boss = info.m_Infos.m_Infos[0] = new HeaderProto.SGuildWorldBossInfo();
+		for (int i = 0; i < boss.m_Guildlist.Length; i++)
+			boss.m_Guildlist[i] = new HeaderProto.SGuildWBInfo();
+		boss.m_WBDBID = 4243;
+		boss.m_Blood = 500;
+		boss.m_Status = 1;
+		TownFixture.Receive(info);
+
+		TownFixture.Receive(new SC_GUILD_WB_KILLED_NTF());
+		Assert.True(m_Town.ServerGot("CS_GUILD_WB_RESULT_REQ"));
+		Assert.Equal(0f, sdTime.timeScale);
+		SC_GUILD_WB_RESULT_ACK result = new SC_GUILD_WB_RESULT_ACK();
+		result.m_Info = boss;
+		boss.m_Blood = 0;
+		boss.m_Atk.m_Dmg = 480;
+		TownFixture.Receive(result);
+		Assert.Equal(480, Singleton<sdGuildWorldBossMgr>.Instance.m_GuildWorldBossInfo.m_Atk.m_Dmg);
+		sdAwardMsgDlg dlg = Singleton<sdUICharacter>.Instance.awardMsgDlg.GetComponent<sdAwardMsgDlg>();
+		Assert.StartsWith("[00FF00]前方傳來戰報，魔王已經被殺！", dlg.m_text.GetComponent<UILabel>().text);
+
+		// 确定: 关掉提示, 时间恢复, 进结算
+		GameObject ok = dlg.transform.Find("btnAmsgOk").gameObject;
+		ok.GetComponent<sdAwardMsgDlg>();
+		TownFixture.Click(ok);
+		Assert.False(dlg.gameObject.activeSelf);
+		Assert.Equal(1f, sdTime.timeScale);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void WorldBoss_RanksGuildsByTheirRank_AndListsAwards()
 	{
 		OpenFromGuildActivities("公會世界首領");
