@@ -61,7 +61,7 @@ public static class Program
 			return;
 		}
 		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
-		level.AddComponent<sdGameLevel>().levelType = name == "$MainCity" ? sdGameLevel.LevelType.WorldMap : sdGameLevel.LevelType.Fight;
+		level.AddComponent<sdGameLevel>().levelType = LevelTypeOf(name);
 		if (name != "$MainCity")
 		{
 			PlayerLoop.CreateSceneObjects(name);
@@ -86,6 +86,27 @@ public static class Program
 			btn.AddComponent<SystemUnlockBtn>();
 		}
 		s_TownUI = town;
+	}
+
+	// The level type each scene file sets on its @GameLevel: the main city is the world map; a scene the server switches to
+	// ("$Scene" + template, sdUICharacter.SwitchScene) has its template's type as SC_CHAOS_START_NTF sorts them (10-12
+	// free-for-all, 20-22 synced PVP, 30-32 team PVP, 40 the camp war, 50 the 15v15 battle); other levels, as the
+	// campaign's ("$Level" + id, the level table's Scene), are fights.
+	public static sdGameLevel.LevelType LevelTypeOf(string name)
+	{
+		if (name == "$MainCity")
+			return sdGameLevel.LevelType.WorldMap;
+		if (!name.StartsWith("$Scene") || !int.TryParse(name.Substring(6), out int template))
+			return sdGameLevel.LevelType.Fight;
+		switch (template / 10)
+		{
+			case 1: return sdGameLevel.LevelType.DeadOrAlive;
+			case 2: return sdGameLevel.LevelType.PVP_Sync;
+			case 3: return sdGameLevel.LevelType.PVP_TeamSync;
+			case 4: return sdGameLevel.LevelType.GuildWar;
+			case 5: return sdGameLevel.LevelType.PVP_15V15;
+		}
+		return sdGameLevel.LevelType.Fight;
 	}
 
 	// Called each frame: the town UI appears when the main character exists.
