@@ -146,6 +146,11 @@ public class sdGameLevel : MonoBehaviour
 		{
 			CreateMainChar(transform.position, Quaternion.identity);
 		}
+		// 混战场景: 战斗面板(排名, 积分, 击杀, 剩余时间, 重伤复活)
+		if (levelType == LevelType.DeadOrAlive)
+		{
+			ChaosFightPanel.Instance.OpenPanel();
+		}
 	}
 
 	// 主角的手指控制: 走向任务点, 自动战斗时找怪攻击

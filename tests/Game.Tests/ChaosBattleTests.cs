@@ -69,6 +69,39 @@ public class ChaosBattleTests : IClassFixture<TownFixture>
 		Assert.NotNull(pet);
 		Assert.Equal(GroupIDType.GIT_MonsterB, pet.GetGroupID());
 
+		// The fight panel the level opened shows the battle data (the rank counts from 0).
+		CliProto.SC_CHAOS_BATTLE_DATA_NTF data = new CliProto.SC_CHAOS_BATTLE_DATA_NTF();
+		data.m_Info.m_Rank = 1;
+		data.m_Info.m_Point = 90;
+		data.m_Info.m_Kill = 3;
+		TownFixture.Receive(data);
+		Assert.Equal("2", Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorLeftTop/RankTweenNode/Rank/Value"));
+		Assert.Equal("90", Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorLeftTop/PointTweenNode/Point/Value"));
+		Assert.Equal("3", Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorLeftTop/KillTweenNode/Kill/Value"));
+
+		// The first player kills the main character in a double kill: it falls, the revive message counts down.
+		TownFixture.Receive(new CliProto.SC_CHAOS_KILL_NTF { m_RoleID1 = 301, m_RoleID2 = mainChar.DBID, m_Combol = 2 });
+		Assert.Equal(0, mainChar.GetCurrentHP());
+		Assert.Equal("[ffffff]阿明[ff3333] 擊殺了 [ffffff]" + mainChar.Name, Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorTop/PopMsg/Text"));
+		Assert.StartsWith("您重傷中，請耐心等待 [00ff00]4", Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorTop/ReviveMsg/Text"));
+
+		// The result lists both roles by rank, the main character's own line first.
+		CliProto.SC_CHAOS_RESULT_NTF result = new CliProto.SC_CHAOS_RESULT_NTF();
+		result.m_Result[0] = new HeaderProto.SChaosResultData { m_RoleId = 301, m_Name = TownFixture.Name("阿明"), m_Rank = 0, m_Kill = 5, m_Point = 150 };
+		result.m_Result[1] = new HeaderProto.SChaosResultData { m_RoleId = mainChar.DBID, m_Name = TownFixture.Name(mainChar.Name), m_Rank = 1, m_Kill = 3, m_Killed = 1, m_Point = 90 };
+		result.m_Count = 2;
+		TownFixture.Receive(result);
+		sdTime.timeScale = 1f;
+		TownFixture.Frames(70);
+		Assert.Equal("2", Label(ChaosResultPanel.Instance.m_goWndRoot, "ScaleNode/PlayerFightInfo/Rank"));
+		Assert.Equal("被殺：[ffffff]1", Label(ChaosResultPanel.Instance.m_goWndRoot, "ScaleNode/PlayerFightInfo/Killed"));
+		Assert.Equal("擊殺：[ffffff]5", Label(ChaosResultPanel.Instance.m_goWndRoot, "ScaleNode/FightInfoView/PanelGrid/Item_0/frameRight/Kill"));
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	static string Label(GameObject wnd, string path)
+	{
+		Assert.True(wnd != null && wnd.activeInHierarchy, "panel not shown for " + path);
+		return wnd.transform.Find(path).GetComponent<UILabel>().text;
 	}
 }
