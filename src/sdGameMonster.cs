@@ -81,6 +81,9 @@ public class sdGameMonster : sdGameActor
 		if (!bornLive && mAnimController != null && mAnimController["born01"] != null)
 			mAnimController.Play("born01");
 		CreateSummon_SkillEffectTable();
+		// 怪物头顶血条(宠物的血条由创建它的消息按敌我设置)
+		if (actorType == ActorType.AT_Monster)
+			ActiveCommonHPBar(true, Color.red, false, true, false, false, false, false, FrameType.First);
 		m_bInitialized = true;
 	}
 

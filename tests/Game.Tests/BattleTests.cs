@@ -81,7 +81,7 @@ public class BattleTests : IClassFixture<TownFixture>
 	}
 
 	// The level's two monsters (its scene holds them) get their place and HP from the server; in auto mode the main
-	// character targets the nearest one and attacks it; the server's damage shows as numbers and takes its HP down until
+	// character targets the nearest one and attacks it; the server's damage shows as numbers and in its HP bar, and takes its HP down until
 	// it dies, and the main character turns to the other one.
 	[Fact]
 	public void Monsters_Appear_AutoFightAttacks_DamageKillsOne()
@@ -109,6 +109,7 @@ public class BattleTests : IClassFixture<TownFixture>
 
 		Damage(mainChar.DBID, 1, 120);
 		Assert.Equal(130, near.GetCurrentHP());
+		Assert.Equal(130f / 300f, near.CommonHPBar.GetComponent<sdHPBar>().hpBar.transform.localScale.x, 3);
 		Assert.Contains(Object.FindObjectsOfType(typeof(UILabel)), label => ((UILabel)label).text == "120");
 		Damage(mainChar.DBID, 1, 200);
 		Assert.Equal(0, near.GetCurrentHP());
