@@ -186,6 +186,7 @@ public class sdGameLevel : MonoBehaviour
 		GameObject go = new GameObject("MainChar");
 		go.transform.position = pos;
 		go.transform.rotation = rot;
+		go.AddComponent<CharacterController>();	// 角色的碰撞体 (MotionController)
 		sdMainChar kMainChar = go.AddComponent<sdMainChar>();
 		kMainChar.init(sdMainChar.BuildCreateInfo(prop));
 		actorMgr.AddActor(kMainChar);
@@ -287,6 +288,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.parent = GetOtherCharRoot().transform;
 		go.transform.position = pos;
 		go.transform.rotation = rot;
+		go.AddComponent<CharacterController>();
 		sdNetChar kNetChar = go.AddComponent<sdNetChar>();
 		kNetChar.init(kInfo);
 		actorMgr.AddActor(kNetChar);

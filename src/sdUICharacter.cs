@@ -651,6 +651,7 @@ public class sdUICharacter
 	{
 		ms_iSceneTemplateID = sceneTemplateID;
 		ms_iSceneID = sceneID;
+		sdLevelInfo.SetCurLevelId(sceneTemplateID);	//当前关卡即场景模板 (小地图表 smallMap 按它查)
 		Instance.HideAllWnd();
 		Application.LoadLevel("$Scene" + sceneTemplateID);
 	}

@@ -1,0 +1,212 @@
+using UnityEngine;
+using Xunit;
+
+// J8 PVP / J26 battle in the PVP levels the server's start notice (SC_CHAOS_START_NTF) switches to: the chaos battle
+// ($Scene10, free-for-all), the 15v15 battle ($Scene50) and the camp war ($Scene40). The players and pets that arrive are
+// made on their sides with their head bars; the fight panels, camp info, small map and relive countdown show the fight.
+public class PvpFightTests : IClassFixture<TownFixture>
+{
+	readonly TownFixture m_Town;
+
+	public PvpFightTests(TownFixture town)
+	{
+		m_Town = town;
+		town.NewTest();
+	}
+
+	static CliProto.SOtherInfoWithPos Player(ulong dbid, string name, int x)
+	{
+		CliProto.SOtherInfoWithPos info = new CliProto.SOtherInfoWithPos();
+		info.m_RoleInfo.m_ObjID = dbid + 100;
+		info.m_RoleInfo.m_RoleInfo.m_RoleInfo.m_DBRoleId = dbid;
+		info.m_RoleInfo.m_RoleInfo.m_RoleInfo.m_RoleName = TownFixture.Name(name);
+		info.m_RoleInfo.m_RoleInfo.m_RoleInfo.m_Job = 1;
+		info.m_RoleInfo.m_RoleInfo.m_RoleInfo.m_Level = 12;
+		info.m_Pos.m_X = x;
+		return info;
+	}
+
+	[Fact]
+	public void Chaos_StartLoadsFreeForAll_PlayersAndPetsArrive_KillAndResultShown()
+	{
+		PlayerLoop.Exceptions.Clear();
+		ChaosEnterPanel.Instance.OpenPanel();
+		TownFixture.Frames();
+		CliProto.SC_CHAOS_INFO_ACK info = new CliProto.SC_CHAOS_INFO_ACK();
+		info.m_Info.m_AvaTimes = 2;
+		TownFixture.Receive(info);
+		TownFixture.Click("ChaosEnterPanel(Clone)/PanelFrame/frame1/ButtonApply");
+		Assert.True(m_Town.ServerGot("CS_CHAOS_APPLY_REQ"));
+		TownFixture.Receive(new CliProto.SC_CHAOS_APPLY_ACK());
+		sdMainChar mainChar = Start(10, sdGameLevel.LevelType.DeadOrAlive);
+
+		// Two players arrive: both are made as enemies with red head bars that show their names.
+		CliProto.SC_OTHER_APPEAR appear = new CliProto.SC_OTHER_APPEAR();
+		appear.m_RoleInfo[0] = Player(301, "阿明", 2000);
+		appear.m_RoleInfo[1] = Player(302, "小紅", 15000);
+		appear.m_Count = 2;
+		TownFixture.Receive(appear);
+		Assert.Equal(2, sdGameLevel.instance.netCharList.Count);
+		sdGameActor ming = sdActorMsg.GetActorByDBID(301);
+		Assert.Equal("阿明", ming.Name);
+		Assert.Equal(GroupIDType.GIT_MonsterB, ming.GetGroupID());
+		Assert.Equal("阿明", ming.CommonHPBar.GetComponent<sdHPBar>().text.text);
+
+		// A pet of the first player arrives and takes its master's side.
+		CliProto.SC_PET_APPEAR pets = new CliProto.SC_PET_APPEAR();
+		pets.m_PetInfo[0] = new CliProto.SPetAppearInfo { m_ObjID = 901, m_MasterID = 301 };
+		pets.m_PetInfo[0].m_PetInfo.m_UID = 901;
+		pets.m_PetInfo[0].m_PetInfo.m_TID = 1001;
+		pets.m_PetInfo[0].m_PetInfo.m_HP = 400;
+		pets.m_Count = 1;
+		TownFixture.Receive(pets);
+		sdNetPet pet = Object.FindObjectOfType(typeof(sdNetPet)) as sdNetPet;
+		Assert.NotNull(pet);
+		Assert.Equal(GroupIDType.GIT_MonsterB, pet.GetGroupID());
+
+		// The fight panel the level opened shows the battle data (the rank counts from 0).
+		CliProto.SC_CHAOS_BATTLE_DATA_NTF data = new CliProto.SC_CHAOS_BATTLE_DATA_NTF();
+		data.m_Info.m_Rank = 1;
+		data.m_Info.m_Point = 90;
+		data.m_Info.m_Kill = 3;
+		TownFixture.Receive(data);
+		Assert.Equal("2", Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorLeftTop/RankTweenNode/Rank/Value"));
+		Assert.Equal("90", Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorLeftTop/PointTweenNode/Point/Value"));
+		Assert.Equal("3", Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorLeftTop/KillTweenNode/Kill/Value"));
+
+		// The first player kills the main character in a double kill: it falls, the revive message counts down.
+		TownFixture.Receive(new CliProto.SC_CHAOS_KILL_NTF { m_RoleID1 = 301, m_RoleID2 = mainChar.DBID, m_Combol = 2 });
+		Assert.Equal(0, mainChar.GetCurrentHP());
+		Assert.Equal("[ffffff]阿明[ff3333] 擊殺了 [ffffff]" + mainChar.Name, Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorTop/PopMsg/Text"));
+		Assert.StartsWith("您重傷中，請耐心等待 [00ff00]4", Label(ChaosFightPanel.Instance.m_goWndRoot, "AnchorTop/ReviveMsg/Text"));
+
+		// The result lists both roles by rank, the main character's own line first.
+		CliProto.SC_CHAOS_RESULT_NTF result = new CliProto.SC_CHAOS_RESULT_NTF();
+		result.m_Result[0] = new HeaderProto.SChaosResultData { m_RoleId = 301, m_Name = TownFixture.Name("阿明"), m_Rank = 0, m_Kill = 5, m_Point = 150 };
+		result.m_Result[1] = new HeaderProto.SChaosResultData { m_RoleId = mainChar.DBID, m_Name = TownFixture.Name(mainChar.Name), m_Rank = 1, m_Kill = 3, m_Killed = 1, m_Point = 90 };
+		result.m_Count = 2;
+		TownFixture.Receive(result);
+		sdTime.timeScale = 1f;
+		TownFixture.Frames(70);
+		Assert.Equal("2", Label(ChaosResultPanel.Instance.m_goWndRoot, "ScaleNode/PlayerFightInfo/Rank"));
+		Assert.Equal("被殺：[ffffff]1", Label(ChaosResultPanel.Instance.m_goWndRoot, "ScaleNode/PlayerFightInfo/Killed"));
+		Assert.Equal("擊殺：[ffffff]5", Label(ChaosResultPanel.Instance.m_goWndRoot, "ScaleNode/FightInfoView/PanelGrid/Item_0/frameRight/Kill"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The server's start notice for that scene template: the level it loads has the type its scene sets.
+	static sdMainChar Start(uint template, sdGameLevel.LevelType type)
+	{
+		sdTime.timeScale = 1f;
+		TownFixture.Receive(new CliProto.SC_CHAOS_START_NTF { m_SceneTemplateID = template, m_SceneID = 7 });
+		TownFixture.Frames(10);
+		Assert.Equal("$Scene" + template, Application.loadedLevelName);
+		Assert.Equal(type, sdGameLevel.instance.levelType);
+		Assert.NotNull(Singleton<sdGlobalDatabase>.Instance.mainChar);
+		return Singleton<sdGlobalDatabase>.Instance.mainChar;
+	}
+
+	static HeaderProto.SRoleRsServerInfo Camper(string name, int level)
+	{
+		HeaderProto.SRoleRsServerInfo role = new HeaderProto.SRoleRsServerInfo();
+		role.m_BaseInfo.m_Name = TownFixture.Name(name);
+		role.m_BaseInfo.m_Level = level;
+		role.m_BaseInfo.m_Job = 1;
+		return role;
+	}
+
+	// The 15v15 battle: the match lists both camps in the camp info window; the camp notice puts the main character and the
+	// first player in camp 1 (the small map shows the camps), so that player arrives as an ally with a green bar and the
+	// other as an enemy.
+	[Fact]
+	public void Battle15V15_CampsArrive_CampInfoAndSmallMap_AlliesAndEnemies()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdMainChar mainChar = Start(50, sdGameLevel.LevelType.PVP_15V15);
+		Singleton<sdUICharacter>.Instance.ShowFightUi();
+		TownFixture.Frames();
+
+		CliProto.SC_CAMP_MATCH_NTF match = new CliProto.SC_CAMP_MATCH_NTF();
+		match.m_OurCamps[0] = Camper(mainChar.Name, 1);
+		match.m_OurCamps[1] = Camper("阿明", 12);
+		match.m_OurCount = 2;
+		match.m_EnemyCamps[0] = Camper("小紅", 15);
+		match.m_EnemyCamps[1] = Camper("老王", 9);
+		match.m_EnemyCount = 2;
+		for (int i = 0; i < 2; i++)
+		{
+			match.m_OurServerInfo[i] = new HeaderProto.SCrossServerInfo();
+			match.m_EnemyServerInfo[i] = new HeaderProto.SCrossServerInfo();
+		}
+		TownFixture.Receive(match);
+		GameObject info = GameObject.Find("sdPVP15V5CampInfoWnd(Clone)");
+		Assert.True(info != null && info.activeInHierarchy);
+		sdPVP15V5CampInfoWnd wnd = info.GetComponent<sdPVP15V5CampInfoWnd>();
+		Assert.Equal("阿明 Lv.12", wnd.ourCampPanel.transform.Find("ourCamp1/label").GetComponent<UILabel>().text);
+		Assert.Equal("老王 Lv.9", wnd.enemyCampPanel.transform.Find("enemyCamp1/label").GetComponent<UILabel>().text);
+
+		CliProto.SC_CHAOS_CAMP_NTF camps = new CliProto.SC_CHAOS_CAMP_NTF();
+		camps.m_Type = 2;
+		camps.m_CampInfos[0] = new CliProto.SCHAOS_CAMP_INFO { m_RoleDBID = mainChar.DBID, m_CampID = 1 };
+		camps.m_CampInfos[1] = new CliProto.SCHAOS_CAMP_INFO { m_RoleDBID = 301, m_CampID = 1 };
+		camps.m_CampInfos[2] = new CliProto.SCHAOS_CAMP_INFO { m_RoleDBID = 302, m_CampID = 2 };
+		camps.m_Count = 3;
+		TownFixture.Receive(camps);
+		Assert.Equal(1, Singleton<sdTeamMgr>.Instance.selfCamp);
+		GameObject map = Singleton<sdUICharacter>.Instance.smallMap;
+		Assert.True(map.activeInHierarchy);
+		Assert.Equal("map_15v15", map.transform.Find("Sprite_bg").GetComponent<UISprite>().spriteName);
+
+		CliProto.SC_OTHER_APPEAR appear = new CliProto.SC_OTHER_APPEAR();
+		appear.m_RoleInfo[0] = Player(301, "阿明", 2000);
+		appear.m_RoleInfo[1] = Player(302, "小紅", 4000);
+		appear.m_Count = 2;
+		TownFixture.Receive(appear);
+		Assert.Equal(GroupIDType.GIT_PlayerA, sdActorMsg.GetActorByDBID(301).GetGroupID());
+		Assert.Equal(GroupIDType.GIT_MonsterB, sdActorMsg.GetActorByDBID(302).GetGroupID());
+		Assert.Equal(Color.green, BarColor(301));
+		Assert.Equal(Color.red, BarColor(302));
+		Assert.Equal("小紅", Singleton<sdTeamMgr>.Instance.enemyName);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The camp war: a kill of the main character moves it to its camp's relive point and shows the relive countdown; the
+	// server's relive answer closes it. A kill of another player shows none.
+	[Fact]
+	public void CampWar_MainCharKilled_ReliveCountdown_ReliveAnswerEndsIt()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdMainChar mainChar = Start(40, sdGameLevel.LevelType.GuildWar);
+		CliProto.SC_OTHER_APPEAR appear = new CliProto.SC_OTHER_APPEAR();
+		appear.m_RoleInfo[0] = Player(301, "阿明", 2000);
+		appear.m_RoleInfo[1] = Player(302, "小紅", 4000);
+		appear.m_Count = 2;
+		TownFixture.Receive(appear);
+
+		int shown = Singleton<sdUICharacter>.Instance.ReliveNum();
+		TownFixture.Receive(new CliProto.SC_CHAOS_KILL_NTF { m_RoleID1 = mainChar.DBID, m_RoleID2 = 302 });
+		Assert.Equal(shown, Singleton<sdUICharacter>.Instance.ReliveNum());
+
+		TownFixture.Receive(new CliProto.SC_CHAOS_KILL_NTF { m_RoleID1 = 301, m_RoleID2 = mainChar.DBID });
+		Assert.Equal(0, mainChar.GetCurrentHP());
+		Assert.Equal(shown + 1, Singleton<sdUICharacter>.Instance.ReliveNum());
+		GameObject relive = GameObject.Find("sdReliveTimetickWnd(Clone)");
+		Assert.True(relive != null && relive.activeInHierarchy);
+		Assert.Equal("您重傷中，請耐心等待 [00ff00]4 [-]秒", relive.transform.Find("ReviveMsg/Text").GetComponent<UILabel>().text);
+
+		TownFixture.Receive(new CliProto.SC_CHAOS_RELIVE_ACK { m_RoleID = mainChar.DBID });
+		Assert.False(relive.activeInHierarchy);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	static Color BarColor(ulong dbid)
+	{
+		return sdActorMsg.GetActorByDBID(dbid).CommonHPBar.GetComponent<sdHPBar>().hpBar.material.color;
+	}
+
+	static string Label(GameObject wnd, string path)
+	{
+		Assert.True(wnd != null && wnd.activeInHierarchy, "panel not shown for " + path);
+		return wnd.transform.Find(path).GetComponent<UILabel>().text;
+	}
+}
