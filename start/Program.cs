@@ -90,8 +90,9 @@ public static class Program
 
 	// The level type each scene file sets on its @GameLevel: the main city is the world map; a scene the server switches to
 	// ("$Scene" + template, sdUICharacter.SwitchScene) has its template's type as SC_CHAOS_START_NTF sorts them (10-12
-	// free-for-all, 20-22 synced PVP, 30-32 team PVP, 40 the camp war, 50 the 15v15 battle); other levels, as the
-	// campaign's ("$Level" + id, the level table's Scene), are fights.
+	// free-for-all, 20-22 synced PVP, 30-32 team PVP, 40 the camp war, 50 the 15v15 battle), a team copy's scene (the copy
+	// table's SceneResourceID, SC_TEAM_STARTGAME_NTF) is PVE; other levels, as the campaign's ("$Level" + id, the level
+	// table's Scene), are fights.
 	public static sdGameLevel.LevelType LevelTypeOf(string name)
 	{
 		if (name == "$MainCity")
@@ -106,6 +107,10 @@ public static class Program
 			case 4: return sdGameLevel.LevelType.GuildWar;
 			case 5: return sdGameLevel.LevelType.PVP_15V15;
 		}
+		sdCSVFile copies = sdConfDataMgr.Instance().GetTable("copy");
+		for (int i = 0; copies != null && i < copies.Count; i++)
+			if (((sdHashtable)copies.ValueByIndex(i))["SceneResourceID"] is int scene && scene == template)
+				return sdGameLevel.LevelType.PVE;
 		return sdGameLevel.LevelType.Fight;
 	}
 

@@ -1,14 +1,15 @@
 using UnityEngine;
 using Xunit;
 
-// J8 PVP / J26 battle in the PVP levels the server's start notice (SC_CHAOS_START_NTF) switches to: the chaos battle
-// ($Scene10, free-for-all), the 15v15 battle ($Scene50) and the camp war ($Scene40). The players and pets that arrive are
-// made on their sides with their head bars; the fight panels, camp info, small map and relive countdown show the fight.
-public class PvpFightTests : IClassFixture<TownFixture>
+// J8 PVP / J26 battle in the levels the server switches to: the PVP levels of its start notice (SC_CHAOS_START_NTF: the
+// chaos battle $Scene10, the camp war $Scene40, the 15v15 battle $Scene50) and a team copy's PVE scene
+// (SC_TEAM_STARTGAME_NTF). The players, pets and monsters that arrive are made on their sides with their head bars; the
+// fight panels, camp info, small map and relive countdown show the fight.
+public class NetFightTests : IClassFixture<TownFixture>
 {
 	readonly TownFixture m_Town;
 
-	public PvpFightTests(TownFixture town)
+	public NetFightTests(TownFixture town)
 	{
 		m_Town = town;
 		town.NewTest();
@@ -202,6 +203,63 @@ public class PvpFightTests : IClassFixture<TownFixture>
 	static Color BarColor(ulong dbid)
 	{
 		return sdActorMsg.GetActorByDBID(dbid).CommonHPBar.GetComponent<sdHPBar>().hpBar.material.color;
+	}
+
+	// The team copy 2001 starts: its scene (the copy's SceneResourceID) is a PVE level whose two monsters get their place
+	// and HP from the server, with the drops the start notice listed; a teammate and its pet arrive as allies (green
+	// bars); the team's kill notice kills a monster.
+	[Fact]
+	public void TeamCopy_PveScene_MonstersTeammateAndPetArrive_KillNotice()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdTime.timeScale = 1f;
+		CliProto.SC_TEAM_STARTGAME_NTF start = new CliProto.SC_TEAM_STARTGAME_NTF { m_SceneID = 2001, m_InstanceID = 55 };
+		CliProto.TEAM_ROLE_MONSTER mine = new CliProto.TEAM_ROLE_MONSTER { m_RoleName = TownFixture.Name(Singleton<sdGlobalDatabase>.Instance.mainChar.Name) };
+		for (int i = 0; i < 2; i++)
+		{
+			mine.m_Monsters.m_List[i] = new CliProto.SMonsterInfo { m_Index = (uint)(i + 1) };
+			mine.m_Monsters.m_List[i].m_Drop.m_Money = (uint)(50 * (i + 1));
+		}
+		mine.m_Monsters.m_Count = 2;
+		start.m_Monsters.m_Monsters[0] = mine;
+		start.m_Monsters.m_Count = 1;
+		TownFixture.Receive(start);
+		TownFixture.Frames(10);
+		Assert.Equal("$Scene2001", Application.loadedLevelName);
+		Assert.Equal(sdGameLevel.LevelType.PVE, sdGameLevel.instance.levelType);
+		Assert.Equal(100, ((SDMonsterDrop)SDGlobal.msMonsterDropTable[2u]).money);
+
+		CliProto.SC_MONSTER_APPEAR monsters = new CliProto.SC_MONSTER_APPEAR();
+		for (int i = 0; i < 2; i++)
+		{
+			monsters.m_MonsterInfo[i] = new CliProto.SMonsterAppearInfo { m_ObjID = (ulong)(i + 1), m_HP = (uint)(200 + i * 500), m_IsBornLive = 1 };
+			monsters.m_MonsterInfo[i].m_Pos.m_X = 3000 * (i + 1);
+		}
+		monsters.m_Count = 2;
+		TownFixture.Receive(monsters);
+		sdNetMonster first = sdGameLevel.instance.actorMgr.FindMonsterById(1);
+		Assert.Equal(200, first.GetCurrentHP());
+		Assert.Equal(700, sdGameLevel.instance.actorMgr.FindMonsterById(2).GetCurrentHP());
+		Assert.Equal(3f, first.transform.position.x, 3);
+
+		CliProto.SC_OTHER_APPEAR appear = new CliProto.SC_OTHER_APPEAR();
+		appear.m_RoleInfo[0] = Player(301, "阿明", 2000);
+		appear.m_Count = 1;
+		TownFixture.Receive(appear);
+		CliProto.SC_PET_APPEAR pets = new CliProto.SC_PET_APPEAR();
+		pets.m_PetInfo[0] = new CliProto.SPetAppearInfo { m_ObjID = 902, m_MasterID = 301 };
+		pets.m_PetInfo[0].m_PetInfo.m_UID = 902;
+		pets.m_PetInfo[0].m_PetInfo.m_TID = 1002;
+		pets.m_Count = 1;
+		TownFixture.Receive(pets);
+		Assert.Equal(Color.green, BarColor(301));
+		sdNetPet pet = Object.FindObjectOfType(typeof(sdNetPet)) as sdNetPet;
+		Assert.Equal(sdActorMsg.GetActorByDBID(301).GetGroupID(), pet.GetGroupID());
+		Assert.Equal(Color.green, pet.CommonHPBar.GetComponent<sdHPBar>().hpBar.material.color);
+
+		TownFixture.Receive(new CliProto.SC_TEAM_KILL_NTF { m_KillerUID = 301, m_KilledUID = 1 });
+		Assert.Equal(0, first.GetCurrentHP());
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
 	static string Label(GameObject wnd, string path)
