@@ -126,6 +126,26 @@ public class BattleTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// A campaign level is fought alone: other players and pets the server reports there are not made.
+	[Fact]
+	public void CampaignLevel_OtherPlayersAndPets_AreNotMade()
+	{
+		CliProto.SC_OTHER_APPEAR appear = new CliProto.SC_OTHER_APPEAR();
+		appear.m_RoleInfo[0] = new CliProto.SOtherInfoWithPos();
+		appear.m_RoleInfo[0].m_RoleInfo.m_RoleInfo.m_RoleInfo.m_DBRoleId = 301;
+		appear.m_RoleInfo[0].m_RoleInfo.m_RoleInfo.m_RoleInfo.m_Job = 1;
+		appear.m_Count = 1;
+		TownFixture.Receive(appear);
+		CliProto.SC_PET_APPEAR pets = new CliProto.SC_PET_APPEAR();
+		pets.m_PetInfo[0] = new CliProto.SPetAppearInfo { m_ObjID = 901, m_MasterID = 301 };
+		pets.m_PetInfo[0].m_PetInfo.m_TID = 1001;
+		pets.m_Count = 1;
+		TownFixture.Receive(pets);
+		Assert.Equal(sdGameLevel.LevelType.Fight, sdGameLevel.instance.levelType);
+		Assert.Empty(sdGameLevel.instance.netCharList);
+		Assert.Null(Object.FindObjectOfType(typeof(sdNetPet)));
+	}
+
 	// The fight UI's auto/manual buttons (their click script, as the prefab holds it).
 	static void ClickMode(string name)
 	{
