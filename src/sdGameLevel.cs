@@ -146,6 +146,11 @@ public class sdGameLevel : MonoBehaviour
 		{
 			CreateMainChar(transform.position, Quaternion.identity);
 		}
+		// 混战场景: 战斗面板(排名, 积分, 击杀, 剩余时间, 重伤复活)
+		if (levelType == LevelType.DeadOrAlive)
+		{
+			ChaosFightPanel.Instance.OpenPanel();
+		}
 	}
 
 	// 主角的手指控制: 走向任务点, 自动战斗时找怪攻击
@@ -181,6 +186,7 @@ public class sdGameLevel : MonoBehaviour
 		GameObject go = new GameObject("MainChar");
 		go.transform.position = pos;
 		go.transform.rotation = rot;
+		go.AddComponent<CharacterController>();	// 角色的碰撞体 (MotionController)
 		sdMainChar kMainChar = go.AddComponent<sdMainChar>();
 		kMainChar.init(sdMainChar.BuildCreateInfo(prop));
 		actorMgr.AddActor(kMainChar);
@@ -282,6 +288,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.parent = GetOtherCharRoot().transform;
 		go.transform.position = pos;
 		go.transform.rotation = rot;
+		go.AddComponent<CharacterController>();
 		sdNetChar kNetChar = go.AddComponent<sdNetChar>();
 		kNetChar.init(kInfo);
 		actorMgr.AddActor(kNetChar);

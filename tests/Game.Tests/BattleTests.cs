@@ -81,7 +81,7 @@ public class BattleTests : IClassFixture<TownFixture>
 	}
 
 	// The level's two monsters (its scene holds them) get their place and HP from the server; in auto mode the main
-	// character targets the nearest one and attacks it; the server's damage shows as numbers and takes its HP down until
+	// character targets the nearest one and attacks it; the server's damage shows as numbers and in its HP bar, and takes its HP down until
 	// it dies, and the main character turns to the other one.
 	[Fact]
 	public void Monsters_Appear_AutoFightAttacks_DamageKillsOne()
@@ -109,6 +109,7 @@ public class BattleTests : IClassFixture<TownFixture>
 
 		Damage(mainChar.DBID, 1, 120);
 		Assert.Equal(130, near.GetCurrentHP());
+		Assert.Equal(130f / 300f, near.CommonHPBar.GetComponent<sdHPBar>().hpBar.transform.localScale.x, 3);
 		Assert.Contains(Object.FindObjectsOfType(typeof(UILabel)), label => ((UILabel)label).text == "120");
 		Damage(mainChar.DBID, 1, 200);
 		Assert.Equal(0, near.GetCurrentHP());
@@ -123,6 +124,26 @@ public class BattleTests : IClassFixture<TownFixture>
 		TownFixture.Frames(40);
 		Assert.Null(mainChar.logicTSM._currentSkill);
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// A campaign level is fought alone: other players and pets the server reports there are not made.
+	[Fact]
+	public void CampaignLevel_OtherPlayersAndPets_AreNotMade()
+	{
+		CliProto.SC_OTHER_APPEAR appear = new CliProto.SC_OTHER_APPEAR();
+		appear.m_RoleInfo[0] = new CliProto.SOtherInfoWithPos();
+		appear.m_RoleInfo[0].m_RoleInfo.m_RoleInfo.m_RoleInfo.m_DBRoleId = 301;
+		appear.m_RoleInfo[0].m_RoleInfo.m_RoleInfo.m_RoleInfo.m_Job = 1;
+		appear.m_Count = 1;
+		TownFixture.Receive(appear);
+		CliProto.SC_PET_APPEAR pets = new CliProto.SC_PET_APPEAR();
+		pets.m_PetInfo[0] = new CliProto.SPetAppearInfo { m_ObjID = 901, m_MasterID = 301 };
+		pets.m_PetInfo[0].m_PetInfo.m_TID = 1001;
+		pets.m_Count = 1;
+		TownFixture.Receive(pets);
+		Assert.Equal(sdGameLevel.LevelType.Fight, sdGameLevel.instance.levelType);
+		Assert.Empty(sdGameLevel.instance.netCharList);
+		Assert.Null(Object.FindObjectOfType(typeof(sdNetPet)));
 	}
 
 	// The fight UI's auto/manual buttons (their click script, as the prefab holds it).
