@@ -365,6 +365,9 @@ public class LoginUI : MonoBehaviour
 		System.Collections.Hashtable level = new System.Collections.Hashtable();
 		level["value"] = prop.Level;
 		Singleton<sdUICharacter>.Instance.SetProperty("Level", level);
+		//已在场景里的主角取新的属性(等级)
+		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshProp();
 	}
 
 	static void msg_GSPKG_ENTERGAME_ACK(int iMsgID, ref CMessage msg)

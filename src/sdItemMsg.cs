@@ -129,6 +129,18 @@ public class sdItemMsg
 				wnd.OnAdvancedFail();
 			wnd.ReflashDivineEquipAdvancedUI();
 		}
+		// 符文强化界面在等结果
+		if (sdUISpellUpWnd.bIsSpellUp && sdUISpellControl.m_UISpellUpWnd != null)
+		{
+			sdUISpellUpWnd.bIsSpellUp = false;
+			sdUILoading.ActiveSmallLoadingUI(false);
+			sdUISpellUpWnd wnd = sdUISpellControl.m_UISpellUpWnd.GetComponent<sdUISpellUpWnd>();
+			wnd.ReflashSpellUpUI();
+			if (ntf.m_OK == 1)
+				wnd.OnUpSuccess();
+			else
+				wnd.OnUpFail();
+		}
 	}
 
 	// 制造结果

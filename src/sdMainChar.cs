@@ -148,6 +148,10 @@ public class sdMainChar : sdPlayer
 			table["value"] = Property.Get(i);
 			Singleton<sdUICharacter>.Instance.SetProperty(BasePropertyName[i], table);
 		}
+		//界面的攻击(AttDmg)是最小最大攻击的平均值, 同 sdActorProperty.Set
+		Hashtable att = new Hashtable();
+		att["value"] = ((Property.AtkDmgMin + Property.AtkDmgMax) / 2).ToString();
+		Singleton<sdUICharacter>.Instance.SetProperty("AttDmg", att);
 	}
 
 	/// <summary>

@@ -431,14 +431,14 @@ public class sdUICharacter
 	}
 
 	//保存属性并通知显示该属性的界面, table["value"]为属性值(字符串);
-	//数值属性记下变化量(lvupChange), 等级提高时置hasLvUp
+	//数值属性记下变化量(lvupChange, 等级记旧值), 等级提高时置hasLvUp
 	public void SetProperty(string key, Hashtable table)
 	{
 		Hashtable old;
 		int oldValue, newValue;
 		if (m_Property.TryGetValue(key, out old) && TryGetInt(old, out oldValue) && TryGetInt(table, out newValue))
 		{
-			lvupChange[key] = newValue - oldValue;
+			lvupChange[key] = key == "Level" ? oldValue : newValue - oldValue;	//等级记升级前的等级(sdLevelUpPanel显示 Lv.旧 >> Lv.新)
 			if (key == "Level" && newValue > oldValue)
 			{
 				hasLvUp = true;

@@ -148,4 +148,45 @@ public class RoleTests : IClassFixture<TownFixture>
 		Assert.Contains("靈魂水晶不足", TownFixture.MsgLines());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// 服务器发来新的角色数据(1级升到10级, 属性提高): 主角取新属性, 领奖提示关闭时弹出升级面板, 显示主属性/攻击/防御/生命的增加
+	[Fact]
+	public void LevelUp_FromServerRoleData_PanelShowsGains()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdPlayerProperty old = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		pro.m_DBID = old.DBID;
+		pro.m_Name = TownFixture.Name(old.Name);
+		pro.m_Level = old.Level + 9;
+		pro.m_BaseJob = (byte)old.BaseJob;
+		pro.m_Job = old.Job;
+		pro.m_Str = old.Str + 12;
+		pro.m_Int = old.Int + 12;
+		pro.m_Dex = old.Dex + 12;
+		pro.m_Fai = old.Fai + 12;
+		pro.m_AtkDmgMin = old.AtkDmgMin + 30;
+		pro.m_AtkDmgMax = old.AtkDmgMax + 50;
+		pro.m_Def = old.Def + 7;
+		pro.m_MaxHP = old.MaxHP + 200;
+		TownFixture.Receive(pro);
+		Assert.Equal(old.Level + 9, Singleton<sdGlobalDatabase>.Instance.mainChar.Level);
+		Assert.True(Singleton<sdUICharacter>.Instance.hasLvUp);
+
+		// 领奖提示 (两件物品) 关闭时
+		GetItemTips tips = Singleton<GetItemTips>.Instance;
+		tips.Init("領取成功：", new[] { new GetItemTips.ItemInfo(1001, 1, ulong.MaxValue), new GetItemTips.ItemInfo(1002, 2, ulong.MaxValue) }, 2);
+		tips.OpenPanel(false);
+		TownFixture.Frames();
+		TownFixture.Click(GameObject.Find("GetItemTips(Clone)/ButtonConfirm"));
+		Assert.False(Singleton<sdUICharacter>.Instance.hasLvUp);
+		sdLevelUpPanel panel = UnityEngine.Object.FindObjectsOfType<sdLevelUpPanel>().Single();
+		Assert.True(panel.gameObject.activeSelf);
+		Assert.Equal("+12", panel.mainPro.text);
+		Assert.Equal("+40", panel.attPro.text);
+		Assert.Equal("+7", panel.defPro.text);
+		string y = sdConfDataMgr.Instance().GetColorHex(Color.yellow), w = sdConfDataMgr.Instance().GetColorHex(Color.white);
+		Assert.Equal(string.Format("[{0}]Lv.[{1}]{2}  >>  [{0}]Lv.[{1}]{3}", y, w, old.Level, old.Level + 9), panel.lvChange.text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }

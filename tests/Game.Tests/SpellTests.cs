@@ -13,6 +13,7 @@ public class SpellTests : IClassFixture<TownFixture>
 	public SpellTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static HeaderProto.SXITEM Item(ulong uid, int tid, int up)
@@ -147,24 +148,52 @@ public class SpellTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
-	public void Refusals_SmeltWithNothingChosen_UpgradePastHalfTheRoleLevel()
+	public void Refusals_SmeltWithNothingChosen()
 	{
 		OpenSmelt();
 		int sent = Count(m_Town.Server.Output, "CS_SMELT_ROLE_RPT2");
 		Click<sdSmeltButtons>(Singleton<sdUICharacter>.Instance.smeltWnd, "btnSmelt");
 		Assert.Equal("没有选择需要熔炼的物品！", MsgLine());
+		System.Threading.Thread.Sleep(100);
+		Assert.Equal(sent, Count(m_Town.Server.Output, "CS_SMELT_ROLE_RPT2"));
+	}
 
-		// The role is level 1: no rune may be upgraded yet.
+	// The upgrade window (the bag's strong button): at role level 1 no rune may be upgraded (cap level/2); the role
+	// data the server sends raises the role to level 10 with essence and gold, then the upgrade sends its request
+	// and the answer shows the rune at +1.
+	[Fact]
+	public void Upgrade_RefusedAtLevel1_AfterServerRaisesLevel_SentAndShown()
+	{
+		PlayerLoop.Exceptions.Clear();
 		Dictionary<ulong, GameObject> cells = OpenBag();
 		cells[8002].SendMessage("OnClick");
 		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellBagWnd, "btnStrong");
-		Assert.Equal(8002UL, sdUISpellControl.m_UISpellUpWnd.GetComponent<sdUISpellUpWnd>().m_uuDBID);
-		int upSent = Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT");
+		sdUISpellUpWnd up = sdUISpellControl.m_UISpellUpWnd.GetComponent<sdUISpellUpWnd>();
+		Assert.Equal(8002UL, up.m_uuDBID);
 		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellUpWnd, "btnUp");
 		Assert.Equal("符文強化等級不可超過主角等級的1/2！", MsgLine());
-
 		System.Threading.Thread.Sleep(100);
-		Assert.Equal(sent, Count(m_Town.Server.Output, "CS_SMELT_ROLE_RPT2"));
-		Assert.Equal(upSent, Count(m_Town.Server.Output, "CS_ROLE_ITEMUP_RPT"));
+		Assert.Equal(0, m_Town.ServerCount("CS_ROLE_ITEMUP_RPT"));
+
+		sdPlayerProperty old = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		pro.m_DBID = old.DBID;
+		pro.m_Name = TownFixture.Name(old.Name);
+		pro.m_Level = 10;
+		pro.m_BaseJob = (byte)old.BaseJob;
+		pro.m_Job = old.Job;
+		pro.m_MaxHP = old.MaxHP;
+		pro.m_NewCoin2 = 30;
+		pro.m_NonMoney = 500;
+		TownFixture.Receive(pro);
+		Assert.Equal(10, Singleton<sdGlobalDatabase>.Instance.mainChar.Level);
+
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellUpWnd, "btnUp");
+		Assert.True(m_Town.ServerGot("CS_ROLE_ITEMUP_RPT"));
+		TownFixture.Receive(new SC_ROLE_ITEMUP_NTF { m_ItemUUID = 8002, m_Up = 1, m_CurUp = 1, m_OK = 1 });
+		Assert.Equal(1, Singleton<sdGameItemMgr>.Instance.getItem(8002).upLevel);
+		Assert.False(sdUISpellUpWnd.bIsSpellUp);
+		Assert.EndsWith("守護符文 +1", up.txtName.GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
