@@ -452,8 +452,8 @@ namespace UnityEngine
 		static object Blank(Transform t, Type ft) => ft == typeof(GameObject) ? t.m_GameObject : ft == typeof(Transform) ? (object)t : t.m_GameObject.GetComponent(ft);
 
 		// data/prefabs.txt: what the prefabs (and levels' scenes) hold beyond blank objects, a line each: path from the
-		// prefab's root (no "(Clone)") or from the level's name, Script.field, value (tab-separated); set on the script
-		// when it is added to that placeholder object.
+		// prefab's root (no "(Clone)") or from the level's name, Script.field, value (tab-separated; for an array, its
+		// length); set on the script when it is added to that placeholder object.
 		static Dictionary<string, string> s_PrefabValues;
 		static string s_PrefabValuesPath;
 		static void SetPrefabValues(Component c)
@@ -479,7 +479,7 @@ namespace UnityEngine
 				path = t.m_GameObject.m_Name.Replace("(Clone)", "") + (path == null ? "" : "/" + path);
 				foreach (FieldInfo f in SerializedFields(c.GetType()))
 					if (s_PrefabValues.TryGetValue(path + "|" + c.GetType().Name + "." + f.Name, out string value))
-						f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+						f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), int.Parse(value)) : f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 			}
 		}
 

@@ -43,9 +43,9 @@ namespace UnityEngine
 			return asset;
 		}
 
-		// A prefab's layout: data/prefabs/<path>.txt lists objects the prefab holds, one path a line (then a tab and
-		// "inactive" for one the prefab keeps inactive); they are counted among their parents' children (childCount,
-		// GetChild), unlike the ones made on demand.
+		// A prefab's layout: data/prefabs/<path>.txt lists objects the prefab holds, one path a line (then, each after a
+		// tab, "inactive" for one the prefab keeps inactive, and the scripts it holds, one each time named); they are
+		// counted among their parents' children (childCount, GetChild), unlike the ones made on demand.
 		static void HoldLayout(GameObject go, string path)
 		{
 			string file = Path.Combine(PlayerLoop.DataPath, "prefabs", path + ".txt");
@@ -62,8 +62,20 @@ namespace UnityEngine
 					t = t.Find(part);
 					t.m_Made = false;
 				}
-				if (fields.Length > 1 && fields[1].Trim() == "inactive")
-					t.gameObject.SetActive(false);
+				for (int i = 1; i < fields.Length; i++)
+				{
+					string word = fields[i].Trim();
+					if (word == "inactive")
+						t.gameObject.SetActive(false);
+					else if (word.Length > 0)
+					{
+						Type type = null;
+						foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+							type = type ?? a.GetType(word) ?? a.GetType("UnityEngine." + word);
+						if (type != null)
+							t.gameObject.AddComponent(type);
+					}
+				}
 			}
 		}
 

@@ -1,0 +1,82 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// J20 level tasks: level 1021 entered from the campaign window; its fight UI holds the task panel, which shows the
+// level's three objectives (levelscore table); the level's kill objective counts its two wolves as the server's damage
+// kills them, and when both are dead the objective shows done and counts in the task score.
+public class LevelTaskTests : IClassFixture<TownFixture>
+{
+	public LevelTaskTests(TownFixture town)
+	{
+		if (Application.loadedLevelName != "$Level1021")
+			EnterLevel(town);
+	}
+
+	static void EnterLevel(TownFixture town)
+	{
+		CliProto.SC_LEVEL_INFO info = new CliProto.SC_LEVEL_INFO();
+		info.m_Count = 2;
+		info.m_Info[0] = new HeaderProto.SLevelInfo { m_LevelID = 1011, m_Crystal = 3 };
+		info.m_Info[1] = new HeaderProto.SLevelInfo { m_LevelID = 1021, m_Crystal = 1 };
+		TownFixture.Receive(info);
+		Singleton<sdUICharacter>.Instance.iCampaignDifficulty = 1;
+		sdWorldMapPath.SetLevel(1, false);
+		Singleton<sdUICharacter>.Instance.ShowTuitu(true);
+		TownFixture.Frames();
+		TownFixture.Click("CampaignWnd(Clone)/m_LevelBtns1");
+		GameObject start = Singleton<sdUICharacter>.Instance.GetCampaignWnd().transform.Find("m_LevelPrepare/btn_start").gameObject;
+		start.GetComponent<LevelClicks_1>();
+		while (Time.realtimeSinceStartup < 2.05f)
+			System.Threading.Thread.Sleep(20);
+		start.SendMessage("OnClick");
+		Assert.True(town.ServerGot("CS_LEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_LEVEL_ACK());
+		TownFixture.Frames(10);
+		// the level's opening ends by showing the fight UI (sdMovieScene)
+		Singleton<sdUICharacter>.Instance.ShowFightUi();
+		TownFixture.Frames();
+	}
+
+	static CliProto.SMonsterAppearInfo Monster(ulong objID, uint hp, int x)
+	{
+		CliProto.SMonsterAppearInfo info = new CliProto.SMonsterAppearInfo { m_ObjID = objID, m_HP = hp, m_IsBornLive = 1 };
+		info.m_Pos.m_X = x;
+		return info;
+	}
+
+	static void Damage(ulong receiver, uint damage)
+	{
+		ulong cast = Singleton<sdGlobalDatabase>.Instance.mainChar.DBID;
+		TownFixture.Receive(new CliProto.CSSC_CHAOS_DAMAGE_NTF { m_CastID = cast, m_ReceiveID = receiver, m_DamageData = damage });
+	}
+
+	// One wolf dead leaves the objective open with its count (1/2) and no score; the second one completes it.
+	[Fact]
+	public void KillObjective_CountsTheLevelsMonsters_DoneWhenBothDie()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Assert.Equal("$Level1021", Application.loadedLevelName);
+		sdLevelTaskPanel panel = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponentsInChildren<sdLevelTaskPanel>().Single();
+		Assert.Equal(new[] { "擊敗林間的兩隻野狼", "5分鐘內通關", "不死亡通關" }, panel.taskLbl.Select(l => l.text));
+		Assert.Equal("tg5", panel.taskLbl[0].transform.GetChild(0).GetComponent<UISprite>().spriteName);
+
+		CliProto.SC_MONSTER_APPEAR appear = new CliProto.SC_MONSTER_APPEAR();
+		appear.m_Count = 2;
+		appear.m_MonsterInfo[0] = Monster(1, 100, 1500);
+		appear.m_MonsterInfo[1] = Monster(2, 100, 3000);
+		TownFixture.Receive(appear);
+
+		Damage(1, 150);
+		Assert.Equal(0, sdGameLevel.instance.actorMgr.FindMonsterById(1).GetCurrentHP());
+		Assert.Equal("擊敗林間的兩隻野狼(1/2)", panel.taskLbl[0].text);
+		Assert.Equal(0, Singleton<sdLevelTaskMgr>.Instance.TaskScore);
+
+		Damage(2, 150);
+		string green = sdConfDataMgr.Instance().GetColorHex(Color.green);
+		Assert.Equal("[" + green + "]擊敗林間的兩隻野狼", panel.taskLbl[0].text);
+		Assert.Equal("tg6", panel.taskLbl[0].transform.GetChild(0).GetComponent<UISprite>().spriteName);
+		Assert.Equal(1, Singleton<sdLevelTaskMgr>.Instance.TaskScore);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+}
