@@ -154,4 +154,33 @@ public class LevelTests : IClassFixture<TownFixture>
 		TownFixture.Receive(new CliProto.SC_GET_BATTLE_BOX_ACK { m_BattleboxID = 2101 });
 		Assert.Equal("xz2-3", wnd.m_RewardBtn1.GetComponent<UISprite>().spriteName);
 	}
+
+	// The treasure window, as a chest's bag icon opens it: three bronze chests and five keys arrive; it shows the chest,
+	// its keys and its text, and opening one sends the use request. A chest no longer in the bag closes it.
+	[Fact]
+	public void OpenTreasure_ShowsChestAndKeys_OpenSendsUse_GoneChestCloses()
+	{
+		PlayerLoop.Exceptions.Clear();
+		CliProto.SC_ROLE_BAG_NTF bag = new CliProto.SC_ROLE_BAG_NTF();
+		bag.m_MaxRoleBagCount = 100;
+		bag.m_Items.m_ItemCount = 2;
+		bag.m_Items.m_Items[0] = new HeaderProto.SXITEM { m_UID = 9101, m_TID = 7001, m_CT = 3 };
+		bag.m_Items.m_Items[1] = new HeaderProto.SXITEM { m_UID = 9102, m_TID = 7002, m_CT = 5 };
+		TownFixture.Receive(bag);
+
+		Singleton<sdUICharacter>.Instance.ShowOpenTreasureWnd(true, 9101);
+		TownFixture.Frames();
+		Transform top = GameObject.Find("OpenTreasureWnd(Clone)").transform.FindChild("Sprite_top");
+		Assert.Equal("青銅寶箱", top.FindChild("Label_name").GetComponent<UILabel>().text);
+		Assert.Equal("青銅鑰匙x5", top.FindChild("Label_num").GetComponent<UILabel>().text);
+		Assert.Equal("用兩把青銅鑰匙開啟，可得隨機獎勵", top.FindChild("Label_desc").GetComponent<UILabel>().text);
+
+		TownFixture.Click("OpenTreasureWnd(Clone)/open_one");
+		Assert.True(m_Town.ServerGot("CS_ROLE_USEITEM_REQ"));
+
+		Singleton<sdUICharacter>.Instance.ShowOpenTreasureWnd(true, 9999);
+		TownFixture.Frames();
+		Assert.Null(GameObject.Find("OpenTreasureWnd(Clone)"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
