@@ -1,7 +1,7 @@
 using static CliProto;
 
 /// <summary>
-/// 关卡消息: 服务器发来的关卡列表 (SC_LEVEL_INFO), 进入关卡的应答 (SC_LEVEL_ACK), 领取战役宝箱的应答, GM 操作列表请求.
+/// 关卡消息: 服务器发来的关卡列表 (SC_LEVEL_INFO), 进入关卡的应答 (SC_LEVEL_ACK), 领取战役宝箱的应答, 关卡结算 (SC_TREASURE_CHEST_NTF), GM 操作列表请求.
 /// </summary>
 public class sdLevelMsg
 {
@@ -10,7 +10,15 @@ public class sdLevelMsg
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_INFO, new MessageCallback(msg_SC_LEVEL_INFO));
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_LEVEL_ACK, new MessageCallback(msg_SC_LEVEL_ACK));
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_GET_BATTLE_BOX_ACK, new MessageCallback(msg_SC_GET_BATTLE_BOX_ACK));
+		SDNetGlobal.setCallBackFunc(SC_TREASURE_CHEST_NTF.static_id, new MessageCallback(msg_SC_TREASURE_CHEST_NTF));
 		return true;
+	}
+
+	// 关卡结算: 服务器发来的星数, 金钱, 经验, 物品交给结算窗口 (同爬塔/组队结算)
+	static void msg_SC_TREASURE_CHEST_NTF(int iMsgID, ref CMessage msg)
+	{
+		Singleton<sdUICharacter>.Instance.SetJiesuanMsg((SC_TREASURE_CHEST_NTF)msg);
+		Singleton<sdUICharacter>.Instance.ShowJiesuanWnd((int)sdResultUpdateType.RESULT_UPDATE_NET);
 	}
 
 	// 领取战役星数宝箱的应答: 成功时宝箱记为已领取

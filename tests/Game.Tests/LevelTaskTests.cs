@@ -4,7 +4,8 @@ using Xunit;
 
 // J20 level tasks: level 1021 entered from the campaign window; its fight UI holds the task panel, which shows the
 // level's three objectives (levelscore table); the level's kill objective counts its two wolves as the server's damage
-// kills them, and when both are dead the objective shows done and counts in the task score.
+// kills them, and when both are dead the objective shows done and counts in the task score; the server's loot at the
+// level's end (SC_TREASURE_CHEST_NTF) goes to the result window.
 public class LevelTaskTests : IClassFixture<TownFixture>
 {
 	public LevelTaskTests(TownFixture town)
@@ -53,7 +54,7 @@ public class LevelTaskTests : IClassFixture<TownFixture>
 
 	// One wolf dead leaves the objective open with its count (1/2) and no score; the second one completes it.
 	[Fact]
-	public void KillObjective_CountsTheLevelsMonsters_DoneWhenBothDie()
+	public void KillObjective_CountsTheLevelsMonsters_DoneWhenBothDie_LootToResult()
 	{
 		PlayerLoop.Exceptions.Clear();
 		Assert.Equal("$Level1021", Application.loadedLevelName);
@@ -77,6 +78,18 @@ public class LevelTaskTests : IClassFixture<TownFixture>
 		Assert.Equal("[" + green + "]擊敗林間的兩隻野狼", panel.taskLbl[0].text);
 		Assert.Equal("tg6", panel.taskLbl[0].transform.GetChild(0).GetComponent<UISprite>().spriteName);
 		Assert.Equal(1, Singleton<sdLevelTaskMgr>.Instance.TaskScore);
+
+		// the level's end: the server's loot (stars, money, experience, two items) goes to the result window
+		CliProto.SC_TREASURE_CHEST_NTF loot = new CliProto.SC_TREASURE_CHEST_NTF { m_LevelID = 1021, m_CurGetStar = 3, m_Money = 300, m_Experience = 150 };
+		loot.m_Items.m_ItemCount = 2;
+		loot.m_Items.m_Items[0] = new HeaderProto.SXITEM { m_UID = 9201, m_TID = 2001, m_CT = 2 };
+		loot.m_Items.m_Items[1] = new HeaderProto.SXITEM { m_UID = 9202, m_TID = 1002, m_CT = 1 };
+		TownFixture.Receive(loot);
+		sdUICharacter ui = Singleton<sdUICharacter>.Instance;
+		Assert.True(ui.GetJiesuanWnd().activeSelf);
+		Assert.Equal((int)sdResultUpdateType.RESULT_UPDATE_NET, ui.m_iJiesuanUpdateType);
+		Assert.Equal(new uint[] { 1021, 3, 300, 150 }, new uint[] { ui.m_JiesuanMsg.m_LevelID, ui.m_JiesuanMsg.m_CurGetStar, ui.m_JiesuanMsg.m_Money, ui.m_JiesuanMsg.m_Experience });
+		Assert.Equal(new[] { 2001, 1002 }, ui.m_JiesuanMsg.m_Items.m_Items.Take(ui.m_JiesuanMsg.m_Items.m_ItemCount).Select(i => i.m_TID));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
