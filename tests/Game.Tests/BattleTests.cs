@@ -8,22 +8,23 @@ public class BattleTests : IClassFixture<TownFixture>
 	public BattleTests(TownFixture town)
 	{
 		if (Application.loadedLevelName != "$Level1011")
-			EnterLevel(town);
+			EnterLevel(town, 0);
 	}
 
-	// Level 1011 opened by the server, chosen in the campaign window and started; the server's answer loads it.
-	static void EnterLevel(TownFixture town)
+	// Levels 1011 and 1021 opened by the server; the one on campaign button `button` chosen and started; the server's
+	// answer loads it.
+	public static void EnterLevel(TownFixture town, int button)
 	{
 		CliProto.SC_LEVEL_INFO info = new CliProto.SC_LEVEL_INFO();
 		info.m_Count = 2;
-		info.m_Info[0] = new HeaderProto.SLevelInfo { m_LevelID = 1011, m_Crystal = 1 };
-		info.m_Info[1] = new HeaderProto.SLevelInfo { m_LevelID = 1021 };
+		info.m_Info[0] = new HeaderProto.SLevelInfo { m_LevelID = 1011, m_Crystal = 3 };
+		info.m_Info[1] = new HeaderProto.SLevelInfo { m_LevelID = 1021, m_Crystal = 1 };
 		TownFixture.Receive(info);
 		Singleton<sdUICharacter>.Instance.iCampaignDifficulty = 1;
 		sdWorldMapPath.SetLevel(1, false);
 		Singleton<sdUICharacter>.Instance.ShowTuitu(true);
 		TownFixture.Frames();
-		TownFixture.Click("CampaignWnd(Clone)/m_LevelBtns0");
+		TownFixture.Click("CampaignWnd(Clone)/m_LevelBtns" + button);
 		GameObject start = Singleton<sdUICharacter>.Instance.GetCampaignWnd().transform.Find("m_LevelPrepare/btn_start").gameObject;
 		start.GetComponent<LevelClicks_1>();
 		while (Time.realtimeSinceStartup < 2.05f)

@@ -24,15 +24,6 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		return item;
 	}
 
-	static void ReceiveBag(params HeaderProto.SXITEM[] items)
-	{
-		SC_ROLE_BAG_NTF ntf = new SC_ROLE_BAG_NTF();
-		ntf.m_MaxRoleBagCount = 100;
-		ntf.m_Items.m_ItemCount = (ushort)items.Length;
-		items.CopyTo(ntf.m_Items.m_Items, 0);
-		TownFixture.Receive(ntf);
-	}
-
 	// Presses a button of a window as the player does: the prefab holds the button and its click script.
 	static void Click(GameObject wnd, string button)
 	{
@@ -79,7 +70,7 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 	{
 		HeaderProto.SXITEM locked = Item(7005, 5001, 0, 1);
 		locked.m_LK = 1;
-		ReceiveBag(Item(7001, 5001, 2, 1), Item(7002, 5002, 0, 1), Item(7003, 900001, 0, 50), Item(7006, 900002, 0, 20), Item(7004, 5001, 0, 1), locked);
+		TownFixture.ReceiveBag(Item(7001, 5001, 2, 1), Item(7002, 5002, 0, 1), Item(7003, 900001, 0, 50), Item(7006, 900002, 0, 20), Item(7004, 5001, 0, 1), locked);
 		Singleton<sdUIDivineEquipControl>.Instance.ActiveDivineEquipWnd(null);
 		TownFixture.Frames();
 		Click(sdUIDivineEquipControl.m_UIDivineEquipWnd, "btnShowAll");

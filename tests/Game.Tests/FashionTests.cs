@@ -24,15 +24,6 @@ public class FashionTests : IClassFixture<TownFixture>
 		return item;
 	}
 
-	static void ReceiveBag(params HeaderProto.SXITEM[] items)
-	{
-		SC_ROLE_BAG_NTF ntf = new SC_ROLE_BAG_NTF();
-		ntf.m_MaxRoleBagCount = 100;
-		ntf.m_Items.m_ItemCount = (ushort)items.Length;
-		items.CopyTo(ntf.m_Items.m_Items, 0);
-		TownFixture.Receive(ntf);
-	}
-
 	static string MsgLine()
 	{
 		sdMsgLine[] lines = Object.FindObjectsOfType<sdMsgLine>();
@@ -42,7 +33,7 @@ public class FashionTests : IClassFixture<TownFixture>
 	// The role window, then its wardrobe; the outfits its bag shows, by slot.
 	static GameObject OpenWardrobe()
 	{
-		ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9003, 4003, 1), Item(9004, 4101, 3));
+		TownFixture.ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9003, 4003, 1), Item(9004, 4101, 3));
 		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
 		TownFixture.Frames();
 		Singleton<sdUICharacter>.Instance.ShowFashionWnd(true, false);
@@ -139,7 +130,7 @@ public class FashionTests : IClassFixture<TownFixture>
 	{
 		PlayerLoop.Exceptions.Clear();
 		GameObject wnd = OpenWardrobe();
-		ReceiveBag(Item(9001, 4001, 1), Item(9005, 4004, 1), Item(9006, 4005, 1));
+		TownFixture.ReceiveBag(Item(9001, 4001, 1), Item(9005, 4004, 1), Item(9006, 4005, 1));
 		Press(wnd, "clothespanel/Sprite_bottom/Btn_enchants");
 		Transform cells = Singleton<sdUICharacter>.Instance.FEnchantsSelectItemWnd_1.transform.FindChild("panel");
 		Dictionary<ulong, GameObject> listed = new Dictionary<ulong, GameObject>();

@@ -16,24 +16,7 @@ public class LevelTaskTests : IClassFixture<TownFixture>
 
 	static void EnterLevel(TownFixture town)
 	{
-		CliProto.SC_LEVEL_INFO info = new CliProto.SC_LEVEL_INFO();
-		info.m_Count = 2;
-		info.m_Info[0] = new HeaderProto.SLevelInfo { m_LevelID = 1011, m_Crystal = 3 };
-		info.m_Info[1] = new HeaderProto.SLevelInfo { m_LevelID = 1021, m_Crystal = 1 };
-		TownFixture.Receive(info);
-		Singleton<sdUICharacter>.Instance.iCampaignDifficulty = 1;
-		sdWorldMapPath.SetLevel(1, false);
-		Singleton<sdUICharacter>.Instance.ShowTuitu(true);
-		TownFixture.Frames();
-		TownFixture.Click("CampaignWnd(Clone)/m_LevelBtns1");
-		GameObject start = Singleton<sdUICharacter>.Instance.GetCampaignWnd().transform.Find("m_LevelPrepare/btn_start").gameObject;
-		start.GetComponent<LevelClicks_1>();
-		while (Time.realtimeSinceStartup < 2.05f)
-			System.Threading.Thread.Sleep(20);
-		start.SendMessage("OnClick");
-		Assert.True(town.ServerGot("CS_LEVEL_REQ"));
-		TownFixture.Receive(new CliProto.SC_LEVEL_ACK());
-		TownFixture.Frames(10);
+		BattleTests.EnterLevel(town, 1);
 		// the level's opening ends by showing the fight UI (sdMovieScene)
 		Singleton<sdUICharacter>.Instance.ShowFightUi();
 		TownFixture.Frames();

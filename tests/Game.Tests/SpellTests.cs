@@ -28,12 +28,7 @@ public class SpellTests : IClassFixture<TownFixture>
 
 	static void ReceiveRunes()
 	{
-		SC_ROLE_BAG_NTF ntf = new SC_ROLE_BAG_NTF();
-		ntf.m_MaxRoleBagCount = 100;
-		HeaderProto.SXITEM[] items = { Item(8001, 6001, 1), Item(8002, 6002, 0), Item(8003, 1001, 0) };
-		ntf.m_Items.m_ItemCount = (ushort)items.Length;
-		items.CopyTo(ntf.m_Items.m_Items, 0);
-		TownFixture.Receive(ntf);
+		TownFixture.ReceiveBag(Item(8001, 6001, 1), Item(8002, 6002, 0), Item(8003, 1001, 0));
 	}
 
 	// Presses a button of a window as the player does: the prefab holds the button and its click script.

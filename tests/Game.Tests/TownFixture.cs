@@ -72,6 +72,16 @@ public sealed class TownFixture : IDisposable
 		Frames();
 	}
 
+	// The role's bag as the server sends it: these items, room for 100.
+	public static void ReceiveBag(params HeaderProto.SXITEM[] items)
+	{
+		CliProto.SC_ROLE_BAG_NTF ntf = new CliProto.SC_ROLE_BAG_NTF();
+		ntf.m_MaxRoleBagCount = 100;
+		ntf.m_Items.m_ItemCount = (ushort)items.Length;
+		items.CopyTo(ntf.m_Items.m_Items, 0);
+		Receive(ntf);
+	}
+
 	// Clicks a button as a player does (its OnClick scripts), then runs a few frames.
 	public static void Click(string path)
 	{
