@@ -116,14 +116,21 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
-	[Fact]
-	public void WorldBoss_ShowsInfo_Inspires_AndListsAttackers()
+	// The guild world boss info the server sends: one boss, its guild list slots blank; the test sets the values.
+	static HeaderProto.SGuildWorldBossInfo WorldBoss(out SC_GUILD_WB_INFO_REFRESH_ACK info)
 	{
-		SC_GUILD_WB_INFO_REFRESH_ACK info = new SC_GUILD_WB_INFO_REFRESH_ACK();
+		info = new SC_GUILD_WB_INFO_REFRESH_ACK();
 		info.m_Infos.m_Count = 1;
 		HeaderProto.SGuildWorldBossInfo boss = info.m_Infos.m_Infos[0] = new HeaderProto.SGuildWorldBossInfo();
 		for (int i = 0; i < boss.m_Guildlist.Length; i++)
 			boss.m_Guildlist[i] = new HeaderProto.SGuildWBInfo();
+		return boss;
+	}
+
+	[Fact]
+	public void WorldBoss_ShowsInfo_Inspires_AndListsAttackers()
+	{
+		HeaderProto.SGuildWorldBossInfo boss = WorldBoss(out SC_GUILD_WB_INFO_REFRESH_ACK info);
 		boss.m_WBDBID = 4242;
 		boss.m_WBTmpId = 1;
 		boss.m_Blood = 654321;
@@ -208,11 +215,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 	[Fact]
 	public void WorldBossKilledByOthers_ReportsTheFight_AndTheResultShowsTheAward()
 	{
-		SC_GUILD_WB_INFO_REFRESH_ACK info = new SC_GUILD_WB_INFO_REFRESH_ACK();
-		info.m_Infos.m_Count = 1;
-		HeaderProto.SGuildWorldBossInfo boss = info.m_Infos.m_Infos[0] = new HeaderProto.SGuildWorldBossInfo();
-		for (int i = 0; i < boss.m_Guildlist.Length; i++)
-			boss.m_Guildlist[i] = new HeaderProto.SGuildWBInfo();
+		HeaderProto.SGuildWorldBossInfo boss = WorldBoss(out SC_GUILD_WB_INFO_REFRESH_ACK info);
 		boss.m_WBDBID = 4243;
 		boss.m_Blood = 500;
 		boss.m_Status = 1;
@@ -243,11 +246,7 @@ public class GuildBossTests : IClassFixture<TownFixture>
 	public void WorldBoss_RanksGuildsByTheirRank_AndListsAwards()
 	{
 		OpenFromGuildActivities("公會世界首領");
-		SC_GUILD_WB_INFO_REFRESH_ACK info = new SC_GUILD_WB_INFO_REFRESH_ACK();
-		info.m_Infos.m_Count = 1;
-		HeaderProto.SGuildWorldBossInfo boss = info.m_Infos.m_Infos[0] = new HeaderProto.SGuildWorldBossInfo();
-		for (int i = 0; i < boss.m_Guildlist.Length; i++)
-			boss.m_Guildlist[i] = new HeaderProto.SGuildWBInfo();
+		HeaderProto.SGuildWorldBossInfo boss = WorldBoss(out SC_GUILD_WB_INFO_REFRESH_ACK info);
 		boss.m_WBDBID = 4242;
 		boss.m_WBTmpId = 1;
 		boss.m_Status = 1;
