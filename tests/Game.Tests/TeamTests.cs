@@ -152,7 +152,7 @@ public class TeamTests : IClassFixture<TownFixture>
 		Assert.Equal("老王 Lv.25", wnd.teamerList[2].roleInfo.text);
 		Assert.True(wnd.startBtn.activeSelf);
 
-		// The 3v3 record arrives: the window shows the rewards with the rank and points.
+		// The 3v3 record arrives: the window shows the rewards with the rank and points, and the record with the wins.
 		CliProto.SC_3V3_INFO_ACK info = new CliProto.SC_3V3_INFO_ACK();
 		info.m_RoleInfo.m_Rank = 12;
 		info.m_RoleInfo.m_Point = 340;
@@ -161,6 +161,7 @@ public class TeamTests : IClassFixture<TownFixture>
 		TownFixture.Receive(info);
 		Assert.True(wnd.rewardPanel.activeSelf);
 		Assert.Equal("排名：12  積分：340", wnd.tipLbl.text);
+		Assert.Equal("排名：12  積分：340  勝場：6/8", wnd.tipLbl1.text);
 
 		// Ten matches are needed for the third reward (eight played); five wins give the second.
 		wnd.SendMessage("OnReward3");
