@@ -58,6 +58,8 @@ public class LoginUI : MonoBehaviour
 		InitUIRoot();
 		Singleton<ActivityOnline>.Instance.InitTaskData();
 		Singleton<sdMysteryShopMgr>.Instance.Init();
+		Singleton<sdGuildManager>.Instance.InitGuildWarTime();
+		Singleton<sdGuildManager>.Instance.InitGuildFlag();
 
 		m_lbVersion = m_LoginPanel.transform.FindChild("lb_Version").GetComponent<UILabel>();
 		m_lbServerName = m_LoginPanel.transform.FindChild("lb_Server").GetComponent<UILabel>();

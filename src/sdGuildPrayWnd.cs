@@ -88,6 +88,7 @@ public class sdGuildPrayWnd : MonoBehaviour
             }
         }
         Refresh();
+        sdGuildMsg.Send_CS_GUILD_PRAY_INFO_REQ();
     }
 	
 	void Refresh()

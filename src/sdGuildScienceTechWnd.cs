@@ -66,8 +66,8 @@ public class sdGuildScienceTechWnd : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each time the window opens it resets to the ability category and hides all cards until the
-	/// next refresh fills them.
+	/// Each time the window opens it resets to the ability category, hides all cards and asks for the
+	/// guild's techs; the answer's refresh fills them.
 	/// </summary>
 	void OnEnable()
 	{
@@ -106,6 +106,7 @@ public class sdGuildScienceTechWnd : MonoBehaviour
 				}
 			}
 		}
+		sdGuildMsg.Send_CS_GUILD_TECH_REQ();
 	}
 
 	void Radio_Click(GameObject obj)

@@ -4,7 +4,8 @@ using Xunit;
 using static CliProto;
 
 // J4 guild, from the town, for a player in a guild: the main window showing the guild's base info, the notice edited
-// (a masked word refused), prayers, the guild's parties joined, the guild-war team window in a team.
+// from its button (a masked word refused), prayers, techs, an applicant accepted, the shop's buy, the guild's parties
+// joined, the guild-war team window in a team and its round times.
 public class GuildMemberTests : IClassFixture<TownFixture>
 {
 	readonly TownFixture m_Town;
@@ -24,6 +25,14 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		info.m_Ack.m_DayActivity = 60;
 		info.m_Ack.m_MyContribution = 80;
 		TownFixture.Receive(info);
+	}
+
+	// A button of a guild window, with its click script as the prefab holds it.
+	static void Press(string wnd, string path)
+	{
+		Transform button = GameObject.Find(wnd).transform.Find(path);
+		button.GetComponent<sdGuildBtn>();
+		TownFixture.Click(button.gameObject);
 	}
 
 	// The role's own data again (as on entering the game), now holding that many diamonds.
@@ -49,8 +58,10 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.Equal("今晚八點集合", TownFixture.Label(root + "Sprite_bottom/Input/Label"));
 		Assert.True(m_Town.ServerGot("CS_GUILD_DAY_ACTIVITY_REQ"));
 
-		// A notice holding a masked word (maskword) is refused; a clean one is sent and, once accepted, shown.
-		Singleton<sdUICharacter>.Instance.ShowGuildNoticeEdit(true, Singleton<sdGuildManager>.Instance.m_notice, 2);
+		// The edit button opens the notice editor: a notice holding a masked word (maskword) is refused; a clean one is
+		// sent and, once accepted, shown.
+		Press("GuildMainWnd(Clone)", "4:3/Sprite_bottom/btn_editnotice");
+		Assert.Equal("請輸入您的公會公告：", TownFixture.Label("GuildNoticeEdit(Clone)/Panel_Create/Label_declaration"));
 		UIInput input = GameObject.Find("GuildNoticeEdit(Clone)/Panel_Create/Input").GetComponent<UIInput>();
 		input.value = "買外掛找我";
 		TownFixture.Click("GuildNoticeEdit(Clone)/Panel_Create/btn_guild_create");
@@ -86,6 +97,9 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		Assert.Equal("2", TownFixture.Label(wnd + "Sprite_bottom/Label_praytimes"));
 		Assert.Equal("10000", TownFixture.Label(wnd + "Sprite_lowpray/bg_money/label_money"));
 		Assert.Equal("20", TownFixture.Label(wnd + "Sprite_middlepray/bg_money/label_money"));
+		Assert.True(m_Town.ServerGot("CS_GUILD_PRAY_INFO_REQ"));
+		Press("GuildPrayWnd(Clone)", "Sprite_middlepray");
+		Assert.True(m_Town.ServerGot("CS_GUILD_PRAY_REQ"));
 
 		SC_GUILD_PRAY_ACK prayed = new SC_GUILD_PRAY_ACK();
 		prayed.m_Ack.m_Type = 2;
@@ -169,6 +183,16 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void GuildWarTeamList_ShowsRoundTimes_LoadedAtLogin()
+	{
+		// The weekly rounds (guildpvpopens: Saturday and Sunday, 20:00 to 21:00) and the camp flags (config) read at login.
+		Singleton<sdUICharacter>.Instance.ShowGuildWarTeamlistWnd(true, Singleton<sdGuildManager>.Instance.m_WarSceneID);
+		Assert.Contains("20:00--21:00", TownFixture.Label("sdGuildWarTeamListWnd(Clone)/Sprite_leftbg/Label_des"));
+		Assert.Equal(new[] { 1, 2 }, Singleton<sdGuildManager>.Instance.m_guildFlag);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void TechWindow_ShowsLevels_AndLearnsOnlyBelowFullLevel()
 	{
 		SC_GUILD_TECH_ACK techs = new SC_GUILD_TECH_ACK();
@@ -183,6 +207,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		}
 		TownFixture.Receive(techs);
 		Singleton<sdUICharacter>.Instance.ShowGuildScienceTechWnd(true);
+		Assert.True(m_Town.ServerGot("CS_GUILD_TECH_REQ"));
 		TownFixture.Click("GuildScienceTechWnd(Clone)/btn_guildsciencetech_func");
 
 		// The ability tab holds techs 1 and 3 (Type 1 in guildtechconfig); tech 3 has no next level.
@@ -250,7 +275,7 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
-	public void RoomWindow_ShowsMembers_AndApplicantsAsked()
+	public void RoomWindow_ShowsMembers_ApplicantsAskedAndAccepted()
 	{
 		Singleton<sdUICharacter>.Instance.ShowGuildRoomWnd(true);
 		SC_GUILD_DETAIL_ACK detail = new SC_GUILD_DETAIL_ACK();
@@ -294,11 +319,13 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		string apply = "GuildRoomWnd(Clone)/Sprite_applylist/Panel_apply/";
 		Assert.Equal("新人乙", TownFixture.Label(apply + "item0/Sprite_left/Label_name"));
 		Assert.Equal("新人甲", TownFixture.Label(apply + "item1/Sprite_left/Label_name"));
+		Press("GuildRoomWnd(Clone)", "Sprite_applylist/Panel_apply/item1/btn_agree");
+		Assert.True(m_Town.ServerGot("CS_GUILD_ENTER_ACCEPT_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
 	[Fact]
-	public void GuildShop_ShowsGoodsByContribution_AndRefreshIsAsked()
+	public void GuildShop_ShowsGoodsByContribution_RefreshAndBuyAsked()
 	{
 		Singleton<sdUICharacter>.Instance.ShowGuildShopWnd(true, eShopType.eST_Guild);
 		TownFixture.Frames();
@@ -332,6 +359,8 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 		TownFixture.Click("GuildShopWnd(Clone)/btn_fresh");
 		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
 		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_REFRESH_REQ"));
+		Press("GuildShopWnd(Clone)", "Panel_goods/item0/btn_guildbuy");
+		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_BUY_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 

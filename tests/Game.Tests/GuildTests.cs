@@ -4,9 +4,10 @@ using static CliProto;
 using UnityEngine;
 using Xunit;
 
-// J4 guild, from the town, for a player in no guild: the guild list and search answers shown in the view window, an
-// application marked there and sent from the town's player window (refused below the join level), creating a guild
-// with the typed name (an empty name refused). GuildMemberTests covers a player in a guild.
+// J4 guild, from the town, for a player in no guild: the guild list sorted by its heads, searched and applied to, the
+// answers shown in the view window, an application marked there and sent from the town's player window (refused below
+// the join level), creating a guild with the typed name (an empty name refused). GuildMemberTests covers a player in a
+// guild.
 public class GuildTests : IClassFixture<TownFixture>
 {
 	readonly TownFixture m_Town;
@@ -29,6 +30,14 @@ public class GuildTests : IClassFixture<TownFixture>
 		info.m_MemberCount = members;
 		info.m_MemberMax = 30;
 		return info;
+	}
+
+	// A button of a guild window, with its click script as the prefab holds it.
+	static void Press(string wnd, string path)
+	{
+		Transform button = GameObject.Find(wnd).transform.Find(path);
+		button.GetComponent<sdGuildBtn>();
+		TownFixture.Click(button.gameObject);
 	}
 
 	[Fact]
@@ -54,6 +63,16 @@ public class GuildTests : IClassFixture<TownFixture>
 		Assert.Equal("Tddsh", GameObject.Find(rows + "item1/btn_enterguild/word").GetComponent<UISprite>().spriteName);
 		Assert.Equal("Tsqrh", GameObject.Find(rows + "item0/btn_enterguild/word").GetComponent<UISprite>().spriteName);
 		Assert.Equal("已發起入會申請：1", TownFixture.Label("GuildViewWnd(Clone)/Label_applycount"));
+
+		// The level head sorts by level, pressed again from the highest; a row's join button applies to its guild.
+		Press("GuildViewWnd(Clone)", "Panel_view/Sprite_head/lbguild_level");
+		Press("GuildViewWnd(Clone)", "Panel_view/Sprite_head/lbguild_level");
+		Assert.Equal("鳳巢", TownFixture.Label(rows + "item0/Label_name"));
+		Press("GuildViewWnd(Clone)", "Panel_view/Panel_guildlist/item1/btn_enterguild");
+		Assert.True(m_Town.ServerGot("CS_GUILD_ENTER_REQ"));
+		GameObject.Find("GuildViewWnd(Clone)").transform.Find("Panel_view/Sprite_bottom2/Sprite/Input").GetComponent<UIInput>().value = "夜貓";
+		Press("GuildViewWnd(Clone)", "Panel_view/Sprite_bottom2/btn_search");
+		Assert.True(m_Town.ServerGot("CS_GUILD_SEARCH_REQ"));
 
 		SC_GUILD_SEARCH_ACK found = new SC_GUILD_SEARCH_ACK();
 		found.m_Ack.m_GuildInfo = Guild(503, 13, "夜貓", 2, 4);
@@ -119,6 +138,7 @@ public class GuildTests : IClassFixture<TownFixture>
 		SC_GUILD_CREATE_ACK created = new SC_GUILD_CREATE_ACK();
 		created.m_Ack.m_Result = (byte)HeaderProto.EGuildCreateResult.EGuildCreateResult_OK;
 		TownFixture.Receive(created);
+		TownFixture.Frames(30);
 		Assert.True(Singleton<sdUICharacter>.Instance.guildMainWnd.activeInHierarchy);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
