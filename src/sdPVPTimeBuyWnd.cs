@@ -313,6 +313,7 @@ public class sdPVPTimeBuyWnd : MonoBehaviour
 		case 1:
 			break;
 		case 2:
+			sdWorldHeroMsg.Send_CS_SKY_WAR_BUY_REQ(1);
 			break;
 		case 3:
 		{
@@ -349,6 +350,7 @@ public class sdPVPTimeBuyWnd : MonoBehaviour
 		case 1:
 			break;
 		case 2:
+			sdWorldHeroMsg.Send_CS_SKY_WAR_BUY_REQ(Singleton<sdWorldHeroesMgr>.Instance.m_buypkTimes);
 			break;
 		case 3:
 		{
