@@ -236,11 +236,9 @@ public class sdGuildMineItem : MonoBehaviour
 			return;
 		}
 
-		// The bound check uses the stored m_iDataIndex, not the new iIndex. The slot is hidden if
-		// any of the three lists is shorter than that index.
-		if (m_iDataIndex >= Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal.Count ||
-			m_iDataIndex >= Singleton<sdGuildMineMgr>.Instance.m_lstMineCoin.Count ||
-			m_iDataIndex >= Singleton<sdGuildMineMgr>.Instance.m_lstMineEquip.Count)
+		if ((iMineType == (int)EnGuildMineType.GuildMine_Cristal && iIndex >= Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal.Count) ||
+			(iMineType == (int)EnGuildMineType.GuildMine_Coin && iIndex >= Singleton<sdGuildMineMgr>.Instance.m_lstMineCoin.Count) ||
+			(iMineType == (int)EnGuildMineType.GuildMine_Equip && iIndex >= Singleton<sdGuildMineMgr>.Instance.m_lstMineEquip.Count))
 		{
 			m_bNeedUpdateTime = false;
 			this.gameObject.SetActive(false);

@@ -89,6 +89,22 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	[Fact]
+	public void MineList_AgainAfterAShorterList_KeepsAllRows()
+	{
+		// The equipment list holds one mine; the crystal list, shown and then sent again with three, keeps all three rows.
+		ReceiveGuildAndMines();
+		TownFixture.Receive(Mines(3, (93, "老王")));
+		OpenMineFromGuildActivities();
+		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine0");
+		TownFixture.Receive(Mines(1, (91, "阿明"), (92, "小華"), (0, "")));
+		Transform mines = sdGuildMineControl.m_GuildMineListWnd.transform.Find("mines");
+		Assert.True(mines.Find("mine1").gameObject.activeSelf);
+		Assert.EndsWith("小華", TownFixture.Label("GuildMineListWnd(Clone)/mines/mine1/lbName"));
+		Assert.Equal("[ffffff]點擊開採", TownFixture.Label("GuildMineListWnd(Clone)/mines/mine2/lbName"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	static void ReceivePets()
 	{
 		SC_USER_PETS_NTF pets = new SC_USER_PETS_NTF();
