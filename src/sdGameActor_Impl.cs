@@ -71,6 +71,9 @@ public class sdGameActor_Impl : sdGameActor
 	protected virtual void Update()
 	{
 		logicTSM.Update();
+		// 状态给的移动方向: 经角色控制器按移动速度走
+		if (_moveVector != Vector3.zero)
+			mMotionController.Move(_moveVector * GetMoveSpeed() * Time.deltaTime);
 		UpdateHexagonInject();
 		UpdateCommonHPBar();
 		// 朝向慢慢转到目标方向

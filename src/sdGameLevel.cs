@@ -189,6 +189,7 @@ public class sdGameLevel : MonoBehaviour
 		go.AddComponent<CharacterController>();	// 角色的碰撞体 (MotionController)
 		sdMainChar kMainChar = go.AddComponent<sdMainChar>();
 		kMainChar.init(sdMainChar.BuildCreateInfo(prop));
+		kMainChar.acb = sdActorMsg.OnActorAction;	// 主角的动作(位置等)发给服务器
 		actorMgr.AddActor(kMainChar);
 
 		if (mFingerObject == null)
@@ -304,6 +305,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.parent = GetOtherCharRoot().transform;
 		go.transform.position = pos;
 		go.transform.rotation = rot;
+		go.AddComponent<CharacterController>();
 		sdOtherPVPChar kChar = go.AddComponent<sdOtherPVPChar>();
 		kChar.init(kInfo);
 		actorMgr.AddActor(kChar);

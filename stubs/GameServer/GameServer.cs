@@ -129,7 +129,7 @@ public static class GameServer
 		}
 	}
 
-	// The selected role's own data (name, level, job, looks, full HP/SP/energy), as the game sends it on entering the game.
+	// The selected role's own data (name, level, job, looks, full HP/SP/energy, move speed), as the game sends it on entering the game.
 	static CliProto.SC_SELF_BASE_PRO SelfBaseProperty(HeaderProto.SRoleInfo role)
 	{
 		CliProto.SC_SELF_BASE_PRO pro = new CliProto.SC_SELF_BASE_PRO();
@@ -143,6 +143,7 @@ public static class GameServer
 		pro.m_MaxSP = 100;
 		pro.m_MaxEP = 100;
 		pro.m_EP = 100;
+		pro.m_MoveSpeed = 5000;	// 5 per second (thousandths)
 		return pro;
 	}
 

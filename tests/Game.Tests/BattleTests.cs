@@ -116,9 +116,12 @@ public class BattleTests : IClassFixture<TownFixture>
 		Assert.Equal(0, near.GetCurrentHP());
 		Assert.True(near.AnimController["death01"].enabled);
 
+		// The other one, out of the attack distance (2), is chased to within it and attacked.
 		TownFixture.Frames(30);
 		Assert.Same(far, mainChar.AutoFightSystem.GetAttackTarget());
 		Assert.Equal(700, far.GetCurrentHP());
+		Assert.InRange(far.transform.position.x - mainChar.transform.position.x, 0f, 2f);
+		Assert.Equal("attack01", mainChar.logicTSM._currentState.info);
 
 		// Back to manual: the attack under way ends and no other starts.
 		ClickMode("atmt_mt");

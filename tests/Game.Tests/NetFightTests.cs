@@ -95,6 +95,22 @@ public class NetFightTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The server places the main character (SC_CHAOS_POS_NTF), then asks for its position (X int.MinValue): the client
+	// answers with its move (CS_MOVE_SYNC_NTF).
+	[Fact]
+	public void Chaos_ServerAsksPosition_MainCharSendsMoveSync()
+	{
+		sdMainChar mainChar = Start(10, sdGameLevel.LevelType.DeadOrAlive);
+		CliProto.SC_CHAOS_POS_NTF pos = new CliProto.SC_CHAOS_POS_NTF { m_ObjID = mainChar.DBID, m_SceneID = 7 };
+		pos.m_Position.m_X = 3000;
+		pos.m_Position.m_Z = 2000;
+		TownFixture.Receive(pos);
+		Assert.Equal(3f, mainChar.transform.position.x, 3);
+		pos.m_Position.m_X = int.MinValue;
+		TownFixture.Receive(pos);
+		Assert.True(m_Town.ServerGot("CS_MOVE_SYNC_NTF"));
+	}
+
 	// The server's start notice for that scene template: the level it loads has the type its scene sets.
 	static sdMainChar Start(uint template, sdGameLevel.LevelType type)
 	{
