@@ -2,13 +2,16 @@ using UnityEngine;
 
 /// <summary>
 /// 剧情对话: 挂在关卡物体上 (sdGameLevel.AddMovieDialogue). SetMovieInfo 打开对话窗口, 加载完发
-/// OnLoadDialogue; 点击窗口结束对话, 通知 sdGameLevel.guideDialogueEnd.
+/// OnLoadDialogue; 窗口的 content 显示当前这句, 点击显示下一句, 最后一句(EndFlag)后结束对话,
+/// 通知 sdGameLevel.guideDialogueEnd.
 /// </summary>
 public class sdMovieDialogue : MonoBehaviour
 {
 	public event OnLoadDialogueEvent OnLoadDialogue;
 
 	protected int mMovieID = 0;
+	// 当前这句 (movieList 的下标)
+	protected int mLine = 0;
 	// 关卡开场剧情(结束后恢复镜头跟随)
 	protected bool mLevelMovie = false;
 	protected GameObject mDialogueWnd = null;
@@ -55,6 +58,8 @@ public class sdMovieDialogue : MonoBehaviour
 		mDialogueWnd.transform.localScale = param.scale;
 		mDialogueWnd.transform.localPosition = param.pos;
 		mDialogueWnd.SetActive(true);
+		mLine = 0;
+		ShowLine();
 		UIEventListener.Get(mDialogueWnd).onClick = OnClickWnd;
 		if (OnLoadDialogue != null)
 		{
@@ -64,7 +69,20 @@ public class sdMovieDialogue : MonoBehaviour
 
 	void OnClickWnd(GameObject go)
 	{
+		stStageMovie movie = (stStageMovie)sdConfDataMgr.Instance().m_Movie[mMovieID];
+		if (movie.movieList[mLine].EndFlag == 0 && mLine + 1 < movie.movieList.Count)
+		{
+			++mLine;
+			ShowLine();
+			return;
+		}
 		EndDialogue();
+	}
+
+	void ShowLine()
+	{
+		stStageMovie movie = (stStageMovie)sdConfDataMgr.Instance().m_Movie[mMovieID];
+		mDialogueWnd.transform.FindChild("content").GetComponent<UILabel>().text = movie.movieList[mLine].content;
 	}
 
 	/// <summary>

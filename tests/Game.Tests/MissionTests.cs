@@ -107,9 +107,9 @@ public class MissionTests : IClassFixture<TownFixture>
 		Assert.Equal(sent, m_Town.ServerCount("CS_GIFT_RECEIVE_DP_REQ"));
 	}
 
-	// J28 剧情对话: 前往任务先放开场对话, 点对话窗跳过后才去任务目标
+	// J28 剧情对话: 前往任务先放开场对话(5001 的两句), 点对话窗显示下一句, 最后一句之后才去任务目标
 	[Fact]
-	public void GotoTask_PlaysItsDialogue_SkippingItGoesOn()
+	public void GotoTask_PlaysItsDialogueLines_TheLastTapGoesOn()
 	{
 		OpenWithTasks(0);
 		sdRoleWndButton.ms_iTargetNpc = 0;
@@ -117,11 +117,12 @@ public class MissionTests : IClassFixture<TownFixture>
 		go.SendMessage("OnClick");
 		TownFixture.Frames();
 		GameObject dialogue = GameObject.Find("MovieDialogueWnd(Clone)");
-		Assert.NotNull(dialogue);
-		Assert.Equal(0, sdRoleWndButton.ms_iTargetNpc);
+		Assert.Equal("野狼又來騷擾村子了", TownFixture.Label("MovieDialogueWnd(Clone)/content"));
 
-		dialogue.SendMessage("OnClick");
-		TownFixture.Frames();
+		TownFixture.Click(dialogue);
+		Assert.Equal("請你去副本裡消滅牠們", TownFixture.Label("MovieDialogueWnd(Clone)/content"));
+		Assert.Equal(0, sdRoleWndButton.ms_iTargetNpc);
+		TownFixture.Click(dialogue);
 		Assert.True(GameObject.Find("MovieDialogueWnd(Clone)") == null);
 		Assert.Equal(MissionPanel2.ms_base + 201, sdRoleWndButton.ms_iTargetNpc);
 		Assert.Empty(PlayerLoop.Exceptions);
