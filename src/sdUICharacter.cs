@@ -611,6 +611,7 @@ public class sdUICharacter
 	// ---------------------------------------------------------------------------------------
 
 	const string MAINCITY_SCENE = "$MainCity";	//主城场景
+	const int MAINCITY_TEMPLATE = 2;	//主城的场景模板 (换线 sdLineBtn)
 	public static string ms_strSceneBundle = string.Empty;
 	public static string ms_strSceneName = string.Empty;
 	public static int ms_iSceneTemplateID = 0;
@@ -646,9 +647,23 @@ public class sdUICharacter
 		Application.LoadLevel(sceneName);
 	}
 
-	//服务器通知进入场景(sceneTemplateID的场景, 实例sceneID)
+	//请求切换到sceneTemplateID的场景, 实例sceneID (服务器通知进入场景, 换线); 回复 GSPKG_SWITCHSCENE_ACK 后 OnSwitchScene
 	public static void SwitchScene(int sceneTemplateID, int sceneID)
 	{
+		CliProto.GSPKG_SWITCHSCENE_REQ req = new CliProto.GSPKG_SWITCHSCENE_REQ();
+		req.m_SceneTemplateID = (uint)sceneTemplateID;
+		req.m_SceneID = (uint)sceneID;
+		SDNetGlobal.SendMessage(req);
+	}
+
+	//服务器同意切换: 主城换线重新进主城, 其它加载场景
+	public static void OnSwitchScene(int sceneTemplateID, int sceneID)
+	{
+		if (sceneTemplateID == MAINCITY_TEMPLATE)
+		{
+			JumpToMainCity();
+			return;
+		}
 		ms_iSceneTemplateID = sceneTemplateID;
 		ms_iSceneID = sceneID;
 		sdLevelInfo.SetCurLevelId(sceneTemplateID);	//当前关卡即场景模板 (小地图表 smallMap 按它查)

@@ -1,7 +1,7 @@
 // Stand-in for the game server (gate, login and game server in one): a console program listening on 127.0.0.1 that reads
 // the client's framed requests with the project's own protocol code (SGDP, CliProto, HeaderProto, arc4) and answers the
-// login, role list, create role, select role and enter game steps. Roles are kept in memory only; every other request
-// is read and logged. Frames are read and written by src/SDNetGlobal.cs (ReadFrame, MakeFrame).
+// login, role list, create role, select role, enter game and scene switch steps. Roles are kept in memory only; every
+// other request is read and logged. Frames are read and written by src/SDNetGlobal.cs (ReadFrame, MakeFrame).
 // It also answers the account service's two HTTP calls that AccountTW makes (inherit code), on 127.0.0.1:5566.
 // Run: dotnet run --project stubs/GameServer [port]   (port defaults to the one in data/settings.json)
 using System;
@@ -117,6 +117,8 @@ public static class GameServer
 		}
 		else if (msg is CliProto.CS_ENTERSCENE)
 		{
+			// the town's scene instance (its first line)
+			Send(stream, new CliProto.SC_SELF_LOADSCENE { m_SceneId = 1 });
 			CliProto.SC_SELF_ENTERSCENE ack = new CliProto.SC_SELF_ENTERSCENE();
 			ack.m_ServerTime = (ulong)DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			Send(stream, ack);
@@ -126,6 +128,11 @@ public static class GameServer
 			if (m_LastSelect < m_Roles.Count)
 				Send(stream, SelfBaseProperty(m_Roles[m_LastSelect].m_RoleInfo));
 			Send(stream, new CliProto.GSPKG_ENTERGAME_ACK());
+		}
+		else if (msg is CliProto.GSPKG_SWITCHSCENE_REQ)
+		{
+			CliProto.GSPKG_SWITCHSCENE_REQ req = (CliProto.GSPKG_SWITCHSCENE_REQ)msg;
+			Send(stream, new CliProto.GSPKG_SWITCHSCENE_ACK { m_SceneTemplateID = req.m_SceneTemplateID, m_SceneID = req.m_SceneID });
 		}
 	}
 

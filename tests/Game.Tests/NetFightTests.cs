@@ -15,6 +15,14 @@ public class NetFightTests : IClassFixture<TownFixture>
 		town.NewTest();
 	}
 
+	// The switch request reached the server stand-in; its answer is handled.
+	void SwitchAnswered()
+	{
+		Assert.True(m_Town.ServerGot("GSPKG_SWITCHSCENE_REQ"));
+		System.Threading.Thread.Sleep(100);
+		TownFixture.Frames(10);
+	}
+
 	static CliProto.SOtherInfoWithPos Player(ulong dbid, string name, int x)
 	{
 		CliProto.SOtherInfoWithPos info = new CliProto.SOtherInfoWithPos();
@@ -95,12 +103,13 @@ public class NetFightTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
-	// The server's start notice for that scene template: the level it loads has the type its scene sets.
-	static sdMainChar Start(uint template, sdGameLevel.LevelType type)
+	// The server's start notice for that scene template: the client asks to switch, and on the answer the level it loads
+	// has the type its scene sets.
+	sdMainChar Start(uint template, sdGameLevel.LevelType type)
 	{
 		sdTime.timeScale = 1f;
 		TownFixture.Receive(new CliProto.SC_CHAOS_START_NTF { m_SceneTemplateID = template, m_SceneID = 7 });
-		TownFixture.Frames(10);
+		SwitchAnswered();
 		Assert.Equal("$Scene" + template, Application.loadedLevelName);
 		Assert.Equal(type, sdGameLevel.instance.levelType);
 		Assert.NotNull(Singleton<sdGlobalDatabase>.Instance.mainChar);
@@ -224,7 +233,7 @@ public class NetFightTests : IClassFixture<TownFixture>
 		start.m_Monsters.m_Monsters[0] = mine;
 		start.m_Monsters.m_Count = 1;
 		TownFixture.Receive(start);
-		TownFixture.Frames(10);
+		SwitchAnswered();
 		Assert.Equal("$Scene2001", Application.loadedLevelName);
 		Assert.Equal(sdGameLevel.LevelType.PVE, sdGameLevel.instance.levelType);
 		Assert.Equal(100, ((SDMonsterDrop)SDGlobal.msMonsterDropTable[2u]).money);

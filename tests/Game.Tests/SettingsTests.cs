@@ -70,6 +70,33 @@ public class SettingsTests : IClassFixture<TownFixture>
 		Assert.Contains("您已在此線路", TownFixture.MsgLines());
 	}
 
+	// 换线: 所在的线是进场景时服务器给的场景实例(1); 选 3 线确认后请求服务器换线, 回复后重进主城, 3 线成为所在的线
+	[Fact]
+	public void ConfigWnd_OtherLine_SwitchedByTheServer_BecomesCurrent()
+	{
+		Func<string, sdLineBtn> lineOf = delegate(string name)
+		{
+			Singleton<sdUICharacter>.Instance.ShowConfigWnd(true);
+			GC_GET_LINE_INFO_ACK ack = new GC_GET_LINE_INFO_ACK();
+			ack.m_SceneLineInfos.m_Count = 3;
+			for (uint i = 0; i < 3; i++)
+				ack.m_SceneLineInfos.m_LineInfo[i] = new SInstanceLineInfo { m_LineID = i, m_InstanceID = i + 1 };
+			TownFixture.Receive(ack);
+			return GameObject.Find("ConfigWnd(Clone)").GetComponentsInChildren<sdLineBtn>().First(l => l.text.text == name);
+		};
+		Assert.Equal("btn_3", lineOf("1線").back.spriteName);
+		TownFixture.Click(lineOf("3線").gameObject);
+		Singleton<sdUICharacter>.Instance.GetMsgBox().ClickOk();
+		Assert.True(m_Town.ServerGot("GSPKG_SWITCHSCENE_REQ"));
+		System.Threading.Thread.Sleep(200);
+		TownFixture.Frames();
+		Program.ShowTownUI();
+		Assert.Equal("$MainCity", Application.loadedLevelName);
+		Assert.True(Singleton<sdUICharacter>.Instance.GetTownUI().activeSelf);
+		Assert.Equal("btn_3", lineOf("3線").back.spriteName);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	[Fact]
 	public void InputBox_Rename_SendsTypedName_EmptyRefused()
 	{
