@@ -330,9 +330,9 @@ public class LevelWnd_1 : MonoBehaviour
         {
             Singleton<sdUICharacter>.Instance.ShowMsgLine("重置關卡次數成功。", MSGCOLOR.Yellow);
             Singleton<sdUICharacter>.Instance.PlayAudio("$UI_sound_1/accept_prize.wav", 1f, 0);
-            // The button is looked up on the "LevelChoose" object, not this instance. Its index
+            // The button is looked up on the campaign window, not this instance. Its index
             // uses the same digit rule as LevelPrepare_1: level 12034 maps to button 2.
-            LevelWnd_1 set = GameObject.Find("LevelChoose").GetComponent<LevelWnd_1>();
+            LevelWnd_1 set = Singleton<sdUICharacter>.Instance.GetCampaignWnd().GetComponent<LevelWnd_1>();
             set.m_LevelBtns[(m.m_LevelID/10)%100 - 1].UpdateLevelButton(set.m_BattleID, true);
         }
         else if (m.m_Result == 1)

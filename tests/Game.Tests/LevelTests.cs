@@ -115,6 +115,28 @@ public class LevelTests : IClassFixture<TownFixture>
 		Assert.Contains("角色10級後開放掃蕩。", TownFixture.MsgLines());
 	}
 
+	// Level 1021 has no tries left: its reset button, confirmed with diamonds, sends CS_RESET_LEVEL_REQ; the answer gives
+	// the level its tries back on its button.
+	[Fact]
+	public void ResetLevel_AnswerGivesTheTriesBack()
+	{
+		PlayerLoop.Exceptions.Clear();
+		LevelWnd_1 wnd = OpenCampaign();
+		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		TownFixture.Receive(new CliProto.SC_SELF_BASE_PRO { m_DBID = role.DBID, m_Name = TownFixture.Name(role.Name), m_Level = role.Level, m_Cash = 100 });
+		GameObject reset = wnd.transform.Find("m_LevelBtns1/reset2").gameObject;
+		reset.GetComponent<LevelClicks_1>();
+		TownFixture.Click(reset);
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.True(m_Town.ServerGot("CS_RESET_LEVEL_REQ"));
+
+		TownFixture.Receive(new CliProto.SC_RESET_LEVEL_ACK { m_LevelID = 1021, m_Result = 0 });
+		Assert.Contains("重置關卡次數成功。", TownFixture.MsgLines());
+		Assert.Equal("次數:5/5", wnd.m_LevelBtns[1].m_lbTimes.text);
+		Assert.False(wnd.m_LevelBtns[1].m_objReset.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	static void ClickSweep(LevelWnd_1 wnd)
 	{
 		GameObject button = wnd.transform.Find("m_LevelPrepare/btn_sweep").gameObject;
