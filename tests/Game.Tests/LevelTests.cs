@@ -62,6 +62,7 @@ public class LevelTests : IClassFixture<TownFixture>
 		LevelWnd_1 wnd = OpenCampaign();
 
 		Assert.Equal("[ff4000]4[-]/9", wnd.m_CrystalShow1.text);
+		Assert.Equal("0.新手村", wnd.m_Title.text);
 		LevelBtns_1 first = wnd.m_LevelBtns[0];
 		Assert.Equal("村口", first.m_lbLevelName.text);
 		Assert.Equal("次數:4/5", first.m_lbTimes.text);
