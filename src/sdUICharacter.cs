@@ -974,7 +974,7 @@ public class sdUICharacter
 	public void ShowJiesuanWnd(int iUpdateType)
 	{
 		m_iJiesuanUpdateType = iUpdateType;
-		ShowWnd<sdJiesuanWnd>("sdJiesuanWnd", true);
+		ShowWnd<sdJiesuanWnd>("sdJiesuanWnd", true, delegate(sdJiesuanWnd w) { if (iUpdateType == (int)sdResultUpdateType.RESULT_UPDATE_NET) w.ShowResult(m_JiesuanMsg); });
 	}
 
 	public GameObject GetJiesuanWnd()

@@ -5,7 +5,7 @@ using Xunit;
 // J20 level tasks: level 1021 entered from the campaign window; its fight UI holds the task panel, which shows the
 // level's three objectives (levelscore table); the level's kill objective counts its two wolves as the server's damage
 // kills them, and when both are dead the objective shows done and counts in the task score; the server's loot at the
-// level's end (SC_TREASURE_CHEST_NTF) goes to the result window.
+// level's end (SC_TREASURE_CHEST_NTF) goes to the result window, which shows it.
 public class LevelTaskTests : IClassFixture<TownFixture>
 {
 	public LevelTaskTests(TownFixture town)
@@ -73,6 +73,11 @@ public class LevelTaskTests : IClassFixture<TownFixture>
 		Assert.Equal((int)sdResultUpdateType.RESULT_UPDATE_NET, ui.m_iJiesuanUpdateType);
 		Assert.Equal(new uint[] { 1021, 3, 300, 150 }, new uint[] { ui.m_JiesuanMsg.m_LevelID, ui.m_JiesuanMsg.m_CurGetStar, ui.m_JiesuanMsg.m_Money, ui.m_JiesuanMsg.m_Experience });
 		Assert.Equal(new[] { 2001, 1002 }, ui.m_JiesuanMsg.m_Items.m_Items.Take(ui.m_JiesuanMsg.m_Items.m_ItemCount).Select(i => i.m_TID));
+		// the window shows them: the role's experience on its portrait, the money (counting up) and the items
+		TownFixture.Frames(30);
+		Assert.Equal("EXP+150", ui.GetJiesuanWnd().GetComponentInChildren<sdjiesuanIcon>().transform.FindChild("value").GetComponent<UILabel>().text);
+		sdLootPanel lootPanel = ui.GetJiesuanWnd().GetComponentInChildren<sdLootPanel>();
+		Assert.Equal(new[] { "x 300", "x 2" }, new[] { lootPanel.moneyLbl.text, lootPanel.itemLbl.text });
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
