@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Threading;
 using UnityEngine;
 
@@ -51,7 +52,7 @@ public static class Program
 	// A loaded level's scene objects: @GameLevel with the level; a fight level also has the objects data/prefabs.txt
 	// lists for it (its monsters); the main city has the town UI ($TownUi, sdTown),
 	// whose head shows the role's name and level (labels kept up to date by sdUICharacter, as the scene file sets them).
-	// The town UI is shown once the level has made the main character (ShowTownUI).
+	// The town UI is shown once the level has made the main character (ShowTownUI, each frame the level runs).
 	public static void BuildLevel(string name)
 	{
 		// the login scene again, after a log-out (ConfigWndBtn, BackToSelServer)
@@ -86,6 +87,16 @@ public static class Program
 			btn.AddComponent<SystemUnlockBtn>();
 		}
 		s_TownUI = town;
+		level.GetComponent<sdGameLevel>().StartCoroutine(ShowTownUIWhenReady());
+	}
+
+	static IEnumerator ShowTownUIWhenReady()
+	{
+		while (s_TownUI != null)
+		{
+			ShowTownUI();
+			yield return null;
+		}
 	}
 
 	// The level type each scene file sets on its @GameLevel: the main city is the world map; a scene the server switches to
@@ -114,7 +125,7 @@ public static class Program
 		return sdGameLevel.LevelType.Fight;
 	}
 
-	// Called each frame: the town UI appears when the main character exists.
+	// The town UI appears when the main character exists (checked each frame of the main city and of Run).
 	public static void ShowTownUI()
 	{
 		if (s_TownUI != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null)

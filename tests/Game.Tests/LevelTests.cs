@@ -90,6 +90,24 @@ public class LevelTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// After a level, the way back to the town (sdUICharacter.JumpToMainCity) loads the main city again, and its town UI
+	// shows once the main character is made there.
+	[Fact]
+	public void BackToTown_AfterLevel_ShowsTownUI()
+	{
+		LevelWnd_1 wnd = OpenCampaign();
+		ClickLevelButton(0);
+		ClickStart(wnd);
+		TownFixture.Receive(new CliProto.SC_LEVEL_ACK());
+		TownFixture.Frames(10);
+		Assert.Equal("$Level1011", Application.loadedLevelName);
+
+		sdUICharacter.JumpToMainCity();
+		TownFixture.Frames(10);
+		Assert.Equal("$MainCity", Application.loadedLevelName);
+		Assert.True(Program.TownShown());
+	}
+
 	// Mistakes the code checks: a locked level (1031, not listed) keeps the preparation closed with a message; a level
 	// with no tries left (1021) refuses the start with a message, and no request is sent; sweeping needs three stars
 	// (1021 has one) and then role level 10 (1011 has three, the role is level 1).
