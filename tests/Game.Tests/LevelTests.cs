@@ -62,6 +62,7 @@ public class LevelTests : IClassFixture<TownFixture>
 		LevelWnd_1 wnd = OpenCampaign();
 
 		Assert.Equal("[ff4000]4[-]/9", wnd.m_CrystalShow1.text);
+		Assert.Equal("0.新手村", wnd.m_Title.text);
 		LevelBtns_1 first = wnd.m_LevelBtns[0];
 		Assert.Equal("村口", first.m_lbLevelName.text);
 		Assert.Equal("次數:4/5", first.m_lbTimes.text);
@@ -89,6 +90,24 @@ public class LevelTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// After a level, the way back to the town (sdUICharacter.JumpToMainCity) loads the main city again, and its town UI
+	// shows once the main character is made there.
+	[Fact]
+	public void BackToTown_AfterLevel_ShowsTownUI()
+	{
+		LevelWnd_1 wnd = OpenCampaign();
+		ClickLevelButton(0);
+		ClickStart(wnd);
+		TownFixture.Receive(new CliProto.SC_LEVEL_ACK());
+		TownFixture.Frames(10);
+		Assert.Equal("$Level1011", Application.loadedLevelName);
+
+		sdUICharacter.JumpToMainCity();
+		TownFixture.Frames(10);
+		Assert.Equal("$MainCity", Application.loadedLevelName);
+		Assert.True(Program.TownShown());
+	}
+
 	// Mistakes the code checks: a locked level (1031, not listed) keeps the preparation closed with a message; a level
 	// with no tries left (1021) refuses the start with a message, and no request is sent; sweeping needs three stars
 	// (1021 has one) and then role level 10 (1011 has three, the role is level 1).
@@ -113,6 +132,28 @@ public class LevelTests : IClassFixture<TownFixture>
 		ClickLevelButton(0);
 		ClickSweep(wnd);
 		Assert.Contains("角色10級後開放掃蕩。", TownFixture.MsgLines());
+	}
+
+	// Level 1021 has no tries left: its reset button, confirmed with diamonds, sends CS_RESET_LEVEL_REQ; the answer gives
+	// the level its tries back on its button.
+	[Fact]
+	public void ResetLevel_AnswerGivesTheTriesBack()
+	{
+		PlayerLoop.Exceptions.Clear();
+		LevelWnd_1 wnd = OpenCampaign();
+		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		TownFixture.Receive(new CliProto.SC_SELF_BASE_PRO { m_DBID = role.DBID, m_Name = TownFixture.Name(role.Name), m_Level = role.Level, m_Cash = 100 });
+		GameObject reset = wnd.transform.Find("m_LevelBtns1/reset2").gameObject;
+		reset.GetComponent<LevelClicks_1>();
+		TownFixture.Click(reset);
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.True(m_Town.ServerGot("CS_RESET_LEVEL_REQ"));
+
+		TownFixture.Receive(new CliProto.SC_RESET_LEVEL_ACK { m_LevelID = 1021, m_Result = 0 });
+		Assert.Contains("重置關卡次數成功。", TownFixture.MsgLines());
+		Assert.Equal("次數:5/5", wnd.m_LevelBtns[1].m_lbTimes.text);
+		Assert.False(wnd.m_LevelBtns[1].m_objReset.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
 	static void ClickSweep(LevelWnd_1 wnd)
