@@ -118,8 +118,14 @@ public class sdUICharacter
 			wnd.SetActive(false);
 	}
 
+	//隐藏的窗口先调用onShow再打开, 让窗口脚本看到它原来的状态(隐藏时才播放打开动画、切换聊天频道)
 	void OpenWnd(GameObject wnd, Action<GameObject> onShow)
 	{
+		if (!wnd.activeSelf && onShow != null)
+		{
+			onShow(wnd);
+			onShow = null;
+		}
 		WndAni.ShowWndAniImm(wnd, "bg_grey");
 		if (onShow != null)
 			onShow(wnd);
@@ -1816,7 +1822,11 @@ public class sdUICharacter
 		Singleton<sdChatMgr>.Instance.curChatType = HeaderProto.EChatType.CHAT_TYPE_PRIVATE;
 		Singleton<sdChatControl>.Instance.ShowChatPanel(EChatPanelType.chatBigPanel);
 		if (sdChatControl.m_ChatBigPanel != null)
-			sdChatControl.m_ChatBigPanel.GetComponent<sdChatBigPanel>().ReflashPrivateName();
+		{
+			sdChatBigPanel panel = sdChatControl.m_ChatBigPanel.GetComponent<sdChatBigPanel>();
+			panel.ReflashPrivateName();
+			panel.RefreshChat();
+		}
 	}
 
 	//聊天大面板滑入结束, 刷新聊天内容

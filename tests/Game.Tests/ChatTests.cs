@@ -187,6 +187,20 @@ public class ChatTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void PrivateChatFromTheBigPanelOnWorld_ShowsThePrivateLines()
+	{
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_WORLD, "Erin", "selling potions"));
+		TownFixture.Receive(Chat(EChatType.CHAT_TYPE_PRIVATE, "Frank", "are you there?"));
+		Singleton<sdChatMgr>.Instance.OnReturnTownChat();
+		sdChatControl.m_ChatSmallPanel.GetComponent<sdChatSmallPanel>().OnSwitchBtnClick();
+		TownFixture.Frames(40);
+		sdChatBigPanel big = OpenPrivateChat("Frank");
+		string[] lines = big.GetComponentsInChildren<sdChatMsgItem_1>().Select(item => item.msg.GetComponent<UILabel>().text).ToArray();
+		Assert.Contains(lines, line => line.EndsWith("are you there?"));
+		Assert.DoesNotContain(lines, line => line.EndsWith("selling potions"));
+	}
+
+	[Fact]
 	public void EnteringTheGame_LoadsTheRolesVoiceSettings()
 	{
 		// 进入游戏时 sdVoiceMgr.ClearData: 没存过的设置取默认值(队伍、公会开, 世界关)并按角色存下

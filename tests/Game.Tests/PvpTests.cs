@@ -130,6 +130,22 @@ public class PvpTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void Centre_HeroTeamAndDuelCards_ShowNamesAndOpenTimes()
+	{
+		Singleton<PvpCenterPanel>.Instance.OpenPanel();
+		TownFixture.Frames();
+		sdUIActCard hero = GameObject.Find("PvpCenterPanel(Clone)/Panel/PanelFrame/btn_HeroRank").GetComponent<sdUIActCard>();
+		sdUIActCard team = GameObject.Find("PvpCenterPanel(Clone)/Panel/PanelFrame/btn_TeamPvP").GetComponent<sdUIActCard>();
+		Assert.Equal("英雄挑戰", hero.name.GetComponent<UILabel>().text);
+		Assert.False(hero.GetIsActive());
+		Assert.Equal("組隊競技", team.name.GetComponent<UILabel>().text);
+		Assert.True(team.GetIsActive());
+		Assert.Equal("開啟時間\n12:00-14:00\n20:00-22:00", TownFixture.Label("PvpCenterPanel(Clone)/Panel/PanelFrame/btn_TeamPvP/Desc"));
+		Assert.Equal("開啟時間\n19:00-21:00\n21:30-23:00", TownFixture.Label("PvpCenterPanel(Clone)/Panel/PanelFrame/btn_OneOne/Desc"));
+		Assert.Equal("開啟時間\n12:00-13:00\n18:00-19:00\n21:00-22:00", TownFixture.Label("PvpCenterPanel(Clone)/Panel/PanelFrame/btn_DeadOrAlive/Desc"));
+	}
+
+	[Fact]
 	public void Result15V15_ShownOnReturnToTown_WithPointsAndItems()
 	{
 		CliProto.SC_CROSS_PVPRESULT_NTF result = new CliProto.SC_CROSS_PVPRESULT_NTF();

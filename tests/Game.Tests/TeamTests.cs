@@ -129,6 +129,41 @@ public class TeamTests : IClassFixture<TownFixture>
 		Assert.Equal(sent, m_Town.ServerCount("CS_TEAM_CREATE_REQ"));
 	}
 
+	[Fact]
+	public void CopyWindow_OpenedWhileHidden_SwitchesChatToTeam()
+	{
+		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
+		Singleton<sdUICharacter>.Instance.HideTeamCopyWnd(false);
+		Singleton<sdChatMgr>.Instance.OnReturnTownChat();
+		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
+		TownFixture.Frames();
+		Assert.Equal(HeaderProto.EChatType.CHAT_TYPE_GROUP, Singleton<sdChatMgr>.Instance.curChatType);
+		Assert.True(sdChatControl.m_ChatMiddlePanel.activeInHierarchy);
+	}
+
+	[Fact]
+	public void CopyInvites_ShowTheCopyNames()
+	{
+		string[] from = { "阿明", "小紅" };
+		int[] scenes = { 1, 2001 };
+		for (int i = 0; i < from.Length; i++)
+		{
+			CliProto.SC_TEAM_INVITE_NTF invite = new CliProto.SC_TEAM_INVITE_NTF();
+			invite.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVE;
+			invite.m_SceneID = scenes[i];
+			invite.m_TeamID = (ulong)(800 + i);
+			invite.m_RoleName = TownFixture.Name(from[i]);
+			TownFixture.Receive(invite);
+		}
+		Singleton<sdUICharacter>.Instance.ShowTeamInviteWnd();
+		TownFixture.Frames();
+		sdInviteIcon[] icons = GameObject.Find("sdTeamInviteWnd(Clone)").GetComponentsInChildren<sdInviteIcon>();
+		sdInviteIcon[] copies = System.Array.FindAll(icons, i => !i.info.text.EndsWith("組隊競技"));
+		Assert.Equal(new[] { "阿明邀請你一起進入山賊營地", "小紅邀請你一起進入組隊挑戰" }, System.Array.ConvertAll(copies, i => i.info.text));
+		foreach (sdInviteIcon icon in copies)
+			icon.RemoveInvite();
+	}
+
 	// A 3v3 team led by the role arrives, with two team mates.
 	static void ReceivePvpTeam()
 	{
