@@ -451,11 +451,11 @@ public class sdNewPetMgr : Singleton<sdNewPetMgr>
 		return ToInt(row[column]);
 	}
 
-	// 当前等级升级所需经验(petlevels 表 Exp 列, 乘模板经验系数)
+	// 当前等级升级所需经验(petlevels 表 10000+等级 行的 Exp 列, 乘模板经验系数)
 	public ulong GetPetCurLevelNeedExp(uint templateID, int level)
 	{
 		ulong exp = 0;
-		ulong.TryParse(sdConfDataMgr.Instance().GetPetLevelsValueByStringKey(level, "Exp"), out exp);
+		ulong.TryParse(sdConfDataMgr.Instance().GetPetLevelsValueByStringKey(10000 + level, "Exp"), out exp);
 		sdPetProperty template = sdConfDataMgr.Instance().GetPetTemplate(templateID);
 		if (template != null && template.ExpCoe > 0)
 			exp = exp * (ulong)template.ExpCoe / 100;

@@ -122,7 +122,7 @@ public class ActivityTests : IClassFixture<TownFixture>
 
 	// The town opened the resource retrieve panel on arriving; the missed rewards arrive: experience, and reputation free and for diamonds.
 	[Fact]
-	public void ResourceRetrieve_ShowsTheMissedRewards_AndClaimsTheFreeOnes()
+	public void ResourceRetrieve_ShowsTheMissedRewards_AndClaimsTheFreeOnes_TheAwardWindowShowsThem()
 	{
 		TownFixture.Receive(new SC_OL_REWARDS_INFO_ACK { m_Exp = 5000, m_FreeRepute = 100, m_BuyRepute = 200, m_PVPBuyRewardCost = 50 });
 		Transform panel = Singleton<ResourceRetrieveMsg>.Instance.m_goWndRoot.transform;
@@ -139,6 +139,14 @@ public class ActivityTests : IClassFixture<TownFixture>
 		TownFixture.Receive(new SC_OL_GET_REWARDS_ACK { m_Type = (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreeExp });
 		Assert.Equal(5000, Singleton<GetItemTips>.Instance._itemInfos[0].m_itemNum);
 		Assert.True(Row(rows, ResourceRetrieveItemType.Item_Exp).FindChild("Sprite_basebought").gameObject.activeSelf);
+		// The award window shows what was claimed (items 300 and 114 of the item table) one by one.
+		PlayerLoop.RunSeconds(0.5f);
+		Assert.Equal("經驗", Singleton<GetItemTips>.Instance.m_goWndRoot.transform.FindChild("items/Item_0/ItemName").GetComponent<UILabel>().text);
+		TownFixture.Click(Row(rows, ResourceRetrieveItemType.Item_reputation).FindChild("btn_baseget").gameObject);
+		Assert.True(m_Town.ServerGot("CS_OL_GET_REWARDS_REQ", 2));
+		TownFixture.Receive(new SC_OL_GET_REWARDS_ACK { m_Type = (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_FreePVP });
+		PlayerLoop.RunSeconds(0.5f);
+		Assert.Equal("聲望", Singleton<GetItemTips>.Instance.m_goWndRoot.transform.FindChild("items/Item_0/ItemName").GetComponent<UILabel>().text);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 

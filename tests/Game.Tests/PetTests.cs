@@ -235,9 +235,10 @@ public class PetTests : IClassFixture<TownFixture>
 	}
 
 	// The grow panel shows the pet; feeding it experience past the role's level (both at level 1) is refused and
-	// nothing is sent.
+	// nothing is sent. With the role at level 4 the pet may take the experience of levels 1-3 (table petlevels, rows
+	// 10000 + level): a water (510, held 3 in the pet shards, 100 experience) is fed and reported.
 	[Fact]
-	public void GrowPanel_ShowsPet_ExperiencePastRoleLevelIsRefused()
+	public void GrowPanel_ShowsPet_ExperiencePastRoleLevelIsRefused_BelowItWaterIsFed()
 	{
 		TownFixture.Receive(Pets());
 		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
@@ -251,6 +252,24 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Equal("戰魂等級不可高於主角等級！", TownFixture.LastMsgLine());
 		Thread.Sleep(200);
 		Assert.Equal(sent, m_Town.ServerCount("CS_PET_USE_EXP_RPT"));
+
+		sdPlayerProperty role = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		CliProto.SC_SELF_BASE_PRO pro = new CliProto.SC_SELF_BASE_PRO { m_DBID = role.DBID, m_Level = 4 };
+		System.Text.Encoding.UTF8.GetBytes(role.Name).CopyTo(pro.m_Name, 0);
+		TownFixture.Receive(pro);
+		CliProto.SC_GATHER_INFO_NTF water = Gathers(5);
+		water.m_Gathers[1].m_ID = 510;
+		water.m_Gathers[1].m_CT = 3;
+		TownFixture.Receive(water);
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
+		TownFixture.Frames();
+		Assert.Equal("600", grow.m_lbNeedExp2.GetComponent<UILabel>().text);
+		Assert.Equal("初級經驗藥水", grow.m_lbWaterName0.GetComponent<UILabel>().text);
+		grow.OnDoEatPetLevelWater(510);
+		Assert.True(m_Town.ServerGot("CS_PET_USE_EXP_RPT"));
+		Assert.Equal("x2", grow.m_lbWaterName0.transform.FindChild("lbNum").GetComponent<UILabel>().text);
+		PlayerLoop.RunSeconds(1f);
+		Assert.Equal("500", grow.m_lbNeedExp2.GetComponent<UILabel>().text);
 	}
 
 	// The pet bag window (its bag button's call) shows the treasures of the bag; selling with none chosen is refused,
