@@ -17,6 +17,7 @@ public class sdActGameMsg
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_RUN_NTF, msg_SC_WB_RUN_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FUND_BUY_FUND_ACK, msg_SC_FUND_BUY_FUND_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FUND_FUND_LIST_NTF, msg_SC_FUND_FUND_LIST_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_ROLE_AVATAR_SEAL_ACK, msg_SC_ROLE_AVATAR_SEAL_ACK);
 		return true;
 	}
 
@@ -142,6 +143,14 @@ public class sdActGameMsg
 		kSendMsg.m_ItemUUID3 = itemUUID3;
 		SDNetGlobal.SendMessage(kSendMsg);
 		return true;
+	}
+
+	//时装铭刻结果: 衣柜的铭刻面板播放效果
+	static void msg_SC_ROLE_AVATAR_SEAL_ACK(int iMsgID, ref CMessage msg)
+	{
+		UnityEngine.GameObject wnd = Singleton<sdUICharacter>.Instance.fashionWnd;
+		if (wnd != null)
+			wnd.GetComponent<FashionWnd_2>().EnchantsUIEffect((SC_ROLE_AVATAR_SEAL_ACK)msg);
 	}
 
 	//幻化: 位置, 外观模板, 属性来源的时装

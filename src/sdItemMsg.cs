@@ -34,6 +34,9 @@ public class sdItemMsg
 		SDNetGlobal.setCallBackFunc(SC_BONUS_DATA_ENTER_NTF.static_id, new MessageCallback(msg_SC_BONUS_DATA_ENTER_NTF));
 		SDNetGlobal.setCallBackFunc(SC_BONUS_DATA_LEAVE_NTF.static_id, new MessageCallback(msg_SC_BONUS_DATA_LEAVE_NTF));
 		SDNetGlobal.setCallBackFunc(SC_SET_PETDRUG_ACK.static_id, new MessageCallback(msg_SC_SET_PETDRUG_ACK));
+		SDNetGlobal.setCallBackFunc(SC_ROLE_ITEM_ARTIFACT_REFRESH_ACK.static_id, new MessageCallback(msg_SC_ROLE_ITEM_ARTIFACT_REFRESH_ACK));
+		SDNetGlobal.setCallBackFunc(SC_ROLE_ITEM_ARTIFACT_MERGE_ACK.static_id, new MessageCallback(msg_SC_ROLE_ITEM_ARTIFACT_MERGE_ACK));
+		SDNetGlobal.setCallBackFunc(SC_ROLE_AVATAR_MERGE_ACK.static_id, new MessageCallback(msg_SC_ROLE_AVATAR_MERGE_ACK));
 		return true;
 	}
 
@@ -141,6 +144,34 @@ public class sdItemMsg
 			else
 				wnd.OnUpFail();
 		}
+	}
+
+	// 神器洗练结果: 洗练界面在等它
+	static void msg_SC_ROLE_ITEM_ARTIFACT_REFRESH_ACK(int iMsgID, ref CMessage msg)
+	{
+		sdUIDivineEquipConciseWnd.bIsDivineEquipConcise = false;
+		sdUILoading.ActiveSmallLoadingUI(false);
+		if (sdUIDivineEquipControl.m_UIDivineEquipConciseWnd != null)
+			sdUIDivineEquipControl.m_UIDivineEquipConciseWnd.GetComponent<sdUIDivineEquipConciseWnd>().ReflashDivineEquipConciseUI(true);
+	}
+
+	// 神器传承结果: 传承界面在等它
+	static void msg_SC_ROLE_ITEM_ARTIFACT_MERGE_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_ITEM_ARTIFACT_MERGE_ACK ack = (SC_ROLE_ITEM_ARTIFACT_MERGE_ACK)msg;
+		sdUIDivineEquipInheritWnd.bIsEquipInherit = false;
+		sdUILoading.ActiveSmallLoadingUI(false);
+		if (ack.m_Error == 0 && sdUIDivineEquipControl.m_UIDivineEquipInheritWnd != null)
+			sdUIDivineEquipControl.m_UIDivineEquipInheritWnd.GetComponent<sdUIDivineEquipInheritWnd>().OnEquipInheritSuccess();
+	}
+
+	// 时装合成结果: 衣柜的合成面板揭示新时装
+	static void msg_SC_ROLE_AVATAR_MERGE_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_AVATAR_MERGE_ACK ack = (SC_ROLE_AVATAR_MERGE_ACK)msg;
+		GameObject wnd = Singleton<sdUICharacter>.Instance.fashionWnd;
+		if (ack.m_Items.m_ItemCount > 0 && wnd != null)
+			wnd.GetComponent<FashionWnd_2>().SetMergeItem(3, ack.m_Items.m_Items[0].m_UID);
 	}
 
 	// 制造结果

@@ -12,6 +12,7 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 	public DivineEquipTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static HeaderProto.SXITEM Item(ulong uid, int tid, int up, int count)
@@ -162,9 +163,10 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		Assert.Equal(sent + 1, Count(m_Town.Server.Output, "CS_ROLE_EVENT_REQ"));
 	}
 
-	// Refining the chosen sword: 5 star dust and 100 money a time (divineequipconcise), both held.
+	// Refining the chosen sword: 5 star dust and 100 money a time (divineequipconcise), both held; once the answer
+	// came, the next refine is sent too.
 	[Fact]
-	public void Concise_SendsRequest()
+	public void Concise_SendsRequest_AfterTheAnswerRefinesAgain()
 	{
 		PlayerLoop.Exceptions.Clear();
 		Dictionary<ulong, GameObject> cells = OpenBag();
@@ -173,6 +175,11 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		Click(sdUIDivineEquipControl.m_UIDivineEquipBagWnd, "btnBagConcise");
 		Click(sdUIDivineEquipControl.m_UIDivineEquipConciseWnd, "btnDoConcise");
 		Assert.True(m_Town.ServerGot("CS_ROLE_ITEM_ARTIFACT_REFRESH_REQ"));
+
+		TownFixture.Receive(new SC_ROLE_ITEM_ARTIFACT_REFRESH_ACK { m_ItemDBID = 7001, m_UseProtect = 0 });
+		Click(sdUIDivineEquipControl.m_UIDivineEquipConciseWnd, "btnDoConcise");
+		Assert.NotEqual("您正在洗練神器！", MsgLine());
+		Assert.True(m_Town.ServerGot("CS_ROLE_ITEM_ARTIFACT_REFRESH_REQ", 2));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -192,7 +199,7 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 
 	// Inheriting the +2 sword's advance into the +0 one: 50 diamonds (divineequipinherit); refused without them.
 	[Fact]
-	public void Inherit_TwoSwordsPicked_SendsRequest_TooFewDiamondsRefused()
+	public void Inherit_TwoSwordsPicked_SendsRequest_TooFewDiamondsRefused_AnswerShowsSuccess()
 	{
 		PlayerLoop.Exceptions.Clear();
 		OpenBag();
@@ -206,6 +213,12 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		ReceiveMoney(0, 100);
 		Click(sdUIDivineEquipControl.m_UIDivineEquipInheritWnd, "btnDoInherit");
 		Assert.True(m_Town.ServerGot("CS_ROLE_ITEM_ARTIFACT_MERGE_REQ"));
+
+		// The answer plays the success effect, and the window may inherit again.
+		TownFixture.Receive(new SC_ROLE_ITEM_ARTIFACT_MERGE_ACK { m_Error = 0, m_FromItemDBID = 7001, m_ToItemDBID = 7004 });
+		Assert.NotNull(sdUIDivineEquipControl.m_UIDivineEquipInheritWnd.GetComponentInChildren<sdEffectFinish>());
+		Click(sdUIDivineEquipControl.m_UIDivineEquipInheritWnd, "btnDoInherit");
+		Assert.True(m_Town.ServerGot("CS_ROLE_ITEM_ARTIFACT_MERGE_REQ", 2));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }

@@ -13,6 +13,7 @@ public class FashionTests : IClassFixture<TownFixture>
 	public FashionTests(TownFixture town)
 	{
 		m_Town = town;
+		town.NewTest();
 	}
 
 	static HeaderProto.SXITEM Item(ulong uid, int tid, int count)
@@ -62,7 +63,7 @@ public class FashionTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
-	public void Wardrobe_ShowsArrivedOutfits_MergeSendsRequest()
+	public void Wardrobe_ShowsArrivedOutfits_MergeSendsRequest_AnswerShowsMergedOutfit()
 	{
 		PlayerLoop.Exceptions.Clear();
 		GameObject wnd = OpenWardrobe();
@@ -86,7 +87,38 @@ public class FashionTests : IClassFixture<TownFixture>
 
 		Press(wnd, "mergepanel/Sprite_bottom/Btn_merge");
 		Assert.True(m_Town.ServerGot("CS_ROLE_AVATAR_MERGE_REQ"));
+
+		// The answer: the merged hat (9007) came into the bag; the panel covers itself, plays the merge and names it.
+		TownFixture.Receive(new SC_ROLE_BAG_SINGLE_ENTER_NTF { m_Item = Item(9007, 4004, 1) });
+		SC_ROLE_AVATAR_MERGE_ACK ack = new SC_ROLE_AVATAR_MERGE_ACK();
+		ack.m_Items.m_ItemCount = 1;
+		ack.m_Items.m_Items[0] = Item(9007, 4004, 1);
+		TownFixture.Receive(ack);
+		Assert.True(merge.FindChild("Sprite_safecover").gameObject.activeSelf);
+		PlayerLoop.RunSeconds(3.2f);
+		Assert.Equal("紫晶禮帽", TownFixture.Label("FashionMergeOKWnd(Clone)/item/name"));
+		Assert.False(merge.FindChild("Sprite_safecover").gameObject.activeSelf);
 		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// With four hats the merge selection lists them all; the third and fourth cells are picked as the first two are.
+	[Fact]
+	public void MergeSelection_FourHats_ThirdAndFourthArePicked()
+	{
+		GameObject wnd = OpenWardrobe();
+		TownFixture.ReceiveBag(Item(9001, 4001, 1), Item(9002, 4002, 1), Item(9005, 4004, 1), Item(9006, 4005, 1), Item(9004, 4101, 3));
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_merge");
+		FMergeSelectItemWnd_2 select = Singleton<sdUICharacter>.Instance.FMergeSelectItemWnd_2.GetComponent<FMergeSelectItemWnd_2>();
+		Transform cells = select.transform.FindChild("panel");
+		ulong[] listed = new ulong[4];
+		for (int i = 0; i < 4; i++)
+			listed[i] = cells.FindChild("item" + i).GetComponent<sdItemIcon_1>().itemId;
+		Assert.Equal(new SortedSet<ulong> { 9001, 9002, 9005, 9006 }, new SortedSet<ulong>(listed));
+
+		cells.FindChild("item2").gameObject.SendMessage("OnClick");
+		cells.FindChild("item3").gameObject.SendMessage("OnClick");
+		Assert.Equal(new List<ulong> { listed[2], listed[3] }, select.lst);
+		Assert.Equal(listed[2], wnd.transform.FindChild("mergepanel/item1").GetComponent<sdItemIcon_1>().itemId);
 	}
 
 	[Fact]
@@ -126,7 +158,7 @@ public class FashionTests : IClassFixture<TownFixture>
 	// Enchanting a purple hat with the other one: the selection window lists the purple hats only; a hat picked there
 	// goes to the slot clicked next, the target first, then the material.
 	[Fact]
-	public void Enchant_PurpleTargetAndMaterial_SendsRequest()
+	public void Enchant_PurpleTargetAndMaterial_SendsRequest_AnswerPlaysInscription()
 	{
 		PlayerLoop.Exceptions.Clear();
 		GameObject wnd = OpenWardrobe();
@@ -146,6 +178,13 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.Equal(9006UL, wnd.transform.FindChild("enchantspanel/item1").GetComponent<sdItemIcon_1>().itemId);
 		Press(wnd, "enchantspanel/Sprite_bottom/Btn_enchants");
 		Assert.True(m_Town.ServerGot("CS_ROLE_AVATAR_SEAL_REQ"));
+
+		// The answer plays the inscription and then lifts the cover the request raised.
+		Assert.True(wnd.transform.FindChild("enchantspanel/Sprite_safecover").gameObject.activeSelf);
+		TownFixture.Receive(new SC_ROLE_AVATAR_SEAL_ACK { m_SealIndex = 0, m_OwnUUID = 9005, m_ItemUUID1 = 9006 });
+		PlayerLoop.RunSeconds(1.2f);
+		Assert.Contains("銘刻成功！", TownFixture.MsgLines());
+		Assert.False(wnd.transform.FindChild("enchantspanel/Sprite_safecover").gameObject.activeSelf);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
