@@ -126,6 +126,15 @@ public class sdMallBatchBtnEvent : MonoBehaviour
 		}
 	}
 
+	// 面板的购买按钮
+	private void OnClick()
+	{
+		if (gameObject.name == "ButtonBuy" && Singleton<sdMallManager>.Instance.m_BatchPanel != null)
+		{
+			Singleton<sdMallManager>.Instance.m_BatchPanel.GetComponent<sdMallBatchPanel>().OnBuy();
+		}
+	}
+
 	public void OnAddBatchNum()
 	{
 		if (Singleton<sdMallManager>.Instance.m_BatchPanel != null && (bool)Singleton<sdMallManager>.Instance.m_BatchPanel)

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 商城批量购买面板：加减购买数量
+/// 商城批量购买面板：加减购买数量，购买
 /// </summary>
 public class sdMallBatchPanel : MonoBehaviour
 {
@@ -21,6 +21,12 @@ public class sdMallBatchPanel : MonoBehaviour
 		if (m_iNum > 1)
 			m_iNum--;
 		RefreshNum();
+	}
+
+	// 买打开面板时 sdMallManager 记下的商品, 成功回应时它调用记下的回调
+	public void OnBuy()
+	{
+		sdMallMsg.Send_CS_SHOP_BUY_GOODS_REQ((uint)Singleton<sdMallManager>.Instance.m_iCurrentBatchBoughtProductId, (uint)m_iNum);
 	}
 
 	void RefreshNum()

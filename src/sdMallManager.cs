@@ -133,13 +133,14 @@ public class sdMallManager : Singleton<sdMallManager>
 		m_MainPanel.GetComponent<MallPanel>().ActiveTab(tab, userdata);
 	}
 
-	// 抽战魂面板, 盖在 preWnd 上面
+	// 抽战魂面板, 盖在 preWnd 上面; 面板按 Unity 的实例名 "MagicTowerPanel2(Clone)" 找自己
 	public void ActiveMagicTowerPanel(GameObject preWnd = null)
 	{
 		if (m_MagicTowerPanel == null)
-			m_MagicTowerPanel = LoadPanel("MagicTowerPanel");
+			m_MagicTowerPanel = LoadPanel("MagicTowerPanel2");
 		if (m_MagicTowerPanel == null)
 			return;
+		m_MagicTowerPanel.name = "MagicTowerPanel2(Clone)";
 		m_MagicTowerPanel.SetActive(true);
 		m_MagicTowerPanel.GetComponent<MagicTowerPanel>().Init();
 		sdMallMsg.Send_CS_SHOP_BUY_PET_PAY_INFO_REQ();

@@ -13,6 +13,7 @@ public class sdMallMsg
 		SDNetGlobal.setCallBackFunc(SC_SHOP_BUY_PET_INFO_CHEAP_NTF.static_id, new MessageCallback(msg_SC_SHOP_BUY_PET_INFO_CHEAP_NTF));
 		SDNetGlobal.setCallBackFunc(SC_SHOP_BUY_PET_INFO_EXPENSIVE_NTF.static_id, new MessageCallback(msg_SC_SHOP_BUY_PET_INFO_EXPENSIVE_NTF));
 		SDNetGlobal.setCallBackFunc(CS_SHOP_BUY_PET_PAY_INFO_ACK.static_id, new MessageCallback(msg_SHOP_BUY_PET_PAY_INFO_ACK));
+		SDNetGlobal.setCallBackFunc(SC_SHOP_BUY_PET_ACK.static_id, new MessageCallback(msg_SC_SHOP_BUY_PET_ACK));
 		SDNetGlobal.setCallBackFunc(SC_VIP_INFO_NTF.static_id, new MessageCallback(msg_SC_VIP_INFO_NTF));
 		SDNetGlobal.setCallBackFunc(SC_VIP_RMBINFO_NTF.static_id, new MessageCallback(msg_SC_VIP_RMBINFO_NTF));
 		SDNetGlobal.setCallBackFunc(SC_VIP_FIRST_PAY_GIFT_NTF.static_id, new MessageCallback(msg_SC_VIP_FIRST_PAY_GIFT_NTF));
@@ -68,6 +69,14 @@ public class sdMallMsg
 		sdMallManager.diamondcost = ack.m_ExpensiveBoughtCount;
 		sdMallManager.diamond10cost = ack.m_Expensive10BoughtCount;
 		sdMallManager.holycost = ack.m_HolyBoughtCount;
+	}
+
+	// 抽战魂的结果: 抽战魂面板在等它
+	static void msg_SC_SHOP_BUY_PET_ACK(int iMsgID, ref CMessage msg)
+	{
+		UnityEngine.GameObject panel = Singleton<sdMallManager>.Instance.m_MagicTowerPanel;
+		if (panel != null)
+			panel.GetComponent<MagicTowerPanel>().BuyPetAck((SC_SHOP_BUY_PET_ACK)msg);
 	}
 
 	// 点金手: 今日可用/已用次数

@@ -55,6 +55,49 @@ public class MallTests : IClassFixture<TownFixture>
 		Assert.False(grid.transform.FindChild("Item0/ButtonBuy").gameObject.activeSelf);
 	}
 
+	// The batch goods (訓練石, IfBatch 1) open the batch panel; its buy button (the panel's buttons carry sdMallBatchBtnEvent) buys them.
+	[Fact]
+	public void BatchGoods_OpenTheBatchPanel_ItsBuyButtonBuysThem()
+	{
+		OpenMall();
+		TownFixture.Click("MallPanel/m_goMallTab/Panel/MallPanelGrid/Item1/ButtonBuy");
+		GameObject panel = Singleton<sdMallManager>.Instance.m_BatchPanel;
+		Assert.True(panel.activeSelf);
+		Assert.Equal(0, m_Town.ServerCount("CS_SHOP_BUY_GOODS_REQ"));
+
+		GameObject buy = panel.transform.FindChild("ButtonBuy").gameObject;
+		buy.GetComponent<sdMallBatchBtnEvent>();
+		TownFixture.Click(buy);
+		Assert.True(m_Town.ServerGot("CS_SHOP_BUY_GOODS_REQ"));
+	}
+
+	// The pet draw (as the mission panel opens it): ten draws for gold are sent; the answer's two results are dealt.
+	[Fact]
+	public void PetDraw_TenDrawsAreSent_TheAnswerDealsTheResults()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Singleton<sdMallManager>.Instance.ActiveMagicTowerPanel();
+		TownFixture.Frames();
+		MagicTowerPanel panel = Singleton<sdMallManager>.Instance.m_MagicTowerPanel.GetComponent<MagicTowerPanel>();
+		panel.OnOnceagain(HeaderProto.EBuyPetType.EBuyPetType_Cheap10);
+		Assert.True(m_Town.ServerGot("CS_SHOP_BUY_PET_REQ"));
+
+		SC_SHOP_BUY_PET_ACK ack = new SC_SHOP_BUY_PET_ACK { m_Type = 2, m_Count = 2 };
+		uint[] tids = { 2001, 3602 };
+		for (int i = 0; i < 2; i++)
+		{
+			ack.m_BuyPetInfos[i] = new SShopBuyPetInfos { m_Count = 2 };
+			ack.m_BuyPetInfos[i].m_BuyPetInfo[0] = new SShopBuyPetInfo { m_ItemTemplateID = 510, m_Num = 1 };
+			ack.m_BuyPetInfos[i].m_BuyPetInfo[1] = new SShopBuyPetInfo { m_ItemTemplateID = tids[i], m_Num = 1 };
+		}
+		TownFixture.Receive(ack);
+		Assert.Equal(HeaderProto.EBuyPetType.EBuyPetType_Cheap10, panel.m_buyType);
+		Transform cards = GameObject.Find("MagicTowerPanel2(Clone)").transform.FindChild("drawresult/Sprite_ten");
+		string[] names = { Label(cards.gameObject, "item0/item_Y/item/Label_name"), Label(cards.gameObject, "item1/item_Y/item/Label_name") };
+		Assert.Equal(new[] { "訓練石", "生命藥水" }, names.OrderBy(n => n.Length));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	[Fact]
 	public void VipGoods_OpenOnlyAtTheirVipLevel()
 	{
