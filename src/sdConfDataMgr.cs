@@ -435,9 +435,13 @@ public class sdConfDataMgr
 		return table;
 	}
 
+	// 宝石的属性: 属性名 -> 值 (第一列 ID 是宝石, 不是属性)
 	public Hashtable GetGemProperty(long templateID)
 	{
-		return RowHashtable(Row("gem", (int)templateID));
+		Hashtable table = RowHashtable(Row("gem", (int)templateID));
+		if (table != null)
+			table.Remove("ID");
+		return table;
 	}
 
 	public sdHashtable GetGemLevel(long level)
@@ -564,7 +568,7 @@ public class sdConfDataMgr
 		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
 		if (prop == null)
 			return 0;
-		return (prop.AtkDmgMin + prop.AtkDmgMax) / 2 + prop.Def + prop.MaxHP / 10;
+		return prop.TotalAttack;
 	}
 
 	public List<PropertyItem> GetBuffProperty(long buffID)

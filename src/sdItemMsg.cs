@@ -159,6 +159,9 @@ public class sdItemMsg
 			return;
 		Singleton<sdGameItemMgr>.Instance.createGemId = (int)ack.m_Drops.m_List[0].m_TemplateID;
 		Singleton<sdGameItemMgr>.Instance.createGemCount = ack.m_Drops.m_List[0].m_Count;
+		// 合成界面播放特效, 显示合成出的宝石
+		if (sdRoleWnd_1.Instance != null)
+			sdRoleWnd_1.Instance.OnGemMergeSuccess();
 	}
 
 	// 回收/分解的回应, 全部收到后提示所得

@@ -1057,7 +1057,7 @@ public class sdUICharacter
 	{
 		if (bHideOther)
 			HideAllWnd();
-		ShowWnd<sdRoleWnd_1>("RoleWnd", true);
+		ShowWnd<sdRoleWnd_1>("RoleWnd", true, delegate(sdRoleWnd_1 w) { w.ShowMode(!bBag); });
 	}
 
 	public void HideRoleWnd()
@@ -1165,6 +1165,10 @@ public class sdUICharacter
 	{
 		m_strGemMergeMoney = money;
 		m_strGemMergeTotalMoney = total;
+		//合成面板的单次和全部合成的花费
+		GameObject wnd = GetRoleWnd();
+		if (wnd != null)
+			wnd.GetComponent<sdRoleWnd_1>().SetMergeMoeny(money, total);
 	}
 
 	public void ShowOpenTreasureWnd(bool bShow, ulong treasureID = 0)

@@ -382,8 +382,9 @@ namespace UnityEngine
 		}
 
 		// A script added to a placeholder gets blank objects in its empty object fields (and in its object arrays: children
-		// field0, field1...), as a scene would have filled them; a script field that the object's parents
-		// hold is linked to it (the window a piece belongs to). Values listed in data/prefabs.txt are set first.
+		// field0, field1...), as a scene would have filled them, or the object that the prefab's layout places for that
+		// field; a script field that the object's parents hold is linked to it (the window a piece belongs to). Values
+		// listed in data/prefabs.txt are set first.
 		static int s_FillDepth;
 		const int ArrayFill = 2;
 		const int ListCount = 4;
@@ -439,13 +440,25 @@ namespace UnityEngine
 					if (!Object.IsNull(f.GetValue(c) as Object))
 						continue;
 					Component owner = typeof(MonoBehaviour).IsAssignableFrom(ft) && c.transform.m_Parent != null ? c.transform.m_Parent.m_GameObject.GetComponentInParent(ft) : null;
-					f.SetValue(c, owner != null ? owner : Blank(c.transform.Find(f.Name), ft));
+					f.SetValue(c, owner != null ? owner : Blank(Placed(c.transform, c.GetType().Name + "." + f.Name) ?? c.transform.Find(f.Name), ft));
 				}
 			}
 			finally
 			{
 				s_FillDepth--;
 			}
+		}
+
+		// The object under t that the prefab's layout names as holding that script field ("Script.field"), or null.
+		static Transform Placed(Transform t, string field)
+		{
+			foreach (Transform child in t.m_Children)
+			{
+				Transform found = child.m_Field == field ? child : Placed(child, field);
+				if (found != null)
+					return found;
+			}
+			return null;
 		}
 
 		static bool CanFill(Type ft) => ft == typeof(GameObject) || ft == typeof(Transform) || GameObject.CanMake(ft);
@@ -616,6 +629,7 @@ namespace UnityEngine
 					continue;
 				GameObject cc = CloneTree(child.m_GameObject, map);
 				cc.transform.m_Made = child.m_Made;
+				cc.transform.m_Field = child.m_Field;
 				cc.transform.m_Parent = ct;
 				ct.m_Children.Add(cc.transform);
 			}

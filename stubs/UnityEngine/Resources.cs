@@ -44,8 +44,9 @@ namespace UnityEngine
 		}
 
 		// A prefab's layout: data/prefabs/<path>.txt lists objects the prefab holds, one path a line (then, each after a
-		// tab, "inactive" for one the prefab keeps inactive, and the scripts it holds, one each time named); they are
-		// counted among their parents' children (childCount, GetChild), unlike the ones made on demand.
+		// tab, "inactive" for one the prefab keeps inactive, the scripts it holds, one each time named, and
+		// "Script.field" for a script field that holds this object, however deep it is); they are counted among their
+		// parents' children (childCount, GetChild), unlike the ones made on demand.
 		static void HoldLayout(GameObject go, string path)
 		{
 			string file = Path.Combine(PlayerLoop.DataPath, "prefabs", path + ".txt");
@@ -74,6 +75,8 @@ namespace UnityEngine
 							type = type ?? a.GetType(word) ?? a.GetType("UnityEngine." + word);
 						if (type != null)
 							t.gameObject.AddComponent(type);
+						else if (word.Contains('.'))
+							t.m_Field = word;
 					}
 				}
 			}

@@ -10,6 +10,7 @@ namespace UnityEngine
 		internal Transform m_Parent;
 		internal readonly List<Transform> m_Children = new List<Transform>();
 		internal bool m_Made;          // made on demand under a placeholder: found by name, but not counted among the children
+		internal string m_Field;       // "Script.field": the script field this object fills, as a prefab's layout places it
 		Vector3 m_LocalPosition;
 		Quaternion m_LocalRotation = Quaternion.identity;
 		Vector3 m_LocalScale = new Vector3(1f, 1f, 1f);

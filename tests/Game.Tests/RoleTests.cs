@@ -5,7 +5,7 @@ using Xunit;
 using static CliProto;
 using static HeaderProto;
 
-// J24: the role window (its property score and the items from sdGameItemMgr) and the titles: the list from the
+// J24: the role window (its worn items, score and gem merge) and the titles: the list from the
 // server is sorted into the manager, the title window shows it and its use button sends the request.
 public class RoleTests : IClassFixture<TownFixture>
 {
@@ -26,8 +26,9 @@ public class RoleTests : IClassFixture<TownFixture>
 		return item;
 	}
 
+	// 角色界面打开时穿着的装备显示在各自的格子里(武器0, 衣服2), 经验条显示升级所需经验(levelexp)
 	[Fact]
-	public void RoleWnd_Opens_WithScoreAndServerItems()
+	public void RoleWnd_Opens_ShowsWornItemsInTheirSlots()
 	{
 		SC_ROLE_EQUIP_NTF equip = new SC_ROLE_EQUIP_NTF();
 		equip.m_Items.m_ItemCount = 2;
@@ -35,16 +36,76 @@ public class RoleTests : IClassFixture<TownFixture>
 		equip.m_Items.m_Items[1] = Item(12, 1002);
 		TownFixture.Receive(equip);
 
+		Singleton<sdUICharacter>.Instance.HideRoleWnd();
 		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
 		TownFixture.Frames();
 
 		Assert.Empty(PlayerLoop.Exceptions);
-		Assert.True(Singleton<sdUICharacter>.Instance.GetRoleWnd().activeSelf);
-		sdPlayerProperty prop = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
-		int score = (prop.AtkDmgMin + prop.AtkDmgMax) / 2 + prop.Def + prop.MaxHP / 10;
-		Assert.True(score > 0);
-		Assert.Equal(sdConfDataMgr.Instance().GetShowStr("Score") + " " + score, Singleton<sdUICharacter>.Instance.GetProperty("Score")["value"]);
-		Assert.Equal(new ulong[] { 11, 12 }, Singleton<sdGameItemMgr>.Instance.GetAllEquipItems().Select(i => i.instanceID).OrderBy(i => i));
+		GameObject wnd = Singleton<sdUICharacter>.Instance.GetRoleWnd();
+		sdItemIcon_1[] slots = wnd.GetComponentsInChildren<sdItemIcon_1>(true).Where(i => i.panelType == PanelType.Panel_Equip).OrderBy(i => i.index).ToArray();
+		Assert.Equal(10, slots.Length);
+		Assert.Equal(new ulong[] { 11, 12 }, new[] { slots[0].itemId, slots[2].itemId });
+		Assert.Equal("item_sword", slots[0].icon.spriteName);
+		Assert.Equal("item_cloth", slots[2].icon.spriteName);
+		Assert.Equal("/ " + Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Level * 100, wnd.transform.FindChild("maxExp").GetComponent<UILabel>().text);
+	}
+
+	// 服务器发来的角色数据(不在此的属性照旧)
+	static SC_SELF_BASE_PRO RoleData()
+	{
+		sdPlayerProperty old = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp;
+		return new SC_SELF_BASE_PRO { m_DBID = old.DBID, m_Name = TownFixture.Name(old.Name), m_Level = old.Level, m_BaseJob = (byte)old.BaseJob, m_Job = old.Job };
+	}
+
+	// 角色界面的战斗力是服务器发来的角色总攻击力(TotalAttack)
+	[Fact]
+	public void RoleWnd_Score_IsTheRolesTotalAttack()
+	{
+		SC_SELF_BASE_PRO pro = RoleData();
+		pro.m_AtkDmgMin = 100;
+		pro.m_AtkDmgMax = 140;
+		pro.m_Def = 60;
+		pro.m_MaxHP = 900;
+		pro.m_TotalAttack = 4321;
+		TownFixture.Receive(pro);
+		// 界面初次打开时算战斗力
+		UnityEngine.Object.Destroy(Singleton<sdUICharacter>.Instance.GetRoleWnd());
+		TownFixture.Frames();
+
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
+		TownFixture.Frames();
+		Assert.Equal(sdConfDataMgr.Instance().GetShowStr("Score") + " 4321", Singleton<sdUICharacter>.Instance.GetProperty("Score")["value"]);
+	}
+
+	// 宝石合成: 5颗1级宝石, 花费取自 gemlevel(没钱时标红); 有钱后合成, 结果显示合成出的2级宝石
+	[Fact]
+	public void GemMerge_CostFromTable_SentWithMoney_ShowsGemMade()
+	{
+		TownFixture.ReceiveBag(new SXITEM { m_UID = 21, m_TID = 8001, m_CT = 5 }, new SXITEM { m_UID = 22, m_TID = 2001, m_CT = 3 });
+		TownFixture.Receive(RoleData());
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd(true);
+		TownFixture.Frames();
+		// 道具提示的合成按钮
+		Singleton<sdUICharacter>.Instance.GetRoleWnd().SendMessage("ShowGemMergeFromTip", 21UL);
+		TownFixture.Frames();
+		Transform panel = GameObject.Find("gemSynPanelWnd(Clone)/RightUI").transform;
+		Assert.Equal(21UL, panel.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
+		string red = sdConfDataMgr.Instance().GetColorHex(Color.red);
+		Assert.Equal("[" + red + "]100", panel.FindChild("money1/label_money").GetComponent<UILabel>().text);
+
+		SC_SELF_BASE_PRO pro = RoleData();
+		pro.m_NonMoney = 1000;
+		TownFixture.Receive(pro);
+		TownFixture.Click(panel.FindChild("btn_merge").gameObject);
+		Assert.True(m_Town.ServerGot("CS_ROLE_HOLE_MERGE2_REQ"));
+		SC_ROLE_HOLE_MERGE2_ACK ack = new SC_ROLE_HOLE_MERGE2_ACK();
+		ack.m_Drops.m_Count = 2;
+		ack.m_Drops.m_List[0] = new SDropInfo { m_TemplateID = 8002, m_Count = 1 };
+		ack.m_Drops.m_List[1] = new SDropInfo { m_TemplateID = 2001, m_Count = 1 };
+		TownFixture.Receive(ack);
+		Assert.Equal(8002UL, panel.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal("item_gem_str2", panel.FindChild("item1/icon").GetComponent<UISprite>().spriteName);
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
 	static STitleInfo Title(int id, byte status)
@@ -78,6 +139,14 @@ public class RoleTests : IClassFixture<TownFixture>
 		Assert.Equal(2, wnd.m_ObtTitleList.Count);
 		Assert.Equal(2, mgr.curObtSelectId);
 
+		// 点一行选中它(详情显示它), 再点回称号2
+		sdUIRoleTitleIcon[] rows = wnd.m_ObtTitleList.Values.Cast<sdUIRoleTitleIcon>().OrderBy(t => t.TitleId).ToArray();
+		TownFixture.Click(rows[0].gameObject);
+		Assert.Equal(1, mgr.curObtSelectId);
+		Assert.Equal("初出茅廬", wnd.m_RoleTitleInfo.transform.FindChild("lbLine1").GetComponent<UILabel>().text);
+		TownFixture.Click(rows[1].gameObject);
+		Assert.Equal(2, mgr.curObtSelectId);
+
 		// 换成选中的称号: 先确认取消旧称号, 再发请求
 		GameObject use = wnd.m_RoleTitleInfo.transform.parent.FindChild("btnTitle").gameObject;
 		use.GetComponent<sdRoleTitleUseButton>();
@@ -105,16 +174,17 @@ public class RoleTests : IClassFixture<TownFixture>
 		return Singleton<sdUICharacter>.Instance.GetMsgBox();
 	}
 
-	// 专精: 已学的专精(101)可以遗忘(重置), 钱不够时提示充值; 水晶不够学不了新专精(102)
+	// 专精: 已学的专精(101, 被动怒气1级, 显示下一级的价格)可以遗忘(重置), 钱不够时提示充值; 水晶不够学不了新专精(102)
 	[Fact]
 	public void Expert_LearnedOneIsReset_ThenTooLittleCashOrCrystal_Refused()
 	{
 		SC_USER_SKILLS_NTF skills = new SC_USER_SKILLS_NTF();
 		skills.m_ArcaneCrystalCount = 5;
 		skills.m_CurExpertSkillID = 11001;
-		skills.m_Count = 2;
+		skills.m_Count = 3;
 		skills.m_SkillsInfo[0] = new SSkillInfo { m_SkillID = 10101 };
 		skills.m_SkillsInfo[1] = new SSkillInfo { m_SkillID = 11001 };
+		skills.m_SkillsInfo[2] = new SSkillInfo { m_SkillID = 11101 };
 		TownFixture.Receive(skills);
 		Assert.Equal(101, Singleton<sdGameSkillMgr>.Instance.ActiveIndex);
 
@@ -123,7 +193,8 @@ public class RoleTests : IClassFixture<TownFixture>
 		GameObject wnd = GameObject.Find("sdExpertWnd(Clone)");
 		wnd.SendMessage("OnTab1");
 		Assert.Equal("狂怒專精", wnd.transform.FindChild("skillName").GetComponent<UILabel>().text);
-		Assert.Equal("0 / 5", wnd.transform.FindChild("passive1Level").GetComponent<UILabel>().text);
+		Assert.Equal("1 / 5", wnd.transform.FindChild("passive1Level").GetComponent<UILabel>().text);
+		Assert.Equal("4", wnd.transform.FindChild("passive1Price").GetComponent<UILabel>().text);
 
 		wnd.SendMessage("OnForget");
 		Assert.StartsWith("遺忘需要花費[FFEE00]0[-]", MsgBox().txt.GetComponent<UILabel>().text);
