@@ -87,6 +87,16 @@ public class sdUICharacter
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately((name.StartsWith("UI/") ? name : WND_PATH + name) + ".prefab", OnLoadWnd, param);
 	}
 
+	//由窗口自己的ShowWnd打开(它隐藏时才播放打开动画、切换聊天频道): 已加载的直接交给show, 新加载的先隐藏
+	void ShowSelfOpeningWnd<T>(string name, Action<T> show) where T : Component
+	{
+		GameObject wnd = GetWnd(name);
+		if (wnd != null)
+			show(wnd.GetComponent<T>());
+		else
+			ShowWnd<T>(name, true, delegate(T w) { w.gameObject.SetActive(false); show(w); });
+	}
+
 	//打开窗口并取它的脚本T交给onShow
 	void ShowWnd<T>(string name, bool bShow, Action<T> onShow = null) where T : Component
 	{
@@ -118,14 +128,8 @@ public class sdUICharacter
 			wnd.SetActive(false);
 	}
 
-	//隐藏的窗口先调用onShow再打开, 让窗口脚本看到它原来的状态(隐藏时才播放打开动画、切换聊天频道)
 	void OpenWnd(GameObject wnd, Action<GameObject> onShow)
 	{
-		if (!wnd.activeSelf && onShow != null)
-		{
-			onShow(wnd);
-			onShow = null;
-		}
 		WndAni.ShowWndAniImm(wnd, "bg_grey");
 		if (onShow != null)
 			onShow(wnd);
@@ -1612,7 +1616,7 @@ public class sdUICharacter
 	//index 1 选副本, 2 当前队伍
 	public void ShowTeamCopyWnd(int index)
 	{
-		ShowWnd<sdTeamCopyWnd_1>("sdTeamCopyWnd_1", true, delegate(sdTeamCopyWnd_1 w) { w.ShowWnd(index); });
+		ShowSelfOpeningWnd<sdTeamCopyWnd_1>("sdTeamCopyWnd_1", delegate(sdTeamCopyWnd_1 w) { w.ShowWnd(index); });
 	}
 
 	//bDestroy: 关闭时销毁窗口
@@ -1633,7 +1637,7 @@ public class sdUICharacter
 	public void ShowTeamPVPWnd()
 	{
 		int index = Singleton<sdTeamMgr>.Instance.CurTeamId != 0 ? 2 : 1;
-		ShowWnd<sdTeamPVPWnd_1>("sdTeamPVPWnd_1", true, delegate(sdTeamPVPWnd_1 w) { w.ShowWnd(index); });
+		ShowSelfOpeningWnd<sdTeamPVPWnd_1>("sdTeamPVPWnd_1", delegate(sdTeamPVPWnd_1 w) { w.ShowWnd(index); });
 	}
 
 	public void HideTeamPVPWnd()
