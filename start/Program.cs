@@ -100,7 +100,7 @@ public static class Program
 	}
 
 	// The level type each scene file sets on its @GameLevel: the main city is the world map; a scene the server switches to
-	// ("$Scene" + template, sdUICharacter.SwitchScene) has its template's type as SC_CHAOS_START_NTF sorts them (10-12
+	// ("$Scene" + template, sdUICharacter.OnSwitchScene) has its template's type as SC_CHAOS_START_NTF sorts them (10-12
 	// free-for-all, 20-22 synced PVP, 30-32 team PVP, 40 the camp war, 50 the 15v15 battle), a team copy's scene (the copy
 	// table's SceneResourceID, SC_TEAM_STARTGAME_NTF) is PVE; other levels, as the campaign's ("$Level" + id, the level
 	// table's Scene), are fights.
