@@ -132,13 +132,17 @@ public class TeamTests : IClassFixture<TownFixture>
 	[Fact]
 	public void CopyWindow_OpenedWhileHidden_SwitchesChatToTeam()
 	{
-		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
-		Singleton<sdUICharacter>.Instance.HideTeamCopyWnd(false);
-		Singleton<sdChatMgr>.Instance.OnReturnTownChat();
-		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
-		TownFixture.Frames();
-		Assert.Equal(HeaderProto.EChatType.CHAT_TYPE_GROUP, Singleton<sdChatMgr>.Instance.curChatType);
-		Assert.True(sdChatControl.m_ChatMiddlePanel.activeInHierarchy);
+		// first loaded, then shown again after being hidden
+		Singleton<sdUICharacter>.Instance.HideTeamCopyWnd(true);
+		for (int i = 0; i < 2; i++)
+		{
+			Singleton<sdUICharacter>.Instance.HideTeamCopyWnd(false);
+			Singleton<sdChatMgr>.Instance.OnReturnTownChat();
+			Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
+			TownFixture.Frames();
+			Assert.Equal(HeaderProto.EChatType.CHAT_TYPE_GROUP, Singleton<sdChatMgr>.Instance.curChatType);
+			Assert.True(sdChatControl.m_ChatMiddlePanel.activeInHierarchy);
+		}
 	}
 
 	[Fact]
