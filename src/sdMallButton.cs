@@ -21,7 +21,7 @@ public class sdMallButton : MonoBehaviour
 			return;
 		if (int.Parse(m_ShopProduct["IfBatch"].ToString()) == 1)
 		{
-			Singleton<sdMallManager>.Instance.ActiveBatchPanel(true, m_iProductID, 1, eShopType.eST_Mall, null);
+			Singleton<sdMallManager>.Instance.ActiveBatchPanel(true, (int)m_ShopProduct["ItemId"], 1, eShopType.eST_Mall, null);
 		}
 		else
 		{

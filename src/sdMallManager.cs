@@ -146,8 +146,8 @@ public class sdMallManager : Singleton<sdMallManager>
 		sdMallMsg.Send_CS_SHOP_BUY_PET_PAY_INFO_REQ();
 	}
 
-	// 批量购买面板: 打开时记住商品和成功回调, 关闭时清掉
-	public void ActiveBatchPanel(bool bActive, int productID, int count, eShopType shopType, OnBuyProductSuccess onSuccess = null, object userdata = null)
+	// 批量购买面板: 打开时记住卖该物品且还能买的第一个商品和成功回调, 关闭时清掉
+	public void ActiveBatchPanel(bool bActive, int itemID, int count, eShopType shopType, OnBuyProductSuccess onSuccess = null, object userdata = null)
 	{
 		if (!bActive)
 		{
@@ -160,11 +160,22 @@ public class sdMallManager : Singleton<sdMallManager>
 			m_BatchPanel = LoadPanel("sdMallBatchPanel");
 		if (m_BatchPanel == null)
 			return;
-		m_iCurrentBatchBoughtProductId = productID;
+		m_iCurrentBatchBoughtProductId = 0;
+		List<uint> products = new List<uint>(m_aNormalProducts);
+		products.AddRange(m_aMall2Products);
+		foreach (uint productID in products)
+		{
+			sdHashtable product = sdConfDataMgr.Instance().GetShopProduct(productID);
+			if (product != null && (int)product["ItemId"] == itemID && EnableBuyCount((int)productID) > 0)
+			{
+				m_iCurrentBatchBoughtProductId = (int)productID;
+				break;
+			}
+		}
 		m_OnBuySuccess = onSuccess;
 		m_BatchPanel.SetActive(true);
 		sdMallBatchPanel panel = m_BatchPanel.GetComponent<sdMallBatchPanel>();
 		panel.m_iNum = count;
-		panel.m_iMaxNum = Math.Max(1, EnableBuyCount(productID));
+		panel.m_iMaxNum = Math.Max(1, EnableBuyCount(m_iCurrentBatchBoughtProductId));
 	}
 }

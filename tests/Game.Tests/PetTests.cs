@@ -209,6 +209,29 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// Buying training stones (3600) from the training window: the batch panel keeps the mall product that sells them
+	// (goods pool row 10, up to 5), not the item, and buys it. The mall's goods are listed once the mall has opened
+	// (its store's purchase set-up throws once off Android).
+	[Fact]
+	public void TrainingWindow_BuyStones_BatchPanelKeepsTheirProduct_AndBuysIt()
+	{
+		Singleton<sdMallManager>.Instance.ActiveMainPanel(null, MallPanel.TabName.TAB_NAME_MALL);
+		TownFixture.Frames();
+		PlayerLoop.Exceptions.Clear();
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
+		TownFixture.Frames();
+		ClickPetButton(sdUIPetControl.m_UIPetTrainingWnd, "btn_buyTrainingStone");
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+
+		Assert.Equal(10, Singleton<sdMallManager>.Instance.m_iCurrentBatchBoughtProductId);
+		Assert.Equal(5, Singleton<sdMallManager>.Instance.m_BatchPanel.GetComponent<sdMallBatchPanel>().m_iMaxNum);
+		GameObject buy = Singleton<sdMallManager>.Instance.m_BatchPanel.transform.FindChild("ButtonBuy").gameObject;
+		buy.GetComponent<sdMallBatchBtnEvent>();
+		TownFixture.Click(buy);
+		Assert.True(m_Town.ServerGot("CS_SHOP_BUY_GOODS_REQ"));
+	}
+
 	// The book window (from the grow panel) lists the books of the pet bag, the chosen one goes to the grow panel and
 	// its equip button sends the push; with none chosen it is refused.
 	[Fact]
