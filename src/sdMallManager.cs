@@ -49,6 +49,12 @@ public class sdMallManager : Singleton<sdMallManager>
 	public int m_iCurrentBatchBoughtProductId = 0;
 	OnBuyProductSuccess m_OnBuySuccess = null;
 
+	// 商品列表在管理器建立时就读好, 各处的购买(训练石, 强化石等)不必先打开商城
+	void Awake()
+	{
+		LoadProducts();
+	}
+
 	// 商品表(dmdsshopconfig.commonshops_goodspool)中 Tab 列为 1/2 的商品
 	public void LoadProducts()
 	{

@@ -210,14 +210,10 @@ public class PetTests : IClassFixture<TownFixture>
 	}
 
 	// Buying training stones (3600) from the training window: the batch panel keeps the mall product that sells them
-	// (goods pool row 10, up to 5), not the item, and buys it. The mall's goods are listed once the mall has opened
-	// (its store's purchase set-up throws once off Android).
+	// (goods pool row 10, up to 5), not the item, and buys it; the mall need not have been opened.
 	[Fact]
 	public void TrainingWindow_BuyStones_BatchPanelKeepsTheirProduct_AndBuysIt()
 	{
-		Singleton<sdMallManager>.Instance.ActiveMainPanel(null, MallPanel.TabName.TAB_NAME_MALL);
-		TownFixture.Frames();
-		PlayerLoop.Exceptions.Clear();
 		TownFixture.Receive(Pets());
 		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
 		TownFixture.Frames();
