@@ -133,8 +133,6 @@ public class sdMallManager : Singleton<sdMallManager>
 			m_MainPanel = LoadPanel("MallPanel");
 		if (m_MainPanel == null)
 			return;
-		if (m_aNormalProducts.Count == 0 && m_aMall2Products.Count == 0)
-			LoadProducts();
 		m_MainPanel.SetActive(true);
 		m_MainPanel.GetComponent<MallPanel>().ActiveTab(tab, userdata);
 	}

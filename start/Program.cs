@@ -32,7 +32,6 @@ public static class Program
 		{
 			SDNetGlobal.Update();
 			PlayerLoop.RunFrame();
-			ShowTownUI();
 			ClickShowingButton();
 			Thread.Sleep((int)(PlayerLoop.FrameTime * 1000));
 		}
@@ -125,7 +124,7 @@ public static class Program
 		return sdGameLevel.LevelType.Fight;
 	}
 
-	// The town UI appears when the main character exists (checked each frame of the main city and of Run).
+	// The town UI appears when the main character exists (checked each frame of the main city).
 	public static void ShowTownUI()
 	{
 		if (s_TownUI != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null)
