@@ -88,13 +88,13 @@ public class sdResourceMgr : Singleton<sdResourceMgr>
 			callback(param, obj);
 	}
 
-	// 路径去掉 '$' 和扩展名后交给 Resources.Load; 组件类型(如 UIAtlas)取 prefab 上的该组件
+	// 路径去掉扩展名后交给 Resources.Load('$' 留在名字里, 如 "$TipWnd"); 组件类型(如 UIAtlas)取 prefab 上的该组件
 	public static Object LoadAsset(string path, Type type)
 	{
 		if (string.IsNullOrEmpty(path))
 			return null;
 		string ext = Path.GetExtension(path).ToLower();
-		string resPath = path.Replace("$", "");
+		string resPath = path;
 		if (ext.Length > 0)
 			resPath = resPath.Substring(0, resPath.Length - ext.Length);
 		if (type == null)

@@ -760,7 +760,7 @@ public class sdUICharacter
 
 	public void ShowFightUi()
 	{
-		ShowWnd<sdFightUi_1>("$Fight", true);
+		ShowWnd<sdFightUi_1>("$Fight", true, delegate(sdFightUi_1 w) { w.name = "FightUi"; });	//各玩法按名字"FightUi"查找战斗界面
 	}
 
 	public void HideFightUi()

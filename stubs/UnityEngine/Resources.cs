@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (see README): Resources, assets by path. Text assets are files under data/; any other
 // path gives a blank placeholder object named after the path's last part, which fills itself in as it is used
-// (holding the objects data/prefabs/<path>.txt lists, if there is one).
+// (holding the objects data/prefabs/<path>.txt lists, if there is one). A '$' in the path (the game's bundle mark, kept in
+// the asset's name) is left out of the data file's path.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,7 +50,7 @@ namespace UnityEngine
 		// parents' children (childCount, GetChild), unlike the ones made on demand.
 		static void HoldLayout(GameObject go, string path)
 		{
-			string file = Path.Combine(PlayerLoop.DataPath, "prefabs", path + ".txt");
+			string file = Path.Combine(PlayerLoop.DataPath, "prefabs", path.Replace("$", "") + ".txt");
 			if (!File.Exists(file))
 				return;
 			foreach (string line in File.ReadAllLines(file))
@@ -84,12 +85,12 @@ namespace UnityEngine
 
 		static string LastPart(string path) => path.Substring(path.LastIndexOf('/') + 1);
 
-		// data/<path>, as given or with a usual text extension.
+		// data/<path> ('$' left out), as given or with a usual text extension.
 		static string FindDataFile(string path)
 		{
 			foreach (string ext in s_TextExtensions)
 			{
-				string file = Path.Combine(PlayerLoop.DataPath, path + ext);
+				string file = Path.Combine(PlayerLoop.DataPath, path.Replace("$", "") + ext);
 				if (File.Exists(file))
 					return file;
 			}

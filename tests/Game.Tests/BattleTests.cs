@@ -24,7 +24,7 @@ public class BattleTests : IClassFixture<TownFixture>
 		sdWorldMapPath.SetLevel(1, false);
 		Singleton<sdUICharacter>.Instance.ShowTuitu(true);
 		TownFixture.Frames();
-		TownFixture.Click("CampaignWnd(Clone)/m_LevelBtns" + button);
+		TownFixture.Click("$CampaignWnd(Clone)/m_LevelBtns" + button);
 		GameObject start = Singleton<sdUICharacter>.Instance.GetCampaignWnd().transform.Find("m_LevelPrepare/btn_start").gameObject;
 		start.GetComponent<LevelClicks_1>();
 		while (Time.realtimeSinceStartup < 2.05f)

@@ -242,4 +242,42 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_BUY_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// A rival floor's fight: the rival chosen, the server lets the role in and the tower's scene loads; the scene makes
+	// the rival from what the tower keeps of it, at full HP, and starts the duel (InitPVPRival, StartPK: the scene file's
+	// part). The fight UI, found by its name, shows the rival's name and HP bar. Then back to the town.
+	[Fact]
+	public void RivalFight_FightUiShowsRivalNameAndHpBar()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdUIFmTowerWnd wnd = Open(Floor(3, 0, "Rival", "Other"), 12, 0);
+		Click(wnd.btnEnterKill);
+		TownFixture.Receive(new CliProto.SC_FMTOWER_OPENLEVEL_ACK { m_Result = 0, m_Cur = Floor(3, 0, "Rival", "Other", "Third") });
+		for (int i = 0; i < 3; i++)
+		{
+			CliProto.SC_ROLE_INF_ACK rival = Rival((ulong)(900 + i), "Rival" + i, 10 + i, (uint)(1000 * (i + 1)));
+			rival.m_Ack.m_Info.m_BaseInfo.m_MaxHP = 5000;
+			TownFixture.Receive(rival);
+		}
+		Click(sdUIFmTowerControl.m_UIFmTowerKillWnd.GetComponent<sdUIFmTowerKillWnd>().m_selectKill1.transform.FindChild("btnKill").gameObject);
+		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 0 });
+		TownFixture.Frames(10);
+		Assert.Equal("$SealTower_1F", Application.loadedLevelName);
+
+		sdFmTowerManager tower = Singleton<sdFmTowerManager>.Instance;
+		Singleton<sdUICharacter>.Instance.ShowFightUi();
+		sdOtherPVPChar pvpChar = sdGameLevel.instance.createOtherPVPChar(new sdGameActorCreateInfo(), Vector3.zero, Quaternion.identity);
+		pvpChar.Property = tower.PVPBaseProperty.Clone();
+		pvpChar.Property.HP = pvpChar.Property.MaxHP;
+		tower.InitPVPRival(pvpChar);
+		tower.StartPK();
+		TownFixture.Frames();
+		sdFightUi_1 ui = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
+		Assert.Equal("Rival1", ui.bossName.text);
+		Assert.True(ui.monsterHp.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+
+		sdUICharacter.JumpToMainCity();
+		TownFixture.Frames(10);
+	}
 }

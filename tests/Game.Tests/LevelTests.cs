@@ -38,7 +38,7 @@ public class LevelTests : IClassFixture<TownFixture>
 
 	static void ClickLevelButton(int index)
 	{
-		TownFixture.Click("CampaignWnd(Clone)/m_LevelBtns" + index);
+		TownFixture.Click("$CampaignWnd(Clone)/m_LevelBtns" + index);
 	}
 
 	// The start button of the preparation panel, with its click script (as the prefab holds it). The button ignores

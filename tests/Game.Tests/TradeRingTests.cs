@@ -180,4 +180,24 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_MARKET_ITEM_SELL_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// A pet equipment's detail (type 1) shows its tip, whose pet equipment panel gets the price.
+	[Fact]
+	public void Detail_PetEquipment_ShowsTipWithPrice()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Open();
+		CliProto.SC_MARKET_ITEM_DETAIL_ACK ack = new CliProto.SC_MARKET_ITEM_DETAIL_ACK();
+		ack.m_Info.m_Type = 1;
+		ack.m_Info.m_UID = 701;
+		ack.m_Info.m_TID = 3901;
+		ack.m_Info.m_Price = 500;
+		ack.m_Info.m_PType = (int)HeaderProto.ECostType.ECostType_Cash;
+		TownFixture.Receive(ack);
+
+		GameObject tip = Singleton<sdUICharacter>.Instance.GetTipWnd();
+		Assert.True(tip.activeSelf);
+		Assert.Equal("售價:500 鑽石", tip.transform.FindChild("petEquipPanel/lbLine6").GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
