@@ -295,8 +295,8 @@ public class sdGuildMineBtn : MonoBehaviour {
 					}
 				}
 				HeaderProto.SGuildPirateMine tempMine = null;
-				if (index < Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal.Count) {
-					tempMine = Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal[index];
+				if (index < Singleton<sdGuildMineMgr>.Instance.m_lstMineCoin.Count) {
+					tempMine = Singleton<sdGuildMineMgr>.Instance.m_lstMineCoin[index];
 				}
 				if (tempMine != null) {
 					// The index rule and the finish-time check are the same as in the crystal
@@ -340,8 +340,8 @@ public class sdGuildMineBtn : MonoBehaviour {
 					}
 				}
 				HeaderProto.SGuildPirateMine tempMine = null;
-				if (index < Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal.Count) {
-					tempMine = Singleton<sdGuildMineMgr>.Instance.m_lstMineCristal[index];
+				if (index < Singleton<sdGuildMineMgr>.Instance.m_lstMineEquip.Count) {
+					tempMine = Singleton<sdGuildMineMgr>.Instance.m_lstMineEquip[index];
 				}
 				if (tempMine != null) {
 					// The index rule and the finish-time check are the same as in the crystal

@@ -287,4 +287,22 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_GUILD_GAIN_MINE_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	[Fact]
+	public void OwnCoinMineDone_NoCrystalMines_RowOpensItsInfo()
+	{
+		// No crystal mines; the player's coin mine (the second, 2002) has finished: its row opens its own info.
+		ReceiveGuildAndMines();
+		TownFixture.Receive(Mines(1));
+		TownFixture.Receive(Mines(2, (92, "小華"), (Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID, "礦主")));
+		OpenMineFromGuildActivities();
+		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine1");
+		Assert.Equal("[ff9200]完 成", TownFixture.Label("GuildMineListWnd(Clone)/bottom/mylistmine1/lbWord"));
+
+		ClickButton(sdGuildMineControl.m_GuildMineListWnd, "bottom/mylistmine1");
+		GameObject wnd = sdGuildMineControl.m_GuildMineInfoWnd;
+		Assert.True(wnd != null && wnd.activeInHierarchy);
+		Assert.EndsWith("礦主", wnd.transform.Find("panRight/rightTop/lbOwnerV").GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
