@@ -146,6 +146,8 @@ public class RoleTests : IClassFixture<TownFixture>
 		Assert.Equal("初出茅廬", wnd.m_RoleTitleInfo.transform.FindChild("lbLine1").GetComponent<UILabel>().text);
 		TownFixture.Click(rows[1].gameObject);
 		Assert.Equal(2, mgr.curObtSelectId);
+		// 称号2的加成 (buff 200: 属性2 Dex +30) 以属性的显示名列出
+		Assert.Equal("[00ff00]敏捷+30", wnd.m_RoleTitleFtr.transform.FindChild("lbLine1").GetComponent<UILabel>().text);
 
 		// 换成选中的称号: 先确认取消旧称号, 再发请求
 		GameObject use = wnd.m_RoleTitleInfo.transform.parent.FindChild("btnTitle").gameObject;
