@@ -47,4 +47,24 @@ public class ChangeJobTests : IClassFixture<TownFixture>
 		Assert.Equal("50級開放轉職", TownFixture.MsgBoxText());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The source button (OnOpenSource) lists the change-job item's sources (800001, GetID 3|2, table itemsource): the
+	// crystal and the mall; the crystal row opens the batch buy on the mall goods selling it (goods pool row 11).
+	[Fact]
+	public void SourceButton_ListsItemSources_CrystalRowOpensItsBatchBuy()
+	{
+		Singleton<sdUICharacter>.Instance.ShowChangeJob(true);
+		TownFixture.Frames();
+		ChangeJobUI.Instance.gameObject.SendMessage("OnOpenSource");
+		TownFixture.Frames();
+		sdSourcePanel panel = (sdSourcePanel)UnityEngine.Object.FindObjectOfType(typeof(sdSourcePanel));
+		sditemsourceicon[] rows = panel.copyItem.transform.parent.GetComponentsInChildren<sditemsourceicon>();
+		Assert.Equal(new[] { "轉職水晶", "商城" }, rows.Select(r => r.transform.FindChild("txtName").GetComponent<UILabel>().text));
+
+		TownFixture.Click(rows[0].gameObject);
+		Assert.True(Singleton<sdMallManager>.Instance.m_BatchPanel.activeSelf);
+		Assert.Equal(11, Singleton<sdMallManager>.Instance.m_iCurrentBatchBoughtProductId);
+		Assert.False(panel.gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }

@@ -81,7 +81,7 @@ public class MissionTests : IClassFixture<TownFixture>
 		removed.m_MainTaskID = 201;
 		TownFixture.Receive(removed);
 		Assert.True(Singleton<GetItemTips>.Instance.IsOpen());
-		Assert.Equal(3601, Singleton<GetItemTips>.Instance._itemInfos[0].m_itemId);
+		Assert.Equal(3604, Singleton<GetItemTips>.Instance._itemInfos[0].m_itemId);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 

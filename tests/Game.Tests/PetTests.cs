@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -31,7 +32,7 @@ public class PetTests : IClassFixture<TownFixture>
 		return ntf;
 	}
 
-	// The bag: drugs potions (table petdrug: 3601 for pet 1001, 3603 for pet 1002) of which the role holds `owned`.
+	// The bag: drugs potions (table petdrug: 3604 for pet 1001, 3603 for pet 1002) of which the role holds `owned`.
 	static CliProto.SC_ROLE_BAG_NTF DrugBag(int owned)
 	{
 		CliProto.SC_ROLE_BAG_NTF ntf = new CliProto.SC_ROLE_BAG_NTF();
@@ -39,7 +40,7 @@ public class PetTests : IClassFixture<TownFixture>
 		ntf.m_Items.m_ItemCount = (ushort)(owned > 0 ? 1 : 0);
 		ntf.m_Items.m_Items[0] = new HeaderProto.SXITEM();
 		ntf.m_Items.m_Items[0].m_UID = 801;
-		ntf.m_Items.m_Items[0].m_TID = 3601;
+		ntf.m_Items.m_Items[0].m_TID = 3604;
 		ntf.m_Items.m_Items[0].m_CT = owned;
 		return ntf;
 	}
@@ -141,7 +142,7 @@ public class PetTests : IClassFixture<TownFixture>
 		TownFixture.Click(wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip").gameObject);
 		Assert.True(m_Town.ServerGot("CS_SET_PETDRUG_REQ"));
 		CliProto.SC_SET_PETDRUG_ACK ack = new CliProto.SC_SET_PETDRUG_ACK();
-		ack.m_ItemID = 3601;
+		ack.m_ItemID = 3604;
 		TownFixture.Receive(ack);
 		Assert.Equal("xxz", wnd.FindChild("Sprite_rightbg/Sprite_bottom/Sprite_equip/Sprite_word").GetComponent<UISprite>().spriteName);
 		Assert.Empty(PlayerLoop.Exceptions);
@@ -226,6 +227,63 @@ public class PetTests : IClassFixture<TownFixture>
 		buy.GetComponent<sdMallBatchBtnEvent>();
 		TownFixture.Click(buy);
 		Assert.True(m_Town.ServerGot("CS_SHOP_BUY_GOODS_REQ"));
+	}
+
+	// The training window's cost icons show the tip of the items the training counts: the stone (3600) and the protect
+	// spell (3601).
+	[Fact]
+	public void TrainingWindow_CostIcons_TipNamesStoneAndProtectSpell()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
+		TownFixture.Frames();
+		ClickPetButton(sdUIPetControl.m_UIPetTrainingWnd, "costTrainingStoneIcon");
+		sdTipWnd_2 tip = Singleton<sdUICharacter>.Instance.GetTipWnd().GetComponent<sdTipWnd_2>();
+		Assert.Equal("戰魂訓練石", tip.txtName.GetComponent<UILabel>().text);
+
+		Singleton<sdUICharacter>.Instance.HideTip();
+		ClickPetButton(sdUIPetControl.m_UIPetTrainingWnd, "costTrainingProtectIcon");
+		Assert.Equal("訓練保護符", tip.txtName.GetComponent<UILabel>().text);
+		Singleton<sdUICharacter>.Instance.HideTip();
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The grow panel shows the three waters beside 510 (511-513) by their names.
+	[Fact]
+	public void GrowPanel_ShowsTheWatersBeside510()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
+		TownFixture.Frames();
+		sdUIPetGrowPnl grow = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
+		Assert.Equal("中級經驗藥水", grow.m_lbWaterName1.GetComponent<UILabel>().text);
+		Assert.Equal("高級經驗藥水", grow.m_lbWaterName2.GetComponent<UILabel>().text);
+		Assert.Equal("特級經驗藥水", grow.transform.FindChild("panLevelup/line/lbWaterName3").GetComponent<UILabel>().text);
+	}
+
+	// The grow panel's breakthrough stone button (stone 7000 + the pet's template, 8001 for 火焰獸) opens the source
+	// panel with the stone's sources (item GetID 1|4, table itemsource): a level and the hero challenge; clicking the
+	// hero challenge row takes the player to its window.
+	[Fact]
+	public void GrowPanel_BreakthroughStoneSource_ListsSources_RowTakesPlayerThere()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
+		TownFixture.Frames();
+		TownFixture.Click(sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>().m_btnTpStoneAdd);
+		TownFixture.Frames();
+		sdSourcePanel panel = (sdSourcePanel)Object.FindObjectOfType(typeof(sdSourcePanel));
+		Assert.EndsWith("火焰獸突破石 [ffffff]來源:", panel.copyTitle.transform.parent.GetComponentsInChildren<UILabel>().Select(l => l.text).First(t => t.Contains("來源")));
+		sditemsourceicon[] rows = panel.copyItem.transform.parent.GetComponentsInChildren<sditemsourceicon>();
+		Assert.Equal(2, rows.Length);
+		Assert.Contains(rows, r => r.transform.FindChild("txtName").GetComponent<UILabel>().text.StartsWith("[FFDFB0]林間小路[FFFFFF](普通)"));
+		sditemsourceicon hero = rows.First(r => r.transform.FindChild("txtName").GetComponent<UILabel>().text == "英雄挑戰");
+
+		TownFixture.Click(hero.gameObject);
+		TownFixture.Frames();
+		Assert.True(((sdWorldHeroWnd)Object.FindObjectOfType(typeof(sdWorldHeroWnd))).gameObject.activeInHierarchy);
+		Assert.False(panel.gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
 	// The book window (from the grow panel) lists the books of the pet bag, the chosen one goes to the grow panel and

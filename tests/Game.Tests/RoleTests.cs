@@ -81,7 +81,7 @@ public class RoleTests : IClassFixture<TownFixture>
 	[Fact]
 	public void GemMerge_CostFromTable_SentWithMoney_ShowsGemMade()
 	{
-		TownFixture.ReceiveBag(new SXITEM { m_UID = 21, m_TID = 8001, m_CT = 5 }, new SXITEM { m_UID = 22, m_TID = 2001, m_CT = 3 });
+		TownFixture.ReceiveBag(new SXITEM { m_UID = 21, m_TID = 6101, m_CT = 5 }, new SXITEM { m_UID = 22, m_TID = 2001, m_CT = 3 });
 		TownFixture.Receive(RoleData());
 		Singleton<sdUICharacter>.Instance.ShowRoleWnd(true);
 		TownFixture.Frames();
@@ -100,10 +100,10 @@ public class RoleTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_ROLE_HOLE_MERGE2_REQ"));
 		SC_ROLE_HOLE_MERGE2_ACK ack = new SC_ROLE_HOLE_MERGE2_ACK();
 		ack.m_Drops.m_Count = 2;
-		ack.m_Drops.m_List[0] = new SDropInfo { m_TemplateID = 8002, m_Count = 1 };
+		ack.m_Drops.m_List[0] = new SDropInfo { m_TemplateID = 6102, m_Count = 1 };
 		ack.m_Drops.m_List[1] = new SDropInfo { m_TemplateID = 2001, m_Count = 1 };
 		TownFixture.Receive(ack);
-		Assert.Equal(8002UL, panel.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(6102UL, panel.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal("item_gem_str2", panel.FindChild("item1/icon").GetComponent<UISprite>().spriteName);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
