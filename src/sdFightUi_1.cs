@@ -20,6 +20,8 @@ public class sdFightUi_1 : MonoBehaviour
 	public GameObject teamChallengeBuffPnl;
 	public UISprite teamChallengeBuff;	//buff图标
 	public UILabel killBossNum;
+	public sdPetShortCutIcon petTeam1;		//战魂队伍一 (出战队伍0,1格)
+	public sdPetShortCutIcon petTeam2;		//战魂队伍二 (出战队伍2,3格)
 
 	public int m_iATMT = 0;					//0 手动 1 自动 2 全自动
 	public long m_lComboStartTime = 0;		//连击开始时间(秒)
@@ -39,6 +41,27 @@ public class sdFightUi_1 : MonoBehaviour
 			btnMT.SetActive(iMode == 1);
 		if (btnAT != null)
 			btnAT.SetActive(iMode == 0);
+	}
+
+	// 关卡开始: 两队战魂取出战队伍的格子, 互为另一队, 第一队出战
+	public void InitPetTeam()
+	{
+		petTeam1.Pet_DBID1 = TeamPet(0);
+		petTeam1.Pet_DBID2 = TeamPet(1);
+		petTeam2.Pet_DBID1 = TeamPet(2);
+		petTeam2.Pet_DBID2 = TeamPet(3);
+		petTeam1.mOtherTeam = petTeam2;
+		petTeam2.mOtherTeam = petTeam1;
+		petTeam1.InitPetTeam();
+		petTeam2.InitPetTeam();
+		petTeam1.ActiveTeam(false);
+	}
+
+	// 空格子(ulong.MaxValue)在队伍图标里为0
+	ulong TeamPet(int index)
+	{
+		ulong dbid = Singleton<sdNewPetMgr>.Instance.GetPetFromTeamByIndex(index);
+		return dbid == ulong.MaxValue ? 0 : dbid;
 	}
 
 	public void ShowMonsterHp()

@@ -151,6 +151,12 @@ public class sdGameLevel : MonoBehaviour
 		{
 			ChaosFightPanel.Instance.OpenPanel();
 		}
+		// 战斗关卡: 战斗界面, 出战队伍的第一队战魂随关卡进场
+		if (levelType == LevelType.Fight)
+		{
+			Singleton<sdUICharacter>.Instance.ShowFightUi();
+			Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>().InitPetTeam();
+		}
 	}
 
 	// 主角的手指控制: 走向任务点, 自动战斗时找怪攻击

@@ -5,8 +5,11 @@ using Xunit;
 // finger control and skill tree; its skills run as action states that raise StateEvent when they are left.
 public class BattleTests : IClassFixture<TownFixture>
 {
+	readonly TownFixture m_Town;
+
 	public BattleTests(TownFixture town)
 	{
+		m_Town = town;
 		if (Application.loadedLevelName != "$Level1011")
 			EnterLevel(town, 0);
 	}
@@ -148,6 +151,70 @@ public class BattleTests : IClassFixture<TownFixture>
 		Assert.Equal(sdGameLevel.LevelType.Fight, sdGameLevel.instance.levelType);
 		Assert.Empty(sdGameLevel.instance.netCharList);
 		Assert.Null(Object.FindObjectOfType(typeof(sdNetPet)));
+	}
+
+	// Pets 9901-9903 (pet table 1001, 1002, 1001; HP 500) arrive; the war team's four slots get `team` (0: empty) and
+	// the level is entered again.
+	static void EnterWithTeam(TownFixture town, params ulong[] team)
+	{
+		CliProto.SC_USER_PETS_NTF ntf = new CliProto.SC_USER_PETS_NTF { m_MaxPetCount = 60, m_PetCount = 3 };
+		for (int i = 0; i < 3; i++)
+			ntf.m_PetsInfo[i] = new CliProto.SPetInfo { m_DBID = (ulong)(9901 + i), m_TemplateID = (uint)(1001 + i % 2), m_Level = 1, m_MaxHP = 500, m_HP = 500 };
+		TownFixture.Receive(ntf);
+		for (int i = 0; i < 4; i++)
+			Singleton<sdNewPetMgr>.Instance.SetBattlePet(i, team[i] == 0 ? ulong.MaxValue : team[i]);
+		EnterLevel(town, 0);
+	}
+
+	static sdPetShortCutIcon Team(string name)
+	{
+		return Singleton<sdUICharacter>.Instance.GetFightUi().transform.Find(name).GetComponent<sdPetShortCutIcon>();
+	}
+
+	static ulong[] Pets()
+	{
+		return Singleton<sdGlobalDatabase>.Instance.mainChar.Retainer.ConvertAll(pet => pet.DBID).ToArray();
+	}
+
+	// The war team's slots 0 and 1 come into the level with it: the first team icon is active and its pets stand by the
+	// main character; the second team (slots 2 and 3) waits.
+	[Fact]
+	public void WarTeam_FirstTeamComesInWithTheLevel()
+	{
+		EnterWithTeam(m_Town, 9901, 9902, 9903, 0);
+		Assert.Equal(new ulong[] { 9901, 9902 }, Pets());
+		Assert.True(Team("PetTeam01").IsTeamActive());
+		Assert.False(Team("PetTeam02").IsTeamActive());
+		Assert.Equal(9903ul, Team("PetTeam02").Pet_DBID1);
+	}
+
+	// A click on the waiting team takes the first team's pets out and brings its own in.
+	[Fact]
+	public void WarTeam_ClickOnTheOtherTeam_Switches()
+	{
+		EnterWithTeam(m_Town, 9901, 9902, 9903, 0);
+		TownFixture.Click(Team("PetTeam02").gameObject);
+		Assert.Equal(new ulong[] { 9903 }, Pets());
+		Assert.True(Team("PetTeam02").IsTeamActive());
+		Assert.False(Team("PetTeam01").IsTeamActive());
+	}
+
+	// Clicks refused: on the active team, on the team just taken out (its 30 s cooldown), on a team with no pets.
+	[Fact]
+	public void WarTeam_Click_RefusedWhenActive_InCooldown_Empty()
+	{
+		EnterWithTeam(m_Town, 9901, 9902, 9903, 0);
+		TownFixture.Click(Team("PetTeam01").gameObject);
+		Assert.Equal("該寵物隊伍已出戰", TownFixture.LastMsgLine());
+		TownFixture.Click(Team("PetTeam02").gameObject);
+		TownFixture.Click(Team("PetTeam01").gameObject);
+		Assert.Equal("寵物隊伍冷卻中", TownFixture.LastMsgLine());
+		Assert.Equal(new ulong[] { 9903 }, Pets());
+
+		EnterWithTeam(m_Town, 9901, 0, 0, 0);
+		TownFixture.Click(Team("PetTeam02").gameObject);
+		Assert.Equal("該隊伍沒有寵物", TownFixture.LastMsgLine());
+		Assert.Equal(new ulong[] { 9901 }, Pets());
 	}
 
 	// The fight UI's auto/manual buttons (their click script, as the prefab holds it).
