@@ -109,7 +109,7 @@ public class sdGameActor : sdActorInterface
 
 	// 组件
 	public Animation mAnimController = null;
-	public CharacterController mMotionController = null;
+	protected CharacterController mMotionController = null;
 	public GameObject renderNode = null;
 	public GameObject CommonHPBar = null;
 	public AutoFight mAutoFight = null;

@@ -42,6 +42,11 @@ public class sdGameMonster : sdGameActor
 	protected virtual void Update()
 	{
 		logicTSM.Update();
+		// AI 每帧更新, 按它给的移动方向走
+		if (mAutoFight != null)
+			mAutoFight.Update();
+		if (_moveVector != Vector3.zero)
+			mMotionController.Move(_moveVector * GetMoveSpeed() * Time.deltaTime);
 		if (CommonHPBar != null)
 			CommonHPBar.transform.localPosition = new Vector3(0, getHeight(), 0);
 		if ((TargetFaceDirection - mFaceDirection).sqrMagnitude > 0.0001f)
@@ -81,6 +86,7 @@ public class sdGameMonster : sdGameActor
 		if (!bornLive && mAnimController != null && mAnimController["born01"] != null)
 			mAnimController.Play("born01");
 		CreateSummon_SkillEffectTable();
+		CreateSkillTree(0);	// 通用技能: 普通攻击(AI 追上目标后释放), 翻滚
 		// 怪物头顶血条(宠物的血条由创建它的消息按敌我设置)
 		if (actorType == ActorType.AT_Monster)
 			ActiveCommonHPBar(true, Color.red, false, true, false, false, false, false, FrameType.First);

@@ -77,10 +77,11 @@ public class sdTuiTuLogic : MonoBehaviour
 		{
 			return;
 		}
+		property = property.Clone() as sdPetProperty;
+		property.DBID = objID;
 		ResLoadParams param = new ResLoadParams();
 		param.info = "summon";
 		param.userdata0 = property;
-		param.userdata1 = objID;
 		Singleton<sdResourceMgr>.Instance.LoadResource(property.Res, OnLoadPet, param);
 	}
 
@@ -103,9 +104,14 @@ public class sdTuiTuLogic : MonoBehaviour
 		sdGameMonster pet = petObj.GetComponent<sdGameMonster>();
 		pet.templateId = (int)property.TemplateID;
 		pet.bornLive = true;
-		pet.DBID = param.userdata1 != null ? (ulong)param.userdata1 : property.DBID;
+		pet.PetBaseProperty = property;
 		pet.Master = mainChar;
 		pet.Init(1001);
+		// 宠物的 AI: 找眼里最近的敌人, 追上去攻击
+		PetAutoFight petAutoFight = new PetAutoFight();
+		petAutoFight.SetActor(pet);
+		petAutoFight.AutoCastSkill = true;
+		pet.mAutoFight = petAutoFight;
 		pet.ChangeGroupID(mainChar.GetGroupID());
 		mainChar.Retainer.Add(pet);
 		sdGameLevel.instance.actorMgr.AddActor(pet);

@@ -150,6 +150,37 @@ public class BattleTests : IClassFixture<TownFixture>
 		Assert.Null(Object.FindObjectOfType(typeof(sdNetPet)));
 	}
 
+	// The main character's summon (SC_SUMMON_APPEAR of pet 1001) is its pet, with the pet AI, run each frame: of the
+	// level's monsters (3 and 30 away) it takes the nearer, walks to within its attack distance (2) and attacks it.
+	[Fact]
+	public void SummonedPet_ItsAI_ChasesAndAttacksNearestMonster()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		CliProto.SC_SUMMON_APPEAR summon = new CliProto.SC_SUMMON_APPEAR();
+		summon.m_Count = 1;
+		summon.m_Summons[0] = new CliProto.SSummonAppear { m_ObjID = 801, m_Tid = 1001, m_MasterID = mainChar.DBID };
+		TownFixture.Receive(summon);
+		TownFixture.Frames(1);
+		sdGameMonster pet = (sdGameMonster)mainChar.Retainer.Find(a => a.DBID == 801);
+		Assert.IsType<PetAutoFight>(pet.AutoFightSystem);
+
+		Vector3 at = pet.transform.position;
+		CliProto.SC_MONSTER_APPEAR appear = new CliProto.SC_MONSTER_APPEAR();
+		appear.m_Count = 2;
+		appear.m_MonsterInfo[0] = Monster(1, 250, (int)(at.x * 1000) + 30000);
+		appear.m_MonsterInfo[1] = Monster(2, 700, (int)(at.x * 1000) + 3000);
+		appear.m_MonsterInfo[1].m_Pos.m_Z = (int)(at.z * 1000);
+		TownFixture.Receive(appear);
+		sdNetMonster near = sdGameLevel.instance.actorMgr.FindMonsterById(2);
+		TownFixture.Frames(60);
+		Assert.Same(near, pet.AutoFightSystem.GetAttackTarget());
+		Assert.InRange(near.transform.position.x - pet.transform.position.x, 0f, 2f);
+		Assert.Equal("attack01", pet.logicTSM._currentState.info);
+		Assert.Empty(PlayerLoop.Exceptions);
+		sdGameLevel.instance.tuiTuLogic.DeactiveAllPet();
+	}
+
 	// The fight UI's auto/manual buttons (their click script, as the prefab holds it).
 	static void ClickMode(string name)
 	{
