@@ -177,7 +177,7 @@ public class BattleTests : IClassFixture<TownFixture>
 	}
 
 	// The war team's slots 0 and 1 come into the level with it: the first team icon is active and its pets stand by the
-	// main character; the second team (slots 2 and 3) waits.
+	// main character, each counted as loaded, and take on a monster; the second team (slots 2 and 3) waits.
 	[Fact]
 	public void WarTeam_FirstTeamComesInWithTheLevel()
 	{
@@ -186,6 +186,9 @@ public class BattleTests : IClassFixture<TownFixture>
 		Assert.True(Team("PetTeam01").IsTeamActive());
 		Assert.False(Team("PetTeam02").IsTeamActive());
 		Assert.Equal(9903ul, Team("PetTeam02").Pet_DBID1);
+		Assert.Equal(2, sdLevelLoading.m_petCount);
+		TownFixture.Frames(60);
+		Assert.IsAssignableFrom<sdNetMonster>(Singleton<sdGlobalDatabase>.Instance.mainChar.Retainer[0].AutoFightSystem.GetAttackTarget());
 	}
 
 	// A click on the waiting team takes the first team's pets out and brings its own in.
@@ -215,6 +218,37 @@ public class BattleTests : IClassFixture<TownFixture>
 		TownFixture.Click(Team("PetTeam02").gameObject);
 		Assert.Equal("該隊伍沒有寵物", TownFixture.LastMsgLine());
 		Assert.Equal(new ulong[] { 9901 }, Pets());
+	}
+
+	// The main character's summon (SC_SUMMON_APPEAR of pet 1001) is its pet, with the pet AI, run each frame: of the
+	// level's monsters (3 and 30 away) it takes the nearer, walks to within its attack distance (2) and attacks it.
+	[Fact]
+	public void SummonedPet_ItsAI_ChasesAndAttacksNearestMonster()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		CliProto.SC_SUMMON_APPEAR summon = new CliProto.SC_SUMMON_APPEAR();
+		summon.m_Count = 1;
+		summon.m_Summons[0] = new CliProto.SSummonAppear { m_ObjID = 801, m_Tid = 1001, m_MasterID = mainChar.DBID };
+		TownFixture.Receive(summon);
+		TownFixture.Frames(1);
+		sdGameMonster pet = (sdGameMonster)mainChar.Retainer.Find(a => a.DBID == 801);
+		Assert.IsType<PetAutoFight>(pet.AutoFightSystem);
+
+		Vector3 at = pet.transform.position;
+		CliProto.SC_MONSTER_APPEAR appear = new CliProto.SC_MONSTER_APPEAR();
+		appear.m_Count = 2;
+		appear.m_MonsterInfo[0] = Monster(1, 250, (int)(at.x * 1000) + 30000);
+		appear.m_MonsterInfo[1] = Monster(2, 700, (int)(at.x * 1000) + 3000);
+		appear.m_MonsterInfo[1].m_Pos.m_Z = (int)(at.z * 1000);
+		TownFixture.Receive(appear);
+		sdNetMonster near = sdGameLevel.instance.actorMgr.FindMonsterById(2);
+		TownFixture.Frames(60);
+		Assert.Same(near, pet.AutoFightSystem.GetAttackTarget());
+		Assert.InRange(near.transform.position.x - pet.transform.position.x, 0f, 2f);
+		Assert.Equal("attack01", pet.logicTSM._currentState.info);
+		Assert.Empty(PlayerLoop.Exceptions);
+		sdGameLevel.instance.tuiTuLogic.DeactiveAllPet();
 	}
 
 	// The fight UI's auto/manual buttons (their click script, as the prefab holds it).

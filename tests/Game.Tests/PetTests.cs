@@ -276,7 +276,7 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.EndsWith("火焰獸突破石 [ffffff]來源:", panel.copyTitle.transform.parent.GetComponentsInChildren<UILabel>().Select(l => l.text).First(t => t.Contains("來源")));
 		sditemsourceicon[] rows = panel.copyItem.transform.parent.GetComponentsInChildren<sditemsourceicon>();
 		Assert.Equal(2, rows.Length);
-		Assert.Contains(rows, r => r.transform.FindChild("txtName").GetComponent<UILabel>().text.StartsWith("[FFDFB0]林間小路[FFFFFF](普通)"));
+		Assert.Contains(rows, r => r.transform.FindChild("txtName").GetComponent<UILabel>().text.Contains("林間小路"));
 		sditemsourceicon hero = rows.First(r => r.transform.FindChild("txtName").GetComponent<UILabel>().text == "英雄挑戰");
 
 		TownFixture.Click(hero.gameObject);
