@@ -442,10 +442,10 @@ public class sdNewPetMgr : Singleton<sdNewPetMgr>
 		return GetPetCoe(templateID, up, level, t => new int[] { t.Coe_HPA, t.Coe_HPB, t.Coe_HPC });
 	}
 
-	// 突破加成(petbr 表, 列名如 "CP.AtkDmgMax")
+	// 突破加成(petbr 表 模板*100+突破 行, 列名如 "CP.AtkDmgMax")
 	public int GetPetTPPropCoe(uint templateID, int tupo, string column)
 	{
-		sdHashtable row = sdConfDataMgr.Instance().GetPetBr(tupo);
+		sdHashtable row = sdConfDataMgr.Instance().GetPetBr(templateID * 100 + tupo);
 		if (row == null || !row.ContainsKey(column))
 			return 0;
 		return ToInt(row[column]);
@@ -471,59 +471,47 @@ public class sdNewPetMgr : Singleton<sdNewPetMgr>
 		return exp;
 	}
 
-	// 技能槽 index(1 开始)上的技能
+	// 技能槽 index(0-4)上的技能
 	public int GetPetSkillID(ulong dbid, int index, bool bBase)
 	{
 		sdPetProperty pet = GetPetInfo(dbid);
-		if (pet == null || index < 1 || index > pet.Skill.Length)
+		if (pet == null || index < 0 || index >= pet.Skill.Length)
 			return 0;
 		if (bBase)
 		{
 			switch (index)
 			{
-			case 1: return pet.SkillInfo0_SkillID;
-			case 2: return pet.SkillInfo1_SkillID;
-			case 3: return pet.SkillInfo2_SkillID;
-			case 4: return pet.SkillInfo3_SkillID;
-			case 5: return pet.SkillInfo4_SkillID;
+			case 0: return pet.SkillInfo0_SkillID;
+			case 1: return pet.SkillInfo1_SkillID;
+			case 2: return pet.SkillInfo2_SkillID;
+			case 3: return pet.SkillInfo3_SkillID;
+			case 4: return pet.SkillInfo4_SkillID;
 			}
 		}
-		return pet.Skill[index - 1];
+		return pet.Skill[index];
 	}
 
-	// 能否进化: 未到最大进化且有足够碎片
+	// 能否进化: 有下一阶(petup 表 模板*100+进化+1 行)且 Front.TID 够 Front.Count 个, 同培养界面
 	public bool IsPetCanJinhua(ulong dbid)
 	{
 		sdPetProperty pet = GetPetInfo(dbid);
-		if (pet == null || pet.Up >= pet.MaxUp)
+		if (pet == null)
 			return false;
-		sdHashtable row = sdConfDataMgr.Instance().GetPetUp(pet.Up + 1);
-		int need = row != null && row.ContainsKey("Count") ? ToInt(row["Count"]) : 0;
-		return need > 0 && GetPetGatherItemCountByTemplateID(GetGatherID(pet.TemplateID)) >= need;
+		return HasFront(sdConfDataMgr.Instance().GetPetUp(pet.TemplateID * 100 + pet.Up + 1));
 	}
 
-	// 能否突破: 等级达到突破要求
+	// 能否突破: 有下一阶(petbr 表 模板*100+突破+1 行)且 Front.TID 够 Front.Count 个, 同培养界面
 	public bool IsPetCanTupo(ulong dbid)
 	{
 		sdPetProperty pet = GetPetInfo(dbid);
 		if (pet == null)
 			return false;
-		sdHashtable row = sdConfDataMgr.Instance().GetPetBr(pet.Tupo + 1);
-		if (row == null)
-			return false;
-		return pet.Level >= ToInt(row["NeedLevel"]);
+		return HasFront(sdConfDataMgr.Instance().GetPetBr(pet.TemplateID * 100 + pet.Tupo + 1));
 	}
 
-	// 战魂对应的碎片
-	int GetGatherID(uint templateID)
+	bool HasFront(sdHashtable row)
 	{
-		foreach (DictionaryEntry de in petGatherItemDB)
-		{
-			sdItemProperty prop = sdConfDataMgr.Instance().GetItemById((int)de.Key);
-			if (prop != null && prop.ExcPetID == (int)templateID)
-				return (int)de.Key;
-		}
-		return 0;
+		return row != null && GetPetGatherItemCountByTemplateID(ToInt(row["Front.TID"])) >= ToInt(row["Front.Count"]);
 	}
 
 	// 出战战魂中有可以提升的(可进化/突破/换更好的法宝), petID 返回那只战魂

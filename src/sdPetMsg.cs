@@ -30,6 +30,9 @@ public class sdPetMsg
 		SDNetGlobal.setCallBackFunc(SC_GATHER_SINGLE_ENTER_NTF.static_id, new MessageCallback(msg_SC_GATHER_SINGLE_ENTER_NTF));
 		SDNetGlobal.setCallBackFunc(SC_GATHER_SINGLE_LEAVE_NTF.static_id, new MessageCallback(msg_SC_GATHER_SINGLE_LEAVE_NTF));
 		SDNetGlobal.setCallBackFunc(SC_PET_PUSH_BOOK_ACK.static_id, new MessageCallback(msg_SC_PET_PUSH_BOOK_ACK));
+		SDNetGlobal.setCallBackFunc(SC_PET_UP2_ACK.static_id, new MessageCallback(msg_SC_PET_UP2_ACK));
+		SDNetGlobal.setCallBackFunc(SC_PET_BR_ACK.static_id, new MessageCallback(msg_SC_PET_BR_ACK));
+		SDNetGlobal.setCallBackFunc(SC_PET_LEARN_SKILL_ACK.static_id, new MessageCallback(msg_SC_PET_LEARN_SKILL_ACK));
 		return true;
 	}
 
@@ -131,17 +134,68 @@ public class sdPetMsg
 	{
 		SC_GATHER_SINGLE_ENTER_NTF ntf = (SC_GATHER_SINGLE_ENTER_NTF)msg;
 		Singleton<sdNewPetMgr>.Instance.SetGatherItem(ntf.m_ID, ntf.m_CT);
+		sdUIPetGrowPnl wnd = GrowPnl();
+		if (wnd != null)
+			wnd.ReflashPetWaterNum();
 	}
 
 	static void msg_SC_GATHER_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
 	{
 		SC_GATHER_SINGLE_LEAVE_NTF ntf = (SC_GATHER_SINGLE_LEAVE_NTF)msg;
 		Singleton<sdNewPetMgr>.Instance.SetGatherItem(ntf.m_ID, 0);
+		sdUIPetGrowPnl wnd = GrowPnl();
+		if (wnd != null)
+			wnd.ReflashPetWaterNum();
 	}
 
 	static void msg_SC_PET_PUSH_BOOK_ACK(int iMsgID, ref CMessage msg)
 	{
 		bPetBookPushed = true;
+	}
+
+	// 培养界面(未打开为 null)
+	static sdUIPetGrowPnl GrowPnl()
+	{
+		return sdUIPetControl.m_UIPetGrowPnl != null ? sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>() : null;
+	}
+
+	// 进化结果: 界面换上 SC_PET_INFO_NTF 换过的战魂, 显示新旧对比
+	static void msg_SC_PET_UP2_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_PET_UP2_ACK ack = (SC_PET_UP2_ACK)msg;
+		sdUIPetGrowPnl wnd = GrowPnl();
+		if (ack.m_Error == 0 && wnd != null)
+		{
+			wnd.FindPetInfoData();
+			wnd.OnStrongSuccess();
+		}
+	}
+
+	// 突破结果
+	static void msg_SC_PET_BR_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_PET_BR_ACK ack = (SC_PET_BR_ACK)msg;
+		sdUIPetGrowPnl wnd = GrowPnl();
+		if (ack.m_Error == 0 && wnd != null)
+		{
+			wnd.FindPetInfoData();
+			wnd.ReflashStrongUI();
+			wnd.SetNewPetPropForTupo();
+			wnd.CreateTupoEffect();
+		}
+	}
+
+	// 技能升级结果: 回到请求时选中的技能格
+	static void msg_SC_PET_LEARN_SKILL_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_PET_LEARN_SKILL_ACK ack = (SC_PET_LEARN_SKILL_ACK)msg;
+		sdUIPetGrowPnl wnd = GrowPnl();
+		if (ack.m_Result == 0 && wnd != null)
+		{
+			wnd.m_iCurSelectSkillIndex = iPetSkillIndex;
+			wnd.FindPetInfoData();
+			wnd.OnPetSkillLevelUp();
+		}
 	}
 
 	// 碎片合成战魂

@@ -78,6 +78,32 @@ public class PetTests : IClassFixture<TownFixture>
 		return ntf;
 	}
 
+	// Pet 501 (火焰獸) after the server's change (SC_PET_INFO_NTF): evolved to `up`, broken through to `br`.
+	static CliProto.SC_PET_INFO_NTF Pet501(int up, int br)
+	{
+		CliProto.SC_PET_INFO_NTF ntf = new CliProto.SC_PET_INFO_NTF();
+		ntf.m_PetInfo = Pets().m_PetsInfo[0];
+		ntf.m_PetInfo.m_Up = up;
+		ntf.m_PetInfo.m_Br = br;
+		return ntf;
+	}
+
+	// The pet shards with `count` of `id` beside the training stones.
+	static CliProto.SC_GATHER_INFO_NTF Gathers(int id, int count)
+	{
+		CliProto.SC_GATHER_INFO_NTF ntf = Gathers(5);
+		ntf.m_Gathers[1].m_ID = id;
+		ntf.m_Gathers[1].m_CT = count;
+		return ntf;
+	}
+
+	static sdUIPetGrowPnl OpenGrowPanel()
+	{
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 501);
+		TownFixture.Frames();
+		return sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
+	}
+
 	// A window button with the pet windows' click script on it, as the prefab holds it.
 	static void ClickPetButton(GameObject wnd, string name)
 	{
@@ -389,5 +415,111 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Equal("請先在左側選擇將要出戰的戰魂！", TownFixture.LastMsgLine());
 		Thread.Sleep(200);
 		Assert.Equal(sent, m_Town.ServerCount("CS_SET_BATTLE_PET_REQ"));
+	}
+
+	// Evolving (table petup, rows template*100 + stage): the grow panel shows the evolve stones (3605) held against the
+	// next stage's 5; the button sends the request, and the answer, after the evolved pet, shows the success panel
+	// with the new stage's growth (UpCoe 2000, shown /1000) and the panel the next stage's need.
+	[Fact]
+	public void GrowPanel_Evolve_ShowsStones_ButtonSends_AnswerShowsSuccessPanel()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(Gathers(3605, 6));
+		sdUIPetGrowPnl grow = OpenGrowPanel();
+		Assert.Equal("6/5", grow.m_lbJhStoneNum.GetComponent<UILabel>().text);
+		TownFixture.Click(grow.m_btnPetJh);
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.True(m_Town.ServerGot("CS_PET_UP2_REQ"));
+
+		TownFixture.Receive(Pet501(1, 0));
+		TownFixture.Receive(new CliProto.SC_PET_UP2_ACK { m_DBID = 501 });
+		Assert.True(grow.m_PetUpSuccessPnl.activeSelf);
+		Assert.Equal("2", grow.m_PetUpSuccessPnl.GetComponent<sdUIPetUpSuccessPnl>().m_txtsm_new.GetComponent<UILabel>().text);
+		Assert.Equal("6/10", grow.m_lbJhStoneNum.GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// Breaking through (table petbr): the panel shows the breakthrough stones (8001) held against the 2 needed; the
+	// button sends the request, and the answer, after the pet broken through, shows the success panel at stage 1 with
+	// its description.
+	[Fact]
+	public void GrowPanel_Breakthrough_ShowsStones_ButtonSends_AnswerShowsSuccessPanel()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(Gathers(8001, 3));
+		sdUIPetGrowPnl grow = OpenGrowPanel();
+		Assert.Equal("3/2", grow.m_lbTpStoneNum.GetComponent<UILabel>().text);
+		TownFixture.Click(grow.m_btnPetTp);
+		Assert.True(m_Town.ServerGot("CS_PET_BR_REQ"));
+
+		TownFixture.Receive(Pet501(0, 1));
+		TownFixture.Receive(new CliProto.SC_PET_BR_ACK { m_DBID = 501 });
+		Assert.True(grow.m_PetBrSuccessPnl.activeSelf);
+		Assert.Equal(1, sdUIPetBrSuccessPnl.m_iBr_New);
+		Assert.Equal("3/4", grow.m_lbTpStoneNum.GetComponent<UILabel>().text);
+		PlayerLoop.RunSeconds(6f);
+		Assert.Equal("攻擊+50 防禦+30 生命+300", grow.m_PetBrSuccessPnl.transform.FindChild("txtDesc").GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The pet list's red dot agrees with the grow panel: 火焰獸 with its 2 breakthrough stones (8001) can break through,
+	// 冰霜狼 without its own cannot.
+	[Fact]
+	public void PetList_RedDot_WhereGrowPanelCanBreakThrough()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(Gathers(8001, 2));
+		Singleton<sdUIPetControl>.Instance.ActivePetListPnl(null, true, false);
+		TownFixture.Frames();
+		sdUIPetCard[] cards = sdUIPetControl.m_UIPetListPnl.GetComponentsInChildren<sdUIPetCard>();
+		Assert.True(cards.First(c => c.m_uuDBID == 501).redPoint.activeSelf);
+		Assert.False(cards.First(c => c.m_uuDBID == 502).redPoint.activeSelf);
+	}
+
+	// The skill slots (0-4) show the pet's skills of the same slots: 火焰獸 has 31001 in slot 0 and 31101 in slot 1
+	// (pet table SkillInfo0/1_SkillID), none in slot 2; slot 0 is chosen first.
+	[Fact]
+	public void GrowPanel_SkillSlots_ShowTheSkillsOfTheirSlots()
+	{
+		TownFixture.Receive(Pets());
+		sdUIPetGrowPnl grow = OpenGrowPanel();
+		Assert.Equal(31001, grow.m_skill0.GetComponent<sdUIPetSkillIcon>().m_iSkillID);
+		Assert.Equal(31101, grow.m_skill1.GetComponent<sdUIPetSkillIcon>().m_iSkillID);
+		Assert.Equal(0, grow.m_skill2.GetComponent<sdUIPetSkillIcon>().m_iSkillID);
+		Assert.Equal("烈焰衝擊", grow.m_lbCurName.GetComponent<UILabel>().text);
+	}
+
+	// Levelling slot 1's skill with a skill book (3606) held sends the request; the answer, after the pet with the
+	// learned level (31102), lights the slot's level-2 line.
+	[Fact]
+	public void GrowPanel_SkillLevelUp_AnswerShowsTheSlotsNewLevel()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(Gathers(3606, 1));
+		sdUIPetGrowPnl grow = OpenGrowPanel();
+		TownFixture.Click(grow.m_skill1);
+		TownFixture.Click(grow.m_btnPetSkillLv);
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.True(m_Town.ServerGot("CS_PET_LEARN_SKILL_REQ"));
+		UILabel level2 = grow.m_skillItem1.transform.FindChild("txtLevel").GetComponent<UILabel>();
+		Assert.NotEqual(new Color(0x54 / 255f, 0xde / 255f, 0x18 / 255f, 1f), level2.color);
+
+		CliProto.SC_PET_INFO_NTF pet = Pet501(0, 0);
+		pet.m_PetInfo.m_Skill.m_Count = 1;
+		pet.m_PetInfo.m_Skill.m_Skills[0] = new HeaderProto.SXPSKILL { m_ID = 31102 };
+		TownFixture.Receive(pet);
+		TownFixture.Receive(new CliProto.SC_PET_LEARN_SKILL_ACK { m_PetDBID = 501, m_NewSkillID = 31102, m_RemoveSkillID = 31101 });
+		Assert.Equal(new Color(0x54 / 255f, 0xde / 255f, 0x18 / 255f, 1f), level2.color);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// Waters gained while the grow panel is open (SC_GATHER_SINGLE_ENTER_NTF) show on it.
+	[Fact]
+	public void GrowPanel_WaterGainedWhileOpen_ShowsItsCount()
+	{
+		TownFixture.Receive(Pets());
+		sdUIPetGrowPnl grow = OpenGrowPanel();
+		TownFixture.Receive(new CliProto.SC_GATHER_SINGLE_ENTER_NTF { m_ID = 512, m_CT = 7 });
+		Assert.Equal("x7", grow.m_lbWaterName2.transform.FindChild("lbNum").GetComponent<UILabel>().text);
 	}
 }
