@@ -418,10 +418,17 @@ public class sdConfDataMgr
 		return m_ItemTable;
 	}
 
-	// 物品的原始属性行
+	// 物品的属性: 属性的显示名 -> 值(不为 0 的)
 	public Hashtable GetProperty(long templateID)
 	{
-		return RowHashtable(Row("item", (int)templateID));
+		sdItemProperty item = GetItemById(templateID);
+		if (item == null)
+			return null;
+		Hashtable table = new Hashtable();
+		for (int i = 0; i < sdActorInterface.BasePropertyName.Length; i++)
+			if (item.Get(i) != 0)
+				table[GetShowStr(sdActorInterface.BasePropertyName[i])] = item.Get(i);
+		return table;
 	}
 
 	static Hashtable RowHashtable(sdHashtable row)
@@ -496,7 +503,8 @@ public class sdConfDataMgr
 				continue;
 			Dictionary<string, int> values = new Dictionary<string, int>();
 			foreach (string col in row.HeaderString)
-				values[col] = ToInt(row[col]);
+				if (col != "ID" && col != "Group" && col != "Level")	// 其余的列是属性
+					values[col] = ToInt(row[col]);
 			result[ToInt(row["Level"])] = values;
 		}
 		return result;

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 动效播放完毕反馈: 物体启用后, 等其下所有粒子系统播完(没有粒子则等 duration 秒), 执行一次 onFinish.
+/// 动效播放完毕反馈: 物体启用后, 等其下所有粒子系统播完(没有粒子则等 duration 秒), 执行一次 onFinish, 播完的动效物体随之销毁
+/// (强化的 OnEffectFinish 不销毁它, sdRoleWnd_1.oldEffect 由此变回 null).
 /// </summary>
 public class sdEffectFinish : MonoBehaviour
 {
@@ -31,5 +32,6 @@ public class sdEffectFinish : MonoBehaviour
 		}
 		m_Finished = true;
 		EventDelegate.Execute(onFinish);
+		Destroy(gameObject);
 	}
 }

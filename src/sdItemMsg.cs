@@ -28,6 +28,7 @@ public class sdItemMsg
 		SDNetGlobal.setCallBackFunc(SC_ROLE_LIMIT_NTF.static_id, new MessageCallback(msg_SC_ROLE_LIMIT_NTF));
 		SDNetGlobal.setCallBackFunc(SC_ROLE_ITEMUP_NTF.static_id, new MessageCallback(msg_SC_ROLE_ITEMUP_NTF));
 		SDNetGlobal.setCallBackFunc(SC_ROLE_PROD_ACK.static_id, new MessageCallback(msg_SC_ROLE_PROD_ACK));
+		SDNetGlobal.setCallBackFunc(SC_ROLE_HOLE_ON_ACK.static_id, new MessageCallback(msg_SC_ROLE_HOLE_ON_ACK));
 		SDNetGlobal.setCallBackFunc(SC_ROLE_HOLE_MERGE2_ACK.static_id, new MessageCallback(msg_SC_ROLE_HOLE_MERGE2_ACK));
 		SDNetGlobal.setCallBackFunc(SC_ROLE_EVENT_ACK.static_id, new MessageCallback(msg_SC_ROLE_EVENT_ACK));
 		SDNetGlobal.setCallBackFunc(SC_BONUS_DATA_NTF.static_id, new MessageCallback(msg_SC_BONUS_DATA_NTF));
@@ -144,6 +145,10 @@ public class sdItemMsg
 			else
 				wnd.OnUpFail();
 		}
+		// 角色界面在等它强化的装备(upItem)的结果
+		sdGameItem upItem = Singleton<sdGameItemMgr>.Instance.upItem;
+		if (ntf.m_OK == 1 && upItem != null && upItem.instanceID == ntf.m_ItemUUID && sdRoleWnd_1.Instance != null)
+			sdRoleWnd_1.Instance.OnItemUpSuccess();
 	}
 
 	// 神器洗练结果: 洗练界面在等它
@@ -179,7 +184,20 @@ public class sdItemMsg
 	{
 		SC_ROLE_PROD_ACK ack = (SC_ROLE_PROD_ACK)msg;
 		if (ack.m_Items.m_ItemCount > 0)
+		{
 			Singleton<sdGameItemMgr>.Instance.createItemId = ack.m_Items.m_Items[0].m_UID;
+			// 打造界面播放特效, 显示打造出的装备
+			if (sdRoleWnd_1.Instance != null)
+				sdRoleWnd_1.Instance.OnMakeUpSuccess();
+		}
+	}
+
+	// 宝石镶嵌结果: 镶嵌界面播放那个孔的特效
+	static void msg_SC_ROLE_HOLE_ON_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_ROLE_HOLE_ON_ACK ack = (SC_ROLE_HOLE_ON_ACK)msg;
+		if (ack.m_Error == 0 && sdRoleWnd_1.Instance != null)
+			sdRoleWnd_1.Instance.OnGemOnSuccess(ack.m_Hole.m_HoleIndex);
 	}
 
 	// 宝石合成结果

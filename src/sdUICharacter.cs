@@ -1115,7 +1115,25 @@ public class sdUICharacter
 			ShowWnd("RoleWnd", false);
 			return;
 		}
-		ShowWnd<sdRoleWnd_1>("RoleWnd", true, delegate(sdRoleWnd_1 w) { w.ShowItemUp(); });
+		//选中 ShowUpPanel 选的装备, 打开所要的页
+		ShowWnd<sdRoleWnd_1>("RoleWnd", true, delegate(sdRoleWnd_1 w)
+		{
+			sdGameItem item = Singleton<sdGameItemMgr>.Instance.upItem;
+			if (item != null && Singleton<sdGameItemMgr>.Instance.getItem(item.instanceID) != null)
+				w.ShowUpPanelById(item.instanceID);
+			if (m_ItemUpPanel == ItemUpPanel.ItemUp)
+			{
+				w.ShowItemUp();
+				w.ActiveUpBtn();
+			}
+			else if (m_ItemUpPanel == ItemUpPanel.GemSet)
+				w.ShowLinkGem();
+			else if (m_ItemUpPanel == ItemUpPanel.ItemMake)
+			{
+				w.ShowItemMake();
+				w.ActiveMakeBtn();
+			}
+		});
 	}
 
 	//强化界面打开道具

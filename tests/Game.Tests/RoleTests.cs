@@ -5,7 +5,7 @@ using Xunit;
 using static CliProto;
 using static HeaderProto;
 
-// J24: the role window (its worn items, score and gem merge) and the titles: the list from the
+// J24: the role window (its worn items, score, gem merge, upgrade, forge and gem set) and the titles: the list from the
 // server is sorted into the manager, the title window shows it and its use button sends the request.
 public class RoleTests : IClassFixture<TownFixture>
 {
@@ -105,6 +105,96 @@ public class RoleTests : IClassFixture<TownFixture>
 		TownFixture.Receive(ack);
 		Assert.Equal(6102UL, panel.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal("item_gem_str2", panel.FindChild("item1/icon").GetComponent<UISprite>().spriteName);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// 穿着新手長劍(7701, +0), 背包里 20 颗强化石, 1 级, 1000 金; 点装备格打开强化页
+	static Transform OpenItemUpFromEquip()
+	{
+		SC_ROLE_EQUIP_NTF equip = new SC_ROLE_EQUIP_NTF();
+		equip.m_Items.m_ItemCount = 1;
+		equip.m_Items.m_Items[0] = Item(7701, 1001);
+		TownFixture.Receive(equip);
+		TownFixture.ReceiveBag(new SXITEM { m_UID = 7702, m_TID = 500, m_CT = 20 });
+		SC_SELF_BASE_PRO pro = RoleData();
+		pro.m_Level = 1;
+		pro.m_NonMoney = 1000;
+		TownFixture.Receive(pro);
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
+		TownFixture.Frames();
+		Transform wnd = Singleton<sdUICharacter>.Instance.GetRoleWnd().transform;
+		TownFixture.Click(wnd.FindChild("background/bg2/avatarbg/equipPanel/equip0").gameObject);
+		return wnd;
+	}
+
+	// 强化页显示 itemup 的花费(1级: 100 金, 10 颗石头); 强化到最大发出请求, 强化到角色等级(+1)的回应显示成功飘字, 停止连续强化, 再按一次又能发出
+	[Fact]
+	public void ItemUp_FromEquipIcon_ShowsCost_AnswerShowsSuccess_NextPressSends()
+	{
+		Transform wnd = OpenItemUpFromEquip();
+		Assert.Equal("100", TownFixture.Label("RoleWnd(Clone)/background/upPanel/itemUpPanel/money"));
+		Assert.Equal("[00ff00]20 [ffffff]/ 10", TownFixture.Label("RoleWnd(Clone)/background/upPanel/itemUpPanel/stone"));
+		wnd.SendMessage("OnItemUpMax");
+		Assert.True(m_Town.ServerGot("CS_ROLE_ITEMUP_RPT"));
+
+		TownFixture.Receive(new SC_ROLE_ITEMUP_NTF { m_ItemUUID = 7701, m_CurUp = 1, m_OK = 1 });
+		TownFixture.Frames(40);
+		Assert.Equal("[00ff00]最小攻擊+2", wnd.FindChild("pop1(Clone)").GetComponent<UILabel>().text);
+		Assert.Equal("200", TownFixture.Label("RoleWnd(Clone)/background/upPanel/itemUpPanel/money"));
+		// 已到角色等级: 确认后发出
+		wnd.SendMessage("OnItemUpOnce");
+		MsgBox().ClickOk();
+		Assert.True(m_Town.ServerGot("CS_ROLE_ITEMUP_RPT", 2));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// 镶嵌宝石任务(条件6)的"前往"打开角色界面的镶嵌页
+	[Fact]
+	public void MissionGo_GemTask_OpensGemPage()
+	{
+		SC_MAIN_TASK_LIST_NTF list = new SC_MAIN_TASK_LIST_NTF();
+		list.m_TaskCount = 1;
+		list.m_MainTasksInfos[0] = new SMainTaskInfo { m_MainTaskID = 202 };
+		TownFixture.Receive(list);
+		Singleton<MissionPanel2>.Instance.OpenPanel();
+		TownFixture.Frames();
+		TownFixture.Click(Singleton<MissionPanel2>.Instance.m_goWndRoot.transform.FindChild("NormalMission/MissionView/PanelGrid/Item_0/ButtonGoto202").gameObject);
+		Transform wnd = Singleton<sdUICharacter>.Instance.GetRoleWnd().transform;
+		Assert.True(wnd.FindChild("background/upPanel/gemSetPanel").gameObject.activeSelf);
+		Assert.False(wnd.FindChild("background/upPanel/itemUpPanel").gameObject.activeSelf);
+		Assert.True(wnd.FindChild("gemRadioBtn").GetComponent<sdRadioButton>().isActive);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// 打造: 新手長劍按配方(formula)打造成精鋼長劍, 回应后打造成功面板显示战斗力的变化
+	[Fact]
+	public void Forge_Answer_ShowsSuccessPanel()
+	{
+		Transform wnd = OpenItemUpFromEquip();
+		wnd.SendMessage("ShowItemMake");
+		wnd.SendMessage("OnItemMake");
+		Assert.True(m_Town.ServerGot("CS_ROLE_PROD_REQ"));
+		TownFixture.Receive(new SC_ROLE_EQUIP_SINGLE_ENTER_NTF { m_Item = Item(7701, 1004) });
+		SC_ROLE_PROD_ACK ack = new SC_ROLE_PROD_ACK();
+		ack.m_Items.m_ItemCount = 1;
+		ack.m_Items.m_Items[0] = Item(7701, 1004);
+		TownFixture.Receive(ack);
+		TownFixture.Frames(40);
+		Assert.Equal("戰鬥力: 12 → [00ff00]25", TownFixture.Label("RoleWnd(Clone)/background/upPanel/makeSuccessPanel/score"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// 镶嵌宝石的回应: 播放那个孔的特效, 结束时提示镶嵌成功
+	[Fact]
+	public void GemOn_Answer_ShowsSuccess()
+	{
+		OpenItemUpFromEquip();
+		SC_ROLE_HOLE_ON_ACK ack = new SC_ROLE_HOLE_ON_ACK();
+		ack.m_Hole.m_ItemUUID = 7701;
+		ack.m_Hole.m_OtherUUID = 21;
+		TownFixture.Receive(ack);
+		TownFixture.Frames(40);
+		Assert.Contains("寶石鑲嵌成功", TownFixture.MsgLines());
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
