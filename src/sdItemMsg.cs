@@ -149,10 +149,14 @@ public class sdItemMsg
 	// 神器洗练结果: 洗练界面在等它
 	static void msg_SC_ROLE_ITEM_ARTIFACT_REFRESH_ACK(int iMsgID, ref CMessage msg)
 	{
+		SC_ROLE_ITEM_ARTIFACT_REFRESH_ACK ack = (SC_ROLE_ITEM_ARTIFACT_REFRESH_ACK)msg;
 		sdUIDivineEquipConciseWnd.bIsDivineEquipConcise = false;
 		sdUILoading.ActiveSmallLoadingUI(false);
 		if (sdUIDivineEquipControl.m_UIDivineEquipConciseWnd != null)
+		{
+			Singleton<sdDivineEquipMgr>.Instance.RefleshConciseOldInfoList(ack.m_ItemDBID);
 			sdUIDivineEquipControl.m_UIDivineEquipConciseWnd.GetComponent<sdUIDivineEquipConciseWnd>().ReflashDivineEquipConciseUI(true);
+		}
 	}
 
 	// 神器传承结果: 传承界面在等它

@@ -183,6 +183,31 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The sword with one refined trait (buffproperty: buff 100 gives +50, 200 gives +30), as the server sends it.
+	static SC_ROLE_BAG_SINGLE_ENTER_NTF Traits(int buff)
+	{
+		SC_ROLE_BAG_SINGLE_ENTER_NTF ntf = new SC_ROLE_BAG_SINGLE_ENTER_NTF { m_Item = Item(7001, 5001, 2, 1) };
+		ntf.m_Item.m_RDCount2 = 1;
+		ntf.m_Item.m_RD2[0] = new HeaderProto.SXSAP { m_SID = buff };
+		return ntf;
+	}
+
+	// After the refine's answer the window's trait rows show the sword's new traits, not those before it.
+	[Fact]
+	public void Concise_AnswerShowsTheNewTraits()
+	{
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		TownFixture.Receive(Traits(100));
+		cells[7001].SendMessage("OnClick");
+		Click(sdUIDivineEquipControl.m_UIDivineEquipBagWnd, "btnBagConcise");
+		UILabel num = System.Array.Find(sdUIDivineEquipControl.m_UIDivineEquipConciseWnd.GetComponentsInChildren<UILabel>(true), l => l.name == "m_num");
+		Assert.EndsWith("+50", num.text);
+
+		TownFixture.Receive(Traits(200));
+		TownFixture.Receive(new SC_ROLE_ITEM_ARTIFACT_REFRESH_ACK { m_ItemDBID = 7001 });
+		Assert.EndsWith("+30", num.text);
+	}
+
 	// Picks an item for one side of the inherit window: its icon opens the bag's select window, a cell there and confirm.
 	static void PickForInherit(string icon, ulong uid)
 	{

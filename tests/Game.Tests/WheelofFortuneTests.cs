@@ -93,6 +93,16 @@ public class WheelofFortuneTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The six featured prizes beside the wheel come from its table (dmdsluckywheelconfig.shows) as the window opens.
+	[Fact]
+	public void Wheel_ShowsFeaturedPrizes()
+	{
+		sdWheelofFortuneWnd wnd = OpenWheel(0);
+		sdWheelofFortuneMgr mgr = Singleton<sdWheelofFortuneMgr>.Instance;
+		Assert.Equal("[" + mgr.GetItemColor(5001) + "]神兵·天劍 * 1", wnd.treasureShow[0].text);
+		Assert.Equal("[" + mgr.GetItemColor(2001) + "]生命藥水 * 20", wnd.treasureShow[5].text);
+	}
+
 	[Fact]
 	public void Spin_RefusedWithoutDiamonds_OrByServer()
 	{
