@@ -15,6 +15,7 @@ public class sdActGameMsg
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_BULLET_SCREEN_ACK, msg_SC_WB_BULLET_SCREEN_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_KILLED_NTF, msg_SC_WB_KILLED_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_RUN_NTF, msg_SC_WB_RUN_NTF);
+		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_WB_RESULT_ACK, msg_SC_WB_RESULT_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FUND_BUY_FUND_ACK, msg_SC_FUND_BUY_FUND_ACK);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_FUND_FUND_LIST_NTF, msg_SC_FUND_FUND_LIST_NTF);
 		SDNetGlobal.setCallBackFunc((int)CliProto.EN_CliProto_MessageID.SCID_ROLE_AVATAR_SEAL_ACK, msg_SC_ROLE_AVATAR_SEAL_ACK);
@@ -67,6 +68,17 @@ public class sdActGameMsg
 		SetPetDrugUseTimes(ref kSendMsg.m_UseItem);
 		SDNetGlobal.SendMessage(kSendMsg);
 		return true;
+	}
+
+	//结算回复: 存下BOSS信息, 弹出本场结束的提示
+	static void msg_SC_WB_RESULT_ACK(int iMsgID, ref CMessage msg)
+	{
+		SC_WB_RESULT_ACK kRecvMsg = (SC_WB_RESULT_ACK)msg;
+		if (kRecvMsg.m_Result == 0)
+		{
+			Singleton<sdActGameMgr>.Instance.m_WorldBossInfo = kRecvMsg.m_Info;
+			Singleton<sdUICharacter>.Instance.ShowAwardMsgDlg(true);
+		}
 	}
 
 	//请求弹幕

@@ -22,7 +22,7 @@ public class sdMissionMsg
 		return true;
 	}
 
-	// 任务列表: 普通(2)/日常(3)给任务界面, 支线(1)和主线给各自的面板
+	// 任务列表: 普通(2)/日常(3)给任务界面, 支线(1)和主线给各自的面板, 活动和基金(5)给活动中心
 	static void msg_SC_MAIN_TASK_LIST_NTF(int iMsgID, ref CMessage msg)
 	{
 		SC_MAIN_TASK_LIST_NTF kRecvMsg = (SC_MAIN_TASK_LIST_NTF)msg;
@@ -40,6 +40,8 @@ public class sdMissionMsg
 				panel.EveryTaskListNotify(info);
 			else if (mission.TaskType == 1)
 				Singleton<BranchMissionPanel>.Instance.MainTaskListNotify(info);
+			else if (mission.TaskType == 5)
+				Singleton<ActivityOnline>.Instance.ActivityOnlineNotify(info);
 			else
 				Singleton<MissionPanel>.Instance.MainTaskListNotify(info);
 		}

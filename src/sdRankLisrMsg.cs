@@ -74,6 +74,7 @@ public class sdRankLisrMsg
 			for (int i = 0; i < kRecvMsg.m_Ack.m_RankCount; i++)
 				list.Add(kRecvMsg.m_Ack.m_Rank[i].m_RoleInfo);
 			mgr.m_Rank = (uint)kRecvMsg.m_Ack.m_SelfRank;
+			mgr.NotifyRankChange();
 			if (type == 1000)
 				mgr.NotifyRefreshRival();
 			else if (type == 1001)

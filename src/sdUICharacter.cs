@@ -1063,6 +1063,11 @@ public class sdUICharacter
 		ShowWnd<sdAwardMsgDlg>("sdAwardMsgDlg", bShow, delegate(sdAwardMsgDlg w) { w.ActiveWBAwardMsgDlg(); });
 	}
 
+	public void ShowAwardMsgDlg(bool bShow)
+	{
+		ShowWnd<sdAwardMsgDlg>("sdAwardMsgDlg", bShow, delegate(sdAwardMsgDlg w) { w.ActiveAwardMsgDlg(); });
+	}
+
 	public void ShowTreasureResultWnd(bool bShow)
 	{
 		ShowWnd<sdTreasureResultWnd>("TreasureResultWnd", bShow, delegate(sdTreasureResultWnd w) { w.Refresh(ref m_lstopenTreasure); });

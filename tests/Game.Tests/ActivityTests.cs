@@ -64,6 +64,20 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Equal(requests, m_Town.Server.Output.Split("CS_GET_MAIN_TASK_REWARD_REQ").Length);
 	}
 
+	// The task list at login holds the main quest and a fund's task: the fund task goes to the activity centre, which makes it claimable.
+	[Fact]
+	public void TaskListAtLogin_MakesTheFundTaskClaimable()
+	{
+		SC_MAIN_TASK_LIST_NTF list = new SC_MAIN_TASK_LIST_NTF();
+		list.m_TaskCount = 2;
+		list.m_MainTasksInfos[0] = new SMainTaskInfo { m_MainTaskID = 1 };
+		list.m_MainTasksInfos[1] = new SMainTaskInfo { m_MainTaskID = 4101 };
+		TownFixture.Receive(list);
+		MissionPanel2.MissionInfo fund = ((System.Collections.Generic.List<MissionPanel2.MissionInfo>)Singleton<ActivityOnline>.Instance.Maintask[ActivityOnline.ms_fundTaskType]).Single(t => t.missionId == 4101);
+		Assert.True(fund.isActive);
+		Assert.False(fund.bFinished);
+	}
+
 	// The town checks its activity icons every two seconds of real time.
 	static sdUIActHintIcon[] ShownIcons()
 	{
@@ -169,6 +183,21 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.False(dlg.activeSelf);
 		Assert.True(Singleton<sdUICharacter>.Instance.GetJiesuanWnd().activeSelf);
 		Assert.Equal(1f, sdTime.timeScale);
+	}
+
+	// The world boss was killed by others: the fight's damage is reported, and the server's result ends the fight with the award message box.
+	[Fact]
+	public void WorldBossKilledByOthers_TheResultShowsTheEndOfTheFight()
+	{
+		TownFixture.Receive(new SC_WB_KILLED_NTF());
+		Assert.True(m_Town.ServerGot("CS_WB_RESULT_REQ"));
+		SC_WB_RESULT_ACK result = new SC_WB_RESULT_ACK();
+		for (int i = 0; i < result.m_Info.m_Atklist.Length; i++)
+			result.m_Info.m_Atklist[i] = new HeaderProto.WBAtkInfo { m_Id = (ulong)i + 1, m_Dmg = 1000 - i };
+		TownFixture.Receive(result);
+		GameObject dlg = Singleton<sdUICharacter>.Instance.awardMsgDlg;
+		Assert.True(dlg.activeSelf);
+		Assert.StartsWith("[00FF00]前方傳來戰報，魔王已經被殺！[FFFF00]", dlg.GetComponent<sdAwardMsgDlg>().m_text.GetComponent<UILabel>().text);
 	}
 
 	// The PVP centre's activity cards, as the activity centre's button opens it: the arena is open every day with its attempts left, the chaos battle waits for level 35.

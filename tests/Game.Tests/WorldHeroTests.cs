@@ -52,6 +52,17 @@ public class WorldHeroTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// A rank list page brings a new rank of the player's own: the rival tab's "my rank" follows it.
+	[Fact]
+	public void Heroes_RankListPage_RefreshesMyRank()
+	{
+		Open().pk_click();
+		ReceiveRanks(1000, 25, "阿明", "小紅", "老王");
+		ReceiveRanks(1002, 7, "阿明");
+		Assert.Equal("您的排名：7", TownFixture.Label("WorldHeroesWnd(Clone)/Sprite_pk/Sprite_top/line2/Label_rank"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	[Fact]
 	public void RankTab_RankListArrives_RewardsWindowShowsBands()
 	{
