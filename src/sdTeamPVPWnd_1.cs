@@ -134,6 +134,7 @@ public class sdTeamPVPWnd_1 : MonoBehaviour
 			WndAni.ShowWndAni(gameObject, true, "w_black", 0.1f);
 			//   聊天
 			Singleton<sdChatMgr>.Instance.OnPvpChat();	
+			sdTeamMsg.notifyTeamPVPInfo();
 		}
 
 		if (index == 1)

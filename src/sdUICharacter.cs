@@ -1776,7 +1776,7 @@ public class sdUICharacter
 
 	public void ShowTeamChallengeSingleKillRankWnd(bool bShow)
 	{
-		ShowWnd("sdTeamChallengeSingleKillRankWnd", bShow);
+		ShowWnd("sdTeamChallengeSingleKillRankWnd", bShow, delegate(GameObject w) { mTeamChallengeWnd.GetComponent<sdTeamChallengeWnd>().RefreshTeamChallengeSingleKillRankWnd(w); });
 	}
 
 	// ---------------------------------------------------------------------------------------

@@ -146,6 +146,31 @@ public class PvpTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void TeamPvp_WindowOpens_AsksRecord()
+	{
+		Singleton<sdUICharacter>.Instance.HideTeamPVPWnd();
+		// A 3v3 team arrives: the team PVP window opens and asks for the role's 3v3 record.
+		ulong me = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
+		CliProto.SC_TEAM_BROADCAST_NTF team = new CliProto.SC_TEAM_BROADCAST_NTF();
+		team.m_Type = (byte)HeaderProto.EDSTeamType.DSTEAM_TYPE_PVP3V3;
+		team.m_TeamID = 4100;
+		team.m_Teams[0] = new HeaderProto.SRoleRsServerInfo();
+		team.m_Teams[0].m_BaseInfo.m_DBID = me;
+		team.m_Count = 1;
+		TownFixture.Receive(team);
+		Assert.True(m_Town.ServerGot("CS_3V3_INFO_REQ"));
+
+		CliProto.SC_3V3_INFO_ACK info = new CliProto.SC_3V3_INFO_ACK();
+		info.m_RoleInfo.m_Rank = 3;
+		info.m_RoleInfo.m_Point = 90;
+		info.m_RoleInfo.m_Win = 2;
+		info.m_RoleInfo.m_Tie = 1;
+		TownFixture.Receive(info);
+		Assert.Equal("排名：3  積分：90  勝場：2/3", Singleton<sdUICharacter>.Instance.GetTeamPVPWnd().tipLbl1.text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void Result15V15_ShownOnReturnToTown_WithPointsAndItems()
 	{
 		CliProto.SC_CROSS_PVPRESULT_NTF result = new CliProto.SC_CROSS_PVPRESULT_NTF();

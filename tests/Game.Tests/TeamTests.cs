@@ -87,6 +87,32 @@ public class TeamTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void TeamChallenge_SingleKillRankArrives_FillsRankWindow()
+	{
+		Singleton<sdUICharacter>.Instance.showTeamChallengeWnd(true);
+		TownFixture.Frames();
+		// The single-kill rank of the second boss arrives (its row's button asks for it): the fastest kill, by a team of two.
+		CliProto.SC_TEAM_CH_RANK_ACK rank = new CliProto.SC_TEAM_CH_RANK_ACK();
+		rank.m_Ack.m_SceneID = Singleton<sdTeamMgr>.Instance.CurSenceId;
+		rank.m_Ack.m_LV = 2;
+		HeaderProto.STeamChSceneTime kill = new HeaderProto.STeamChSceneTime();
+		kill.m_TM = 3723000;
+		string[] names = { "阿明", "小紅" };
+		for (int i = 0; i < names.Length; i++)
+		{
+			kill.m_Roles[i] = new HeaderProto.STeamChSceneRole();
+			kill.m_Roles[i].m_RoleName = TownFixture.Name(names[i]);
+		}
+		kill.m_Count = names.Length;
+		rank.m_Ack.m_LevelTM.m_LVTM[0] = kill;
+		rank.m_Ack.m_LevelTM.m_Count = 1;
+		TownFixture.Receive(rank);
+		Assert.Equal("小紅", TownFixture.Label("sdTeamChallengeSingleKillRankWnd(Clone)/Scroll View/item1/name"));
+		Assert.Equal("01:02:03", TownFixture.Label("sdTeamChallengeSingleKillRankWnd(Clone)/Scroll View/item1/time"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void InvitesArrive_ShowInInviteWindow_AcceptSendsEnter()
 	{
 		Singleton<sdUICharacter>.Instance.HideTeamCopyWnd(true);
