@@ -240,6 +240,27 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	[Fact]
+	public void RankRewards_ListGuildAndPersonalRewardRows()
+	{
+		// The rank list's reward buttons: a row per rank of the guild (then personal) reward table, with its two items.
+		ReceiveGuildAndMines();
+		OpenMineFromGuildActivities();
+		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine3");
+		ClickButton(sdGuildMineControl.m_GuildMineRankListWnd, "GuildMineGuildRewardBtn");
+		Transform rows = sdGuildMineControl.m_GuildMinePVPRewards.transform.Find("Sprite/panel_pvpreward");
+		Assert.True(rows.Find("pvprewarditem01").gameObject.activeSelf);
+		Assert.Equal(3701ul, rows.Find("pvprewarditem00/Sprite_rewardicon1_1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal(2001ul, rows.Find("pvprewarditem01/Sprite_rewardicon1_2").GetComponent<sdItemIcon_1>().itemId);
+
+		Singleton<sdGuildMineControl>.Instance.ShowGuildMinePVPRewards(false, 0);
+		ClickButton(sdGuildMineControl.m_GuildMineRankListWnd, "GuildMinePersonalRewardBtn");
+		rows = sdGuildMineControl.m_GuildMinePVPRewards.transform.Find("Sprite/panel_pvpreward");
+		Assert.Equal(3602ul, rows.Find("pvprewarditem00/Sprite_rewardicon1_1").GetComponent<sdItemIcon_1>().itemId);
+		Assert.False(rows.Find("pvprewarditem01/Sprite_rewardicon1_2").gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	// The detail of the player's own crystal mine (1001), with its raid records.
 	static SC_GUILD_MINE_DETAIL_ACK OwnMineDetail(uint pickStart, uint period)
 	{
