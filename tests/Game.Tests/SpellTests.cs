@@ -143,6 +143,22 @@ public class SpellTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void Smelt_ShowsTheOpenKindTabs_InOrder()
+	{
+		// The smelt table opens the soul, stone and material kinds (smeltmask): their tabs stand in a row from the
+		// first place; the pet equipment tab stays hidden.
+		Singleton<sdUICharacter>.Instance.ShowSmeltWnd(true);
+		TownFixture.Frames();
+		GameObject wnd = Singleton<sdUICharacter>.Instance.smeltWnd;
+		sdSmeltWnd smelt = wnd.GetComponent<sdSmeltWnd>();
+		Assert.Equal(smelt.firstBtnPosX, wnd.transform.FindChild("tab_soul").localPosition.x);
+		Assert.Equal(smelt.firstBtnPosX + 2 * smelt.btnBetweenDistance, wnd.transform.FindChild("tab_materal").localPosition.x);
+		Assert.True(wnd.transform.FindChild("tab_stone").gameObject.activeSelf);
+		Assert.False(wnd.transform.FindChild("tab_soulequip").gameObject.activeSelf);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void Refusals_SmeltWithNothingChosen()
 	{
 		OpenSmelt();
