@@ -86,6 +86,26 @@ public class SpellTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// A rune's trait button in the bag's property panel: the traits its two saps (sapdrop, job 1, position 21) may give.
+	[Fact]
+	public void Bag_TraitButton_ListsTheRuneSapTraits()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Dictionary<ulong, GameObject> cells = OpenBag();
+		cells[8001].SendMessage("OnClick");
+		TownFixture.Frames();
+		GameObject props = sdUISpellControl.m_UISpellBagWnd.GetComponent<sdUISpellBagWnd>().itempanelBag;
+		props.GetComponent<sdUISpellPropPnl>().txBtn.SendMessage("OnClick");
+		TownFixture.Frames();
+		Transform rows = sdUISpellControl.m_UISpellSapDropWnd.GetComponent<sdUISpellSapDropWnd>().m_CopyItem.transform.parent;
+		List<string> traits = new List<string>();
+		foreach (Transform row in rows)
+			if (row.name.StartsWith("spellSapDropItem") && row.gameObject.activeSelf)
+				traits.Add(row.Find("Label_name").GetComponent<UILabel>().text);
+		Assert.Equal(new List<string> { "攻擊提升", "戰魂攻擊提升10%", "戰魂攻擊提升20%" }, traits);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	// The select window (the spell window's eat button): the green toggle picks the green rune, its sale sends it.
 	[Fact]
 	public void Select_GreenRunesChosen_SaleSendsThem()
