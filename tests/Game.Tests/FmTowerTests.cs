@@ -218,6 +218,26 @@ public class FmTowerTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void ResetAll_AtVip2_AsksThePrice_OkSendsBuy()
+	{
+		PlayerLoop.Exceptions.Clear();
+		CliProto.SC_FMTOWER_INFO_ACK info = Info(Floor(3), 12, 0);
+		info.m_BuyCountLeft = 2;
+		// VIP 2 (nothing sets the role's own VIP level from the server yet) and gold for the price.
+		Singleton<sdGlobalDatabase>.Instance.mainChar.VipLevel = 2;
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 5000;
+		sdUIActCard.OnClickActCard(1007);
+		TownFixture.Frames();
+		TownFixture.Receive(info);
+		TownFixture.Frames(200);
+		Click(WndButton("btnResetAll"));
+		Assert.Equal("是否花費1000金幣重置所有塔層？\n剩餘重置次數：2/2", TownFixture.MsgBoxText());
+		sdUICharacter.Instance.GetMsgBox().ClickOk();
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_BUY_TIME_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void Shop_ShowsTowerGoods_BuySendsRequest()
 	{
 		PlayerLoop.Exceptions.Clear();

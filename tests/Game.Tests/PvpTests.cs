@@ -47,6 +47,21 @@ public class PvpTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	[Fact]
+	public void Battle15V15_BuffButtonAsksItsCost_BuyAnswerGreysIt()
+	{
+		TownFixture.Receive(new CliProto.SC_15V15_INFO_ACK());
+		TownFixture.Click("sdPVP15V15Wnd(Clone)/mainPanel/leftFrame/buffBtn1");
+		Assert.Equal("是否花費 20 鑽石購買？", TownFixture.MsgBoxText());
+		Singleton<sdUICharacter>.Instance.GetMsgBox().ClickCancel();
+
+		// The second buff of the table is bought: its button greys, the others stay.
+		TownFixture.Receive(new CliProto.SC_15V15_BUY_BUFF_ACK { m_Result = 0, m_Tid = 200 });
+		Assert.Equal(0.5f, GameObject.Find("sdPVP15V15Wnd(Clone)/mainPanel/leftFrame/buffBtn1/Background").GetComponent<UISprite>().color.r);
+		Assert.Equal(1f, GameObject.Find("sdPVP15V15Wnd(Clone)/mainPanel/leftFrame/buffBtn0/Background").GetComponent<UISprite>().color.r);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	static void ReceiveChaosInfo(int times, int buyTimes)
 	{
 		CliProto.SC_CHAOS_INFO_ACK info = new CliProto.SC_CHAOS_INFO_ACK();
@@ -83,6 +98,25 @@ public class PvpTests : IClassFixture<TownFixture>
 		ReceiveChaosInfo(2, 2);
 		TownFixture.Click("ChaosEnterPanel(Clone)/PanelFrame/frame1/ButtonApply");
 		Assert.True(m_Town.ServerGot("CS_CHAOS_APPLY_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
+	public void ChaosResult_RowsShowTheirRankRewards()
+	{
+		sdMainChar mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
+		CliProto.SC_CHAOS_RESULT_NTF result = new CliProto.SC_CHAOS_RESULT_NTF();
+		result.m_Result[0] = new HeaderProto.SChaosResultData { m_RoleId = 301, m_Name = TownFixture.Name("阿明"), m_Rank = 0, m_Kill = 5 };
+		result.m_Result[1] = new HeaderProto.SChaosResultData { m_RoleId = mainChar.DBID, m_Name = TownFixture.Name(mainChar.Name), m_Rank = 1, m_Kill = 3 };
+		result.m_Count = 2;
+		TownFixture.Receive(result);
+		sdTime.timeScale = 1f;
+		TownFixture.Frames(70);
+		Transform grid = ChaosResultPanel.Instance.m_goWndRoot.transform.FindChild("ScaleNode/FightInfoView/PanelGrid");
+		Assert.Equal("[fff7ec]1", grid.FindChild("Item_0/frameRight/Award/Item1Num").GetComponent<UILabel>().text);
+		Assert.Equal("3701", grid.FindChild("Item_0/frameRight/Award/Sprite1").GetComponent<UISprite>().spriteName);
+		Assert.Equal("[fff7ec]10", grid.FindChild("Item_0/frameRight/Award/Item2Num").GetComponent<UILabel>().text);
+		Assert.Equal("[fff7ec]5", grid.FindChild("Item_1/frameRight/Award/Item1Num").GetComponent<UILabel>().text);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 

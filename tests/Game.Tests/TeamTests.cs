@@ -113,6 +113,21 @@ public class TeamTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void TeamChallenge_BossRowsShow_SingleKillAsksThatBossRank()
+	{
+		Singleton<sdUICharacter>.Instance.showTeamChallengeWnd(true);
+		TownFixture.Frames();
+		// One row per boss of the table; the second row's single-kill button asks for that boss's kill rank.
+		Transform rows = GameObject.Find("sdTeamChallengeWnd(Clone)").GetComponent<sdTeamChallengeWnd>().mLeftBossScrollPnl.transform;
+		Assert.Equal("山賊頭目", rows.FindChild("BossItem1/boss_name").GetComponent<UILabel>().text);
+		Assert.Equal("推薦等級: 20", rows.FindChild("BossItem1/refer_lv").GetComponent<UILabel>().text);
+		int asked = m_Town.ServerCount("CS_TEAM_CH_RANK_REQ");
+		TownFixture.Click(rows.FindChild("BossItem1/btnSingleKill").gameObject);
+		Assert.True(m_Town.ServerGot("CS_TEAM_CH_RANK_REQ", asked + 1));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void InvitesArrive_ShowInInviteWindow_AcceptSendsEnter()
 	{
 		Singleton<sdUICharacter>.Instance.HideTeamCopyWnd(true);
