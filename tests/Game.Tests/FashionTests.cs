@@ -238,4 +238,16 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.Equal(sent + 1, m_Town.Server.Output.Split("CS_COMMON_SHOP_BUY_REQ").Length);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The merge page's help button shows the merge help rows (table fashionintroduce).
+	[Fact]
+	public void MergePage_Question_ShowsHelpRows()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_merge");
+		Press(wnd, "mergepanel/question");
+		Assert.Equal("合成需要消耗一個時裝合成器", TownFixture.Label("ActivityIntroduce(Clone)/Scroll View/item1/Label_name"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }

@@ -522,4 +522,52 @@ public class PetTests : IClassFixture<TownFixture>
 		TownFixture.Receive(new CliProto.SC_GATHER_SINGLE_ENTER_NTF { m_ID = 512, m_CT = 7 });
 		Assert.Equal("x7", grow.m_lbWaterName2.transform.FindChild("lbNum").GetComponent<UILabel>().text);
 	}
+
+	// The drug window's help button shows the drug help rows (table petdrugintroduce).
+	[Fact]
+	public void DrugWindow_Help_ShowsHelpRows()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUICharacter>.Instance.ShowPetDrugWnd(true);
+		TownFixture.Frames();
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.petDrugWnd.transform.FindChild("PopwndFrame/ButtonDesc").gameObject);
+		Assert.Equal("戰魂突破後藥劑效果更強", TownFixture.Label("ActivityIntroduce(Clone)/Scroll View/item1/Label_name"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The training window's fruit button, with 6 fruit (3602) held, asks how many to use (the pet's allowance, table
+	// petlevels UsePtFoodMax, and the per-use cap, petsubproptrain FoodUseMax); using one sends the request.
+	[Fact]
+	public void TrainingWindow_PotentialFruit_UseOneSendsRequest()
+	{
+		TownFixture.Receive(Pets());
+		TownFixture.Receive(Gathers(3602, 6));
+		Singleton<sdUIPetControl>.Instance.ActivePetTrainingWnd(null, true, 501);
+		TownFixture.Frames();
+		ClickPetButton(sdUIPetControl.m_UIPetTrainingWnd, "addPotentailBtn");
+		sdMsgBoxForUse box = (sdMsgBoxForUse)Object.FindObjectOfType(typeof(sdMsgBoxForUse));
+		box.ClickOneUse();
+		Assert.True(m_Town.ServerGot("CS_PET_USE_POTENTIAL_FOOD_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// A used book (buff 301 of 狂暴魂印) clicked on the grow panel, its unequip button asks to spend the protect charm
+	// (3601, table petbookattacks); OK sends the unequip.
+	[Fact]
+	public void GrowPanel_BookUnequip_AsksThenSendsRequest()
+	{
+		CliProto.SC_USER_PETS_NTF pets = Pets();
+		pets.m_PetsInfo[0].m_Book.m_Count = 1;
+		pets.m_PetsInfo[0].m_Book.m_Skills[0] = new HeaderProto.SXPSKILL { m_ID = 301 };
+		TownFixture.Receive(pets);
+		TownFixture.ReceiveBag(new HeaderProto.SXITEM { m_UID = 802, m_TID = 3601, m_CT = 2 });
+		sdUIPetGrowPnl grow = OpenGrowPanel();
+		TownFixture.Click(grow.m_BookObjList[0]);
+		ClickPetButton(Singleton<sdUICharacter>.Instance.GetTipWnd(), "tipSlot/btnBookUnEquip");
+		Assert.StartsWith("是否消耗[FFEE00]1訓練保護符", TownFixture.MsgBoxText());
+		TownFixture.Click(Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn);
+		Assert.True(m_Town.ServerGot("CS_PET_POP_BOOK_REQ"));
+		Singleton<sdUICharacter>.Instance.HideTip();
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
