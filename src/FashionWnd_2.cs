@@ -421,6 +421,7 @@ public class FashionWnd_2 : MonoBehaviour
 	private void Back_Click2(GameObject obj)
 	{
 		Singleton<sdUICharacter>.Instance.ShowFTransformSelectItemWnd(false, 0uL, 0uL);
+		ClearTransformInfo();
 		ShowFBag();
 	}
 
@@ -2328,6 +2329,9 @@ public class FashionWnd_2 : MonoBehaviour
 	private void ShowFTransform()
 	{
 		GetTransformInfo();
+		SaveTransformInfo();
+		ShowHadTransformInfo();
+		CheckFashionIsDressed();
 		if (clothesPanel != null)
 		{
 			clothesPanel.SetActive(false);

@@ -61,6 +61,8 @@ public class sdItemMsg
 		for (int i = 0; i < ntf.m_Items.m_ItemCount; i++)
 			mgr.AddItem(ntf.m_Items.m_Items[i], (int)BAG_PAGE.BAG_PAGE_EQUIP, false);
 		mgr.RefreshSuitInfo();
+		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshFashionInfo();
 	}
 
 	static void msg_SC_ROLE_BAG_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)
@@ -94,6 +96,8 @@ public class sdItemMsg
 		sdGameItemMgr mgr = Singleton<sdGameItemMgr>.Instance;
 		mgr.AddItem(ntf.m_Item, (int)BAG_PAGE.BAG_PAGE_EQUIP, false);
 		mgr.RefreshSuitInfo();
+		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshFashionInfo();
 	}
 
 	static void msg_SC_ROLE_EQUIP_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
@@ -104,6 +108,8 @@ public class sdItemMsg
 		if (item != null && item.bagIndex == (int)BAG_PAGE.BAG_PAGE_EQUIP)
 			mgr.RemoveItem(ntf.m_ItemUUID);
 		mgr.RefreshSuitInfo();
+		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+			Singleton<sdGlobalDatabase>.Instance.mainChar.RefreshFashionInfo();
 	}
 
 	static void msg_SC_ROLE_LIMIT_NTF(int iMsgID, ref CMessage msg)

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 /// </summary>
 public class sdMainChar : sdPlayer
 {
-	// 时装: 物品ID -> sdGameItem
+	// 穿着的时装: 物品ID -> sdGameItem
 	public Hashtable fashionInfo = new Hashtable();
 
 	// 主角模型加载完成
@@ -53,6 +53,7 @@ public class sdMainChar : sdPlayer
 		ChangeGroupID(GroupIDType.GIT_PlayerA);
 		CreateSummon_SkillEffectTable();
 		Singleton<sdGlobalDatabase>.Instance.mainChar = this;
+		RefreshFashionInfo();
 
 		LoadAnimationFile(mJob);
 		RefreshAvatar();
@@ -232,6 +233,16 @@ public class sdMainChar : sdPlayer
 		}
 		TakeFashionOn(!HideAvatar);
 		RequestEnd();
+	}
+
+	/// <summary>
+	/// 穿着的时装 = 装备页上的时装 (装备消息同步装备页后, 及创建主角时)
+	/// </summary>
+	public void RefreshFashionInfo()
+	{
+		fashionInfo.Clear();
+		foreach (DictionaryEntry entry in Singleton<sdGameItemMgr>.Instance.GetAllFashionItem(sdGameItemMgr.FASHION_PAGE_EQUIP))
+			fashionInfo[entry.Key] = entry.Value;
 	}
 
 	/// <summary>

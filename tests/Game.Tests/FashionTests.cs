@@ -238,4 +238,63 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.Equal(sent + 1, m_Town.Server.Output.Split("CS_COMMON_SHOP_BUY_REQ").Length);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// Hat 4001 (uid 4950) is worn through the equip notice: in the transform page, hat 4002 chosen for the hat slot shows
+	// its price, and OK, then the dialog's OK, sends the transform of slot 0 (position 51) into 4002 for the worn hat.
+	[Fact]
+	public void Transform_WornHat_ChosenLookShowsCost_OkSendsTransfer()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		TownFixture.Receive(new SC_ROLE_EQUIP_SINGLE_ENTER_NTF { m_Item = Item(4950, 4001, 1) });
+		SC_SELF_BASE_PRO pro = new SC_SELF_BASE_PRO();
+		byte[] name = System.Text.Encoding.UTF8.GetBytes(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name);
+		System.Array.Copy(name, pro.m_Name, name.Length);
+		pro.m_Level = 1;
+		pro.m_NonMoney = 5000;
+		TownFixture.Receive(pro);
+		// The request as the client encodes it.
+		List<CS_AVATAR_TRANSFER_REQ> sent = new List<CS_AVATAR_TRANSFER_REQ>();
+		SGDP.GetInstance().AddEncode_Decode(5900, delegate(CMessage m, ref CNetData d) { sent.Add((CS_AVATAR_TRANSFER_REQ)m); return EncodeCS_AVATAR_TRANSFER_REQ(m, ref d); }, DecodeCS_AVATAR_TRANSFER_REQ);
+
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_transform");
+		Transform cells = Singleton<sdUICharacter>.Instance.FTransformSelectItemWnd_1.transform.FindChild("panel");
+		Assert.Equal(9002UL, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId);
+		cells.FindChild("item1").gameObject.SendMessage("OnClick");
+		Assert.Equal("幻化消耗：1000", wnd.GetComponent<FashionWnd_2>().transformCostMoney.GetComponent<UILabel>().text);
+		Press(wnd, "transformpanel/Sprite_bottom/Btn_transform");
+		Singleton<sdUICharacter>.Instance.GetMsgBox().okBtn.SendMessage("OnClick");
+		Assert.True(m_Town.ServerGot("CS_AVATAR_TRANSFER_REQ"));
+		Assert.Single(sent);
+		Assert.Equal(51, sent[0].m_Position);
+		Assert.Equal(4002, sent[0].m_SurfaceTID);
+		Assert.Equal(4950UL, sent[0].m_PropertyUID);
+
+		Press(wnd, "transformpanel/Sprite_bottom/Btn_backfbag");
+		TownFixture.Receive(new SC_ROLE_EQUIP_SINGLE_LEAVE_NTF { m_ItemUUID = 4950 });
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The worn outfits come with the whole equipment (hat 4001 and cloak 4006, defence 30, life 200): the property
+	// window, opened from the wardrobe, shows their sum.
+	[Fact]
+	public void PropertyWnd_SumsWornOutfits()
+	{
+		GameObject wnd = OpenWardrobe();
+		SC_ROLE_EQUIP_NTF equip = new SC_ROLE_EQUIP_NTF();
+		equip.m_Items.m_ItemCount = 2;
+		equip.m_Items.m_Items[0] = Item(4950, 4001, 1);
+		equip.m_Items.m_Items[1] = Item(4951, 4006, 1);
+		TownFixture.Receive(equip);
+		wnd.GetComponent<FashionWnd_2>().btn_viewProperty.SendMessage("OnClick");
+		TownFixture.Frames();
+		Transform labels = GameObject.Find("FashionProWnd(Clone)").transform.FindChild("panel/item0/label_root");
+		SortedSet<string> shown = new SortedSet<string>();
+		for (int i = 0; i < 2; i++)
+			shown.Add(labels.FindChild("Label" + i).GetComponent<UILabel>().text);
+		Assert.Equal(new SortedSet<string> { "[ffffff]防禦：[00ff00]+30", "[ffffff]生命上限：[00ff00]+200" }, shown);
+
+		Singleton<sdUICharacter>.Instance.ShowFPropertyWnd(false);
+		TownFixture.Receive(new SC_ROLE_EQUIP_NTF());
+	}
 }
