@@ -82,6 +82,15 @@ public class sdChatMsg
 			&& info.m_WhoRoleDBID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID)
 			return;
 
+		//别人的组队/公会语音, 设置开着时排队自动播放
+		if (info.m_ChatDataType == (byte)EChatDataType.CHAT_DATA_TYPE_VOICE)
+		{
+			if (info.channelType == (byte)EChatType.CHAT_TYPE_GROUP && sdGlobalDatabase.m_team_voice)
+				Singleton<sdVoiceMgr>.Instance.voice_queue_team.Enqueue(new VoiceItem(info.m_VoiceTime, info.m_VoiceURL, EChatType.CHAT_TYPE_GROUP));
+			else if (info.channelType == (byte)EChatType.CHAT_TYPE_GUILD && sdGlobalDatabase.m_guild_voice)
+				Singleton<sdVoiceMgr>.Instance.voice_queue_guild.Enqueue(new VoiceItem(info.m_VoiceTime, info.m_VoiceURL, EChatType.CHAT_TYPE_GUILD));
+		}
+
 		Singleton<sdChatMgr>.Instance.AddChatInfo(info);
 	}
 

@@ -249,6 +249,8 @@ public class sdOfflineAwardMgr : Singleton<sdOfflineAwardMgr>
 
     public void CreateOrClearPtTreasureRedPoint()
     {
+        // 有探宝已结束时主城显示领奖图标
+        Singleton<sdActGameMgr>.Instance.m_bCanGetOfflineAward = IsPtTreasureEnd();
         // The overall dot shows when any hunt has ended or any unlocked cave is idle. Each map dot
         // then reflects its own cave.
         if (IsPtTreasureEnd() || IsPtTreasureCanPlay())

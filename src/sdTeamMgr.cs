@@ -239,6 +239,15 @@ public class sdTeamMgr : Singleton<sdTeamMgr>
         }
     }
 
+    // 门票数: 背包中两种门票物品的个数, 背包变化时刷新
+    public void RefreshTicket()
+    {
+        GetTicketId();
+        GetTeamChallengeTicketId();
+        Ticket = Singleton<sdGameItemMgr>.Instance.GetItemCount(ticketId);
+        m_TeamChallengeTicket = Singleton<sdGameItemMgr>.Instance.GetItemCount(m_TeamChallengeTicketID);
+    }
+
     // 获取到婚礼的门票ID
     public void GetTicketId()
     {

@@ -210,4 +210,16 @@ public class ChatTests : IClassFixture<TownFixture>
 		Assert.True(sdGlobalDatabase.m_team_voice);
 		Assert.False(sdGlobalDatabase.m_world_voice);
 	}
+
+	// Another player's voice message on the team channel (3 s long, at that address), with team voice on as the role's
+	// settings have it: it goes into the team voice queue, which starts playing it.
+	[Fact]
+	public void TeamVoiceFromAnotherPlayer_IsQueuedAndPlays()
+	{
+		CliProto.SC_CHAT msg = Chat(EChatType.CHAT_TYPE_GROUP, "阿明", "");
+		msg.m_Chat.m_ChatDataType = (byte)EChatDataType.CHAT_DATA_TYPE_VOICE;
+		msg.m_Chat.m_ChatUserData = Encoding.UTF8.GetBytes("3|http://127.0.0.1/voice/1");
+		TownFixture.Receive(msg);
+		Assert.True(Singleton<sdVoiceMgr>.Instance.is_queue_team_playing);
+	}
 }

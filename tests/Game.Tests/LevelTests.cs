@@ -224,4 +224,21 @@ public class LevelTests : IClassFixture<TownFixture>
 		Assert.Null(GameObject.Find("OpenTreasureWnd(Clone)"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The answer to the town's exp-rate request (CS_GMOPERATE_LIST_REQ): normal copies at 1.5 times, team copies at 2
+	// times; the town shows both icons. It arrives in the town (other tests here leave it for a level).
+	[Fact]
+	public void ExpRateAnswer_SetsTownIcons()
+	{
+		sdUICharacter.JumpToMainCity();
+		TownFixture.Frames(10);
+		CliProto.SC_GMOPERATE_LIST_NTF ntf = new CliProto.SC_GMOPERATE_LIST_NTF();
+		ntf.m_OpCount = 2;
+		ntf.m_OpDatas[0] = new CliProto.SGMOperate { m_OpID = 1, m_Percent = 5000 };
+		ntf.m_OpDatas[1] = new CliProto.SGMOperate { m_OpID = 4, m_Percent = 10000 };
+		TownFixture.Receive(ntf);
+		sdTown town = Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>();
+		Assert.Equal("exp15", town.normalExpRate.spriteName);
+		Assert.Equal("exp20", town.teamExpRate.spriteName);
+	}
 }

@@ -152,4 +152,19 @@ public class OfflineAwardTests : IClassFixture<TownFixture>
 		TownFixture.Receive(new CliProto.SC_PT_TREASURE_RESULT_ACK { m_Result = 1, m_MapId = 3001 });
 		Assert.Equal("領取失敗,探寶還未結束", TownFixture.LastMsgLine());
 	}
+
+	// The caves' state arrives with a hunt in cave 2001 already ended: the town shows the treasure hunt's icon (1017)
+	// at its next check of the activity icons, every two seconds of real time.
+	[Fact]
+	public void EndedHunt_ShowsTownTreasureIcon()
+	{
+		CliProto.SC_PT_TREASURE_INFO_ACK info = new CliProto.SC_PT_TREASURE_INFO_ACK { m_Count = 1 };
+		for (int i = 0; i < info.m_HoleInfo.Length; i++)
+			info.m_HoleInfo[i] = Hole(0, 0);
+		info.m_HoleInfo[0] = Hole(2001, 1, 501);
+		TownFixture.Receive(info);
+		System.Threading.Thread.Sleep(2100);
+		TownFixture.Frames(1);
+		Assert.Contains(Singleton<sdUICharacter>.Instance.GetTownUI().GetComponent<sdTown>().Btn_ActIcon, i => i.activeSelf && i.GetComponent<sdUIActHintIcon>().m_iActID == 1017);
+	}
 }

@@ -263,4 +263,21 @@ public class TeamTests : IClassFixture<TownFixture>
 		Assert.False(matching.cancelBtn.activeSelf);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The challenge ticket (copy 2001's cost item, 3602) arrives in two stacks: the challenge window's ticket label shows
+	// three; one stack leaves the bag, and the reopened window shows two.
+	[Fact]
+	public void ChallengeTicketLabel_FollowsTheBag()
+	{
+		TownFixture.ReceiveBag(new HeaderProto.SXITEM { m_UID = 9201, m_TID = 3602, m_CT = 2 }, new HeaderProto.SXITEM { m_UID = 9202, m_TID = 3602, m_CT = 1 });
+		Singleton<sdUICharacter>.Instance.showTeamChallengeWnd(true);
+		TownFixture.Frames();
+		UILabel label = GameObject.Find("sdTeamChallengeWnd(Clone)").GetComponent<sdTeamChallengeWnd>().mCoinPnl.transform.FindChild("bg_ticket/label_money").GetComponent<UILabel>();
+		Assert.Equal("3", label.text);
+
+		TownFixture.Receive(new CliProto.SC_ROLE_BAG_SINGLE_LEAVE_NTF { m_ItemUUID = 9202 });
+		Singleton<sdUICharacter>.Instance.showTeamChallengeWnd(true);
+		TownFixture.Frames();
+		Assert.Equal("2", label.text);
+	}
 }
