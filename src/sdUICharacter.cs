@@ -315,7 +315,9 @@ public class sdUICharacter
 	{
 		lastTipId = id;
 		lastTipType = type;
-		ShowWnd<sdTipWnd_2>("$TipWnd", true);
+		// 已打开的提示先关上, 打开时(OnEnable)按新的物品重画
+		HideTip();
+		ShowWnd<sdTipWnd_2>("$TipWnd", true, delegate(sdTipWnd_2 tip) { tip.ShowBtn(bShowBtn); });
 	}
 
 	public void HideTip(bool bImm = false)

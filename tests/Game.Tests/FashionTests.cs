@@ -238,4 +238,49 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.Equal(sent + 1, m_Town.Server.Output.Split("CS_COMMON_SHOP_BUY_REQ").Length);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The tip's button (its name in the tip's layout) after a click on that icon, as the player clicks.
+	static GameObject TipButton(Transform icon, string button)
+	{
+		icon.gameObject.SendMessage("OnClick");
+		TownFixture.Frames();
+		return Singleton<sdUICharacter>.Instance.GetTipWnd().transform.FindChild(button).gameObject;
+	}
+
+	// An owned hat in the wardrobe: its tip names it and offers to wear it (no try-on); wearing sends the equip request.
+	[Fact]
+	public void OwnedOutfit_TipWearButton_SendsEquip()
+	{
+		GameObject wnd = OpenWardrobe();
+		GameObject wear = TipButton(wnd.transform.FindChild("clothespanel/panel/item0"), "btnEquip");
+		Assert.Equal("星辰禮帽", Singleton<sdUICharacter>.Instance.GetTipWnd().GetComponent<sdTipWnd_2>().txtName.GetComponent<UILabel>().text);
+		Assert.False(wear.transform.parent.FindChild("btnTryOn").gameObject.activeSelf);
+		TownFixture.Click(wear);
+		Assert.True(m_Town.ServerGot("CS_ROLE_EQUIP_REQ"));
+	}
+
+	// A hat from the mall: its tip's try-on puts it in the cart, so "buy all" opens the buy window with it.
+	[Fact]
+	public void MallOutfit_TipTryOn_FillsCart_BuyAllShowsIt()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
+		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
+		goods.m_ShopType = 8;
+		goods.m_ItemCount = 2;
+		for (int i = 0; i < 2; i++)
+			goods.m_SecretItems[i] = new SCommonItemInfo { m_UID = 801 + i, m_Pos = (byte)i };
+		TownFixture.Receive(goods);
+		GameObject tryOn = TipButton(wnd.transform.FindChild("mallpanel/panel/item0/Sprite_bg/item"), "btnTryOn");
+		Assert.False(tryOn.transform.parent.FindChild("btnEquip").gameObject.activeSelf);
+		TownFixture.Click(tryOn);
+		Press(wnd, "btn_buyall");
+		GameObject buyWnd = GameObject.Find("FashionBuyWnd_prefab(Clone)");
+		Assert.True(buyWnd != null, "\"buy all\" opened no buy window");
+		Transform buy = buyWnd.transform;
+		Assert.Equal(4004UL, buy.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
+		Assert.Equal("100", buy.FindChild("Label_cash").GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }

@@ -352,4 +352,39 @@ public class RoleTests : IClassFixture<TownFixture>
 		Assert.Equal(string.Format("[{0}]Lv.[{1}]{2}  >>  [{0}]Lv.[{1}]{3}", y, w, old.Level, old.Level + 9), panel.lvChange.text);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// 打开背包页, 点这件物品的格子(如玩家), 取提示里的按钮
+	static GameObject BagItemTipButton(ulong uid, string button)
+	{
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd(true);
+		TownFixture.Frames();
+		sdItemIcon_1 cell = Singleton<sdUICharacter>.Instance.GetRoleWnd().GetComponentsInChildren<sdItemIcon_1>(true).First(i => i.panelType == PanelType.Panel_Bag && i.itemId == uid);
+		TownFixture.Click(cell.gameObject);
+		return Singleton<sdUICharacter>.Instance.GetTipWnd().transform.FindChild(button).gameObject;
+	}
+
+	// 背包里的試煉戰斧: 提示显示它的名字, 只有装备按钮, 按下发出装备请求
+	[Fact]
+	public void BagEquipment_TipEquipButton_SendsEquip()
+	{
+		TownFixture.ReceiveBag(Item(7721, 1003), Item(7722, 2002));
+		GameObject equip = BagItemTipButton(7721, "btnEquip");
+		Assert.Equal("試煉戰斧", Singleton<sdUICharacter>.Instance.GetTipWnd().GetComponent<sdTipWnd_2>().txtName.GetComponent<UILabel>().text);
+		Assert.False(equip.transform.parent.FindChild("btnUse").gameObject.activeSelf);
+		TownFixture.Click(equip);
+		Assert.True(m_Town.ServerGot("CS_ROLE_EQUIP_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// 背包里的回復藥水(能用): 提示的使用按钮发出使用请求; 它不是装备, 没有装备按钮
+	[Fact]
+	public void BagPotion_TipUseButton_SendsUse()
+	{
+		TownFixture.ReceiveBag(Item(7721, 1003), Item(7722, 2002));
+		GameObject use = BagItemTipButton(7722, "btnUse");
+		Assert.False(use.transform.parent.FindChild("btnEquip").gameObject.activeSelf);
+		TownFixture.Click(use);
+		Assert.True(m_Town.ServerGot("CS_ROLE_USEITEM_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
