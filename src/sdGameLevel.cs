@@ -146,6 +146,8 @@ public class sdGameLevel : MonoBehaviour
 		{
 			CreateMainChar(transform.position, Quaternion.identity);
 		}
+		// 出生点与复活点
+		SetReliveAndBirthPos();
 		// 混战场景: 战斗面板(排名, 积分, 击杀, 剩余时间, 重伤复活)
 		if (levelType == LevelType.DeadOrAlive)
 		{
@@ -248,15 +250,19 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Guild war: the main character relives at its camp's birth point.
+	/// The level's birth and relive points (the scene's @BirthPoint, @BirthPoint2, @RelivePoint, @RelivePoint2): where
+	/// actors are born and relive (sdGlobalDatabase.BirthPos, in that order; RelivePos, the main character's camp's).
+	/// Set when the level starts, and again in the guild war when the camps arrive.
 	/// </summary>
 	public void SetReliveAndBirthPos()
 	{
-		if (mainChar == null)
+		GameObject[] points = { GameObject.Find("@BirthPoint"), GameObject.Find("@BirthPoint2"), GameObject.Find("@RelivePoint"), GameObject.Find("@RelivePoint2") };
+		if (System.Array.IndexOf(points, null) >= 0)
 		{
 			return;
 		}
-		MoveMainCharToBirth(mainChar.GetGroupID() == GroupIDType.GIT_PlayerA ? 0 : 1);
+		Singleton<sdGlobalDatabase>.Instance.BirthPos = System.Array.ConvertAll(points, point => point.transform.position);
+		Singleton<sdGlobalDatabase>.Instance.RelivePos = points[sdTeamMgr.Instance.selfCamp == (int)CampType.CampType_2 ? 3 : 2].transform.position;
 	}
 
 	void MoveMainCharToBirth(int index)
@@ -303,7 +309,7 @@ public class sdGameLevel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// An offline PVP opponent (robot) run by the client.
+	/// An offline PVP opponent (robot) run by the client, with the properties sdPVPManager holds for it.
 	/// </summary>
 	public sdOtherPVPChar createOtherPVPChar(sdGameActorCreateInfo kInfo, Vector3 pos, Quaternion rot)
 	{
@@ -313,6 +319,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.rotation = rot;
 		go.AddComponent<CharacterController>();
 		sdOtherPVPChar kChar = go.AddComponent<sdOtherPVPChar>();
+		kChar.Property = sdPVPManager.Instance.PVPBaseProperty.Clone();
 		kChar.init(kInfo);
 		actorMgr.AddActor(kChar);
 		return kChar;

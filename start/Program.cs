@@ -62,6 +62,9 @@ public static class Program
 		}
 		GameObject level = PlayerLoop.CreateSceneObject("@GameLevel");
 		level.AddComponent<sdGameLevel>().levelType = LevelTypeOf(name);
+		// the scenes with a small map (smallMap table) show the others on it: the chaos battle's and the camp war's, the 15v15 battle's own
+		level.GetComponent<sdGameLevel>().ShowSmallMap = name == "$Scene10" || name == "$Scene40";
+		level.GetComponent<sdGameLevel>().ShowPVP15V15SmallMap = name == "$Scene50";
 		if (name != "$MainCity")
 		{
 			PlayerLoop.CreateSceneObjects(name);

@@ -292,4 +292,45 @@ public class NetFightTests : IClassFixture<TownFixture>
 		Assert.True(wnd != null && wnd.activeInHierarchy, "panel not shown for " + path);
 		return wnd.transform.Find(path).GetComponent<UILabel>().text;
 	}
+
+	// Free-for-all: a robot the server adds (SC_CHAOS_ROBOT_NTF) is placed around one of the level's birth points.
+	[Fact]
+	public void Chaos_RobotArrives_PlacedAtBirthPoint()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Start(10, sdGameLevel.LevelType.DeadOrAlive);
+		CliProto.SC_CHAOS_ROBOT_NTF robots = new CliProto.SC_CHAOS_ROBOT_NTF { m_RobotCount = 1 };
+		robots.m_RobotInfo[0] = new CliProto.SChaosRobotData();
+		robots.m_RobotInfo[0].m_BasePro = new CliProto.SC_SELF_BASE_PRO { m_DBID = 401, m_ObjID = 501, m_Name = TownFixture.Name("機器人"), m_Job = 1, m_Level = 10, m_MaxHP = 900, m_HP = 900 };
+		TownFixture.Receive(robots);
+		Assert.Empty(PlayerLoop.Exceptions);
+		Vector3 robot = sdActorMsg.GetActorByDBID(401).transform.position;
+		Assert.Contains(Singleton<sdGlobalDatabase>.Instance.BirthPos, p => new Vector2(robot.x - p.x, robot.z - p.z).magnitude <= 4f);
+	}
+
+	// The camp war's small map: another player's icon follows that player's moves (SC_MOVE_SYNC_NTF).
+	[Fact]
+	public void CampWar_OtherPlayerMoves_SmallMapIconFollows()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdMainChar mainChar = Start(40, sdGameLevel.LevelType.GuildWar);
+		CliProto.SC_OTHER_APPEAR appear = new CliProto.SC_OTHER_APPEAR();
+		appear.m_RoleInfo[0] = Player(301, "阿明", 2000);
+		appear.m_Count = 1;
+		TownFixture.Receive(appear);
+		CliProto.SC_CHAOS_CAMP_NTF camps = new CliProto.SC_CHAOS_CAMP_NTF { m_Type = 2, m_Count = 2 };
+		camps.m_CampInfos[0] = new CliProto.SCHAOS_CAMP_INFO { m_RoleDBID = mainChar.DBID, m_CampID = 1 };
+		camps.m_CampInfos[1] = new CliProto.SCHAOS_CAMP_INFO { m_RoleDBID = 301, m_CampID = 2 };
+		TownFixture.Receive(camps);
+		Transform icon = Singleton<sdUICharacter>.Instance.smallMap.transform.Find("root/301");
+		Vector3 before = icon.localPosition;
+		CliProto.SC_MOVE_SYNC_NTF move = new CliProto.SC_MOVE_SYNC_NTF { m_ObjID = 301, m_Type = (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_INSTANT };
+		move.m_Position.m_X = 30000;
+		TownFixture.Receive(move);
+		TownFixture.Frames(30);
+		move.m_Type = (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_END;
+		TownFixture.Receive(move);
+		Assert.NotEqual(before, icon.localPosition);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
