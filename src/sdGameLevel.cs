@@ -319,7 +319,7 @@ public class sdGameLevel : MonoBehaviour
 		go.transform.rotation = rot;
 		go.AddComponent<CharacterController>();
 		sdOtherPVPChar kChar = go.AddComponent<sdOtherPVPChar>();
-		kChar.Property = sdPVPManager.Instance.PVPBaseProperty.Clone();
+		kChar.Property = sdPVPManager.Instance.PVPBaseProperty?.Clone();
 		kChar.init(kInfo);
 		actorMgr.AddActor(kChar);
 		return kChar;

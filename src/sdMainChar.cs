@@ -35,6 +35,7 @@ public class sdMainChar : sdPlayer
 		info.mBaseJob = (byte)prop.BaseJob;
 		info.mJob = prop.Job;
 		info.militaryLevel = prop.MilitaryLevel;
+		info.vipLevel = (int)Singleton<sdMallManager>.Instance.m_iCurrentVIPLevel;
 		info.mbWithHat = prop.WithHat == 1;
 		info.mbHideAvatar = prop.HideAvatar == 1;
 		return info;

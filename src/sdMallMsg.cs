@@ -95,6 +95,8 @@ public class sdMallMsg
 	{
 		SC_VIP_INFO_NTF ntf = (SC_VIP_INFO_NTF)msg;
 		Singleton<sdMallManager>.Instance.m_iCurrentVIPLevel = ntf.m_VIPLevel;
+		if (Singleton<sdGlobalDatabase>.Instance.mainChar != null)
+			Singleton<sdGlobalDatabase>.Instance.mainChar.VipLevel = (int)ntf.m_VIPLevel;
 	}
 
 	static void msg_SC_VIP_RMBINFO_NTF(int iMsgID, ref CMessage msg)

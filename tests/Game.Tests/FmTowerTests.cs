@@ -223,8 +223,8 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		PlayerLoop.Exceptions.Clear();
 		CliProto.SC_FMTOWER_INFO_ACK info = Info(Floor(3), 12, 0);
 		info.m_BuyCountLeft = 2;
-		// VIP 2 (nothing sets the role's own VIP level from the server yet) and gold for the price.
-		Singleton<sdGlobalDatabase>.Instance.mainChar.VipLevel = 2;
+		// VIP 2 and gold for the price.
+		TownFixture.Receive(new CliProto.SC_VIP_INFO_NTF { m_VIPLevel = 2 });
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 5000;
 		sdUIActCard.OnClickActCard(1007);
 		TownFixture.Frames();
