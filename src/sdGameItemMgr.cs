@@ -101,7 +101,6 @@ public class sdGameItemMgr : Singleton<sdGameItemMgr>
 		itemDB[item.instanceID] = item;
 		if (bNew && pos == (int)BAG_PAGE.BAG_PAGE_ROLE && item.canUse && item.itemClass == (int)ItemClass.ItemClass_Gem)
 			sortUseList.Add(item);
-		Singleton<sdTeamMgr>.Instance.RefreshTicket();
 		return item;
 	}
 
@@ -114,7 +113,6 @@ public class sdGameItemMgr : Singleton<sdGameItemMgr>
 		sortUseList.Remove(item);
 		if (upItem == item)
 			upItem = null;
-		Singleton<sdTeamMgr>.Instance.RefreshTicket();
 	}
 
 	// 清掉某一页的物品(整页同步前)
@@ -128,7 +126,6 @@ public class sdGameItemMgr : Singleton<sdGameItemMgr>
 		}
 		foreach (object k in keys)
 			itemDB.Remove(k);
-		Singleton<sdTeamMgr>.Instance.RefreshTicket();
 	}
 
 	// 结算时显示的临时物品

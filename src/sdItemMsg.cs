@@ -50,6 +50,7 @@ public class sdItemMsg
 		mgr.ClearPage((int)BAG_PAGE.BAG_PAGE_ROLE);
 		for (int i = 0; i < ntf.m_Items.m_ItemCount; i++)
 			mgr.AddItem(ntf.m_Items.m_Items[i], (int)BAG_PAGE.BAG_PAGE_ROLE, false);
+		Singleton<sdTeamMgr>.Instance.RefreshTicket();
 	}
 
 	// 全部装备
@@ -78,6 +79,7 @@ public class sdItemMsg
 		mgr.ShowOrClearSpellRedPoint();
 		mgr.ShowOrClearDivineEquipRedPoint();
 		mgr.RefreshFashionRed();
+		Singleton<sdTeamMgr>.Instance.RefreshTicket();
 	}
 
 	static void msg_SC_ROLE_BAG_SINGLE_LEAVE_NTF(int iMsgID, ref CMessage msg)
@@ -88,6 +90,7 @@ public class sdItemMsg
 		// 装备时先到的装备进入消息已经把它放到了装备页
 		if (item != null && item.bagIndex == (int)BAG_PAGE.BAG_PAGE_ROLE)
 			mgr.RemoveItem(ntf.m_ItemUUID);
+		Singleton<sdTeamMgr>.Instance.RefreshTicket();
 	}
 
 	static void msg_SC_ROLE_EQUIP_SINGLE_ENTER_NTF(int iMsgID, ref CMessage msg)

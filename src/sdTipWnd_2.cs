@@ -30,7 +30,7 @@ public class sdTipWnd_2 : MonoBehaviour
 		if (type != TipType.Item && type != TipType.Fashion)
 			return;
 		ulong id = Singleton<sdUICharacter>.Instance.lastTipId;
-		sdGameItem gameItem = Singleton<sdGameItemMgr>.Instance.getItem(id) ?? Singleton<sdGlobalDatabase>.Instance.mainChar.fashionInfo[id] as sdGameItem;
+		sdGameItem gameItem = Singleton<sdGameItemMgr>.Instance.getItem(id);
 		sdItemProperty item = sdConfDataMgr.Instance().GetItemById(gameItem != null ? gameItem.templateID : (long)id);
 		if (item == null)
 			return;
@@ -45,7 +45,7 @@ public class sdTipWnd_2 : MonoBehaviour
 		sdGameItem item = Singleton<sdGameItemMgr>.Instance.getItem(id);
 		bool bItem = bShowBtn && Singleton<sdUICharacter>.Instance.lastTipType == TipType.Item && item != null && item.bagIndex == (int)BAG_PAGE.BAG_PAGE_ROLE;
 		bool bFashion = bShowBtn && Singleton<sdUICharacter>.Instance.lastTipType == TipType.Fashion;
-		bool bWorn = bFashion && (Singleton<sdGlobalDatabase>.Instance.mainChar.fashionInfo.ContainsKey(id) || Singleton<sdGameItemMgr>.Instance.IsItemEquipped(id));
+		bool bWorn = bFashion && Singleton<sdGameItemMgr>.Instance.IsItemEquipped(id);
 		btnEquip.SetActive(bItem && item.itemClass <= (int)ItemClass.ItemClass_EnchaseEquip || bFashion && !bWorn && item != null);
 		btnUse.SetActive(bItem && item.canUse);
 		btnTakeOff.SetActive(bWorn);
