@@ -74,12 +74,14 @@ public class sdGameItem : IComparable
 		return templateID.CompareTo(other.templateID);
 	}
 
-	// 穿上: 把模型换到角色身上
+	// 穿上: 把模型换到角色身上, 并记入角色穿着的时装 (已在其中的不再写, TakeFashionOn 正遍历它)
 	public void takeOn(sdMainChar actor)
 	{
 		if (actor == null)
 			return;
 		actor.changeAvatar(mdlPath, mdlPartName, anchorNodeName);
+		if (!actor.fashionInfo.ContainsKey(instanceID))
+			actor.fashionInfo[instanceID] = this;
 	}
 
 	// 试穿

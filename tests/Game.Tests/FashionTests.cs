@@ -236,6 +236,7 @@ public class FashionTests : IClassFixture<TownFixture>
 		Press(buy, "btn_confirm");
 		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_BUY_REQ"));
 		Assert.Equal(sent + 1, m_Town.Server.Output.Split("CS_COMMON_SHOP_BUY_REQ").Length);
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -352,6 +353,29 @@ public class FashionTests : IClassFixture<TownFixture>
 		Transform buy = buyWnd.transform;
 		Assert.Equal(4004UL, buy.FindChild("item0").GetComponent<sdItemIcon_1>().itemId);
 		Assert.Equal("100", buy.FindChild("Label_cash").GetComponent<UILabel>().text);
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// A worn hat, a mall try-on, then the mall button back to the wardrobe: the saved outfit is put back on, so the hat
+	// slot still shows the worn hat.
+	[Fact]
+	public void MallTryOn_BackToWardrobe_KeepsWornHat()
+	{
+		PlayerLoop.Exceptions.Clear();
+		TownFixture.Receive(new SC_ROLE_EQUIP_SINGLE_ENTER_NTF { m_Item = Item(8910, 4001, 1) });
+		GameObject wnd = OpenWardrobe();
+		Assert.Equal(8910UL, wnd.transform.FindChild("equips/hat").GetComponent<sdItemIcon_1>().itemId);
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
+		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
+		goods.m_ShopType = 8;
+		goods.m_ItemCount = 1;
+		goods.m_SecretItems[0] = new SCommonItemInfo { m_UID = 801, m_Pos = 0 };
+		TownFixture.Receive(goods);
+		TownFixture.Click(TipButton(wnd.transform.FindChild("mallpanel/panel/item0/Sprite_bg/item"), "btnTryOn"));
+		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
+		Assert.Equal(8910UL, wnd.transform.FindChild("equips/hat").GetComponent<sdItemIcon_1>().itemId);
+		TownFixture.Receive(new SC_ROLE_EQUIP_SINGLE_LEAVE_NTF { m_ItemUUID = 8910 });
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
