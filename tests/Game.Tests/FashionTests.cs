@@ -188,6 +188,17 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The fashion mall's goods (shop 8) as the server answers them: its first `count` goods, from uid 801.
+	static void ReceiveMallGoods(int count)
+	{
+		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
+		goods.m_ShopType = 8;
+		goods.m_ItemCount = count;
+		for (int i = 0; i < count; i++)
+			goods.m_SecretItems[i] = new SCommonItemInfo { m_UID = 801 + i, m_Pos = (byte)i };
+		TownFixture.Receive(goods);
+	}
+
 	// The role's diamonds, as the server sends them with the role's properties.
 	static void ReceiveCash(uint cash)
 	{
@@ -208,12 +219,7 @@ public class FashionTests : IClassFixture<TownFixture>
 		GameObject wnd = OpenWardrobe();
 		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
 		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_GOODS_REQ"));
-		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
-		goods.m_ShopType = 8;
-		goods.m_ItemCount = 3;
-		for (int i = 0; i < 3; i++)
-			goods.m_SecretItems[i] = new SCommonItemInfo { m_UID = 801 + i, m_Pos = (byte)i };
-		TownFixture.Receive(goods);
+		ReceiveMallGoods(3);
 		// The hat tab lists the two hats on sale with their prices, not the clothes.
 		Transform mall = wnd.transform.FindChild("mallpanel/panel");
 		Assert.Equal("紫晶禮帽", mall.FindChild("item0/Sprite_name/Label_name").GetComponent<UILabel>().text);
@@ -338,12 +344,7 @@ public class FashionTests : IClassFixture<TownFixture>
 		PlayerLoop.Exceptions.Clear();
 		GameObject wnd = OpenWardrobe();
 		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
-		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
-		goods.m_ShopType = 8;
-		goods.m_ItemCount = 2;
-		for (int i = 0; i < 2; i++)
-			goods.m_SecretItems[i] = new SCommonItemInfo { m_UID = 801 + i, m_Pos = (byte)i };
-		TownFixture.Receive(goods);
+		ReceiveMallGoods(2);
 		GameObject tryOn = TipButton(wnd.transform.FindChild("mallpanel/panel/item0/Sprite_bg/item"), "btnTryOn");
 		Assert.False(tryOn.transform.parent.FindChild("btnEquip").gameObject.activeSelf);
 		TownFixture.Click(tryOn);
@@ -367,11 +368,7 @@ public class FashionTests : IClassFixture<TownFixture>
 		GameObject wnd = OpenWardrobe();
 		Assert.Equal(8910UL, wnd.transform.FindChild("equips/hat").GetComponent<sdItemIcon_1>().itemId);
 		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
-		SC_COMMON_SHOP_GOODS_ACK goods = new SC_COMMON_SHOP_GOODS_ACK();
-		goods.m_ShopType = 8;
-		goods.m_ItemCount = 1;
-		goods.m_SecretItems[0] = new SCommonItemInfo { m_UID = 801, m_Pos = 0 };
-		TownFixture.Receive(goods);
+		ReceiveMallGoods(1);
 		TownFixture.Click(TipButton(wnd.transform.FindChild("mallpanel/panel/item0/Sprite_bg/item"), "btnTryOn"));
 		Press(wnd, "Sprite_bg/Sprite_bottom/Sprite_mall");
 		Assert.Equal(8910UL, wnd.transform.FindChild("equips/hat").GetComponent<sdItemIcon_1>().itemId);
