@@ -128,7 +128,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                         List<MissionPanel2.MissionInfo> tasklst = Maintask[ms_fundTaskType] as List<MissionPanel2.MissionInfo>;
                         for (int j = 0; j < tasklst.Count; j++)
                         {
-                            if (tasklst[j].cd01 == ms_newSrvFundID && !tasklst[j].bFinished)
+                            if (tasklst[j].cd01 == nFundID && !tasklst[j].bFinished)
                             {
                                 bShow = true;
                                 break;
@@ -342,13 +342,12 @@ public class ActivityOnline : Singleton<ActivityOnline>
             if (Maintask.ContainsKey(mission.ActivityID))
             {
                 List<MissionPanel2.MissionInfo> tasklst = Maintask[mission.ActivityID] as List<MissionPanel2.MissionInfo>;
-                bool bRemove = false;
                 for (int i = 0; i < tasklst.Count; i++)
                 {
-                    // For ActType 3 every task after the matched one is cleared, so only the task
-                    // the server points at holds progress; the entries were sorted by mission ID
-                    // in ConstructTaskData, which gives this "next in line" meaning.
-                    if (bRemove)
+                    // For ActType 3 every task with a higher mission ID than the matched one is
+                    // cleared, so only the task the server points at holds progress; mission ID
+                    // order gives this "next in line" meaning.
+                    if (mission.ActType == 3 && tasklst[i].missionId > taskinfo.m_MainTaskID)
                     {
                         tasklst[i].bFinished = false;
                         tasklst[i].isActive = false;
@@ -438,12 +437,10 @@ public class ActivityOnline : Singleton<ActivityOnline>
                             }
                         }
 
-                        // ActType 3 keeps looping so the entries after the match are reset by the
-                        // bRemove branch; other types stop here.
+                        // ActType 3 keeps looping so every task with a higher mission ID is
+                        // reset at the top of the loop; other types stop here.
                         if (mission.ActType == 3)
                         {
-                            bRemove = true;
-
                             //下一个任务要显示出来
                         }
                         else
@@ -502,10 +499,10 @@ public class ActivityOnline : Singleton<ActivityOnline>
         activityBigItemScrollView = root.transform.FindChild("Sprite_left_Big_bg").FindChild("Scroll View");
         activityBigItemScrollViewArrowBar = root.transform.FindChild("Sprite_left_Big_bg").FindChild("ArrowBar").gameObject;
 
-        // Both of these big-class values are read from activityScrollView, not
-        // activityBigItemScrollView, so the big-class list scrolls from the small list's base.
-        m_BigItemScrollViewPanelStartY = (int)activityScrollView.localPosition.y;
-        m_BigItemScrollViewClipOffsetY = (int)activityScrollView.gameObject.GetComponent<UIPanel>().clipOffset.y;
+        // Both of these big-class values are read from activityBigItemScrollView, so the
+        // big-class list scrolls from its own base.
+        m_BigItemScrollViewPanelStartY = (int)activityBigItemScrollView.localPosition.y;
+        m_BigItemScrollViewClipOffsetY = (int)activityBigItemScrollView.gameObject.GetComponent<UIPanel>().clipOffset.y;
 
         lb_date = root.transform.FindChild("Sprite_middle_bg").FindChild("Sprite").FindChild("lb_date").GetComponent<UILabel>();
         lb_desc = root.transform.FindChild("Sprite_middle_bg").FindChild("Sprite").FindChild("lb_description").GetComponent<UILabel>();
@@ -1909,7 +1906,7 @@ public class ActivityOnline : Singleton<ActivityOnline>
                     else
                     {
                         // 小战役转换
-                        int chapterID = ((index / 5 + 1) * 10 + (index - 1) % 4 + 1) * 1000 + 10 + part;
+                        int chapterID = (((index - 1) / 4 + 1) * 10 + (index - 1) % 4 + 1) * 1000 + 10 + part;
 
                         if (!sdWorldMapPath.IsLevelValid(chapterID))
                         {
