@@ -506,10 +506,10 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 else
                 {
                     // Builds the level id from para0 (para2 here) and para1 (para3). Worked
-                    // example: para2 = 3 and para3 = 2 give (3/5 + 1) * 10 = 10, plus (3 - 1) % 4
+                    // example: para2 = 3 and para3 = 2 give ((3 - 1)/4 + 1) * 10 = 10, plus (3 - 1) % 4
                     // + 1 = 3, giving 13; then 13 * 1000 = 13000, plus 10 + 2, giving 13012.
-                    // Integer division truncates 3/5 to 0.
-                    int levelId = ((para2 / 5 + 1) * 10 + (para2 - 1) % 4 + 1) * 1000 + 10 + para3;
+                    // Integer division truncates 2/4 to 0.
+                    int levelId = (((para2 - 1) / 4 + 1) * 10 + (para2 - 1) % 4 + 1) * 1000 + 10 + para3;
                     if (!sdWorldMapPath.IsLevelValid(levelId))
                     {
                         Singleton<sdUICharacter>.Instance.ShowOkMsg("此戰役未開放！", null, false, 0, true);
