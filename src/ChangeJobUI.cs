@@ -45,7 +45,10 @@ public class ChangeJobUI : MonoBehaviour
 
 	void OnDestroy() 
 	{ 
-		s_job = null; 
+		if (s_job == this)
+		{
+			s_job = null; 
+		}
 	}
 	
 	void Start ()
