@@ -79,7 +79,10 @@ public partial class CliProto
                 break;
             }
             // Each item goes out as m_ID then m_CT, the same layout as SC_GATHER_SINGLE_ENTER_NTF.
-            EncodeSC_GATHER_ITEM(lpMsg.m_Gathers[i], ref poNetData);
+            if (EncodeSC_GATHER_ITEM(lpMsg.m_Gathers[i], ref poNetData) == -1)
+            {
+                return -1;
+            }
         }
         
         return poNetData.GetDataLen();
@@ -107,6 +110,10 @@ public partial class CliProto
                 break;
             }
             SC_GATHER_ITEM tmpGathers = (SC_GATHER_ITEM)DecodeSC_GATHER_ITEM(ref poNetData);
+            if (tmpGathers == null)
+            {
+                return null;
+            }
             lpMsg.m_Gathers[i] = tmpGathers;
         }
         
@@ -262,7 +269,10 @@ public partial class CliProto
         SC_ROLE_PROD_ACK lpMsg = (SC_ROLE_PROD_ACK)msg;
         // The item list layout belongs to HeaderProto. Nothing precedes it in this message, so the
         // decoder must start reading it at the same point.
-        HeaderProto.EncodeSXITEMS(lpMsg.m_Items, ref poNetData);
+        if (HeaderProto.EncodeSXITEMS(lpMsg.m_Items, ref poNetData) == -1)
+        {
+            return -1;
+        }
         return poNetData.GetDataLen();
     }
     public static CMessage DecodeSC_ROLE_PROD_ACK(ref CNetData poNetData)
@@ -270,6 +280,10 @@ public partial class CliProto
         SC_ROLE_PROD_ACK lpMsg = new SC_ROLE_PROD_ACK();
         // The whole body is the item list that HeaderProto decodes.
         HeaderProto.SXITEMS tmpItems = (HeaderProto.SXITEMS)HeaderProto.DecodeSXITEMS(ref poNetData);
+        if (tmpItems == null)
+        {
+            return null;
+        }
         lpMsg.m_Items = tmpItems;
         return lpMsg;
     }
@@ -311,13 +325,20 @@ public partial class CliProto
     {
         SC_ROLE_AVATAR_MERGE_ACK lpMsg = (SC_ROLE_AVATAR_MERGE_ACK)msg;
         // As in SC_ROLE_PROD_ACK, the body is only the HeaderProto item list.
-        HeaderProto.EncodeSXITEMS(lpMsg.m_Items, ref poNetData);
+        if (HeaderProto.EncodeSXITEMS(lpMsg.m_Items, ref poNetData) == -1)
+        {
+            return -1;
+        }
         return poNetData.GetDataLen();
     }
     public static CMessage DecodeSC_ROLE_AVATAR_MERGE_ACK(ref CNetData poNetData)
     {
         SC_ROLE_AVATAR_MERGE_ACK lpMsg = new SC_ROLE_AVATAR_MERGE_ACK();
         HeaderProto.SXITEMS tmpItems = (HeaderProto.SXITEMS)HeaderProto.DecodeSXITEMS(ref poNetData);
+        if (tmpItems == null)
+        {
+            return null;
+        }
         lpMsg.m_Items = tmpItems;
         return lpMsg;
     }
