@@ -56,6 +56,10 @@ public partial class CliProto
       // Array length and the Teams count in GetDesc both use MAX_GM_OPERATE_COUNT and must stay
       // equal.
       m_Teams = new CliProto.SC_TEAM_BROADCAST_NTF_PKG[MAX_GM_OPERATE_COUNT];
+      for (int i = 0; i < MAX_GM_OPERATE_COUNT; i++)
+      {
+        m_Teams[i] = new CliProto.SC_TEAM_BROADCAST_NTF_PKG();
+      }
     }
 
     public byte m_Type;                                                 //1广播2
