@@ -173,6 +173,10 @@ public class CommonMemmory : Singleton<CommonMemmory>
 
 	void OnLevelWasLoaded(int level)
 	{
+		if(Application.loadedLevelName == "temp" && nextLevelName != string.Empty)
+		{
+			StartCoroutine(LoadNewLevel());
+		}
 	}
 
 
