@@ -484,9 +484,8 @@ public class FMergeSelectItemWnd_2 : MonoBehaviour {
         if (instanceID2 != 0)
             lst.Add(instanceID2);
 
-        // itemCount is indexed by SubClass, so any subclass of 6 or above would overflow this
-        // array.
-        int[] itemCount = new int[6];
+        // itemCount is indexed by SubClass, with one entry for each sub-tab in tab_name.
+        int[] itemCount = new int[tab_name.Length];
 
         nBtnType = 0;
         if (lst.Count == 0)
