@@ -1687,8 +1687,8 @@ public class FashionWnd_2 : MonoBehaviour
 
 	/// <summary>
 	/// This changes the real inventory item's templateID in place: the applied look moves into
-	/// templateID and templateIDTransform becomes -1. The item is then re-previewed by uid through
-	/// TryTakeOn.
+	/// templateID and templateIDTransform becomes -1. The item is then re-previewed by its new
+	/// template id through TryTakeOn.
 	/// </summary>
 	public void TryTakeOff(ulong itemID)
 	{
@@ -1698,6 +1698,7 @@ public class FashionWnd_2 : MonoBehaviour
 		if (gameItem.templateIDTransform == -1)
 		{
 			UnityEngine.Debug.Log("該物品沒有已經成功幻化的信息！");
+			return;
 		}
 		// The subclass is read from the config of the original template, before the swap below.
 		int subClass = sdConfDataMgr.Instance().GetItemById(gameItem.templateID).SubClass;
@@ -1707,7 +1708,7 @@ public class FashionWnd_2 : MonoBehaviour
 			gameItem.templateIDTransform = -1;
 			ResetFashion(subClass);
 			TransformTryOn.Remove(subClass);
-			TryTakeOn(itemID);
+			TryTakeOn((ulong)gameItem.templateID);
 		}
 	}
 
