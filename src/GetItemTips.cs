@@ -225,6 +225,10 @@ public class GetItemTips : Singleton <GetItemTips>
       sdItemProperty pItemProperty = sdConfDataMgr.Instance().GetItemById(info.m_itemId);
 			if (pItemProperty == null)
 			{
+				item.transform.parent = null;
+				GameObject.Destroy(item);
+				_itemInfos.RemoveAt(i);
+				--i;
 				continue;
 			}
 
