@@ -268,6 +268,11 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
             int count = 0;
             for (int i = _usedTimes + 1; i <= _usedTimes + _availableTimes; ++i)
             {
+                if (!sdConfDataMgr.Instance().m_dianJinDB.ContainsKey(i))
+                {
+                    continue;
+                }
+
                 diamond = sdConfDataMgr.Instance().m_dianJinDB[i] as DianJinTemplate;
                 if (diamond.CostCash == firstExchangeDiamond)
                 {
@@ -277,14 +282,15 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
                     count++;
 
                     // Worked case: cost 10 and balance 25 give count 3 at the point 30 > 25. The
-                    // method returns here with 3 in the input and skips
-                    // RefreshContinueExchangeInfo.
+                    // method returns here with 2 in the input after refreshing the batch
+                    // preview with RefreshContinueExchangeInfo.
                     if (firstExchangeDiamond*count > current_gold)
                     {
-                        _continueTimes = count;
+                        _continueTimes = count - 1;
                         _page.transform.FindChild("Continue/CountInput").GetComponent<UIInput>().value =
                             _continueTimes.ToString();
 
+                        RefreshContinueExchangeInfo();
                         return;
                     }
                 }
@@ -532,6 +538,11 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
         // cash plus non-cash.
         for (int i = _usedTimes + 1; i <= _usedTimes + count; ++i)
         {
+            if (!sdConfDataMgr.Instance().m_dianJinDB.ContainsKey(i))
+            {
+                continue;
+            }
+
             var diamond = sdConfDataMgr.Instance().m_dianJinDB[i] as DianJinTemplate;
 
             total_cost_diamond += diamond.CostCash;
@@ -597,6 +608,11 @@ public class GoldFingerPanel : Singleton<GoldFingerPanel>
         int total_cost_diamond = 0;
         for (int i = _usedTimes + 1; i <= _usedTimes + _continueTimes; ++i)
         {
+            if (!sdConfDataMgr.Instance().m_dianJinDB.ContainsKey(i))
+            {
+                continue;
+            }
+
             var diamond = sdConfDataMgr.Instance().m_dianJinDB[i] as DianJinTemplate;
 
             total_cost_diamond += diamond.CostCash;
