@@ -898,9 +898,13 @@ public partial class HeaderProto
             {
                 break;
             }
-            // The result of the nested decode is cast and stored without a null check at this
-            // level.
+            // The result of the nested decode is cast and stored; a record that cannot be read
+            // makes the whole decode return null.
             infos.m_SkillsInfo[i] = (SSkillInfo) DecodeSSkillInfo(ref poNetData);
+            if (infos.m_SkillsInfo[i] == null)
+            {
+                return null;
+            }
         }
         return infos;
     }
@@ -960,6 +964,10 @@ public partial class HeaderProto
                 break;
             }
             infos.m_TitleInfo[i] = (STitleInfo) DecodeSTitleInfo(ref poNetData);
+            if (infos.m_TitleInfo[i] == null)
+            {
+                return null;
+            }
         }
         return infos;
     }
@@ -987,6 +995,10 @@ public partial class HeaderProto
                 break;
             }
             suseitem.m_UseItem[i] = (SDropInfo) DecodeSDropInfo(ref poNetData);
+            if (suseitem.m_UseItem[i] == null)
+            {
+                return null;
+            }
         }
         return suseitem;
     }
