@@ -450,7 +450,7 @@ public class ImageFontWnd : MonoBehaviour
     void CreateImageSprite(GameObject bornObj, string animStateName, eImageType type = eImageType.Miss)
     {
         Camera camera = sdGameLevel.instance.mainCamera.camera;
-        if (bornObj != null &&  m_PrefabImageMiss != null && EnableBubble) {
+        if (bornObj != null &&  GetImageTypePrefab(type) != null && EnableBubble) {
             ImageObject go = null;
             List<ImageObject> objects = null;
             if (m_poolObjects.ContainsKey(type) == true) {
