@@ -6,8 +6,8 @@ using static HeaderProto;
 public class sdItemMgr
 {
     /// <summary>
-    /// Each panel's SItemList is stored under its panel key, and MoveItem looks it up with the byte
-    /// it is given.
+    /// Each panel's SItemList is stored under its panel key, and MoveItem converts the byte it is
+    /// given to that key.
     /// </summary>
     Hashtable m_ItemInfo = new Hashtable();
 
@@ -41,9 +41,9 @@ public class sdItemMgr
     /// </summary>
     public void MoveItem(byte fromPanel, byte toPanel, ulong uuId, ulong uuOtherId)
     {
-        if (m_ItemInfo[fromPanel] != null)
+        if (m_ItemInfo[(PanelType)fromPanel] != null)
         {
-            SItemList items = (SItemList)m_ItemInfo[fromPanel];
+            SItemList items = (SItemList)m_ItemInfo[(PanelType)fromPanel];
 
             SUUItemInfo item = null;
             int count = items.m_Count;
@@ -69,7 +69,7 @@ public class sdItemMgr
 
             if (item != null)
             {
-                SItemList otherItems = (SItemList)m_ItemInfo[toPanel];
+                SItemList otherItems = (SItemList)m_ItemInfo[(PanelType)toPanel];
 
                 // A panel with no list yet gets an empty one, so the first move into a panel still
                 // works.
@@ -77,7 +77,7 @@ public class sdItemMgr
                 {
                     otherItems = new SItemList();
                     otherItems.m_Count = 0;
-                    m_ItemInfo.Add(toPanel, otherItems);
+                    m_ItemInfo.Add((PanelType)toPanel, otherItems);
                 }
 
                 // Appends at index m_Count, so this relies on the destination list being packed
