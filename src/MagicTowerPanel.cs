@@ -1185,8 +1185,8 @@ public class MagicTowerPanel : MonoBehaviour
         if (!bOne)
         {
             // Random.Range with int arguments excludes the maximum, so the index lies in [0,
-            // m_Count). The swap moves a random result to the front, so it is revealed first.
-            int randomindex = UnityEngine.Random.Range(0, refMsg.m_Count);
+            // m_templatelist.Count). The swap moves a random result to the front, so it is revealed first.
+            int randomindex = UnityEngine.Random.Range(0, m_templatelist.Count);
             stItem temp = m_templatelist[0];
             m_templatelist[0] = m_templatelist[randomindex];
             m_templatelist[randomindex] = temp;
