@@ -443,10 +443,10 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 		else
 		{
 			// Builds a level id from the chapter index in para0 and the stage number in para1.
-			// Example: para0 = 6, para1 = 3 gives ((6/5+1)*10 + (5%4)+1)*1000 + 10 + 3 =
+			// Example: para0 = 6, para1 = 3 gives (((6-1)/4+1)*10 + (5%4)+1)*1000 + 10 + 3 =
 			// (20+2)*1000 + 13 = 22013. Integer division is intended here, so any change to the
 			// level id scheme must be mirrored in this formula.
-			int num2 = ((nLevelIndex / 5 + 1) * 10 + (nLevelIndex - 1) % 4 + 1) * 1000 + 10 + num;
+			int num2 = (((nLevelIndex - 1) / 4 + 1) * 10 + (nLevelIndex - 1) % 4 + 1) * 1000 + 10 + num;
 			if (!sdWorldMapPath.IsLevelValid(num2))
 			{
 				Singleton<sdUICharacter>.Instance.ShowOkMsg("此戰役未開放！");
