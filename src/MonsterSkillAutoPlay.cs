@@ -51,8 +51,8 @@ public class MonsterSkillAutoPlay : MonoBehaviour {
             particles[i].enabled = true;
         }
         animation.Play();
-        // current restarts at 0, so the stop check at delayStart + Life counts from here.
-        current = 0;
+        // current restarts at delayStart, so the stop check at delayStart + Life fires Life after here.
+        current = delayStart;
         Debug.Log(name + "Start");
     }
 
