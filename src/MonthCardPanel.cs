@@ -182,10 +182,11 @@ public class MonthCardPanel : Singleton<MonthCardPanel>
                 }
                 else
                 {
-                    // Any different day of year counts as a new claim day once it is past 04:00.
+                    // A different day of year counts as a new claim day once a 04:00 boundary has
+                    // passed since the claim.
                     // The year is ignored, so a claim from the same day of another year behaves as
                     // the same day.
-                    if (curDt.Hour >= 4)
+                    if (curDt.AddHours(-4).Date > takeDt.AddHours(-4).Date)
                     {
                         m_dirt = true;
                     }
@@ -317,8 +318,8 @@ public class MonthCardPanel : Singleton<MonthCardPanel>
 
                 if (curDt.DayOfYear > takeDt.DayOfYear)
                 {
-                    // A claim made yesterday still counts as today's claim until 04:00.
-                    if (curDt.DayOfYear - takeDt.DayOfYear == 1 && curDt.Hour < 4)
+                    // A claim made yesterday after 04:00 still counts as today's claim until 04:00.
+                    if (curDt.DayOfYear - takeDt.DayOfYear == 1 && curDt.Hour < 4 && takeDt.Hour >= 4)
                     {
                         SetTaked(true);
                     }
@@ -353,7 +354,7 @@ public class MonthCardPanel : Singleton<MonthCardPanel>
                     int baseDays = 365;
                     if (curDt.Year > takeDt.Year)
                     {
-                        if (baseDays + curDt.DayOfYear - takeDt.DayOfYear == 1 && curDt.Hour < 4)
+                        if (baseDays + curDt.DayOfYear - takeDt.DayOfYear == 1 && curDt.Hour < 4 && takeDt.Hour >= 4)
                         {
                             SetTaked(true);
                         }
