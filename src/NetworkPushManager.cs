@@ -34,6 +34,8 @@ public class NetworkPushManager{
 			current_activity = jclass.GetStatic<AndroidJavaObject> ("instance");
 #endif				
 
+			if (current_activity == null)
+				return;
 			_Token = current_activity.Call<string> ("GetGCMRegistrationId");	
 			if (_Token != null) {
 				_recvToken = true;
