@@ -149,7 +149,7 @@ public class sdLevelAddBuff_DeadOrAlive : sdPhysicsTrigger{
                 this.effect = null;
             }
 
-            this.unique_index = 0;
+            this.unique_index++;
 			buffid = 0;
 		}
 
