@@ -159,21 +159,19 @@ public class ResourceRetrievePanel : MonoBehaviour
                 }
             }
             
-            // Relies on the enumerator yielding rows in key order 0..n-1 so row i shows data item
-            // i; a Hashtable does not promise that order.
-            IDictionaryEnumerator dicEnumer = m_ItemList.GetEnumerator();
+            // Rows are looked up by key 0..n-1 so row i shows data item i.
             for (int i = 0; i < Singleton<ResourceRetrieveMsg>.Instance.m_NumOfItems; i++)
             {
-                if (dicEnumer.MoveNext())
+                if (m_ItemList.ContainsKey(i))
                 {
-                    ResourceRetrieveItem itemTmp = dicEnumer.Value as ResourceRetrieveItem;
+                    ResourceRetrieveItem itemTmp = m_ItemList[i] as ResourceRetrieveItem;
                     itemTmp.ReflashItem(Singleton<ResourceRetrieveMsg>.Instance.m_ItemList[i]);
                 }
             }
             // Rows beyond the current item count stay in the list but are reset to an empty type.
-            while (dicEnumer.MoveNext())
+            for (int i = Singleton<ResourceRetrieveMsg>.Instance.m_NumOfItems; i < m_ItemList.Count; i++)
             {
-                ResourceRetrieveItem itemTmp = dicEnumer.Value as ResourceRetrieveItem;
+                ResourceRetrieveItem itemTmp = m_ItemList[i] as ResourceRetrieveItem;
                 itemTmp.ReflashItem(ResourceRetrieveItemType.Item_None);
             }
 
@@ -224,12 +222,11 @@ public class ResourceRetrievePanel : MonoBehaviour
     /// </summary>
     public void SetDiamondButtons(ResourceRetrieveItemType type,bool bShow)
     {
-        IDictionaryEnumerator dicEnumer = m_ItemList.GetEnumerator();
         for (int i = 0; i < Singleton<ResourceRetrieveMsg>.Instance.m_NumOfItems; i++)
         {
-            if (dicEnumer.MoveNext())
+            if (m_ItemList.ContainsKey(i))
             {
-                ResourceRetrieveItem itemTmp = dicEnumer.Value as ResourceRetrieveItem;
+                ResourceRetrieveItem itemTmp = m_ItemList[i] as ResourceRetrieveItem;
                 if(itemTmp.m_ItemType == type)
                 {
                     itemTmp.SetDiamondBuyBtn(bShow);
@@ -250,12 +247,11 @@ public class ResourceRetrievePanel : MonoBehaviour
     
     public void SetBaseButtons(ResourceRetrieveItemType type, bool bShow)
     {
-        IDictionaryEnumerator dicEnumer = m_ItemList.GetEnumerator();
         for (int i = 0; i < Singleton<ResourceRetrieveMsg>.Instance.m_NumOfItems; i++)
         {
-            if (dicEnumer.MoveNext())
+            if (m_ItemList.ContainsKey(i))
             {
-                ResourceRetrieveItem itemTmp = dicEnumer.Value as ResourceRetrieveItem;
+                ResourceRetrieveItem itemTmp = m_ItemList[i] as ResourceRetrieveItem;
                 if(itemTmp.m_ItemType == type)
                 {
                     itemTmp.SetBaseBuyBtn(bShow);
@@ -290,12 +286,11 @@ public class ResourceRetrievePanel : MonoBehaviour
             sprite.spriteName = "btn_shop_dis";
             btn.enabled = false;
             
-            IDictionaryEnumerator dicEnumer = m_ItemList.GetEnumerator();
             for (int i = 0; i < Singleton<ResourceRetrieveMsg>.Instance.m_NumOfItems; i++)
             {
-                if (dicEnumer.MoveNext())
+                if (m_ItemList.ContainsKey(i))
                 {
-                    ResourceRetrieveItem itemTmp = dicEnumer.Value as ResourceRetrieveItem;
+                    ResourceRetrieveItem itemTmp = m_ItemList[i] as ResourceRetrieveItem;
                     itemTmp.SetDiamondBuyBtn(bShow);
                 }
             }
@@ -319,12 +314,11 @@ public class ResourceRetrievePanel : MonoBehaviour
             sprite.spriteName = "btn_shop_dis";
             btn.enabled = false;
             
-            IDictionaryEnumerator dicEnumer = m_ItemList.GetEnumerator();
             for (int i = 0; i < Singleton<ResourceRetrieveMsg>.Instance.m_NumOfItems; i++)
             {
-                if (dicEnumer.MoveNext())
+                if (m_ItemList.ContainsKey(i))
                 {
-                    ResourceRetrieveItem itemTmp = dicEnumer.Value as ResourceRetrieveItem;
+                    ResourceRetrieveItem itemTmp = m_ItemList[i] as ResourceRetrieveItem;
                     itemTmp.SetBaseBuyBtn(bShow);
                 }
             }
