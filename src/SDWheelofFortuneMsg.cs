@@ -79,6 +79,7 @@ public class sdWheelofFortuneMsg : Singleton<sdWheelofFortuneMsg>
         if (Singleton<sdWheelofFortuneMgr>.Instance.wheelofFortuneWnd == null || !Singleton<sdWheelofFortuneMgr>.Instance.wheelofFortuneWnd.gameObject.activeSelf)
         {
             UnityEngine.Debug.Log("wheelofFortuneWnd == null or activeSelf false");
+            Singleton<sdUICharacter>.Instance.m_bOpenTreaSure = false;
             return;
         }
         // Result 0 is a failed roll. No spin starts and b_isFinsh stays true, so the buttons
@@ -86,6 +87,7 @@ public class sdWheelofFortuneMsg : Singleton<sdWheelofFortuneMsg>
         if (refMsg.m_Result == 0)
         {
             Singleton<sdUICharacter>.Instance.ShowMsgLine("轉動次數不足", MSGCOLOR.Yellow);
+            Singleton<sdUICharacter>.Instance.m_bOpenTreaSure = false;
             return;
         }
         else
