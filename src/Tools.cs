@@ -17,7 +17,7 @@ public class Tools
             //将binary对象序列化以流的形式存放在mStream      
             binFormatter.Serialize ( mStream , structobj );
             //返回mStream的byte[]形式   
-            byte[] test = mStream.GetBuffer ();
+            byte[] test = mStream.ToArray ();
             return test;
         }
         catch ( Exception e )
@@ -52,7 +52,7 @@ public class Tools
             //将binary对象序列化以流的形式存放在mStream      
             binFormatter.MySerialize ( mStream , structobj );
             //返回mStream的byte[]形式   
-            byte[] test = mStream.GetBuffer ();
+            byte[] test = mStream.ToArray ();
             return test;
         }
         catch ( Exception e )
