@@ -27,9 +27,15 @@ public class UIInputOffest : MonoBehaviour {
     void OnMove(bool isSelected) {
         if (isSelected)
         {
+            if (!_select) {
+                oldPosition = moveobj.transform.localPosition;
+                newposition = oldPosition + new Vector3(offest.x, offest.y, 0);
+            }
+            _select = true;
             Move(newposition);
         }
         else {
+            _select = false;
             Move(oldPosition);
         }
     }
