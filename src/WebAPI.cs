@@ -45,16 +45,13 @@ public class WebAPI : Singleton<WebAPI>
     {
  
         myMsgType = MsgType.Connecting;
-        // Without a known URL and group, only the lookup starts here. The online request is queued
-        // only when both are already known.
+        // Without a known URL and group, the lookup starts here. The online request is queued
+        // either way and goes out once both are known.
         if (URL == string.Empty || group == int.MaxValue)
         {
             StartCoroutine(SendHttpGetData());
         }
-        else
-        {
-            SendHttPOnline();
-        }
+        SendHttPOnline();
 
         StartCoroutine(ReceiveMsg()); 
     }
@@ -218,17 +215,17 @@ public class WebAPI : Singleton<WebAPI>
     }
 
     /// <summary>
-    /// With no URL nothing happens. inSendHttp stays false and the item stays queued, so Update
+    /// With no URL or group nothing happens. inSendHttp stays false and the item stays queued, so Update
     /// tries again every frame.
     /// </summary>
     IEnumerator _iSendHttpMsg(HttpContent hc)
     {
-        if (URL != string.Empty)
+        if (URL != string.Empty && group != int.MaxValue)
         {
             inSendHttp = true;             
 
             // Player messages go out only while Chatting. Otherwise this waits 3 s and leaves the
-            // message at the head, which holds back everything queued behind it.
+            // message at the head, or drops it once the session has ended.
             if (!hc.PlayerMsg || (hc.PlayerMsg && myMsgType == MsgType.Chatting))             
             {
                 string url = URL + "/sendapi.ashx";
@@ -269,6 +266,10 @@ public class WebAPI : Singleton<WebAPI>
             }
             else
             {
+                if (myMsgType == MsgType.None || myMsgType == MsgType.Disconnect)
+                {
+                    chatlis.Remove(hc);
+                }
                 yield return new WaitForSeconds(3.0f);
             }
 
@@ -286,9 +287,9 @@ public class WebAPI : Singleton<WebAPI>
         hc.typef = type;
         hc.content = content;
         hc.PlayerMsg = false;
-        // Both chat text (type 2) and ratings (type 3) use 0x1102, so both wait for the Chatting
-        // state.
-        if (cmd == 0x1102) 
+        // Both chat text (type 2) and ratings (type 3) use 0x1102, but only chat text waits for the
+        // Chatting state.
+        if (cmd == 0x1102 && type == 2) 
         {
             hc.PlayerMsg = true;
         }        
@@ -309,8 +310,8 @@ public class WebAPI : Singleton<WebAPI>
         {
             return;
         }
-        // Sending while idle, waiting or disconnected connects first. If the URL is known, the
-        // online request is queued ahead of this message.
+        // Sending while idle, waiting or disconnected connects first. The online request is
+        // queued ahead of this message.
         if (myMsgType == MsgType.None || myMsgType == MsgType.Coming || myMsgType == MsgType.Disconnect)
         {
             StartConnectKefu();
