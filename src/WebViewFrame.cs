@@ -70,7 +70,9 @@ public class WebViewFrame : MonoBehaviour
 #else
 		if (webViewObject == null) {
 			Start();
+			if (webViewObject == null)	return;
 			webViewObject.Init();
+			ReSelectCamera ();
 			webViewObject.LoadURL(URL);
 			webViewObject.SetVisibility(true);
 		}else {
