@@ -151,7 +151,7 @@ public class YearCardPanel : Singleton<YearCardPanel>
 					m_dirt = true;
 				}
 			}
-			else if (4 <= serverDateTime.Hour)
+			else if (serverDateTime.AddHours(-4.0).Date > dateTime.AddHours(-4.0).Date)
 			{
 				m_dirt = true;
 			}
@@ -252,7 +252,7 @@ public class YearCardPanel : Singleton<YearCardPanel>
 			// before 4:00 expires at 4:00 that same day.
 			if (serverDateTime.DayOfYear > dateTime2.DayOfYear)
 			{
-				if (1 == serverDateTime.DayOfYear - dateTime2.DayOfYear && 4 > serverDateTime.Hour)
+				if (1 == serverDateTime.DayOfYear - dateTime2.DayOfYear && 4 > serverDateTime.Hour && 4 <= dateTime2.Hour)
 				{
 					SetTaked(true);
 				}
@@ -285,8 +285,8 @@ public class YearCardPanel : Singleton<YearCardPanel>
 				if (serverDateTime.Year > dateTime2.Year)
 				{
 					// Claim made late in the previous year: still taken only if it was exactly one
-					// calendar day ago and it is now before 4:00.
-					if (daysInYear + serverDateTime.DayOfYear - dateTime2.DayOfYear == 1 && 4 > serverDateTime.Hour)
+					// calendar day ago at or after 4:00 and it is now before 4:00.
+					if (daysInYear + serverDateTime.DayOfYear - dateTime2.DayOfYear == 1 && 4 > serverDateTime.Hour && 4 <= dateTime2.Hour)
 					{
 						SetTaked(true);
 					}
