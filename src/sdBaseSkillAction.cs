@@ -330,8 +330,8 @@ public class sdSkillAction : sdBaseSkillAction
                 naMoreDamagePer_MONSTER_BODY_TYPE_max_ = (int[])val;
                 break;
             case 18:
-                // This slot must be given a boxed byte; a boxed int makes the unboxing cast throw.
-                bySkillEffect = (byte)val;
+                // This slot takes a boxed int, as Get returns it, or a boxed byte.
+                bySkillEffect = val is byte ? (byte)val : (int)val;
                 break;
             case 19:
                 dwDirectDmgMin = (int)val;
