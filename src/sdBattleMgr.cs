@@ -61,7 +61,7 @@ public class sdBattleMgr : Singleton<sdBattleMgr>
                 DateTime serverTime = Singleton<sdGlobalDatabase>.Instance.ServerDateTime;
                 DayOfWeek Week = serverTime.DayOfWeek;
                 int iWeek = 0;
-                int iLevel = Singleton<sdGlobalDatabase>.Instance.mainChar.Property.Level;
+                int iLevel = Singleton<sdGlobalDatabase>.Instance.mainChar != null ? Singleton<sdGlobalDatabase>.Instance.mainChar.Property.Level : 0;
                 if (Week == DayOfWeek.Sunday)
                 {
                     iWeek = item.iOpenTime7;
