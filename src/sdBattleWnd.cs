@@ -250,10 +250,10 @@ public class sdBattleWnd : MonoBehaviour
 				}
 				else
 				{
-					sdConfDataMgr.Instance().LoadJobAtlas(roleRankInfo.m_RoleInfo.m_BaseInfo.m_Job, null);
 					JobAtlasInfo info = new JobAtlasInfo();
 					info.jobname = roleRankInfo.m_RoleInfo.m_BaseInfo.m_Job.ToString();
 					info.sprite = jobSprite;
+					sdConfDataMgr.Instance().LoadJobAtlas(roleRankInfo.m_RoleInfo.m_BaseInfo.m_Job, info.sprite);
 				}
 				jobSprite.spriteName = sdConfDataMgr.Instance().GetJobIcon(roleRankInfo.m_RoleInfo.m_BaseInfo.m_Job, false);
 			}
