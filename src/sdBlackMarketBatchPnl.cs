@@ -226,7 +226,7 @@ public class sdBlackMarketBatchPnl : MonoBehaviour
 
                     m_eCostType = ECostType.ECostType_Cash;
 
-                    if (ins.m_Price < (long)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Cash)
+                    if (ins.m_Price > (long)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Cash)
                     {
                         bCouldBuy = false;
                     }
@@ -241,7 +241,7 @@ public class sdBlackMarketBatchPnl : MonoBehaviour
 
                     m_eCostType = ECostType.ECostType_Money;
 
-                    if (ins.m_Price < (long)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney)
+                    if (ins.m_Price > (long)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney)
                     {
                         bCouldBuy = false;
                     }
@@ -256,7 +256,7 @@ public class sdBlackMarketBatchPnl : MonoBehaviour
 
                     m_eCostType = ECostType.ECostType_Cash_Only;
 
-                    if (ins.m_Price < (long)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonCash)
+                    if (ins.m_Price > (long)Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonCash)
                     {
                         bCouldBuy = false;
                     }
@@ -292,8 +292,8 @@ public class sdBlackMarketBatchPnl : MonoBehaviour
 
                 string szMinSalePriceText = string.Empty;
 
-                // The floor is shown in white or red depending on the bCouldBuy result from the
-                // price-type branch above.
+                // The floor text is built in white or red depending on the bCouldBuy result from
+                // the price-type branch above; the bid field itself receives the plain number.
                 if (bCouldBuy)
                 {
                     szMinSalePriceText = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.white), m_iMinSalePrice.ToString());
@@ -305,7 +305,7 @@ public class sdBlackMarketBatchPnl : MonoBehaviour
 
                 if (null != m_BlackMarketAddPriceUIInput)
                 {
-                    m_BlackMarketAddPriceUIInput.value = szMinSalePriceText;
+                    m_BlackMarketAddPriceUIInput.value = m_iMinSalePrice.ToString();
                 }
 
                 // This is called again so that the stored bid matches the field after the refresh.
@@ -342,6 +342,10 @@ public class sdBlackMarketBatchPnl : MonoBehaviour
         // The item is looked up by the DBID stored in SetInfo, so SetInfo must run before
         // confirming.
         SBlackMarketItem tempblackMarketitem = Singleton<sdTradeRingMgr>.Instance.GetBlackMarketItemByDBID(m_uuDBID);
+        if (null == tempblackMarketitem)
+        {
+            return;
+        }
 
         // A player who already holds the top bid must confirm before raising again. Everyone else
         // goes straight to the purchase step.
@@ -415,7 +419,7 @@ public class sdBlackMarketBatchPnl : MonoBehaviour
 
         sdItemIcon_1 setIconTable = gameObject.transform.FindChild("$item").gameObject.GetComponent<sdItemIcon_1>();
 
-        if (null != ins)
+        if (null != ins && null != blackMarketItem)
         {
             setIconTable.SetInfo((ulong)blackMarketItem.iTID, 1);
 
@@ -489,7 +493,7 @@ public class sdBlackMarketBatchPnl : MonoBehaviour
             {
                 setIconTable.count.text = string.Empty;
 
-                if (itemProp.NeedLevel > 1)
+                if (null != itemProp && itemProp.NeedLevel > 1)
                 {
                     setIconTable.count.text = "Lv." + itemProp.NeedLevel;
                 }
