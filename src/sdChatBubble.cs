@@ -89,7 +89,7 @@ public class sdChatBubble : MonoBehaviour {
         m_hudWnd.SetActive(false);
     }
 
-    void OnDestory() {
+    void OnDestroy() {
         Destroy(m_hudWnd);
     }
 
