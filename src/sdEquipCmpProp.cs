@@ -119,7 +119,7 @@ public class sdEquipCmpProp : MonoBehaviour
 			if (iPropType >= 0)
 			{
 				//老装备
-				int iOldPro = 0; 
+				int iOldPro = propOld.Get(iPropType); 
 				int iOldAddPro = 0;
 				if (propNew.Class == 5)
 				{
@@ -230,7 +230,7 @@ public class sdEquipCmpProp : MonoBehaviour
 				// The new item's value is added on top of actorPropNew, which already has the old
 				// item's value taken off. So the percentage bonuses added later use the post-swap
 				// stat.
-				if(iCurActorProp > 0)
+				if(iTotalPro != 0)
 				{
 					int iTempAct = iCurActorProp;
 					iTempAct += iTotalPro;
