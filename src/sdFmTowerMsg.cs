@@ -238,10 +238,14 @@ public class sdFmTowerMsg:UnityEngine.Object
 				Send_CS_FMTOWER_RESULT_REQ(0, true);
 			}
 		}
+		else
+		{
+			bOpenBoxing = false;
+		}
 
 		// bOpenBoxing is set only by Send_CS_FMTOWER_ENTERLEVEL_REQ on a box floor. In that case a
-		// result request follows, and the loading indicator stays visible until
-		// msg_SC_FMTOWER_RESULT_ACK clears the flag and hides it.
+		// successful entry is followed by a result request, and the loading indicator stays visible until
+		// msg_SC_FMTOWER_RESULT_ACK clears the flag and hides it. A rejected entry clears the flag here.
 		if( !bOpenBoxing )  //战斗结算不触发Loading
 		{
 			sdUILoading.ActiveSmallLoadingUI(false);
