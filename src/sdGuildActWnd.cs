@@ -97,7 +97,7 @@ public class sdGuildActWnd : MonoBehaviour
         int weekisOpen = 0;
         // One enumerator is shared by all three passes. Open activities take the first cards,
         // closed ones the next, and leftover cards are hidden.
-        IDictionaryEnumerator enumerator = actItemList.GetEnumerator();
+        IDictionaryEnumerator enumerator = new SortedList(actItemList).GetEnumerator();
         for (int i = 0; i < dbList.Count; ++i)
         {
             ActCenterItem info = dbList[i];
