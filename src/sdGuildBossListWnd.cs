@@ -63,22 +63,19 @@ public class sdGuildBossListWnd : MonoBehaviour
                 int iMove = iRealCount * 350;
                 v3.x += iMove;
                 newCard.transform.localPosition = v3;
-                // Keys are consecutive ints from 0; the update loop walks the Hashtable
-                // enumerator, which follows no guaranteed key order, so config entries may not map
-                // to cards by index.
+                // Keys are consecutive ints from 0; the update loop looks cards up by key,
+                // so config entries map to cards by index.
                 bossCardList.Add(bossCardList.Count, newCard.GetComponent<sdGuildBossCard>());
                 iRealCount++;
             }
         }
-        IDictionaryEnumerator it = bossCardList.GetEnumerator();
-
         int j = 0; //用于更新
         for (int i = 0; i < bossList.Count; i++)
         {
             var boss = bossList[i];
-            if (it.MoveNext())
+            if (bossCardList.ContainsKey(i))
             {
-                sdGuildBossCard tempCard = it.Value as sdGuildBossCard;
+                sdGuildBossCard tempCard = bossCardList[i] as sdGuildBossCard;
                 tempCard.gameObject.name = "GuildBossCard" + boss.iTID.ToString();
 
                 //创建第一界面的教学脚本
@@ -93,9 +90,9 @@ public class sdGuildBossListWnd : MonoBehaviour
         }
         // Cards beyond the config list are renamed and hidden so they are no longer matched by
         // name.
-        while (it.MoveNext()) //多余的要更新
+        for (int k = bossList.Count; k < bossCardList.Count; k++) //多余的要更新
         {
-            sdGuildBossCard tempCard = it.Value as sdGuildBossCard;
+            sdGuildBossCard tempCard = bossCardList[k] as sdGuildBossCard;
             tempCard.gameObject.name = "GuildBossCardClosed";
             tempCard.ReflashCardUI(0);
         }
