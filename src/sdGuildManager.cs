@@ -1265,6 +1265,7 @@ public class sdGuildManager :  Singleton<sdGuildManager>
             {
                 i = j;
                 beforeBegin = true;
+                break;
             }
         }
         
