@@ -213,27 +213,27 @@ public class sdGuildMineAtkWnd : MonoBehaviour
 
         //开始刷新
         int index = 0;
-        // The pool is walked with the Hashtable's own enumerator, so which icon shows which pet
-        // follows the table's enumeration order, not the numeric keys or the sorted list position.
-        IDictionaryEnumerator dicItr = petIconList.GetEnumerator();
+        // The pool is walked by its numeric keys, so which icon shows which pet follows the
+        // sorted list position.
         for (int i = 0; i < lstPetSmallData.Count; i++)
         {
             SPetSmallClass psmall = lstPetSmallData[i];
             // If the pool were still smaller than the sorted list, the extra pets would just get
             // no icon; the growth step above keeps that from happening.
-            if (dicItr.MoveNext())
+            if (index < petIconList.Count)
             {
-                sdGuildMineAtkPet pIcon = dicItr.Value as sdGuildMineAtkPet;
+                sdGuildMineAtkPet pIcon = petIconList[index] as sdGuildMineAtkPet;
                 pIcon.ReflashPetIconUI(psmall.uuPetDBID);
                 index++;
             }
         }
 
         //如果还有剩余，则用0刷新
-        while (dicItr.MoveNext())
+        while (index < petIconList.Count)
         {
-            sdGuildMineAtkPet pIcon = dicItr.Value as sdGuildMineAtkPet;
+            sdGuildMineAtkPet pIcon = petIconList[index] as sdGuildMineAtkPet;
             pIcon.ReflashPetIconUI(0);
+            index++;
         }
 
         if (petSmallCard != null)
