@@ -685,6 +685,11 @@ public class sdGuildMinePetChooseIcon : MonoBehaviour
                 activeIcon.SetActive(false);
             }
         }
+
+        if (icon)
+        {
+            icon.color = col;
+        }
     }
 
     public void ShowIconEffect(bool bShow)
