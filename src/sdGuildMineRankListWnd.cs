@@ -472,11 +472,19 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
         SetCaveSelect();
         // The list is stored before the empty check, so revenge clicks always look rows up in the
         // latest reply, even an empty one.
-        m_GuildMineBlackLists = Lists;
-        // On a null or empty list the method returns early, so rows from an earlier list keep
-        // their old contents and stay active.
+        m_GuildMineBlackLists = Lists != null ? Lists : new HeaderProto.SGuildMineBlackLists();
+        // On a null or empty list the rows from an earlier list are hidden and the method
+        // returns early.
         if (Lists == null || Lists.m_Count == 0)
         {
+            for (int j = 0; j < m_RobBlackListGuildItemPnl.transform.childCount - 1; j++)
+            {
+                Transform tfOld = m_RobBlackListGuildItemPnl.transform.FindChild("item" + j.ToString());
+                if (tfOld != null)
+                {
+                    tfOld.gameObject.SetActive(false);
+                }
+            }
             return;
         }
 
