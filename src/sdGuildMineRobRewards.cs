@@ -154,6 +154,7 @@ public class sdGuildMineRobRewards : MonoBehaviour
                         break;
                     }
 
+                    icon.gameObject.SetActive(true);
                     icon.SetInfo((ulong)iItemId, int.Parse(keys[1]));
                 }
             }
