@@ -102,9 +102,9 @@ public class sdGuildTeammateWnd : MonoBehaviour {
     /// </summary>
     public void Clear_Avatar(GameObject parent)
 	{
-		// Children are destroyed while the loop index advances, so with DestroyImmediate the child
-		// count shrinks under the loop and some children can be passed over.
-		for (int i = 0; i < parent.transform.childCount; ++i)
+		// Children are destroyed from the last index down, so DestroyImmediate shrinking the child
+		// count does not cause any child to be passed over.
+		for (int i = parent.transform.childCount - 1; i >= 0; --i)
 		{
 			Transform trans = parent.transform.GetChild(i);
 			if (trans != null)
