@@ -102,28 +102,24 @@ public class sdGuildWorldBossDetailWnd : MonoBehaviour
 			}
 		}
 		int num = 0;
-		// Rows are taken in Hashtable enumeration order, which is not guaranteed to match
-		// insertion order, so row positions and ranks may not line up.
-		IDictionaryEnumerator enumerator = this.rankItemList.GetEnumerator();
+		// Rows are looked up by key, so the row placed j rows below the template gets rank j + 1.
 		for (int j = 0; j < Singleton<sdGuildWorldBossMgr>.Instance.m_AtkInfoList.Count; j++)
 		{
-			if (enumerator.MoveNext())
+			if (j < this.rankItemList.Count)
 			{
-				DictionaryEntry dictionaryEntry = (DictionaryEntry)enumerator.Current;
 				int iRank = j + 1;
 				int job = Singleton<sdGuildWorldBossMgr>.Instance.m_AtkInfoList[j].m_Job;
 				int mlv = Singleton<sdGuildWorldBossMgr>.Instance.m_AtkInfoList[j].m_Mlv;
 				string nm = Singleton<sdGuildWorldBossMgr>.Instance.m_AtkInfoList[j].m_strNm;
 				int dmg = Singleton<sdGuildWorldBossMgr>.Instance.m_AtkInfoList[j].m_Dmg;
-				sdGuildWorldBossDetailRankItem sdGuildWorldBossDetailRankItem = dictionaryEntry.Value as sdGuildWorldBossDetailRankItem;
+				sdGuildWorldBossDetailRankItem sdGuildWorldBossDetailRankItem = this.rankItemList[j] as sdGuildWorldBossDetailRankItem;
 				sdGuildWorldBossDetailRankItem.SetIdAndReflashUI(iRank, job, mlv, nm, dmg);
 				num++;
 			}
 		}
-		while (enumerator.MoveNext())
+		for (int k = Singleton<sdGuildWorldBossMgr>.Instance.m_AtkInfoList.Count; k < this.rankItemList.Count; k++)
 		{
-			DictionaryEntry dictionaryEntry2 = (DictionaryEntry)enumerator.Current;
-			sdGuildWorldBossDetailRankItem sdGuildWorldBossDetailRankItem2 = dictionaryEntry2.Value as sdGuildWorldBossDetailRankItem;
+			sdGuildWorldBossDetailRankItem sdGuildWorldBossDetailRankItem2 = this.rankItemList[k] as sdGuildWorldBossDetailRankItem;
 			sdGuildWorldBossDetailRankItem2.SetIdAndReflashUI(0, 0, 0, string.Empty, 0);
 		}
 		// The scroll arrow appears only with 6 or more rows.
