@@ -22,9 +22,12 @@ public class sdIconMgr : Singleton<sdIconMgr>
         }
         if (m_PanelList.ContainsKey(icon.panel) && m_PanelList[icon.panel] != null)
         {
-            // Appends at Count. After a removal this can land on a taken key: with 0, 1, 2
-            // registered and 0 removed, Count is 2, so the new icon replaces the one at 2.
+            // Appends at Count, or at the next free key after it when Count is already taken.
             icon.index = m_PanelList[icon.panel].Count;
+            while (m_PanelList[icon.panel].ContainsKey(icon.index))
+            {
+                icon.index++;
+            }
             if (!m_PanelList[icon.panel].ContainsKey(icon.index))
             {
                 m_PanelList[icon.panel].Add(icon.index, icon);
@@ -68,6 +71,10 @@ public class sdIconMgr : Singleton<sdIconMgr>
             if (icon.panelType != PanelType.Panel_Equip && icon.panelType != PanelType.Panel_ItemMake && icon.panelType != PanelType.Panel_GemSet && icon.panelType != PanelType.Panel_FEquip && icon.panelType != PanelType.Panel_ItemSelect)
             {
                 icon.index = m_PanelList[icon.panelType].Count;
+                while (m_PanelList[icon.panelType].ContainsKey(icon.index))
+                {
+                    icon.index++;
+                }
             }
             if (!m_PanelList[icon.panelType].ContainsKey(icon.index))
             {
@@ -81,8 +88,8 @@ public class sdIconMgr : Singleton<sdIconMgr>
         else
         {
             Hashtable icons = new Hashtable();
-            // Panel_ItemSelect is not listed here, so its first icon is reset to 0.
-            if (icon.panelType != PanelType.Panel_Equip && icon.panelType != PanelType.Panel_FEquip && icon.panelType != PanelType.Panel_ItemMake && icon.panelType != PanelType.Panel_GemSet)
+            // These panels keep the index the caller set; others start at 0.
+            if (icon.panelType != PanelType.Panel_Equip && icon.panelType != PanelType.Panel_FEquip && icon.panelType != PanelType.Panel_ItemMake && icon.panelType != PanelType.Panel_GemSet && icon.panelType != PanelType.Panel_ItemSelect)
             {
                 icon.index = 0;
             }
