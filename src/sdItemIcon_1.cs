@@ -1201,10 +1201,10 @@ public class sdItemIcon_1 : MonoBehaviour
                 {
                     this.name.text = string.Format("[{0}]{1}[{2}]{3}", new object[]
                     {
-                        sdConfDataMgr.Instance().GetColorHex(sdConfDataMgr.Instance().GetItemQuilityColor((int)gameItem.quility)),
+                        sdConfDataMgr.Instance().GetColorHex(sdConfDataMgr.Instance().GetItemQuilityColor((gameItem != null) ? (int)gameItem.quility : property.Quility)),
                         property.ShowName,
                         sdConfDataMgr.Instance().GetColorHex(Color.green),
-                        (gameItem.upLevel == 0) ? string.Empty : ("+" + gameItem.upLevel.ToString())
+                        (upLevel == 0) ? string.Empty : ("+" + upLevel.ToString())
                     });
                 }
             }
