@@ -271,7 +271,7 @@ public class sdMysteryShopMsg : UnityEngine.Object
                             }
                         }
                         
-                        Singleton<GetItemTips>.Instance.Init("兌換成功：", itemInfos, Msg.m_Items.m_ItemCount + lastItemCount, 0.3f, null, Msg.m_ExtraData);
+                        Singleton<GetItemTips>.Instance.Init("兌換成功：", itemInfos, lastpos, 0.3f, null, Msg.m_ExtraData);
                         if (Singleton<GetItemTips>.Instance.IsOpen())
                         {
                             Singleton<GetItemTips>.Instance.RefreshItem();
