@@ -130,8 +130,7 @@ public class sdOfflineAwardPetSltCard : MonoBehaviour {
 			return;
 		}
 		
-		// An empty slot shows the card with its icon hidden. No return here, so it still goes on
-		// to look up ulong.MaxValue below.
+		// An empty slot shows the card with its icon and creature details hidden.
 		if( uuID == ulong.MaxValue ) {
 			m_uuDBID = ulong.MaxValue;
 			gameObject.SetActive(true);
@@ -139,6 +138,19 @@ public class sdOfflineAwardPetSltCard : MonoBehaviour {
 			{
 				icon.SetActive(false);
 			}		
+			SetSelect (false);
+			SetGray (false);
+			if(color) color.SetActive(false);
+			if(star0) star0.SetActive(false);
+			if(star1) star1.SetActive(false);
+			if(star2) star2.SetActive(false);
+			if(star3) star3.SetActive(false);
+			if(star4) star4.SetActive(false);
+			if(txtName) txtName.GetComponent<UILabel>().text = "";
+			if(txtLevel) txtLevel.GetComponent<UILabel>().text = "";
+			if(tpBg) tpBg.SetActive(false);
+			if(tpNum) tpNum.SetActive(false);
+			return;
 		}
 		
 		m_uuDBID = uuID;
