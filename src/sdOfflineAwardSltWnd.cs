@@ -225,23 +225,25 @@ public class sdOfflineAwardSltWnd : MonoBehaviour
 		
 		int petsCount = 0;
 		// 设置显示
-		IDictionaryEnumerator ie = petIconList.GetEnumerator();
+		int cardIdx = 0;
 		for( int i=0; i<tmpPetList2.Count; i++ )
 		{
 			SPetSmallClass tmpPet = tmpPetList2[i];
 
-			if( ie.MoveNext() )
+			if( cardIdx < petIconList.Count )
 			{
-				sdOfflineAwardPetSltCard iconCard = ie.Value as sdOfflineAwardPetSltCard;
+				sdOfflineAwardPetSltCard iconCard = petIconList[cardIdx] as sdOfflineAwardPetSltCard;
+				++cardIdx;
 				iconCard.ReflashPetIconUI(tmpPet.uuPetDBID);
 				
 				++petsCount;
 			}
 		}
 		// 剩余那些位置为空，要清空头像
-		while( ie.MoveNext() )
+		while( cardIdx < petIconList.Count )
 		{
-			sdOfflineAwardPetSltCard iconCard = ie.Value as sdOfflineAwardPetSltCard;
+			sdOfflineAwardPetSltCard iconCard = petIconList[cardIdx] as sdOfflineAwardPetSltCard;
+			++cardIdx;
 			iconCard.ReflashPetIconUI(0);
 		}
 		// 到左面
