@@ -100,8 +100,11 @@ public class sdOpenTreasureWnd : MonoBehaviour
             }
 
             UILabel keyLabel = root.FindChild("Sprite_top").FindChild("Label_num").GetComponent<UILabel>();            
-            keyLabel.text = costitemproperty.ShowName + "x" + m_usecostitemTotal.ToString();
-            keyLabel.color = sdConfDataMgr.Instance().GetItemQuilityColor(costitemproperty.Quility);
+            if (costitemproperty != null)
+            {
+                keyLabel.text = costitemproperty.ShowName + "x" + m_usecostitemTotal.ToString();
+                keyLabel.color = sdConfDataMgr.Instance().GetItemQuilityColor(costitemproperty.Quility);
+            }
 
             UILabel desLabel = root.FindChild("Sprite_top/Label_desc").GetComponent<UILabel>();
             desLabel.text = tempProper.Description;
