@@ -127,10 +127,10 @@ public class sdPTManager : Singleton<sdPTManager>
             break;
 		}
 
-        // The key is m_ChoiceLevel for every kind, including MD and FD, even though those kinds
-        // have their own chosen-level fields. If m_eATType matches no case, AttackInfo stays null
+        // The key is the chosen level of the current kind: m_MDChoiceLevel for MD, m_FDChoiceLevel
+        // for FD and m_ChoiceLevel otherwise. If m_eATType matches no case, AttackInfo stays null
         // and this line throws.
-        sdHashtable temp = AttackInfo[m_ChoiceLevel] as sdHashtable;
+        sdHashtable temp = AttackInfo[m_eATType == eActivityType.eAT_MD ? m_MDChoiceLevel : (m_eATType == eActivityType.eAT_FD ? m_FDChoiceLevel : m_ChoiceLevel)] as sdHashtable;
         // AreaCount must parse as an int, or int.Parse throws.
         int times = int.Parse(temp["AreaCount"].ToString());
 		return times;
