@@ -304,19 +304,19 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		result = new TeamPVPReult ();		
 		result.point = info.m_Point;
 		
-		// The outcome is inferred by comparing the new totals with the team manager's old counts;
+		// The outcome is inferred by comparing the new totals with the 15v15 manager's old counts;
 		// if none grew, result.result keeps its default and no result window is shown.
-		if(info.m_RoleInfo.m_Win > Singleton<sdTeamMgr>.Instance.numWin)
+		if(info.m_RoleInfo.m_Win > Singleton<sdPVP15V15Mgr>.Instance.numWin)
 		{
 			Singleton<sdUICharacter>.Instance.ShowTeamResult(TeamResultType.Win);
 			result.result = 1;
 		}
-		else if( info.m_RoleInfo.m_Lose > Singleton<sdTeamMgr>.Instance.numLose)
+		else if( info.m_RoleInfo.m_Lose > Singleton<sdPVP15V15Mgr>.Instance.numLose)
 		{
 			Singleton<sdUICharacter>.Instance.ShowTeamResult(TeamResultType.TeamDead);
 			result.result = -1;
 		}
-		else if(info.m_RoleInfo.m_Tie > Singleton<sdTeamMgr>.Instance.numTie)
+		else if(info.m_RoleInfo.m_Tie > Singleton<sdPVP15V15Mgr>.Instance.numTie)
 		{
 			Singleton<sdUICharacter>.Instance.ShowTeamResult(TeamResultType.Tie);
 			result.result = 0;
@@ -331,8 +331,8 @@ public class sdPVP15V15Msg : Singleton<sdPVP15V15Msg>
 		
 		Singleton<sdTeamMgr>.Instance.AddTeamPvpResult (result);
 
-		// Must follow the comparison above, which reads the team manager's counts rather than
-		// these.
+		// Must follow the comparison above, which reads these counts before they are
+		// overwritten.
 		Singleton<sdPVP15V15Mgr>.Instance.rank = info.m_RoleInfo.m_Rank;
 		Singleton<sdPVP15V15Mgr>.Instance.score = info.m_RoleInfo.m_Point;
 		Singleton<sdPVP15V15Mgr>.Instance.numWin = info.m_RoleInfo.m_Win;
