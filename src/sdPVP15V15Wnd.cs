@@ -493,12 +493,12 @@ public class sdPVP15V15Wnd : MonoBehaviour
 				}
 				else
 				{
-					// When the job atlas is not loaded yet, loading is started and the sprite name
-					// is still set. The JobAtlasInfo built here is not stored anywhere.
-					sdConfDataMgr.Instance().LoadJobAtlas(sRankRole.m_RoleInfo.m_BaseInfo.m_Job);
+					// When the job atlas is not loaded yet, it is loaded onto the row's sprite and the
+					// sprite name is still set.
 					JobAtlasInfo jobAtlasInfo = new JobAtlasInfo();
 					jobAtlasInfo.jobname = sRankRole.m_RoleInfo.m_BaseInfo.m_Job.ToString();
 					jobAtlasInfo.sprite = component6;
+					sdConfDataMgr.Instance().LoadJobAtlas(sRankRole.m_RoleInfo.m_BaseInfo.m_Job, jobAtlasInfo.sprite);
 				}
 				component6.spriteName = sdConfDataMgr.Instance().GetJobIcon(sRankRole.m_RoleInfo.m_BaseInfo.m_Job);
 			}
@@ -665,7 +665,10 @@ public class sdPVP15V15Wnd : MonoBehaviour
 			bool flag = true;
 			while (num3 < num2)
 			{
-				enumerator2.MoveNext();
+				if (!enumerator2.MoveNext())
+				{
+					break;
+				}
 				// Skips the main character's own entry by moving ahead one element. The teammate
 				// check below then looks at the entry that follows.
 				if (enumerator2.Current.RoleID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID && !enumerator2.MoveNext())
