@@ -68,8 +68,8 @@ public class sdRewardPreview : Singleton<sdRewardPreview>
             if (info.m_activeTime <= 0f)
             {
                 Singleton<sdUICharacter>.Instance.PlayAudio("$UI_sound_2/get_item.wav", 1f);
-                // m_item is set only by RefreshItem. An item whose config lookup failed never gets
-                // an object, so reaching it here throws.
+                // m_item is set only by RefreshItem. An item whose config lookup failed is dropped
+                // there, so each item left here has an object.
                 info.m_item.SetActive(value: true);
                 _itemInfos.Remove(info);
             }
@@ -179,8 +179,11 @@ public class sdRewardPreview : Singleton<sdRewardPreview>
             sdItemProperty item2 = sdConfDataMgr.Instance().GetItemById(itemInfo.m_itemId);
             if (item2 == null)
             {
-                // No config entry: the cloned slot stays visible and empty, and the item's m_item
-                // is never set.
+                // No config entry: the cloned slot is discarded and the item is dropped from the
+                // list.
+                Object.Destroy(pNewObj);
+                _itemInfos.RemoveAt(k);
+                k--;
                 continue;
             }
             // Class 51 with SubClass 10 or 3 is always shown by item ID, even when a DB ID is
