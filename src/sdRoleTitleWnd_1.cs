@@ -291,19 +291,18 @@ public class sdRoleTitleWnd : MonoBehaviour
     }
 
     /// <summary>
-    /// Each frame, pairs the i-th earned title in the manager with the next pooled row and updates
+    /// Each frame, pairs the i-th earned title in the manager with pooled row i and updates
     /// the countdown text for type-2 titles.
     /// </summary>
     void Update()
     {
         if (gameObject.activeSelf)
         {
-            IDictionaryEnumerator Enumerator = m_ObtTitleList.GetEnumerator();
             for (int i = 0; i < Singleton<sdRoleTitleMgr>.Instance.obTitleIconList.Count; ++i)
             {
-                if (Enumerator.MoveNext())
+                if (m_ObtTitleList.ContainsKey(i))
                 {
-                    sdUIRoleTitleIcon titleIcon = Enumerator.Value as sdUIRoleTitleIcon;
+                    sdUIRoleTitleIcon titleIcon = m_ObtTitleList[i] as sdUIRoleTitleIcon;
                     if (2 == titleIcon.TitleType)
                     {
                         string strExpireTime = CalCountDownTimeOfTitle(titleIcon);
@@ -425,12 +424,11 @@ public class sdRoleTitleWnd : MonoBehaviour
         // Ranks must be filled in before sorting, because the sort order depends on them.
         Singleton<sdRoleTitleMgr>.Instance.SortObTitleList();
 
-        IDictionaryEnumerator Enumerator = m_ObtTitleList.GetEnumerator();
         for (int i = 0; i < Singleton<sdRoleTitleMgr>.Instance.obTitleIconList.Count; ++i)
         {
-            if (Enumerator.MoveNext())
+            if (m_ObtTitleList.ContainsKey(i))
             {
-                sdUIRoleTitleIcon titleIcon = Enumerator.Value as sdUIRoleTitleIcon;
+                sdUIRoleTitleIcon titleIcon = m_ObtTitleList[i] as sdUIRoleTitleIcon;
                 titleIcon.TitleId = Singleton<sdRoleTitleMgr>.Instance.obTitleIconList[i].iTitleId;
                 titleIcon.TitleState = 1;
                 if (titleIcon.TitleId == Singleton<sdRoleTitleMgr>.Instance.curUsedId)
@@ -447,9 +445,9 @@ public class sdRoleTitleWnd : MonoBehaviour
                 titleIcon.SetIdAndReflashUI(titleIcon.TitleId);
             }
         }
-        while (Enumerator.MoveNext())
+        for (int i = Singleton<sdRoleTitleMgr>.Instance.obTitleIconList.Count; i < m_ObtTitleList.Count; ++i)
         {
-            sdUIRoleTitleIcon titleIcon = Enumerator.Value as sdUIRoleTitleIcon;
+            sdUIRoleTitleIcon titleIcon = m_ObtTitleList[i] as sdUIRoleTitleIcon;
             titleIcon.SetIdAndReflashUI(0);
         }
 
@@ -496,21 +494,20 @@ public class sdRoleTitleWnd : MonoBehaviour
             }
         }
 
-        IDictionaryEnumerator Enumerator = m_UnObtTitleList.GetEnumerator();
         for (int i = 0; i < Singleton<sdRoleTitleMgr>.Instance.unObTitleIconList.Count; ++i)
         {
-            if (Enumerator.MoveNext())
+            if (m_UnObtTitleList.ContainsKey(i))
             {
-                sdUIRoleTitleIcon titleIcon = Enumerator.Value as sdUIRoleTitleIcon;
+                sdUIRoleTitleIcon titleIcon = m_UnObtTitleList[i] as sdUIRoleTitleIcon;
                 titleIcon.TitleId = Singleton<sdRoleTitleMgr>.Instance.unObTitleIconList[i].iTitleId;
                 titleIcon.TitleState = 0;
                 titleIcon.CurFinishState = Singleton<sdRoleTitleMgr>.Instance.unObTitleIconList[i].iCurFinishState;
                 titleIcon.SetIdAndReflashUI(titleIcon.TitleId);
             }
         }
-        while (Enumerator.MoveNext())
+        for (int i = Singleton<sdRoleTitleMgr>.Instance.unObTitleIconList.Count; i < m_UnObtTitleList.Count; ++i)
         {
-            sdUIRoleTitleIcon titleIcon = Enumerator.Value as sdUIRoleTitleIcon;
+            sdUIRoleTitleIcon titleIcon = m_UnObtTitleList[i] as sdUIRoleTitleIcon;
             titleIcon.SetIdAndReflashUI(0);
         }
 
@@ -541,11 +538,10 @@ public class sdRoleTitleWnd : MonoBehaviour
 
         if (Singleton<sdRoleTitleMgr>.Instance.obTitleIconList.Count > 0)
         {
-            IDictionaryEnumerator Enumerator = m_ObtTitleList.GetEnumerator();
             int iindex = 0;
-            if (Enumerator.MoveNext())
+            if (m_ObtTitleList.ContainsKey(iindex))
             {
-                sdUIRoleTitleIcon titleIcon = Enumerator.Value as sdUIRoleTitleIcon;
+                sdUIRoleTitleIcon titleIcon = m_ObtTitleList[iindex] as sdUIRoleTitleIcon;
                 titleIcon.SetSelectItem(true);
                 titleIcon.TitleState = 1;
                 RefreshTitleDetailInfo(titleIcon);
@@ -565,10 +561,9 @@ public class sdRoleTitleWnd : MonoBehaviour
         }
         else if (Singleton<sdRoleTitleMgr>.Instance.unObTitleIconList.Count > 0)
         {
-            IDictionaryEnumerator Enumerator = m_UnObtTitleList.GetEnumerator();
-            if (Enumerator.MoveNext())
+            if (m_UnObtTitleList.ContainsKey(0))
             {
-                sdUIRoleTitleIcon titleIcon = Enumerator.Value as sdUIRoleTitleIcon;
+                sdUIRoleTitleIcon titleIcon = m_UnObtTitleList[0] as sdUIRoleTitleIcon;
                 titleIcon.SetSelectItem(true);
                 RefreshUseButton(true);
                 titleIcon.TitleState = 0;
@@ -606,6 +601,15 @@ public class sdRoleTitleWnd : MonoBehaviour
 
         int ibuff = icon.BuffID;
         List<PropertyItem> refObj = sdConfDataMgr.Instance().GetBuffProperty(ibuff);
+        string[] ftrLines = { "lbLine1", "lbLine2", "lbLine3" };
+        foreach (string ftrLine in ftrLines)
+        {
+            Transform ftr = m_RoleTitleFtr.transform.FindChild(ftrLine);
+            if (null != ftr)
+            {
+                ftr.gameObject.SetActive(false);
+            }
+        }
         for (int i = 0; i < refObj.Count; ++i)
         {
             PropertyItem item = refObj[i];
