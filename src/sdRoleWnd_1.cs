@@ -516,6 +516,13 @@ class sdRoleWnd_1 : MonoBehaviour
     /// </summary>
     public void OnEffectFinish()
     {
+        if (oldEffect != null)
+        {
+            Destroy(oldEffect);
+            oldEffect = null;
+            CommonMemmory.ClearResource();
+        }
+
         ShowPop();
 
         string effName = string.Empty;                                                          //强化属性达到效果阈值
@@ -591,7 +598,7 @@ class sdRoleWnd_1 : MonoBehaviour
         upGoOn = !bOnce;
         // A chain stops by itself when the item level reaches the character level. Past that point
         // each level has a fail chance and needs a confirm.
-        if (!bOnce && sdGameItemMgr.Instance.upItem.upLevel >= sdGlobalDatabase.Instance.mainChar.Property.Level)
+        if (!bOnce && sdGameItemMgr.Instance.upItem != null && sdGameItemMgr.Instance.upItem.upLevel >= sdGlobalDatabase.Instance.mainChar.Property.Level)
         {
             upGoOn = false;
             return;
@@ -717,7 +724,7 @@ class sdRoleWnd_1 : MonoBehaviour
     /// </summary>
     public void OnItemUpMax()                                       //强化到最大
     {
-        if(sdGameItemMgr.Instance.upItem.upLevel >= Singleton<sdGlobalDatabase>.Instance.mainChar.Property.Level)
+        if(sdGameItemMgr.Instance.upItem != null && sdGameItemMgr.Instance.upItem.upLevel >= Singleton<sdGlobalDatabase>.Instance.mainChar.Property.Level)
         {
             Singleton<sdUICharacter>.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("ItemUpLevelUp"), Color.yellow);
             return;
@@ -824,10 +831,10 @@ class sdRoleWnd_1 : MonoBehaviour
         }
         Singleton<sdUICharacter>.Instance.SetProperty("ItemUp_Name", hashtable);                //强化物品名称
 
-        int levelParam = 1;                                                                     //需要强化等级
+        int levelParam = sdConfDataMgr.Instance().GetItemById(500).ItemExp;                   //需要强化等级
         int moneyBase = property.UpBaseMoney;                                                   //六级整备度成功率90
-        // Dividing by levelParam 1 and rounding up leaves nextLevelExp as it is. The stone count
-        // shown is that value, which is not the per-stone figure used in ItemUp.
+        // Stones needed = nextLevelExp divided by the stone's ItemExp, rounded up, as in
+        // ItemUp.
         ulong useExpItemCount = nextLevelExp / (ulong)levelParam;
         if (nextLevelExp % (ulong)levelParam != 0)
         {
@@ -1098,7 +1105,7 @@ class sdRoleWnd_1 : MonoBehaviour
             if (HashOldItemUp != null)
             {
                 float hunamPerz = float.Parse(HashOldItemUp["UpMainTypeCoe"].ToString());
-                value2 = (int)(int.Parse(item2.Value.ToString()) + property.MainBase * (1f + hunamPerz / 10000f));
+                value2 = (int)((int.Parse(item2.Value.ToString()) + property.MainBase) * (1f + hunamPerz / 10000f));
             }
             else
             {
@@ -1237,7 +1244,7 @@ class sdRoleWnd_1 : MonoBehaviour
     /// </summary>
     public void OnMakeUpSuccess()
     {
-        currentId = sdGameItemMgr.Instance.upItem.instanceID;
+        currentId = sdGameItemMgr.Instance.createItemId;
         //播放特效        
         if (makeEffect.transform.childCount != 0)
         {
