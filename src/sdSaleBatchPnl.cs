@@ -837,7 +837,7 @@ public class sdSaleBatchPnl : MonoBehaviour
 		}
 		
 		// check host money can afford
-		ulong iTotalPrice =	ulong.Parse(m_SaleBatchBigTotalPriceLabel.text);
+		ulong iTotalPrice =	m_SaleBatchBigTotalPriceLabel.text.Contains("萬") ? ulong.Parse(m_SaleBatchBigTotalPriceLabel.text.Replace("萬",string.Empty)) * 10000 : ulong.Parse(m_SaleBatchBigTotalPriceLabel.text);
 		ulong iResultHostPrice = iTotalPrice;
 		ulong iMaxHostCost =0; 
 		// get host cost in config
