@@ -584,9 +584,8 @@ public class sdSmeltWnd : MonoBehaviour {
                 clonePos.x += x;
                 clone.transform.localPosition = clonePos;
 
-                // Keys are 0, 1, 2 ... in insertion order. The fill loops below assume the
-                // Hashtable enumerator hands them back in that order, so slot order is not
-                // guaranteed by the container itself.
+                // Keys are 0, 1, 2 ... in insertion order. The fill loops below enumerate them
+                // through a SortedList, so slots are visited in key order.
                 SoulList.Add(SoulList.Count, clone.GetComponent<sdItemIcon_1>());
                 itemCount++;
             }
@@ -595,7 +594,7 @@ public class sdSmeltWnd : MonoBehaviour {
 
 
         //数据赋值
-        IDictionaryEnumerator enumerator = SoulList.GetEnumerator();
+        IDictionaryEnumerator enumerator = new SortedList(SoulList).GetEnumerator();
         ArrayList sortList = new ArrayList(retList.Values);
 
         if (null == sortList)
@@ -729,7 +728,7 @@ public class sdSmeltWnd : MonoBehaviour {
         // count still holds the number of newly created icons if the pool grew in this call, and
         // the padded total otherwise, so this array does not always cover every cell.
         GameObject[] itemList = new GameObject[count];
-        enumerator = SoulList.GetEnumerator();
+        enumerator = new SortedList(SoulList).GetEnumerator();
         for (int i = 0; i < count; ++i)
         {
             enumerator.MoveNext();
