@@ -275,7 +275,7 @@ public class sdStarArrayMainWnd : MonoBehaviour {
 
         lastIndexBtn = index;
         GameObject temBtnStarIcon1 = starIconEnterBtn[index].transform.FindChild("btn_StarIconBtn").gameObject;
-        temBtnStarIcon1.SetActive(false);
+        temBtnStarIcon1.SetActive(true);
         for (int i = 0; i < c; i++)
         {
             if (i <= index)
@@ -475,15 +475,15 @@ public class sdStarArrayMainWnd : MonoBehaviour {
                 int temI = gridCount % 2 * 110;
                 temV.x = temV.x + temI;
                 obj.transform.localPosition = temV;
-                // Keys are 0, 1, 2, and so on; the code assumes the Hashtable enumerator follows
-                // that order.
+                // Keys are 0, 1, 2, and so on; the fill below enumerates them through a
+                // SortedList, so icons follow that order.
                 petIconList.Add(petIconList.Count, obj.GetComponent<sdStarArrayStarIcon>());
                 gridCount++;
             }
         }
 
         int ij = 0;
-        IDictionaryEnumerator enumerator = petIconList.GetEnumerator();
+        IDictionaryEnumerator enumerator = new SortedList(petIconList).GetEnumerator();
         for (int ii = 0; ii < allpetList.Count; ii++)
         {
             SPetSmallClass petInfomation = allpetList[ii];
@@ -592,8 +592,7 @@ public class sdStarArrayMainWnd : MonoBehaviour {
     }
 
     /// <summary>
-    /// IsPetActived does not depend on the icon being looked at, so the first non-null icon is
-    /// grayed whenever the pet is placed, and the loop then returns.
+    /// The icon showing petUid is grayed when that pet is placed, and the loop then returns.
     /// </summary>
     public void GrayAndSortPet(ulong petUid)
     {
@@ -603,7 +602,7 @@ public class sdStarArrayMainWnd : MonoBehaviour {
             sdStarArrayStarIcon ic = gameObject.transform.FindChild("leftPanel/stararraypospanel/dragpanel").GetChild(i).GetComponent<sdStarArrayStarIcon>();
             if (ic != null)
             {
-                if (Singleton<sdStarArrayMgr>.Instance.IsPetActived(chooseButtonIndex, petUid))
+                if (ic.m_uuDBID == petUid && Singleton<sdStarArrayMgr>.Instance.IsPetActived(chooseButtonIndex, petUid))
                 {
                     ic.SetGray(true);
                     return;
