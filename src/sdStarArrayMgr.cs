@@ -256,8 +256,8 @@ public class sdStarArrayMgr : Singleton<sdStarArrayMgr>
     /// <summary>
     /// Returns the upgrade cost for one hole at one level. Key 100 holds the money cost and the
     /// other keys are item ids mapped to counts. If two cost items share an id, or an item id is
-    /// 100, Hashtable.Add throws. If several rows match, the second match also throws on the key
-    /// that is added again.
+    /// 100, the later value replaces the earlier one. If several rows match, later matches replace
+    /// the values of earlier ones for the same keys. Item id 0 means no item and is left out.
     /// </summary>
     public Hashtable GetTableStarInfo(int starTableNum, int starIndex, int level)
     {
@@ -270,9 +270,10 @@ public class sdStarArrayMgr : Singleton<sdStarArrayMgr>
                 sdHashtable starBuffTable = (sdHashtable)starBuffConfigTable.ValueByIndex(i);
                 if (int.Parse(starBuffTable["StarID"].ToString()) == starTableNum && int.Parse(starBuffTable["HoleID"].ToString()) == starIndex && int.Parse(starBuffTable["Level"].ToString()) == level)
                 {
-                    hashtable.Add(100, int.Parse(starBuffTable["CostMoney"].ToString()));
-                    hashtable.Add(int.Parse(starBuffTable["Item1.ItemID"].ToString()), int.Parse(starBuffTable["Item1.Count"].ToString()));
-                    hashtable.Add(int.Parse(starBuffTable["Item2.ItemID"].ToString()), int.Parse(starBuffTable["Item2.Count"].ToString()));
+                    hashtable[100] = int.Parse(starBuffTable["CostMoney"].ToString());
+                    hashtable[int.Parse(starBuffTable["Item1.ItemID"].ToString())] = int.Parse(starBuffTable["Item1.Count"].ToString());
+                    hashtable[int.Parse(starBuffTable["Item2.ItemID"].ToString())] = int.Parse(starBuffTable["Item2.Count"].ToString());
+                    hashtable.Remove(0);
                 }
             }
         }
