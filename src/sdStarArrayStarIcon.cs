@@ -339,6 +339,7 @@ public class sdStarArrayStarIcon : MonoBehaviour
         }
         
         m_uuDBID = starInfo.petUid;
+        lockicon.gameObject.SetActive(false);
         
         sdPetProperty PetInfo = sdNewPetMgr.Instance.GetPetInfo(m_uuDBID);
         if (PetInfo == null)
@@ -554,6 +555,18 @@ public class sdStarArrayStarIcon : MonoBehaviour
         {
             m_uuDBID = RoleInfo.m_UUIDFull;
             this.gameObject.SetActive(true);
+            if(quility)
+                quility.gameObject.SetActive(false);
+            if(name)
+                name.gameObject.SetActive(false);
+            if(tpBg)
+                tpBg.gameObject.SetActive(false);
+            if(tpNum)
+                tpNum.gameObject.SetActive(false);
+            if(zlBg)
+                zlBg.SetActive(false);
+            if(activeIcon)
+                activeIcon.SetActive(false);
             if(icon)
                 icon.gameObject.SetActive(false);
             
