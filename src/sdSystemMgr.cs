@@ -31,7 +31,7 @@ public class sdSystemMgr : Singleton<sdSystemMgr>
         if (table != null) {
             for (int i = 0; i < table.Count; i++) {
                 sdHashtable hashtable = (sdHashtable)table.ValueByIndex(i);
-                if (hashtable["system"].ToString() == btnName)
+                if (hashtable["system"].ToString() == btnName && (int)hashtable["type"] == 0)
                 {
                     if (Singleton<sdGlobalDatabase>.Instance.mainChar.Level < int.Parse(hashtable["condition"].ToString()))
                     {
