@@ -137,6 +137,7 @@ public class sdTeamChallengeRewardWnd : MonoBehaviour
             for (rewardIndex = 1; rewardIndex <= rewardArray.Length; rewardIndex++)
             {
                 sdItemIcon_1 itemIconScript = trans.transform.FindChild("Sprite_rewardicon1_" + rewardIndex).GetComponent<sdItemIcon_1>();
+                itemIconScript.gameObject.SetActive(true);
                 itemIconScript.panelType = PanelType.Panel_PVPRankReward;
                 // An entry yields two parts only when neither the TID nor the count contains '-'.
                 // Otherwise the icon for that slot is left as it was.
@@ -156,7 +157,7 @@ public class sdTeamChallengeRewardWnd : MonoBehaviour
                 i1++;
             }
 
-            for (; rewardIndex <= 2; rewardIndex++)
+            for (; rewardIndex <= rewardArray.Length; rewardIndex++)
             {
                 trans.transform.FindChild("Sprite_rewardicon1_" + rewardIndex).gameObject.SetActive(false);
             }
