@@ -179,6 +179,7 @@ public class sdTeamCopyWnd_1 : MonoBehaviour
             // Picking resets to 0, which CreateTeam and RandomTeam treat as nothing selected until
             // an icon sets it.
             Singleton<sdTeamMgr>.Instance.CurSenceId = 0;
+            int shown = 0;
 
             // Runs exactly Count times because each MoveNext is paired with one Current read; the
             // hashtable order decides the icon order.
@@ -189,15 +190,14 @@ public class sdTeamCopyWnd_1 : MonoBehaviour
                 sdHashtable info = sdConfDataMgr.Instance().GetCopyInfo(codeIndex);
 
                 // Copies with a non-zero SceneType are skipped, but i still advances, so the x
-                // offset and the copyList index can leave gaps.
+                // offset can leave gaps.
                 bool bTypeOk = (int)info["SceneType"] == 0 ? false : true;
                 if (bTypeOk)
                     continue;
 
-                // Icons are created lazily and reused later; a new one is only made when i reaches
-                // the list length, so a skipped index earlier can make this never match and later
-                // indexes hit copyList[i] out of range.
-                if (i == copyList.Count)
+                // Icons are created lazily and reused later; a new one is only made when the count
+                // of shown icons reaches the list length.
+                if (shown == copyList.Count)
                 {
                     GameObject newItem = Object.Instantiate(copyItem) as GameObject;
                     newItem.transform.parent = copyItem.transform.parent;
@@ -216,8 +216,9 @@ public class sdTeamCopyWnd_1 : MonoBehaviour
                 }
                 else
                 {
-                    copyList[i].SetInfo(codeIndex);
+                    copyList[shown].SetInfo(codeIndex);
                 }
+                shown++;
             }
         }
         else if (index == 2)
