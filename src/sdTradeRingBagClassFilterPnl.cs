@@ -156,15 +156,14 @@ public class sdTradeRingBagClassFilterPnl : MonoBehaviour
 			}
 		}
 
-		// This walks a Hashtable, whose enumeration order is not guaranteed to match the integer
-		// keys. So the row that receives "all" is not guaranteed to be the topmost one on screen.
-		IDictionaryEnumerator iter = this.m_TradeBigClassFilterItemList.GetEnumerator();
+		// Rows are read by their integer keys, so the row that receives "all" is the topmost one
+		// on screen.
 		iMaxNum = this.SubTradeRingBigClassDB.Count + 1;
 		for (int i = 0; i < iMaxNum; ++i)
 		{
-			if (iter.MoveNext())
+			if (this.m_TradeBigClassFilterItemList.ContainsKey(i))
 			{
-				sdTradeRingBagClassFilterItem TradeRingItem = iter.Value as sdTradeRingBagClassFilterItem;
+				sdTradeRingBagClassFilterItem TradeRingItem = this.m_TradeBigClassFilterItemList[i] as sdTradeRingBagClassFilterItem;
 				if (0 == i)
 				{
 					TradeRingItem.ReflashItem(0, 0, "大類全部");
@@ -179,9 +178,9 @@ public class sdTradeRingBagClassFilterPnl : MonoBehaviour
 		}
 
 		// Rows left over from a longer earlier list get ids -1/-1 and empty text.
-		while (iter.MoveNext())
+		for (int i = iMaxNum; i < this.m_TradeBigClassFilterItemList.Count; ++i)
 		{
-			sdTradeRingBagClassFilterItem TradeRingItem = iter.Value as sdTradeRingBagClassFilterItem;
+			sdTradeRingBagClassFilterItem TradeRingItem = this.m_TradeBigClassFilterItemList[i] as sdTradeRingBagClassFilterItem;
 
 			TradeRingItem.ReflashItem(-1, -1, string.Empty);
 		}
@@ -257,13 +256,12 @@ public class sdTradeRingBagClassFilterPnl : MonoBehaviour
 			}
 		}
 
-		IDictionaryEnumerator iter = this.m_TradeSmallClassFilterItemList.GetEnumerator();
 		iMaxNum = smallClassList.Count + 1;
 		for (int i = 0; i < iMaxNum; ++i)
 		{
-			if (iter.MoveNext())
+			if (this.m_TradeSmallClassFilterItemList.ContainsKey(i))
 			{
-				sdTradeRingBagClassFilterItem TradeRingItem = iter.Value as sdTradeRingBagClassFilterItem;
+				sdTradeRingBagClassFilterItem TradeRingItem = this.m_TradeSmallClassFilterItemList[i] as sdTradeRingBagClassFilterItem;
 				if (0 == i)
 				{
 					TradeRingItem.ReflashItem((int)bigClassID, 0, "小類全部");
@@ -280,9 +278,9 @@ public class sdTradeRingBagClassFilterPnl : MonoBehaviour
 			}
 		}
 
-		while (iter.MoveNext())
+		for (int i = iMaxNum; i < this.m_TradeSmallClassFilterItemList.Count; ++i)
 		{
-			sdTradeRingBagClassFilterItem TradeRingItem = iter.Value as sdTradeRingBagClassFilterItem;
+			sdTradeRingBagClassFilterItem TradeRingItem = this.m_TradeSmallClassFilterItemList[i] as sdTradeRingBagClassFilterItem;
 
 			TradeRingItem.ReflashItem(-1, -1, string.Empty);
 		}
