@@ -127,12 +127,12 @@ public class sdTradeRingLevelFilterPnl : MonoBehaviour
 
         maxShowItemCount = 12;
         // The enumerator is shared with the loop below; this loop fills the first 12 entries in
-        // enumeration order.
+        // key order.
         for (int i = 0; i < maxShowItemCount; ++i)
         {
             if (it.MoveNext())
             {
-                sdTradeRingLevelFilterItem ItemTmp = it.Value as sdTradeRingLevelFilterItem;
+                sdTradeRingLevelFilterItem ItemTmp = m_DivineEquipPopList[i] as sdTradeRingLevelFilterItem;
 
                 int nLevel = beginLevel + i * levelInterval;
                 ItemTmp.ReflashItem((int)this.m_TypeIndex, nLevel);
@@ -185,7 +185,7 @@ public class sdTradeRingLevelFilterPnl : MonoBehaviour
         {
             if (it.MoveNext())
             {
-                sdTradeRingLevelFilterItem ItemTmp = it.Value as sdTradeRingLevelFilterItem;
+                sdTradeRingLevelFilterItem ItemTmp = m_PetEquipPopList[i] as sdTradeRingLevelFilterItem;
 
                 int nLevel = petEquipLevelList[i];
                 ItemTmp.ReflashItem((int)this.m_TypeIndex, nLevel);
@@ -235,7 +235,7 @@ public class sdTradeRingLevelFilterPnl : MonoBehaviour
         {
             if (it.MoveNext())
             {
-                sdTradeRingLevelFilterItem ItemTmp = it.Value as sdTradeRingLevelFilterItem;
+                sdTradeRingLevelFilterItem ItemTmp = m_GemPopList[i] as sdTradeRingLevelFilterItem;
 
                 int nLevel = beginLevel + i * levelInterval;
                 ItemTmp.ReflashItem((int)this.m_TypeIndex, nLevel);
