@@ -542,15 +542,15 @@ public class sdTradeRingWnd : MonoBehaviour
                 Vector3 temp = obj.transform.localPosition;
                 temp.y = temp.y - 75 * (count);
                 obj.transform.localPosition = temp;
-                // Keys are sequential ints 0..n-1. The loops below still rely on the Hashtable's
-                // enumeration order to match entries to indices.
+                // Keys are sequential ints 0..n-1. The loops below enumerate them through a
+                // SortedList, so entries match indices.
                 m_TradeLeftBigItemList.Add(m_TradeLeftBigItemList.Count, obj.GetComponent<sdTradeRingItem>());
                 count++;
             }
         }
 
         {
-            IDictionaryEnumerator enumerator = m_TradeLeftBigItemList.GetEnumerator();
+            IDictionaryEnumerator enumerator = new SortedList(m_TradeLeftBigItemList).GetEnumerator();
             bigclassCount = sdConfDataMgr.Instance().m_TradeRingBigClassDB.Count;
             for (int i = 0; i < bigclassCount; ++i)
             {
@@ -660,7 +660,7 @@ public class sdTradeRingWnd : MonoBehaviour
                 }
             }
 
-            IDictionaryEnumerator enumerator = m_TradeRightSmallItemList.GetEnumerator();
+            IDictionaryEnumerator enumerator = new SortedList(m_TradeRightSmallItemList).GetEnumerator();
             smallclassCount = newlist.Count;
             for (int i = 0; i < smallclassCount; ++i)
             {
@@ -875,8 +875,8 @@ public class sdTradeRingWnd : MonoBehaviour
         }
 
         // Eight or fewer listings always show as a single page and reset the current page to 1.
-        // Larger lists keep m_CurPage as it is, so a caller changing the list is trusted to leave
-        // it in range.
+        // Larger lists keep m_CurPage as it is, pulled back to the last page when the list has
+        // shrunk below it.
         if (m_TradeRightShowItemInfo.m_Count <= rightItemCount)
         {
             newTradeRightItemInfo = m_TradeRightShowItemInfo;
@@ -888,6 +888,10 @@ public class sdTradeRingWnd : MonoBehaviour
             // Ceiling division: 17 listings at 8 per page gives (17 + 7) / 8 = 3 pages, so the
             // last page holds 1 item.
             m_TotalPage = (m_TradeRightShowItemInfo.m_Count + rightItemCount - 1) / rightItemCount;
+            if (m_CurPage > m_TotalPage)
+            {
+                m_CurPage = m_TotalPage;
+            }
             int beginCount = (m_CurPage - 1) * rightItemCount;
             int endCount = beginCount + rightItemCount;
 
@@ -954,7 +958,7 @@ public class sdTradeRingWnd : MonoBehaviour
                 }
             }
 
-            IDictionaryEnumerator enumerator = m_TradeRightItemList.GetEnumerator();
+            IDictionaryEnumerator enumerator = new SortedList(m_TradeRightItemList).GetEnumerator();
             count = m_Info.m_Count;
             for (int i = 0; i < count; ++i)
             {
@@ -1032,7 +1036,7 @@ public class sdTradeRingWnd : MonoBehaviour
                 }
             }
 
-            IDictionaryEnumerator enumerator = m_SaleLeftSalingItemList.GetEnumerator();
+            IDictionaryEnumerator enumerator = new SortedList(m_SaleLeftSalingItemList).GetEnumerator();
             count = m_Info.m_Count;
             for (int i = 0; i < count; ++i)
             {
@@ -1149,7 +1153,7 @@ public class sdTradeRingWnd : MonoBehaviour
             }
         }
 
-        IDictionaryEnumerator enumerator = m_SaleRightBagItemList.GetEnumerator();
+        IDictionaryEnumerator enumerator = new SortedList(m_SaleRightBagItemList).GetEnumerator();
 
         ArrayList akeys = new ArrayList(temp.Values);
         if (akeys != null)
@@ -1341,7 +1345,7 @@ public class sdTradeRingWnd : MonoBehaviour
                 }
             }
 
-            IDictionaryEnumerator enumerator = m_BlackMarketItemList.GetEnumerator();
+            IDictionaryEnumerator enumerator = new SortedList(m_BlackMarketItemList).GetEnumerator();
             count = m_Info.m_Count;
             for (int i = 0; i < count; ++i)
             {
