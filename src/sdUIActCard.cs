@@ -336,7 +336,7 @@ public class sdUIActCard : MonoBehaviour
 					Singleton<sdNewInfoMgr>.Instance.ClearNewInfo(NewInfoType.Type_PVPCenter);
 					return;
 				}
-				else if (iActItemID == 1017 || Singleton<sdOfflineAwardMgr>.Instance.IsPtTreasureCanPlay())
+				else if (iActItemID == 1017)
 				{
 					// 如果是宝藏探索
 					if (Singleton<sdOfflineAwardMgr>.Instance.IsPtTreasureEnd() || Singleton<sdOfflineAwardMgr>.Instance.IsPtTreasureCanPlay())
