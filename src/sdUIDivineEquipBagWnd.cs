@@ -363,12 +363,14 @@ public class sdUIDivineEquipBagWnd : MonoBehaviour
 				// 计数器
 				iTempCount += 1;
 			}
+
+			count = iTempCount;
 		}
 		
-		// The fill order depends on the Hashtable enumeration order, not on the integer keys.
+		// The cells are filled in the order of their integer keys, through a SortedList.
 		// Equipped pieces are filled first, then stored pieces, then padding cells, and every
 		// remaining cell is cleared.
-		System.Collections.IDictionaryEnumerator enumerator = m_DivineEquipList.GetEnumerator();
+		System.Collections.IDictionaryEnumerator enumerator = new System.Collections.SortedList( m_DivineEquipList ).GetEnumerator();
 		System.Collections.ArrayList items1 = new System.Collections.ArrayList( items.Values );			
 		if ( items1 != null )
 		{
@@ -473,7 +475,7 @@ public class sdUIDivineEquipBagWnd : MonoBehaviour
 		// 箭头组件	物品赋值要放在前面 要不然添加不了滚动条
 		GameObject[] itemArray = new GameObject[ count ];
 		
-		enumerator = m_DivineEquipList.GetEnumerator();
+		enumerator = new System.Collections.SortedList( m_DivineEquipList ).GetEnumerator();
 		for ( int i=0; i<count; ++i )
 		{
 			enumerator.MoveNext();
