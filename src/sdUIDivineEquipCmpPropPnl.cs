@@ -189,10 +189,10 @@ public class sdUIDivineEquipCmpPropPnl : MonoBehaviour
 
                 int iTotleValue = iBase + iUp;
                 int iMainType = MainType;
-                // prop has already had the old item's value taken off here. When both items give
-                // the same stat, the check sees the reduced value.
+                // prop has already had the old item's value taken off here. The gain is counted
+                // whatever that reduced value is.
                 int iValue = prop.Get(iMainType);
-                if (iValue > 0)
+                if (iTotleValue != 0)
                 {
                     int iCurrValue = iValue;
                     iCurrValue += iTotleValue;
