@@ -98,7 +98,7 @@ class sdUIDivineEquipConciseWnd : MonoBehaviour {
 			}
 		}
 		
-		IDictionaryEnumerator Enu = m_RndPropList.GetEnumerator();
+		IDictionaryEnumerator Enu = new SortedList(m_RndPropList).GetEnumerator();
 		for(int i = 0 ; i < m_iRd2Num; i ++)
 		{
 			int index = i;
@@ -138,7 +138,7 @@ class sdUIDivineEquipConciseWnd : MonoBehaviour {
 		int maxCount = m_iRd2Num; // 取得神器装备随机属性个数		
 
 		
-		IDictionaryEnumerator Enu = m_RndPropList.GetEnumerator();
+		IDictionaryEnumerator Enu = new SortedList(m_RndPropList).GetEnumerator();
 		for(int i = 0 ; i < maxCount; i ++)
 		{
 			if(Enu.MoveNext())
@@ -153,7 +153,7 @@ class sdUIDivineEquipConciseWnd : MonoBehaviour {
 	{
 		int maxCount = m_iRd2Num; // 取得神器装备随机属性个数		
 		
-		IDictionaryEnumerator Enu = m_RndPropList.GetEnumerator();
+		IDictionaryEnumerator Enu = new SortedList(m_RndPropList).GetEnumerator();
 		for(int i = 0 ; i < maxCount; i ++)
 		{
 			if(Enu.MoveNext())
@@ -411,6 +411,7 @@ class sdUIDivineEquipConciseWnd : MonoBehaviour {
 			}
 
 			int id = 0;
+			m_uuProtectID = 0;
 			List<sdConciseIInfo> list = new List<sdConciseIInfo>();
 			foreach(PropertyItem propItem in Props)
 			{
