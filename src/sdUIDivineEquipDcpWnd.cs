@@ -244,20 +244,17 @@ class sdUIDivineEquipDcpWnd : MonoBehaviour
 			}
 		}
 		
-		IDictionaryEnumerator _IdicBagItemEnumerator = m_DivineEquipList.GetEnumerator();	
-		
+		int _iSlot = 0;
 		ArrayList _bagItemArry = new ArrayList(hash.Values);
 		if(_bagItemArry != null)
 		{
 			_bagItemArry.Sort(new DivineEquipDcpSort());
 			foreach (sdGameItem _item in _bagItemArry)
 			{
-				// Hashtable enumeration order is not defined by the key, so slot order here may
-				// not follow creation index.
-				_IdicBagItemEnumerator.MoveNext();
-				if(_IdicBagItemEnumerator == null)
+				// Slots are taken by creation index, so the grid follows the sorted order.
+				if(_iSlot >= m_DivineEquipList.Count)
 					break;
-				sdUIDivineEquipIcon _usrDbId = (sdUIDivineEquipIcon)_IdicBagItemEnumerator.Value;
+				sdUIDivineEquipIcon _usrDbId = (sdUIDivineEquipIcon)m_DivineEquipList[_iSlot++];
 				_usrDbId.SetInfo(_item.instanceID, 4);
 				// Icons are marked again from the selection list, so selections survive a refresh.
 				if (IsCurIDInList(_item.instanceID))
@@ -274,24 +271,20 @@ class sdUIDivineEquipDcpWnd : MonoBehaviour
 		
 		for(int i=0; i<_iBlankItemNum; i++)
 		{
-			_IdicBagItemEnumerator.MoveNext();
-			if(_IdicBagItemEnumerator == null)
+			if(_iSlot >= m_DivineEquipList.Count)
 				break;
-			sdUIDivineEquipIcon _usrDbId = (sdUIDivineEquipIcon)_IdicBagItemEnumerator.Value;
+			sdUIDivineEquipIcon _usrDbId = (sdUIDivineEquipIcon)m_DivineEquipList[_iSlot++];
 			_usrDbId.SetInfo(ulong.MaxValue, 4);
 			_usrDbId.SetSelected(false);
 			_usrDbId.SetEquipped(false);
 		}
 		
-		while(_IdicBagItemEnumerator.MoveNext())
+		while(_iSlot < m_DivineEquipList.Count)
 		{
-			if (_IdicBagItemEnumerator != null) 
-			{
-				sdUIDivineEquipIcon _itemPanel = _IdicBagItemEnumerator.Value as sdUIDivineEquipIcon;
-				_itemPanel.SetInfo(ulong.MaxValue, 1);
-				_itemPanel.SetSelected(false);
-				_itemPanel.SetEquipped(false);
-			}
+			sdUIDivineEquipIcon _itemPanel = m_DivineEquipList[_iSlot++] as sdUIDivineEquipIcon;
+			_itemPanel.SetInfo(ulong.MaxValue, 1);
+			_itemPanel.SetSelected(false);
+			_itemPanel.SetEquipped(false);
 		}
 		
 		// Resets scrolling so the refreshed list starts at the top.
@@ -299,11 +292,9 @@ class sdUIDivineEquipDcpWnd : MonoBehaviour
 
 		// Only the visible slots, not the extra blanked ones, are passed to the arrow bar.
 		GameObject[] _itemArray = new GameObject[_iVisitItemNum];
-		_IdicBagItemEnumerator = m_DivineEquipList.GetEnumerator();
 		for(int i=0; i<_iVisitItemNum; i++)
 		{
-			_IdicBagItemEnumerator.MoveNext();
-			_itemArray[i] = (_IdicBagItemEnumerator.Value as sdUIDivineEquipIcon).gameObject;
+			_itemArray[i] = (m_DivineEquipList[i] as sdUIDivineEquipIcon).gameObject;
 		}
 
 		if(m_BagArrawBar)
