@@ -166,9 +166,9 @@ public class sdUIDivineEquipPropPnl : MonoBehaviour
         int r1 = item.MainType;
         int r2 = item.MainType2;
 
-        // The preview shows base stats only when both main types are non-zero. The full view hides
+        // The preview shows base stats only when both main types are positive. The full view hides
         // them only when both are -1.
-        if (r1 != 0 && r2 != 0)
+        if (r1 > 0 && r2 > 0)
         {
             if (titleItem0 != null)
             {
@@ -921,6 +921,7 @@ public class sdUIDivineEquipPropPnl : MonoBehaviour
 
         // Every pooled row from the four sections goes to the scroll bar, and all of them are
         // switched on, including the rows blanked above.
+        m_TotalObjList.Clear();
         m_TotalObjList.AddRange(m_BaseObjList);
         m_TotalObjList.AddRange(m_SpecialObjList);
         m_TotalObjList.AddRange(m_ConciseObjList);
