@@ -155,7 +155,7 @@ public class sdUIFmTowerShopWnd : MonoBehaviour {
 			CliProto.SCommonItemInfo _data = lstGoods[i];
 			GameObject goods = null;
 			// Rows are reused by the name "item"+i, and new ones are cloned from item0. Rows
-			// beyond a shorter list are never hidden.
+			// beyond a shorter list are hidden after this loop.
 			Transform find_goods = panel.FindChild("item"+i.ToString());
 			if (find_goods == null)
 				goods = GameObject.Instantiate(template_item)as GameObject;
@@ -239,6 +239,12 @@ public class sdUIFmTowerShopWnd : MonoBehaviour {
 					goods.transform.FindChild("Sprite_ydh").gameObject.SetActive(true);
 				}
 			}
+		}
+		for(int i = lstGoods.Count; i < panel.childCount; i++)
+		{
+			Transform old_goods = panel.FindChild("item"+i.ToString());
+			if (old_goods != null)
+				old_goods.gameObject.SetActive(false);
 		}
 	}
 }
