@@ -152,7 +152,7 @@ public class sdUIPetBagHelpWnd : MonoBehaviour
                         iStartY -= 50;
                     }
                 }
-                ++iCurRowIndex;
+                iCurRowIndex = 1;
             }
         }
 
@@ -287,7 +287,11 @@ public class sdUIPetBagHelpWnd : MonoBehaviour
                         iStartY -= 50;
                     }
                 }
-                ++iCurRowIndex;
+                iCurRowIndex = i + 1;
+            }
+            else
+            {
+                m_titleItemList[i].SetActive(false);
             }
         }
 
