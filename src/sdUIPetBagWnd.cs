@@ -213,7 +213,7 @@ public class sdUIPetBagWnd : MonoBehaviour
             petEquip = Singleton<sdNewPetMgr>.Instance.getPetEquipByPos((int)EquipPetType.BLOOD, 0);
         }
 
-        IDictionaryEnumerator petEquipEnumerator = petEquipList.GetEnumerator();
+        IDictionaryEnumerator petEquipEnumerator = GetSlotEnumerator();
 
         ArrayList list = new ArrayList(petEquip.Values);
 
@@ -258,6 +258,12 @@ public class sdUIPetBagWnd : MonoBehaviour
             }
         }
     }
+    private IDictionaryEnumerator GetSlotEnumerator()
+    {
+        SortedList sorted = new SortedList(petEquipList);
+        return sorted.GetEnumerator();
+    }
+
     public void ActivePetBagWnd(GameObject PreWnd)
     {
         RefalshRadioButton();
@@ -383,7 +389,7 @@ public class sdUIPetBagWnd : MonoBehaviour
             }
         }
 
-        IDictionaryEnumerator petEquipEnumerator = petEquipList.GetEnumerator();
+        IDictionaryEnumerator petEquipEnumerator = GetSlotEnumerator();
 
         ArrayList list = new ArrayList(petEquip.Values);
 
@@ -461,7 +467,7 @@ public class sdUIPetBagWnd : MonoBehaviour
         GameObject[] petItems = new GameObject[instCount];
 
         // The arrow bar gets only the visible slot count, not the whole pool.
-        petEquipEnumerator = petEquipList.GetEnumerator();
+        petEquipEnumerator = GetSlotEnumerator();
         for (int i = 0; i < instCount; i++)
         {
             petEquipEnumerator.MoveNext();
