@@ -465,6 +465,14 @@ public class sdUIPetBigTipPnl : MonoBehaviour {
         int iLevel = 2;
         GameObject skSkillDescItem = null;
         GameObject skSkillDescPreItem = null;
+        for (int i = 2; i <= 10; i++)
+        {
+            GameObject oldItem = GetPetSkillDescItem(i);
+            if (oldItem != null)
+            {
+                oldItem.SetActive(false);
+            }
+        }
         while (iNextSkID > 0)
         {
             // Levels past 10 return no item, and the chain is still walked without drawing
@@ -492,8 +500,8 @@ public class sdUIPetBigTipPnl : MonoBehaviour {
                 }
 
                 
-                // Items are only ever turned on here, so items left over from a longer chain stay
-                // visible.
+                // Items in the chain are turned on here. All items were hidden before the loop, so
+                // items left over from a longer chain stay hidden.
                 skSkillDescItem.SetActive(true);
             }
 
