@@ -1470,10 +1470,18 @@ public class sdUIPetChatLinkPnl_1 : MonoBehaviour
 				}
 				item.SetActive(true);
 			}
-			// Rows beyond the end of the chain are never hidden here, so rows from a pet with a
-			// longer chain stay visible.
+			// Rows beyond the end of the chain are hidden after the walk, so rows from a pet with
+			// a longer chain do not stay visible.
 			nextSkillID = int.Parse(sdConfDataMgr.Instance().GetPetLearnSkillValueByStringKey(nextSkillID, "NextSkillID"));
 			level++;
+		}
+		for (; level <= 10; level++)
+		{
+			item = this.GetPetSkillDescItem(level);
+			if (item != null)
+			{
+				item.SetActive(false);
+			}
 		}
 		if (bNeedResetScrollPos && this.m_SkillPanel)
 		{
