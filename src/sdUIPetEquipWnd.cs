@@ -207,7 +207,7 @@ public class sdUIPetEquipWnd : MonoBehaviour
         m_GamePetItemSelect = null;
 
         //重新列出物品項
-        IDictionaryEnumerator ie = petEquipList.GetEnumerator();
+        IDictionaryEnumerator ie = new SortedList(petEquipList).GetEnumerator();
         ArrayList sortList = new ArrayList(ht.Values);
 
         if (sortList != null)
@@ -270,7 +270,7 @@ public class sdUIPetEquipWnd : MonoBehaviour
 
         // Only the first total slots are passed to the arrow bar, not surplus ones.
         GameObject[] gameObjs = new GameObject[total];
-        ie = petEquipList.GetEnumerator();
+        ie = new SortedList(petEquipList).GetEnumerator();
         for (int i = 0; i < total; i++)
         {
             if (ie.MoveNext() == false)
@@ -286,11 +286,11 @@ public class sdUIPetEquipWnd : MonoBehaviour
 
         // 16 slots make 4 rows, which fit without the arrow bar, so it is shown only when the grid
         // is larger.
-        if (total <= 16)
+        if (m_ArrawBar && total <= 16)
         {
             m_ArrawBar.SetActive(false);
         }
-        else
+        else if (m_ArrawBar)
         {
             m_ArrawBar.SetActive(true);
         }
