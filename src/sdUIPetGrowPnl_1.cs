@@ -1826,6 +1826,7 @@ public class sdUIPetGrowPnl : MonoBehaviour
                     strDesc = info["DS"] as string;
                     item.transform.FindChild("txtDesc").gameObject.GetComponent<UILabel>().text = strDesc;
                     item.transform.localScale = Vector3.one;
+                    item.SetActive(true);
 
                     if (iTupo >= iTu)
                     {
@@ -2752,6 +2753,14 @@ public class sdUIPetGrowPnl : MonoBehaviour
             iSkillID = int.Parse(sdConfDataMgr.Instance().GetPetLearnSkillValueByStringKey(iSkillID, "NextSkillID"));
             iIndex++;
         }
+        for (; iIndex <= 10; iIndex++)
+        {
+            item = GetPetSkillDescItem(iIndex);
+            if (item != null)
+            {
+                item.SetActive(false);
+            }
+        }
         if (bNeedResetScrollPos && m_SkillPanel)
         {
             UIScrollView scrollView = m_SkillPanel.GetComponent<UIScrollView>();
@@ -3437,12 +3446,12 @@ public class sdUIPetGrowPnl : MonoBehaviour
 
         int iCurPos = 0;
         m_BookSelectedItem = null;
-        IDictionaryEnumerator iDic = petBookList.GetEnumerator();
+        IDictionaryEnumerator iDic = new SortedList(petBookList).GetEnumerator();
         System.Collections.ArrayList arrEquips = new System.Collections.ArrayList(myBooks.Values);
         if (arrEquips != null)
         {
             // The books are sorted first, so the order in the grid stays the same across
-            // refreshes. The cells are listed by Hashtable enumeration of integer keys.
+            // refreshes. The cells are listed in the order of their integer keys.
             arrEquips.Sort(new petEquipBagSort());
             foreach (sdGamePetItem eItem in arrEquips)
             {
