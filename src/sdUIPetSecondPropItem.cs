@@ -210,6 +210,8 @@ class sdUIPetSecondPropItem : MonoBehaviour
 
 	public void PlayAcceptAnmDestory()
 	{
+		bUpdateAcceptAnm = false;
+		curTime = 0.0f;
 		if (petSecondPropAcceptAnm)
 		{
 			Destroy(petSecondPropAcceptAnm);
