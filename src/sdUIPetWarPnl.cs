@@ -175,25 +175,23 @@ public class sdUIPetWarPnl : MonoBehaviour {
 		}
 		
 		int iCount = 0;
-		IDictionaryEnumerator enumerator = petIconList.GetEnumerator();
-		// Cards are filled in the Hashtable's enumeration order, which is not guaranteed to match
-		// the key order or the sorted list.
+		// Cards are filled in key order, which matches their grid position and the sorted list.
 		for (int i = 0; i < petFindList.Count; i++)
 		{
 			var temp = petFindList[i];
 			
-			if (enumerator.MoveNext())
+			if (i < petIconList.Count)
 			{
-				var icon = enumerator.Value as sdUIPetWarCard;
+				var icon = petIconList[i] as sdUIPetWarCard;
 				icon.ReflashPetIconUI(temp.uuPetDBID);
 				iCount ++;
 			}
 		}
 		
 		// Cards left over after the list is filled are hidden by binding them to 0.
-		while (enumerator.MoveNext())
+		for (int i = petFindList.Count; i < petIconList.Count; i++)
 		{
-			var icon = enumerator.Value as sdUIPetWarCard;
+			var icon = petIconList[i] as sdUIPetWarCard;
 			
 			icon.ReflashPetIconUI(0ul);
 		}
@@ -276,22 +274,20 @@ public class sdUIPetWarPnl : MonoBehaviour {
 		
 		// ulong.MaxValue, or an id not found on any card, deselects everything and hides the slot
 		// highlight.
-		if (uuDBID != ulong.MaxValue)
+		m_uuSelectID = ulong.MaxValue;
+		foreach (DictionaryEntry pet in petIconList)
 		{
-			foreach (DictionaryEntry pet in petIconList)
+			sdUIPetWarCard icon = pet.Value as sdUIPetWarCard;
+			
+			if (uuDBID != ulong.MaxValue && icon.m_uuDBID == uuDBID)
 			{
-				sdUIPetWarCard icon = pet.Value as sdUIPetWarCard;
-				
-				if (icon.m_uuDBID == uuDBID)
-				{
-					icon.SetSelect(true);
-					m_uuSelectID = uuDBID;
-					bShowEffect = true;
-				}
-				else
-				{
-					icon.SetSelect(false);
-				}
+				icon.SetSelect(true);
+				m_uuSelectID = uuDBID;
+				bShowEffect = true;
+			}
+			else
+			{
+				icon.SetSelect(false);
 			}
 		}
 		
