@@ -72,8 +72,8 @@ public class sdUIRankInfoDivineEquipIcon : MonoBehaviour
             ReflashNullDBIDUI();
             return;
         }
-        // This only turns the equipped mark on for an id found among equipped items. It never
-        // turns it off for a non-empty id.
+        // This turns the equipped mark on for an id found among equipped items and off for any
+        // other id.
         ReflashIconEquiped();
         
         gameObject.SetActive(true);
@@ -321,6 +321,7 @@ public class sdUIRankInfoDivineEquipIcon : MonoBehaviour
             return;
         }
 
+        SetEquipped(false);
         Hashtable ht = Singleton<sdGameItemMgr>.Instance.GetAllDivineEquipItem(2, -1);
         ArrayList arry = new ArrayList(ht.Values);
 
