@@ -198,7 +198,7 @@ public class sdUISpellBagWnd : MonoBehaviour
 			}
 		}
 
-		IDictionaryEnumerator de = spellBagList.GetEnumerator();
+		IDictionaryEnumerator de = new SortedList(spellBagList).GetEnumerator();
 		ArrayList sortedlist0 = new ArrayList( equipspells.Values );
 		if( sortedlist0 != null )
 		{
@@ -285,7 +285,7 @@ public class sdUISpellBagWnd : MonoBehaviour
 		// Only the first itemnum cells are passed to the arrow bar. Surplus cells are left out of
 		// it.
 		GameObject[] children = new GameObject[itemnum];
-		de = spellBagList.GetEnumerator();
+		de = new SortedList(spellBagList).GetEnumerator();
 		for( int i = 0; i < itemnum; ++i)
 		{
 			de.MoveNext();
@@ -361,13 +361,15 @@ public class sdUISpellBagWnd : MonoBehaviour
 		if(btnEquip){
 			btnEquip.SetActive(true);
 		}
+		if(btnSimpleSale){
+			btnSimpleSale.SetActive(true);
+		}
 		Vector3 vecOld = new Vector3(800f, 12f, 0f);
 		Vector3 vecNow = new Vector3(800f, 12f, 0f);
 		if( PropComparePnl ){
 			vecOld = PropComparePnl.transform.localPosition;
 		}
-		// The sale button is hidden in the last branch but never re-shown here, so it stays hidden
-		// until something else activates it.
+		// The buttons hidden in the last branch are shown again above on the next refresh.
 		if( m_EquipItem == null && m_uuSelectDBID == ulong.MaxValue )
 		{
 			if( Women ){
