@@ -540,6 +540,7 @@ public class sdUISpellIcon : MonoBehaviour
                     if (lbGrow)
                     {
                         lbGrow.GetComponent<UILabel>().text = pro.IntExtra1.ToString();
+                        lbGrow.SetActive(true);
                     }
                 }
 
