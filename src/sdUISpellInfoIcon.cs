@@ -190,6 +190,7 @@ public class sdUISpellInfoIcon : MonoBehaviour
                 if (lbGrow)
                 {
                     lbGrow.GetComponent<UILabel>().text = item.IntExtra1.ToString(); 
+                    lbGrow.SetActive(true);
                 }
             }
 
