@@ -299,7 +299,7 @@ public class sdUISpellSelectWnd : MonoBehaviour {
 		}
 		
 		//刷新背包符文显示
-		IDictionaryEnumerator e = spellBagList.GetEnumerator();
+		int iCell = 0;
 
 		//先排序一下
 		if (spellList != null)
@@ -308,11 +308,9 @@ public class sdUISpellSelectWnd : MonoBehaviour {
 			
             foreach (sdGameItem spell in spellList)
 			{
-				// The enumerator is never null, so these checks do not stop the loop. The grid is
+				// Cells are taken by index in order. The grid is
 				// assumed to have at least as many cells as runes plus padding.
-				e.MoveNext();
-				if (e == null) break;
-				sdUISpellIcon spellCopy = (sdUISpellIcon)e.Value;
+				sdUISpellIcon spellCopy = (sdUISpellIcon)spellBagList[iCell++];
 				// A second argument of 5 marks a visible cell. Cells beyond the padded count get
 				// 0.
 				spellCopy.SetInfo(spell.instanceID, 5);
@@ -322,20 +320,18 @@ public class sdUISpellSelectWnd : MonoBehaviour {
 		
 		for (int i = 0; i < iDelNum; i++)
 		{
-			e.MoveNext();
-			if (e == null) break;
-			sdUISpellIcon spellCopy = (sdUISpellIcon)e.Value;
+			sdUISpellIcon spellCopy = (sdUISpellIcon)spellBagList[iCell++];
 			spellCopy.SetInfo(ulong.MaxValue, 5);
 			spellCopy.SetSelected(false);
 		}
 		
 		//设置下多余的无内容方块的图标
 		
-		while (e.MoveNext())
+		for (; iCell < spellBagList.Count; iCell++)
 		{
-			if (null != e)
+			if (null != spellBagList[iCell])
 			{
-				sdUISpellIcon m_icon = (e.Value) as sdUISpellIcon;
+				sdUISpellIcon m_icon = (spellBagList[iCell]) as sdUISpellIcon;
 				m_icon.SetInfo(ulong.MaxValue, 0);
 				m_icon.SetSelected(false);
 			}
@@ -350,11 +346,9 @@ public class sdUISpellSelectWnd : MonoBehaviour {
 		GameObject[] goArray = new GameObject[iItemCount];
 		// Only the first iItemCount cells go to the arrow bar, so blanked surplus cells do not
 		// extend the scroll range.
-		e = spellBagList.GetEnumerator();
 		for (int i = 0;i < iItemCount;i++)
 		{
-			e.MoveNext();
-			goArray[i] = (e.Value as sdUISpellIcon).gameObject;
+			goArray[i] = (spellBagList[i] as sdUISpellIcon).gameObject;
 		}
 		
 		if (m_ArrawBar)
@@ -678,6 +672,7 @@ public class sdUISpellSelectWnd : MonoBehaviour {
 			}
 			
 		}
+		m_ListSelectDBID.Clear();
 	
 		//空白处理
 		IDictionaryEnumerator e = spellBagList.GetEnumerator();
