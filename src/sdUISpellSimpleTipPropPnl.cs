@@ -134,7 +134,7 @@ using System.Timers;
 			Vector3 pos = Vector3.zero;
 			
 			//主属性
-			if (itemProp.MainType != 0)
+			if (itemProp.MainType > 0)
 			{
 				if (titleItem0 != null)
 				{
