@@ -78,7 +78,7 @@ public class sdVoiceMgr : Singleton<sdVoiceMgr>
     /// </summary>
     void Queue_Team_Play()
     {
-        if (playing_voice_id == "-1" && is_queue_team_playing == false && voice_queue_team.Count > 0)
+        if (playing_voice_id == "-1" && is_queue_team_playing == false && is_queue_guild_playing == false && voice_queue_team.Count > 0)
         {
             voice_queue_guild.Clear();
             VoiceItem item = voice_queue_team.Dequeue();
@@ -271,7 +271,6 @@ public class sdVoiceMgr : Singleton<sdVoiceMgr>
          {
              return;
          }
-         SetVolume();
          // Starts each attempt with a fresh message, so no target or text carries over from the
          // previous clip.
          voice_msg = new sdChatInfo();
@@ -345,6 +344,7 @@ public class sdVoiceMgr : Singleton<sdVoiceMgr>
 
          Debug.Log("start record voice");
 
+         SetVolume();
          Begin_Record = true;
          Record_Time = 0.0f;
 
