@@ -425,7 +425,7 @@ public class sdWeaponTrail : UnityEngine.MonoBehaviour
     /// </summary>
     private void LateUpdate()
     {
-        Itterate(UnityEngine.Time.deltaTime);
+        Itterate(currentlife);
 
         // 用mesh添加UV，颜色，顶点坐标，更新轨迹面
         UpdateTrail(UnityEngine.Time.deltaTime);
