@@ -152,6 +152,22 @@ public class ChatTests : IClassFixture<TownFixture>
 		Assert.False(Singleton<sdVoiceMgr>.Instance.Begin_Record);
 		Assert.Equal(sent + 1, AwaitChatsSent(sent + 1));
 	}
+	// The voice button on the system channel is refused; the game's sound, lowered only while recording, stays as it was.
+	[Fact]
+	public void VoiceButtonOnSystemChannel_IsRefused_VolumeStays()
+	{
+		Singleton<sdVoiceMgr>.Instance.Voice_Queue_Clear();
+		sdChatBigPanel big = OpenPrivateChat("Carol");
+		ClickChannel(big.channel_sys);
+		GameObject voice = big.transform.FindChild("big_voice_btn").gameObject;
+		voice.GetComponent<sdVoiceControl>();
+		float volume = AudioListener.volume;
+
+		voice.SendMessage("OnPress", true);
+		Assert.Equal("此頻道僅供查看系統消息,不可發言！", TownFixture.LastMsgLine());
+		voice.SendMessage("OnPress", false);
+		Assert.Equal(volume, AudioListener.volume);
+	}
 	// Clicks a channel button of the big panel (its click script, as the prefab holds it).
 	static void ClickChannel(GameObject channel)
 	{
