@@ -485,7 +485,7 @@ public class MissionPanel : Singleton< MissionPanel >
 					// Builds the level id from the chapter and sub level. For chapter 3, sub 2:
 					// (0+1)*10 + (2%4+1) = 13, then 13*1000 + 10 + 2 = 13012. For chapter 6, sub
 					// 2: 22*1000 + 12 = 22012.
-					int _levelID = ((mainChapter / 5 + 1) * 10 + ((mainChapter-1) % 4 + 1)) * 1000 + 10 + subLevelID;
+					int _levelID = (((mainChapter-1) / 4 + 1) * 10 + ((mainChapter-1) % 4 + 1)) * 1000 + 10 + subLevelID;
 
 					//檢查當前關卡是否開啟
 					if (!sdWorldMapPath.IsLevelValid(_levelID))
