@@ -174,9 +174,10 @@ public class WeekCardPanel : Singleton<WeekCardPanel>
                     }
                     else
                     {
-                        // When the days of the year differ, only the current hour is checked. A
-                        // claim on day 100 checked on day 101 at 03:00 stays false until 04:00.
-                        if(now.Hour >= 4)
+                        // When the days of the year differ, a 4:00 rollover must lie between the
+                        // claim and now. A claim on day 100 at 05:00 checked on day 101 at 03:00
+                        // stays false until 04:00.
+                        if(now.AddHours(-4).Date > lastGetRewardTime.AddHours(-4).Date)
                         {
                             m_dirt = true;
                         }
@@ -327,7 +328,7 @@ public class WeekCardPanel : Singleton<WeekCardPanel>
                     {
                         if(now.DayOfYear - lastGetRewardTime.DayOfYear == 1)
                         {
-                            if (now.Hour < 4)
+                            if (now.Hour < 4 && lastGetRewardTime.Hour >= 4)
                             {
                                 SetTaked(true);
                             }
@@ -373,7 +374,7 @@ public class WeekCardPanel : Singleton<WeekCardPanel>
                             //新年过了第一天
                             if(newYearDay + (now.DayOfYear - lastGetRewardTime.DayOfYear) == 1)
                             {
-                                if (now.Hour < 4)
+                                if (now.Hour < 4 && lastGetRewardTime.Hour >= 4)
                                 {
                                     SetTaked(true);
                                 }
