@@ -270,4 +270,35 @@ public class MallTests : IClassFixture<TownFixture>
 		Assert.Equal("暴擊 x 2", Label(row, "Combo"));
 		Assert.Equal("（今日已使用：2/3）", Label(page, "UseCounter"));
 	}
+
+	// Trades 3 to 5 cost 20 diamonds each: 50 diamonds cover two, so continue mode offers two and shows what they cost.
+	[Fact]
+	public void GoldFinger_ContinueMode_OffersTheTradesTheDiamondsCover()
+	{
+		Diamonds(50);
+		Singleton<GoldFingerPanel>.Instance.OpenPanel();
+		TownFixture.Frames();
+		TownFixture.Receive(new SC_DIANJIN_INFO_ACK { m_AvailableTimes = 3, m_UsedTimes = 2 });
+		TownFixture.Click(Singleton<GoldFingerPanel>.Instance.m_goWndRoot.transform.FindChild("Frame/ButtonUseContinue").gameObject);
+		GameObject page = Singleton<GoldFingerPanel>.Instance.m_goWndRoot.transform.FindChild("Frame/Page").gameObject;
+		Assert.Equal("2", page.transform.FindChild("Continue/CountInput").GetComponent<UIInput>().value);
+		Assert.Equal("40", Label(page, "ExchangeInfo/GemNum"));
+		Diamonds(0);
+	}
+
+	// The trade table ends at trade 5; with trades 4 to 6 left today, continue mode still shows the batch.
+	[Fact]
+	public void GoldFinger_ContinueMode_PastTheTradeTableEnd_ShowsTheBatch()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Diamonds(100);
+		Singleton<GoldFingerPanel>.Instance.OpenPanel();
+		TownFixture.Frames();
+		TownFixture.Receive(new SC_DIANJIN_INFO_ACK { m_AvailableTimes = 3, m_UsedTimes = 3 });
+		TownFixture.Click(Singleton<GoldFingerPanel>.Instance.m_goWndRoot.transform.FindChild("Frame/ButtonUseContinue").gameObject);
+		GameObject page = Singleton<GoldFingerPanel>.Instance.m_goWndRoot.transform.FindChild("Frame/Page").gameObject;
+		Assert.Empty(PlayerLoop.Exceptions);
+		Assert.Equal("20", Label(page, "ExchangeInfo/GemNum"));
+		Diamonds(0);
+	}
 }
