@@ -164,6 +164,17 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// Asked as the town asks on arriving, the panel lists the missed rewards from the top in the server's order.
+	[Fact]
+	public void ResourceRetrieve_ListsTheMissedRewardsFromTheTop_InTheirOrder()
+	{
+		sdActorMsg.Send_CSID_OL_EXPREWARD_INFO_REQ();
+		TownFixture.Receive(new SC_OL_REWARDS_INFO_ACK { m_Exp = 5000, m_FreeRepute = 100 });
+		System.Collections.Hashtable rows = Singleton<ResourceRetrieveMsg>.Instance.m_goWndRoot.GetComponent<ResourceRetrievePanel>().m_ItemList;
+		ResourceRetrieveItemType[] shown = rows.Values.Cast<ResourceRetrieveItem>().OrderByDescending(r => r.transform.localPosition.y).Select(r => r.m_ItemType).ToArray();
+		Assert.Equal(new[] { ResourceRetrieveItemType.Item_Exp, ResourceRetrieveItemType.Item_reputation }, shown.Take(2));
+	}
+
 	// The guild world boss fled: the server's result comes back; the award message box tells how the fight ended and its OK opens the results.
 	[Fact]
 	public void AwardMsgDlg_TellsHowTheBossFightEnded_AndItsOkOpensTheResults()
