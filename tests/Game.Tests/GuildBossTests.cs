@@ -116,6 +116,17 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	[Fact]
+	public void BossList_CardsFollowTheTableLeftToRight()
+	{
+		ReceiveGuildDetail(50);
+		OpenFromGuildActivities("公會首領");
+		GameObject list = sdGuildBossControl.m_GuildBossListWnd;
+		Assert.True(list.transform.Find("GuildBossCard1").localPosition.x < list.transform.Find("GuildBossCard2").localPosition.x);
+		Assert.Equal("myBossList/GuildBossCard1", sdGuildBossControl.btns[0]);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	// The guild world boss info the server sends: one boss, its guild list slots blank; the test sets the values.
 	static HeaderProto.SGuildWorldBossInfo WorldBoss(out SC_GUILD_WB_INFO_REFRESH_ACK info)
 	{
@@ -274,6 +285,30 @@ public class GuildBossTests : IClassFixture<TownFixture>
 		Assert.Equal(71ul, sdGuildWorldBossControl.m_GuildWorldBossDetailWnd.GetComponent<sdGuildWorldBossDetailWnd>().m_uuGuildID);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+	[Fact]
+	public void WorldBossDetail_RanksRowsFromTheTop()
+	{
+		Singleton<sdGuildWorldBossControl>.Instance.ActiveGuildWorldBossDetailWnd(null, 909);
+		TownFixture.Frames();
+		SC_GUILD_WB_GUILD_ATKLIST_ACK attackers = new SC_GUILD_WB_GUILD_ATKLIST_ACK();
+		string[] names = { "大將", "校尉", "小兵" };
+		attackers.m_Info.m_AtkNum = names.Length;
+		for (int i = 0; i < attackers.m_Info.m_Atklist.Length; i++)
+			attackers.m_Info.m_Atklist[i] = new HeaderProto.WBAtkInfo();
+		for (int i = 0; i < names.Length; i++)
+		{
+			Encoding.UTF8.GetBytes(names[i]).CopyTo(attackers.m_Info.m_Atklist[i].m_Nm, 0);
+			attackers.m_Info.m_Atklist[i].m_Dmg = 900 - 300 * i;
+			attackers.m_Info.m_Atklist[i].m_Rank = i + 1;
+		}
+		TownFixture.Receive(attackers);
+		sdGuildWorldBossDetailRankItem[] rows = sdGuildWorldBossControl.m_GuildWorldBossDetailWnd.GetComponentsInChildren<sdGuildWorldBossDetailRankItem>();
+		System.Array.Sort(rows, (a, b) => b.transform.localPosition.y.CompareTo(a.transform.localPosition.y));
+		string[] shown = System.Array.ConvertAll(rows, r => r.transform.Find("lbRank").GetComponent<UILabel>().text + " " + r.transform.Find("lbName").GetComponent<UILabel>().text);
+		Assert.Equal(new[] { "1 [ffffff]大將", "2 [ffffff]校尉", "3 [ffffff]小兵" }, shown);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	static SC_WB_INFO_REFRESH_ACK WorldBossInfo(int status)
 	{
 		SC_WB_INFO_REFRESH_ACK info = new SC_WB_INFO_REFRESH_ACK();
