@@ -158,6 +158,22 @@ public class TeamTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void ChallengeRewards_HideTheSlotOfAnItemNotInTheTable()
+	{
+		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
+		TownFixture.Frames();
+		Singleton<sdUICharacter>.Instance.GetTeamCopyWnd().OpenTeamChallengeWnd();
+		TownFixture.Frames();
+		TownFixture.Click("sdTeamChallengeWnd(Clone)/mRightInfoPnl/reward/btnViewReward");
+		// The second band's third reward (i3.TID 0) is no item: its slot is hidden, the two before it shown.
+		Transform row = GameObject.Find("sdTeamChallengeRewardWnd(Clone)/Sprite/panel_pvpreward/pvprewarditem01").transform;
+		Assert.True(row.Find("Sprite_rewardicon1_2").gameObject.activeSelf);
+		Assert.False(row.Find("Sprite_rewardicon1_3").gameObject.activeSelf);
+		Singleton<sdUICharacter>.Instance.ShowTeamChallengeRewardWnd(false);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void CopyWindow_CreateWithoutCopy_IsRefused()
 	{
 		Singleton<sdUICharacter>.Instance.ShowTeamCopyWnd(1);
