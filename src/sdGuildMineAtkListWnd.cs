@@ -205,7 +205,7 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 		}
 		// The icons only ever grow, so spare ones stay in the table. Each sorted pet fills the
 		// next icon, and the loop below clears any icons left over with id 0.
-		System.Collections.IDictionaryEnumerator iDictionaryEnumerator = petIconList.GetEnumerator();
+		System.Collections.IDictionaryEnumerator iDictionaryEnumerator = new SortedList(petIconList).GetEnumerator();
 		for (int j = 0; j < list.Count; j++)
 		{
 			SPetSmallClass sPetSmallClass2 = list[j];
