@@ -237,9 +237,8 @@ public class sdGuildMineDefWnd : MonoBehaviour {
 			}
 		}
 		
-		// Pairs sorted pets with icons in enumeration order. This relies on the Hashtable
-		// enumerating its small integer keys in ascending order.
-		IDictionaryEnumerator enumerator = petIconList.GetEnumerator();
+		// Pairs sorted pets with icons in the ascending order of their small integer keys.
+		IDictionaryEnumerator enumerator = new SortedList(petIconList).GetEnumerator();
 		int iIndex = 0;
 		for(int i = 0; i < lstPets.Count; i++)
 		{
