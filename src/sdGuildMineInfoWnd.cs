@@ -466,7 +466,7 @@ public class sdGuildMineInfoWnd : MonoBehaviour
 		}
 		
 		int index = 0;
-		IDictionaryEnumerator enumerator = petRecordList.GetEnumerator();
+		IDictionaryEnumerator enumerator = new SortedList(petRecordList).GetEnumerator();
 		// Rows are filled with log entries one by one until either the logs or the rows run out.
 		for(int i = 0; i < (int)mineData.m_LogCount; i ++)
 		{
