@@ -155,6 +155,18 @@ public class GuildMemberTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
+	public void ActivityWindow_OpenActivitiesFillTheCardsFromTheLeft()
+	{
+		Singleton<sdUICharacter>.Instance.ShowGuildActWnd(true);
+		TownFixture.Frames();
+		sdGuildActCard[] cards = GameObject.Find("GuildAct(Clone)").GetComponentsInChildren<sdGuildActCard>();
+		System.Array.Sort(cards, (a, b) => a.transform.localPosition.x.CompareTo(b.transform.localPosition.x));
+		// guildact: all four open every day, shown in the table's order.
+		Assert.Equal(new[] { "公會祈福", "公會首領", "公會世界首領", "公會礦山" }, System.Array.ConvertAll(cards, c => c.transform.Find("name").GetComponent<UILabel>().text));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	[Fact]
 	public void GuildWarTeam_OpensInTeam_ShowingTeammates()
 	{
 		SC_TEAM_BROADCAST_NTF team = new SC_TEAM_BROADCAST_NTF();
