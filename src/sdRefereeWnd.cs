@@ -179,13 +179,12 @@ public class sdRefereeWnd : MonoBehaviour
                     Vector3 v3 = pObjList.transform.localPosition;
                     v3.y -= 115 * pSize;
                     pObjList.transform.localPosition = v3;
-                    // Keys are insertion indexes 0..n-1. Rows are then walked with a Hashtable
-                    // enumerator, whose order is not defined by the key values.
+                    // Keys are insertion indexes 0..n-1. Rows are then walked in key order.
                     m_ItemList.Add(m_ItemList.Count, pObjList.GetComponent<sdRefereeAwardItem>());
                     pSize++;
                 }
             }
-            IDictionaryEnumerator o = m_ItemList.GetEnumerator();
+            IDictionaryEnumerator o = new SortedList(m_ItemList).GetEnumerator();
             // The first `size` rows enumerated get award index j. Any rows left over are cleared
             // in the loop that follows.
             for (int j = 0; j < size; j++)
