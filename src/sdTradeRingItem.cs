@@ -657,8 +657,11 @@ public class sdTradeRingItem : MonoBehaviour
 		{
 			m_uuDBID = blackMarketItem.m_UID;
             TradeRingBlackMarketItem marketItemInfo = sdConfDataMgr.Instance().GetTradeRingBlackMarketItemByItemUID(blackMarketItem.m_ItemUID);
-            // marketItemInfo is used without a null check, so every lot's item UID must exist in
-            // the black-market config.
+            // A lot whose item UID has no black-market config row is left unfilled.
+            if (null == marketItemInfo)
+            {
+                return;
+            }
             int nTID = marketItemInfo.iTID;
             int nCount = marketItemInfo.Count;
 		    bool bIsBidding = blackMarketItem.m_IsBidding==1?true:false ;
