@@ -230,4 +230,23 @@ public class PvpTests : IClassFixture<TownFixture>
 		Assert.Null(Singleton<sdTeamMgr>.Instance.m_cross_pvpresult_ntf);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// A 15v15 match lost: the outcome is read against the 15v15 record (4 won, 2 lost), not the team arena's.
+	[Fact]
+	public void Result15V15_Lost_RecordedAsLoss()
+	{
+		CliProto.SC_15V15_INFO_ACK info = new CliProto.SC_15V15_INFO_ACK();
+		info.m_RoleInfo.m_Win = 4;
+		info.m_RoleInfo.m_Lose = 2;
+		TownFixture.Receive(info);
+
+		CliProto.SC_15V15_RESULT_NTF result = new CliProto.SC_15V15_RESULT_NTF();
+		result.m_Point = -20;
+		result.m_RoleInfo.m_Win = 4;
+		result.m_RoleInfo.m_Lose = 3;
+		TownFixture.Receive(result);
+		System.Collections.Generic.List<TeamPVPReult> record = Singleton<sdTeamMgr>.Instance.GetPvpResult();
+		Assert.Equal(-1, record[record.Count - 1].result);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
