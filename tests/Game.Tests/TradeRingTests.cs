@@ -141,6 +141,35 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// On the last of three pages, a level filter that leaves 10 listings (two pages) moves to its last page.
+	[Fact]
+	public void Market_FilterOnLatePage_ShowsLastPageLeft()
+	{
+		sdTradeRingWnd wnd = OpenEquipmentItems();
+		CliProto.SC_MARKET_ITEM_INFO_ACK ack = new CliProto.SC_MARKET_ITEM_INFO_ACK();
+		for (int i = 0; i < 20; i++)
+			ack.m_Info.m_Items[i] = Item((ulong)(900 + i), i % 2 == 0 ? 1003 : 1001, 100 + i);
+		ack.m_Info.m_Count = 20;
+		TownFixture.Receive(ack);
+		GameObject next = wnd.m_ChoosePagePnl.transform.FindChild("btn_Next").gameObject;
+		next.GetComponent<sdTradeRingBtnClick>();
+		TownFixture.Click(next);
+		TownFixture.Click(next);
+		Assert.Equal("3/3", wnd.m_ChoosePagePnl.transform.FindChild("CountInput/Label").GetComponent<UILabel>().text);
+
+		sdTradeRingLevelFilterPnl filter = wnd.m_LevelFilterPnl.GetComponent<sdTradeRingLevelFilterPnl>();
+		sdTradeRingLevelFilterItem level30 = null;
+		foreach (sdTradeRingLevelFilterItem item in filter.m_DivineEquipLevelFilterItem.transform.parent.GetComponentsInChildren<sdTradeRingLevelFilterItem>())
+			if (item.m_Level == 30 && item.gameObject != filter.m_DivineEquipLevelFilterItem)
+				level30 = item;
+		level30.name = "DivineEquipLevelItem0";
+		level30.GetComponent<sdTradeRingLevelFilterItemClick>();
+		TownFixture.Click(level30.gameObject);
+		Assert.Equal("2/2", wnd.m_ChoosePagePnl.transform.FindChild("CountInput/Label").GetComponent<UILabel>().text);
+		Assert.Equal(2, Shown(wnd.m_ItemTradeListItem, "TradeItem").Length);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	[Fact]
 	public void Sale_BagItemGoesThroughSaleBatch_FeeCheckedFirst()
 	{
@@ -178,6 +207,34 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		confirm.SendMessage("OnClick");
 		TownFixture.Frames();
 		Assert.True(m_Town.ServerGot("CS_MARKET_ITEM_SELL_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// A gold listing whose total is whole ten thousands shows it as "1萬" (50 potions at 200); its confirm still sends.
+	[Fact]
+	public void Sale_TotalInTenThousands_Sent()
+	{
+		Open();
+		TownFixture.ReceiveBag(new HeaderProto.SXITEM { m_UID = 8100, m_TID = 2001, m_CT = 50 });
+		sdTradeRingWnd wnd = Singleton<sdTradeRingMgr>.Instance.m_goWndRoot.GetComponent<sdTradeRingWnd>();
+		ClickButton("TabSale");
+		sdTradeRingItem potions = System.Array.Find(Shown(wnd.m_SaleBagItem, "SaledItem"), b => b.m_uuDBID == 8100);
+		potions.GetComponent<sdTradeRingItemClick>();
+		TownFixture.Click(potions.gameObject);
+		GameObject batch = Singleton<sdTradeRingMgr>.Instance.m_TradeRingBatchTipRoot;
+		sdSaleBatchPnl sale = batch.GetComponent<sdTradeRingBatchTipPanel>().SaleBatchPnl.GetComponent<sdSaleBatchPnl>();
+		sale.SaleBatchBigCountPnl.FindChild("CountInput").GetComponent<UIInput>().value = "50";
+		TownFixture.Frames();
+		Assert.Equal("1萬", sale.SaleBatchBigTotalPricePnl.FindChild("TotalPrice").GetComponent<UILabel>().text);
+
+		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 1000;
+		int sent = m_Town.ServerCount("CS_MARKET_ITEM_SELL_REQ");
+		GameObject confirm = batch.transform.Find("SaleConfirmBtn").gameObject;
+		confirm.GetComponent<sdTradeRingBtnClick>();
+		confirm.SendMessage("OnClick");
+		TownFixture.Frames();
+		System.Threading.Thread.Sleep(200);
+		Assert.Equal(sent + 1, m_Town.ServerCount("CS_MARKET_ITEM_SELL_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
