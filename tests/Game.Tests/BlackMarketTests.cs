@@ -71,4 +71,33 @@ public class BlackMarketTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_BLACK_MARKET_BIDDING_REQ"));
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// The lot ends while its bidding panel is open (the next list no longer holds it): the confirm sends nothing.
+	[Fact]
+	public void Bidding_LotGoneFromList_ConfirmSendsNothing()
+	{
+		PlayerLoop.Exceptions.Clear();
+		int Bids() => m_Town.Server.Output.Split(" CS_BLACK_MARKET_BIDDING_REQ").Length;
+		CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK list = new CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK();
+		list.m_Info.m_Count = 2;
+		for (int i = 0; i < list.m_Info.m_Items.Length; i++)
+			list.m_Info.m_Items[i] = new HeaderProto.SBlackMarketItem();
+		list.m_Info.m_Items[0].m_UID = 801;
+		list.m_Info.m_Items[0].m_ItemUID = 1;
+		list.m_Info.m_Items[0].m_Price = 3000;
+		list.m_Info.m_Items[1].m_UID = 802;
+		list.m_Info.m_Items[1].m_ItemUID = 2;
+		list.m_Info.m_Items[1].m_Price = 150;
+		TownFixture.Receive(list);
+		Singleton<sdTradeRingMgr>.Instance.OpenTradeRingBatchTipPnl(null, 7, 801);
+		TownFixture.Frames();
+
+		list.m_Info.m_Items[0] = list.m_Info.m_Items[1];
+		list.m_Info.m_Count = 1;
+		TownFixture.Receive(list);
+		int bids = Bids();
+		Click(Singleton<sdTradeRingMgr>.Instance.m_TradeRingBatchTipRoot.transform.FindChild("BlackMarketBiddingBtn").gameObject);
+		Assert.Equal(bids, Bids());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
