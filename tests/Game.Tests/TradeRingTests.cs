@@ -141,6 +141,21 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The equipment level filter's grid runs 30, 38, 46 ... left to right, top to bottom.
+	[Fact]
+	public void Market_LevelFilterGrid_InLevelOrder()
+	{
+		sdTradeRingWnd wnd = OpenEquipmentItems();
+		sdTradeRingLevelFilterPnl filter = wnd.m_LevelFilterPnl.GetComponent<sdTradeRingLevelFilterPnl>();
+		List<sdTradeRingLevelFilterItem> grid = new List<sdTradeRingLevelFilterItem>();
+		foreach (sdTradeRingLevelFilterItem item in filter.m_DivineEquipLevelFilterItem.transform.parent.GetComponentsInChildren<sdTradeRingLevelFilterItem>())
+			if (item.gameObject != filter.m_DivineEquipLevelFilterItem)
+				grid.Add(item);
+		grid.Sort((a, b) => a.transform.localPosition.y != b.transform.localPosition.y ? b.transform.localPosition.y.CompareTo(a.transform.localPosition.y) : a.transform.localPosition.x.CompareTo(b.transform.localPosition.x));
+		Assert.Equal(new[] { 30, 38, 46, 54 }, grid.GetRange(0, 4).ConvertAll(i => i.m_Level).ToArray());
+		Assert.Equal(118, grid[11].m_Level);
+	}
+
 	// On the last of three pages, a level filter that leaves 10 listings (two pages) moves to its last page.
 	[Fact]
 	public void Market_FilterOnLatePage_ShowsLastPageLeft()
