@@ -119,8 +119,8 @@ public class sdUIPetBookWnd : MonoBehaviour
 			}
 		}
 		int selectIndex=0;
-		// Walks the pool in Hashtable order and pairs each icon with the next sorted book.
-		IDictionaryEnumerator petEquipIter=petEquipList.GetEnumerator();
+		// Walks the pool in key order and pairs each icon with the next sorted book.
+		IDictionaryEnumerator petEquipIter=new SortedList(petEquipList).GetEnumerator();
 		{
 			m_GamePetItemSelect=null;
 			ArrayList mSortedSource = new ArrayList(sdBookList.Values);
@@ -189,7 +189,7 @@ public class sdUIPetBookWnd : MonoBehaviour
         // The arrow bar gets exactly the visible cells; the enumerator starts over because the one
         // above is used up.
         GameObject[] objs=new GameObject[nTotalEquipMentCount];
-		petEquipIter=petEquipList.GetEnumerator();
+		petEquipIter=new SortedList(petEquipList).GetEnumerator();
 		for(int i=0;i<nTotalEquipMentCount;i++)
 		{
 			petEquipIter.MoveNext();
@@ -201,9 +201,9 @@ public class sdUIPetBookWnd : MonoBehaviour
 			
 		}
 		// The arrow bar only shows once there are more than 4 rows.
-		if(nTotalEquipMentCount<=16)
+		if(m_ArrawBar&&nTotalEquipMentCount<=16)
 			m_ArrawBar.SetActive(false);
-		else
+		else if(m_ArrawBar)
 			m_ArrawBar.SetActive(true);
 		// The hint panel shows only when the pet already has every book.
 		if(sdBookList.Count==0)
