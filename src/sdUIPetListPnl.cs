@@ -186,7 +186,7 @@ public class sdUIPetListPnl : MonoBehaviour
 		int  hasCalledNum = 0;						// 統計已出征戰魂數量
 		// One enumerator is shared by all passes. Each MoveNext claims the next card, so callable
 		// pets take the first cards, then called and waiting pets, then the rest are greyed.
-		IDictionaryEnumerator iterP  = petIconList.GetEnumerator();
+		IDictionaryEnumerator iterP  = new SortedList(petIconList).GetEnumerator();
 		int index;
 		
 		// 先刷新可以出征的戰魂：即沒有出征且文書數量滿足出征要求的戰魂
@@ -334,7 +334,7 @@ public class sdUIPetListPnl : MonoBehaviour
 			}
 		}
 		
-		IDictionaryEnumerator iterP  = petIconList.GetEnumerator();
+		IDictionaryEnumerator iterP  = new SortedList(petIconList).GetEnumerator();
 		for (int i=0; i<subPetList.Count; ++i)
 		{
 			SPetSmallClass tmpItem = subPetList[i];
