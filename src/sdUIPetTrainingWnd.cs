@@ -550,7 +550,7 @@ public class sdUIPetTrainingWnd : MonoBehaviour
             }
         }
 
-        IDictionaryEnumerator ie = m_MyPetPropList.GetEnumerator();
+        IDictionaryEnumerator ie = new SortedList(m_MyPetPropList).GetEnumerator();
         iTotalSecondProps = sdActorInterface.SecondBasePropertyName.Length;
         for (int i = 0; i < iTotalSecondProps; ++i)
         {
@@ -599,7 +599,7 @@ public class sdUIPetTrainingWnd : MonoBehaviour
     {
         List<sdPetSecondProp> secondProps = new List<sdPetSecondProp>();
         int iTotalSecondProps = sdActorInterface.SecondBasePropertyName.Length;
-        IDictionaryEnumerator ie = m_MyPetPropList.GetEnumerator();
+        IDictionaryEnumerator ie = new SortedList(m_MyPetPropList).GetEnumerator();
         for (int i = 0; i < iTotalSecondProps; ++i)
         {
             if (ie.MoveNext())
@@ -736,7 +736,7 @@ public class sdUIPetTrainingWnd : MonoBehaviour
     public void ReflashPetSecondPropsPnlAcceptAnm(bool play)
     {
         int iTotalSecondProps = sdActorInterface.SecondBasePropertyName.Length;
-        IDictionaryEnumerator ie = m_MyPetPropList.GetEnumerator();
+        IDictionaryEnumerator ie = new SortedList(m_MyPetPropList).GetEnumerator();
         // Only unlocked rows advance the index. Locked rows reuse the index of the last unlocked
         // row before them.
         int iHitAnmIdex = 0;
@@ -999,7 +999,7 @@ public class sdUIPetTrainingWnd : MonoBehaviour
             }
         }
 
-        IDictionaryEnumerator ie = m_MyPetIconList.GetEnumerator();
+        IDictionaryEnumerator ie = new SortedList(m_MyPetIconList).GetEnumerator();
         iTotalPets = m_litMyPetInfo.Count;
         for (int i = 0; i < iTotalPets; ++i)
         {
@@ -1189,7 +1189,7 @@ public class sdUIPetTrainingWnd : MonoBehaviour
     /// </summary>
     public void SelectedPet()
     {
-        IDictionaryEnumerator ie = m_MyPetIconList.GetEnumerator();
+        IDictionaryEnumerator ie = new SortedList(m_MyPetIconList).GetEnumerator();
         List<SPetSmallClass> m_litMyPetInfo = GetMyPetList();
         int iTotalPets = m_litMyPetInfo.Count;
         int index = 0;
