@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -151,6 +152,19 @@ public class OfflineAwardTests : IClassFixture<TownFixture>
 
 		TownFixture.Receive(new CliProto.SC_PT_TREASURE_RESULT_ACK { m_Result = 1, m_MapId = 3001 });
 		Assert.Equal("領取失敗,探寶還未結束", TownFixture.LastMsgLine());
+	}
+
+	// The selection window's bag fills its cards from the first in the sorted order: the highest-level pet (590, level
+	// 60) takes the first card, ahead of 591 (level 1).
+	[Fact]
+	public void SelectionWindow_HighestLevelPetTakesTheFirstCard()
+	{
+		Pet(590, 1002, 60);
+		Pet(591, 1001, 1);
+		OpenWnd().m_startPet0.SendMessage("OnClick");
+		TownFixture.Frames();
+		sdOfflineAwardSltWnd slt = sdOfflineAwardControl.m_UIOfflineAwardSltWnd.GetComponent<sdOfflineAwardSltWnd>();
+		Assert.Equal(590UL, slt.GetComponentsInChildren<sdOfflineAwardPetSltCard>().First(c => c.name == "ptTreasureCard0").m_uuDBID);
 	}
 
 	// The caves' state arrives with a hunt in cave 2001 already ended: the town shows the treasure hunt's icon (1017)

@@ -401,6 +401,18 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The pet bag fills its grid from the first slot in the sorted order: 3901 (UID 703) before 3902 (UID 704).
+	[Fact]
+	public void PetBagWindow_SortedTreasuresTakeTheFirstSlots()
+	{
+		TownFixture.Receive(PetBag());
+		Singleton<sdUIPetControl>.Instance.ActivePetBagWnd(null);
+		TownFixture.Frames();
+		sdUIPetEquipIcon[] slots = sdUIPetControl.m_UIPetBagWnd.GetComponent<sdUIPetBagWnd>().m_equipItem.transform.parent.GetComponentsInChildren<sdUIPetEquipIcon>();
+		Assert.Equal<ulong?>(703ul, slots.First(s => s.name == "PetEquipItem0").m_GamePetItem?.instanceID);
+		Assert.Equal<ulong?>(704ul, slots.First(s => s.name == "PetEquipItem1").m_GamePetItem?.instanceID);
+	}
+
 	// An empty war slot clicked with no pet chosen asks for one first and sends nothing.
 	[Fact]
 	public void WarSlot_WithNoPetChosen_IsRefused()
@@ -487,6 +499,18 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Equal(31101, grow.m_skill1.GetComponent<sdUIPetSkillIcon>().m_iSkillID);
 		Assert.Equal(0, grow.m_skill2.GetComponent<sdUIPetSkillIcon>().m_iSkillID);
 		Assert.Equal("烈焰衝擊", grow.m_lbCurName.GetComponent<UILabel>().text);
+	}
+
+	// Slot 1's skill (31101) has a level-2 line (31102), slot 0's (31001) none: going back to slot 0 hides that line.
+	[Fact]
+	public void GrowPanel_SkillWithShorterChain_HidesTheLevelLinesOfTheLongerOne()
+	{
+		TownFixture.Receive(Pets());
+		sdUIPetGrowPnl grow = OpenGrowPanel();
+		TownFixture.Click(grow.m_skill1);
+		Assert.True(grow.m_skillItem1.activeSelf);
+		TownFixture.Click(grow.m_skill0);
+		Assert.False(grow.m_skillItem1.activeSelf);
 	}
 
 	// Levelling slot 1's skill with a skill book (3606) held sends the request; the answer, after the pet with the
