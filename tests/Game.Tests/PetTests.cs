@@ -474,6 +474,22 @@ public class PetTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The grow panel's breakthrough lines follow the pet shown: 冰霜狼 has no fourth breakthrough (table petbr), 火焰獸
+	// has one, so its line shows again after 冰霜狼's.
+	[Fact]
+	public void GrowPanel_BreakthroughLines_ShowAgainForAPetThatHasThem()
+	{
+		TownFixture.Receive(Pets());
+		Singleton<sdUIPetControl>.Instance.ActivePetGrowPnl(null, 502);
+		TownFixture.Frames();
+		sdUIPetGrowPnl grow = sdUIPetControl.m_UIPetGrowPnl.GetComponent<sdUIPetGrowPnl>();
+		Assert.False(grow.GetTupoDescItem(4).activeSelf);
+
+		grow = OpenGrowPanel();
+		Assert.True(grow.GetTupoDescItem(4).activeSelf);
+		Assert.Equal("攻擊+400 防禦+240 生命+2400", grow.GetTupoDescItem(4).transform.FindChild("txtDesc").GetComponent<UILabel>().text);
+	}
+
 	// The pet list's red dot agrees with the grow panel: 火焰獸 with its 2 breakthrough stones (8001) can break through,
 	// 冰霜狼 without its own cannot.
 	[Fact]
