@@ -189,7 +189,7 @@ public class sdUIDivineEquipBagSelectWnd : MonoBehaviour
         // One enumerator is shared by the inherit list, the normal list and the blank filler, so
         // each group continues from the cell after the last one the previous group used. Worn
         // pieces therefore fill the first cells.
-        System.Collections.IDictionaryEnumerator dicEnu = m_DivineEquipList.GetEnumerator();
+        System.Collections.IDictionaryEnumerator dicEnu = new SortedList(m_DivineEquipList).GetEnumerator();
 
         System.Collections.ArrayList al = new System.Collections.ArrayList(inheritdivineEquips.Values);
         if(al != null)
@@ -286,7 +286,7 @@ public class sdUIDivineEquipBagSelectWnd : MonoBehaviour
 
         // 刷新箭头框
         GameObject[] objs = new GameObject[showcount];
-        dicEnu = m_DivineEquipList.GetEnumerator();
+        dicEnu = new SortedList(m_DivineEquipList).GetEnumerator();
         for(int i = 0; i < showcount; i++)
         {
             dicEnu.MoveNext();
