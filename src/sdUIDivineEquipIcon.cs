@@ -360,7 +360,7 @@ public class sdUIDivineEquipIcon : MonoBehaviour {
 
   /// <summary>
   /// Equipped means this id appears among the items returned by GetAllDivineEquipItem(2). The mark
-  /// is changed only when that collection has entries.
+  /// is cleared for any other id.
   /// </summary>
   public void ReflashIconEquiped() {
     if(this.m_uuDBID == ulong.MaxValue) {
@@ -368,8 +368,8 @@ public class sdUIDivineEquipIcon : MonoBehaviour {
     } else {
       Hashtable areEquipList = Singleton<sdGameItemMgr>.Instance.GetAllDivineEquipItem(2);
       ArrayList pAreEquipList = new ArrayList(areEquipList.Values);
+      SetEquipped(false);
       if(pAreEquipList != null && pAreEquipList.Count > 0) {
-        SetEquipped(false);
         //遍历神格装备背包
         foreach(sdGameItem pVal in pAreEquipList) {
           if(pVal.instanceID == this.m_uuDBID) {
