@@ -163,6 +163,21 @@ public class DivineEquipTests : IClassFixture<TownFixture>
 		Assert.Equal(sent + 1, Count(m_Town.Server.Output, "CS_ROLE_EVENT_REQ"));
 	}
 
+	// The decompose window lists the weapon tab's swords sorted (lower advance first) from its first cell on.
+	[Fact]
+	public void Decompose_Window_ListsSortedSwordsFromTheFirstCell()
+	{
+		OpenBag();
+		Click(sdUIDivineEquipControl.m_UIDivineEquipWnd, "btnDecomposition");
+		sdUIDivineEquipIcon[] icons = sdUIDivineEquipControl.m_UIDivineEquipDcpWnd.GetComponentsInChildren<sdUIDivineEquipIcon>(true);
+		List<ulong> shown = new List<ulong>();
+		for (int i = 0; i < 3; i++)
+			shown.Add(System.Array.Find(icons, c => c.name == "EquipBagDcpItem" + i).m_uuDBID);
+		Assert.Equal(7001UL, shown[2]);
+		shown.Sort();
+		Assert.Equal(new List<ulong> { 7001, 7004, 7005 }, shown);
+	}
+
 	// Refining the chosen sword: 5 star dust and 100 money a time (divineequipconcise), both held; once the answer
 	// came, the next refine is sent too.
 	[Fact]
