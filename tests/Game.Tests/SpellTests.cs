@@ -121,6 +121,22 @@ public class SpellTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// A second press of sale before the grid is rebuilt sends nothing again: the chosen runes were sold already.
+	[Fact]
+	public void Select_SalePressedTwice_SendsTheRunesOnce()
+	{
+		OpenBag();
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellWnd, "btnEat");
+		GameObject wnd = sdUISpellControl.m_UISpellSelectWnd;
+		Click<sdUISpellBtnClick>(wnd, "btnGreen");
+		Click<sdUISpellBtnClick>(wnd, "btnSale");
+		Assert.True(m_Town.ServerGot("CS_ROLE_EVENT_REQ"));
+		Click<sdUISpellBtnClick>(wnd, "btnSale");
+		Assert.Equal("請選擇要熔煉的符文！", MsgLine());
+		System.Threading.Thread.Sleep(100);
+		Assert.Equal(1, m_Town.ServerCount("CS_ROLE_EVENT_REQ"));
+	}
+
 	// The smelt window on its stone tab, as the tab's button opens it; its cells by the item they show.
 	static Dictionary<ulong, GameObject> OpenSmelt()
 	{
