@@ -86,6 +86,27 @@ public class SpellTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// A third rune that arrives later lands in a cell drawn empty before; the cell shows its grow value.
+	[Fact]
+	public void Bag_RuneInACellEmptyBefore_ShowsItsGrow()
+	{
+		OpenBag();
+		TownFixture.ReceiveBag(Item(8001, 6001, 1), Item(8002, 6002, 0), Item(8004, 6001, 0), Item(8003, 1001, 0));
+		Click<sdUISpellBtnClick>(sdUISpellControl.m_UISpellWnd, "btnShowAll");
+		sdUISpellBagWnd bag = sdUISpellControl.m_UISpellBagWnd.GetComponent<sdUISpellBagWnd>();
+		int shown = 0;
+		foreach (Transform cell in bag.m_SpellBagItem.transform.parent)
+		{
+			sdUISpellIcon icon = cell.GetComponent<sdUISpellIcon>();
+			if (cell.name.StartsWith("spellBagItem") && icon.m_uuDBID != ulong.MaxValue)
+			{
+				shown++;
+				Assert.True(icon.lbGrow.activeSelf, icon.m_uuDBID + " hides its grow");
+			}
+		}
+		Assert.Equal(3, shown);
+	}
+
 	// A rune's trait button in the bag's property panel: the traits its two saps (sapdrop, job 1, position 21) may give.
 	[Fact]
 	public void Bag_TraitButton_ListsTheRuneSapTraits()
