@@ -251,6 +251,54 @@ public class RoleTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_TITLE_INSTALL_REQ"));
 	}
 
+	// 称号 1(1级), 2(2级) 已获得, 3 未获得; 打开称号界面
+	static sdRoleTitleWnd OpenTitles()
+	{
+		SC_TITLE_TITLE_LIST_NTF list = new SC_TITLE_TITLE_LIST_NTF();
+		list.m_TitleList.m_Count = 3;
+		list.m_TitleList.m_TitleInfo[0] = Title(1, 2);
+		list.m_TitleList.m_TitleInfo[1] = Title(2, 1);
+		list.m_TitleList.m_TitleInfo[2] = Title(3, 0);
+		TownFixture.Receive(list);
+		Singleton<sdUICharacter>.Instance.ShowRoleTitleWnd(true);
+		TownFixture.Frames();
+		return Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd>();
+	}
+
+	// 已获得的称号从上到下按等级排: 称号2在上
+	[Fact]
+	public void Titles_RowsTopDownByRank()
+	{
+		sdRoleTitleWnd wnd = OpenTitles();
+		int[] shown = wnd.m_ObtTitleList.Values.Cast<sdUIRoleTitleIcon>().Where(t => t.TitleId != 0).OrderByDescending(t => t.transform.localPosition.y).Select(t => t.TitleId).ToArray();
+		Assert.Equal(new[] { 2, 1 }, shown);
+	}
+
+	// 选了有加成的称号2, 再选没有加成的称号3: 称号2的加成不再显示
+	[Fact]
+	public void Titles_TitleWithoutBonus_HidesPreviousBonus()
+	{
+		sdRoleTitleWnd wnd = OpenTitles();
+		TownFixture.Click(wnd.m_ObtTitleList.Values.Cast<sdUIRoleTitleIcon>().Single(t => t.TitleId == 2).gameObject);
+		Transform line1 = wnd.m_RoleTitleFtr.transform.FindChild("lbLine1");
+		Assert.True(line1.gameObject.activeSelf);
+		TownFixture.Click(wnd.m_UnObtTitleList.Values.Cast<sdUIRoleTitleIcon>().Single(t => t.TitleId == 3).gameObject);
+		Assert.Equal(3, Singleton<sdRoleTitleMgr>.Instance.curUnObtSelectId);
+		Assert.False(line1.gameObject.activeSelf);
+	}
+
+	// 没选装备时按"强化到最大": 提示先选装备
+	[Fact]
+	public void ItemUpMax_NothingSelected_AsksForAnItem()
+	{
+		Singleton<sdUICharacter>.Instance.ShowRoleWnd();
+		TownFixture.Frames();
+		Singleton<sdGameItemMgr>.Instance.upItem = null;
+		Singleton<sdUICharacter>.Instance.GetRoleWnd().SendMessage("OnItemUpMax");
+		Assert.Contains("請選擇要強化的裝備", TownFixture.MsgLines());
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	[Fact]
 	public void TitleUse_Refused_ShowsReason()
 	{
