@@ -170,4 +170,19 @@ public class StarArrayTests : IClassFixture<TownFixture>
 		Assert.EndsWith("戰魂攻擊提升10%", astrology.astrologyNew.text);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// A hole whose upgrade needs only gold (table starbufs: array 1, hole 0, level 3, no items): choosing it shows the gold.
+	[Fact]
+	public void HoleUpgrade_NoItemsNeeded_ShowsGoldCost()
+	{
+		TownFixture.Receive(Bag(5));
+		CliProto.SC_STAR_LIST_NTF ntf = StarList(false);
+		ntf.m_StarInfo.m_StarGroup[0].m_Hole[0].m_Level = 3;
+		TownFixture.Receive(ntf);
+		sdStarArrayMainWnd wnd = OpenMainWnd();
+
+		Click(wnd.gameObject, "middlePanel/dragpanel/bg0/allstars/starInBg0");
+		Assert.EndsWith("4000", wnd.rightFrameStarPosUpdateGoldInfo.transform.FindChild("num").GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
