@@ -121,6 +121,19 @@ public class FashionTests : IClassFixture<TownFixture>
 		Assert.Equal(listed[2], wnd.transform.FindChild("mergepanel/item1").GetComponent<sdItemIcon_1>().itemId);
 	}
 
+	// Two weapon outfits (item table: subclass 6) and no other pair: the merge selection opens on the weapon tab and lists both.
+	[Fact]
+	public void MergeSelection_TwoWeaponOutfits_Listed()
+	{
+		PlayerLoop.Exceptions.Clear();
+		GameObject wnd = OpenWardrobe();
+		TownFixture.ReceiveBag(Item(9001, 4001, 1), Item(9011, 4007, 1), Item(9012, 4008, 1), Item(9004, 4101, 3));
+		Press(wnd, "clothespanel/Sprite_bottom/Btn_merge");
+		Transform cells = Singleton<sdUICharacter>.Instance.FMergeSelectItemWnd_2.transform.FindChild("panel");
+		Assert.Equal(new SortedSet<ulong> { 9011, 9012 }, new SortedSet<ulong> { cells.FindChild("item0").GetComponent<sdItemIcon_1>().itemId, cells.FindChild("item1").GetComponent<sdItemIcon_1>().itemId });
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	[Fact]
 	public void TransformAndHandbook_ListOutfits_MergeWithNothingPickedIsRefused()
 	{
