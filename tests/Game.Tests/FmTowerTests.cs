@@ -139,6 +139,22 @@ public class FmTowerTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// The server refuses the entry to a box floor: the loading indicator goes away, and no result is awaited.
+	[Fact]
+	public void Box_EntryRefused_HidesLoading()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Open(Floor(5), 12, 0);
+		Click(WndButton("btnEnterBox"));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_OPENLEVEL_ACK { m_Result = 0, m_Cur = Floor(5) });
+		Assert.True(m_Town.ServerGot("CS_FMTOWER_ENTERLEVEL_REQ"));
+		TownFixture.Receive(new CliProto.SC_FMTOWER_ENTERLEVEL_ACK { m_Result = 1 });
+
+		Assert.False(sdUILoading.IsSmallLoadingUIActive());
+		Assert.False(sdFmTowerMsg.bOpenBoxing);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	[Fact]
 	public void Buff_ChosenForStars_EntersAndKeepsBuff_TooDearIsRefused()
 	{
@@ -260,6 +276,34 @@ public class FmTowerTests : IClassFixture<TownFixture>
 
 		Click(panel.FindChild("item1/Button_buy").gameObject);
 		Assert.True(m_Town.ServerGot("CS_COMMON_SHOP_BUY_REQ"));
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// A ten-card pet draw whose answer lists empty results after the two real ones: the two are dealt.
+	[Fact]
+	public void PetDraw_EmptyResultsSkipped_TheRestAreDealt()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Singleton<sdMallManager>.Instance.ActiveMagicTowerPanel();
+		TownFixture.Frames();
+		MagicTowerPanel panel = Singleton<sdMallManager>.Instance.m_MagicTowerPanel.GetComponent<MagicTowerPanel>();
+		panel.OnOnceagain(HeaderProto.EBuyPetType.EBuyPetType_Cheap10);
+		Assert.True(m_Town.ServerGot("CS_SHOP_BUY_PET_REQ"));
+
+		CliProto.SC_SHOP_BUY_PET_ACK ack = new CliProto.SC_SHOP_BUY_PET_ACK { m_Type = 2, m_Count = 100 };
+		for (int i = 0; i < 100; i++)
+			ack.m_BuyPetInfos[i] = new CliProto.SShopBuyPetInfos { m_Count = (byte)(i < 2 ? 2 : 0) };
+		for (int i = 0; i < 2; i++)
+		{
+			ack.m_BuyPetInfos[i].m_BuyPetInfo[0] = new CliProto.SShopBuyPetInfo { m_ItemTemplateID = 510, m_Num = 1 };
+			ack.m_BuyPetInfos[i].m_BuyPetInfo[1] = new CliProto.SShopBuyPetInfo { m_ItemTemplateID = (uint)(i == 0 ? 2001 : 3602), m_Num = 1 };
+		}
+		TownFixture.Receive(ack);
+
+		Transform cards = GameObject.Find("MagicTowerPanel2(Clone)").transform.FindChild("drawresult/Sprite_ten");
+		string[] names = { Text(cards.FindChild("item0/item_Y/item/Label_name").gameObject), Text(cards.FindChild("item1/item_Y/item/Label_name").gameObject) };
+		Assert.Contains("訓練石", names);
+		Assert.Contains("生命藥水", names);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
