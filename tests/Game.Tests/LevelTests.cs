@@ -225,6 +225,37 @@ public class LevelTests : IClassFixture<TownFixture>
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
+	// A chest whose key item has no row in the item table (7003, key 7004): the window still shows the chest and its text.
+	[Fact]
+	public void OpenTreasure_KeyWithoutItemRow_ShowsChest()
+	{
+		PlayerLoop.Exceptions.Clear();
+		TownFixture.ReceiveBag(new HeaderProto.SXITEM { m_UID = 9103, m_TID = 7003, m_CT = 1 });
+
+		Singleton<sdUICharacter>.Instance.ShowOpenTreasureWnd(true, 9103);
+		TownFixture.Frames();
+		Transform top = GameObject.Find("OpenTreasureWnd(Clone)").transform.FindChild("Sprite_top");
+		Assert.Equal("鐵寶箱", top.FindChild("Label_name").GetComponent<UILabel>().text);
+		Assert.Equal("用鐵鑰匙開啟，可得隨機獎勵", top.FindChild("Label_desc").GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
+	// The reward preview with an item the item table lacks (9999) between two known ones: the known ones are revealed.
+	[Fact]
+	public void RewardPreview_UnknownItem_OthersRevealed()
+	{
+		PlayerLoop.Exceptions.Clear();
+		sdRewardPreview.ItemInfo[] items = { new sdRewardPreview.ItemInfo(2001, 2), new sdRewardPreview.ItemInfo(9999, 1), new sdRewardPreview.ItemInfo(3602, 1) };
+		Singleton<sdRewardPreview>.Instance.Init("獎勵預覽", items, 3);
+		Singleton<sdRewardPreview>.Instance.OpenPanel();
+		TownFixture.Frames(10);
+
+		Assert.Empty(Singleton<sdRewardPreview>.Instance._itemInfos);
+		Assert.True(items[2].m_item.activeSelf);
+		Assert.Equal("訓練石", items[2].m_item.transform.FindChild("ItemName").GetComponent<UILabel>().text);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	// The answer to the town's exp-rate request (CS_GMOPERATE_LIST_REQ): normal copies at 1.5 times, team copies at 2
 	// times; the town shows both icons. It arrives in the town (other tests here leave it for a level).
 	[Fact]
