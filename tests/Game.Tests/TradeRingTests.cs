@@ -156,6 +156,16 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		Assert.Equal(118, grid[11].m_Level);
 	}
 
+	// A class's listings fill the grid left to right, top to bottom, in the server's order.
+	[Fact]
+	public void Market_Listings_InServerOrder()
+	{
+		sdTradeRingWnd wnd = OpenEquipmentItems();
+		List<sdTradeRingItem> grid = new List<sdTradeRingItem>(Shown(wnd.m_ItemTradeListItem, "TradeItem"));
+		grid.Sort((a, b) => a.transform.localPosition.y != b.transform.localPosition.y ? b.transform.localPosition.y.CompareTo(a.transform.localPosition.y) : a.transform.localPosition.x.CompareTo(b.transform.localPosition.x));
+		Assert.Equal(new ulong[] { 501, 502, 503 }, grid.ConvertAll(i => i.m_uuDBID).ToArray());
+	}
+
 	// On the last of three pages, a level filter that leaves 10 listings (two pages) moves to its last page.
 	[Fact]
 	public void Market_FilterOnLatePage_ShowsLastPageLeft()
