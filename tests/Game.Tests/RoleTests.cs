@@ -274,6 +274,28 @@ public class RoleTests : IClassFixture<TownFixture>
 		Assert.Equal(new[] { 2, 1 }, shown);
 	}
 
+	// 三个称号都未获得: 未获得的称号从上到下按列表排, 选中最上面一个
+	[Fact]
+	public void Titles_UnearnedRowsTopDown_FirstSelected()
+	{
+		SC_TITLE_TITLE_LIST_NTF list = new SC_TITLE_TITLE_LIST_NTF();
+		list.m_TitleList.m_Count = 3;
+		for (int i = 0; i < 3; i++)
+			list.m_TitleList.m_TitleInfo[i] = Title(i + 1, 0);
+		TownFixture.Receive(list);
+		Singleton<sdUICharacter>.Instance.ShowRoleTitleWnd(true);
+		TownFixture.Frames();
+		sdRoleTitleWnd wnd = Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd>();
+		int[] order = Singleton<sdRoleTitleMgr>.Instance.unObTitleIconList.Select(t => t.iTitleId).ToArray();
+		int[] shown = wnd.m_UnObtTitleList.Values.Cast<sdUIRoleTitleIcon>().Where(t => t.TitleId != 0).OrderByDescending(t => t.transform.localPosition.y).Select(t => t.TitleId).ToArray();
+		// 窗口多出的行会留给后面的用例: 销毁窗口, 下次打开重新加载
+		UnityEngine.Object.Destroy(wnd.gameObject);
+		TownFixture.Frames();
+		Assert.Equal(3, order.Length);
+		Assert.Equal(order, shown);
+		Assert.Equal(order[0], Singleton<sdRoleTitleMgr>.Instance.curUnObtSelectId);
+	}
+
 	// 选了有加成的称号2, 再选没有加成的称号3: 称号2的加成不再显示
 	[Fact]
 	public void Titles_TitleWithoutBonus_HidesPreviousBonus()
