@@ -74,24 +74,24 @@ public class sdPVP15V15Wnd : MonoBehaviour
 		m_avatar = base.transform.FindChild("mainPanel/leftFrame/avatar0/avatarPic").gameObject;
 		myScore = base.transform.FindChild("mainPanel/leftFrame/myscore").GetComponent<UILabel>();
 		myRank = base.transform.FindChild("mainPanel/leftFrame/myrank").GetComponent<UILabel>();
-		GameObject gameObject = base.transform.FindChild("mainPanel/BackGround/close_copy").gameObject;
-		UIEventListener uIEventListener = UIEventListener.Get(gameObject);
-		uIEventListener.onClick = CloseMainWnd;
+		GameObject closeButton = base.transform.FindChild("mainPanel/BackGround/close_copy").gameObject;
+		UIEventListener closeListener = UIEventListener.Get(closeButton);
+		closeListener.onClick = CloseMainWnd;
 		reward1 = base.transform.FindChild("mainPanel/rewardPanel/rewardbox0").gameObject;
-		UIEventListener uIEventListener2 = UIEventListener.Get(reward1);
-		uIEventListener2.onClick = OnReward1;
+		UIEventListener reward1Listener = UIEventListener.Get(reward1);
+		reward1Listener.onClick = OnReward1;
 		reward2 = base.transform.FindChild("mainPanel/rewardPanel/rewardbox1").gameObject;
-		UIEventListener uIEventListener3 = UIEventListener.Get(reward2);
-		uIEventListener3.onClick = OnReward2;
+		UIEventListener reward2Listener = UIEventListener.Get(reward2);
+		reward2Listener.onClick = OnReward2;
 		reward3 = base.transform.FindChild("mainPanel/rewardPanel/rewardbox2").gameObject;
-		UIEventListener uIEventListener4 = UIEventListener.Get(reward3);
-		uIEventListener4.onClick = OnReward3;
+		UIEventListener reward3Listener = UIEventListener.Get(reward3);
+		reward3Listener.onClick = OnReward3;
 		reward4 = base.transform.FindChild("mainPanel/rewardPanel/rewardbox3").gameObject;
-		UIEventListener uIEventListener5 = UIEventListener.Get(reward4);
-		uIEventListener5.onClick = OnReward4;
-		GameObject gameObject2 = base.transform.FindChild("mainPanel/btn_reward").gameObject;
-		UIEventListener uIEventListener6 = UIEventListener.Get(gameObject2);
-		uIEventListener6.onClick = ShowRewardView;
+		UIEventListener reward4Listener = UIEventListener.Get(reward4);
+		reward4Listener.onClick = OnReward4;
+		GameObject rewardViewButton = base.transform.FindChild("mainPanel/btn_reward").gameObject;
+		UIEventListener rewardViewListener = UIEventListener.Get(rewardViewButton);
+		rewardViewListener.onClick = ShowRewardView;
 		rankMainPanel = base.transform.FindChild("mainPanel/rankPanel").gameObject;
 		noRankShowPanel = base.transform.FindChild("mainPanel/noRankPanel").gameObject;
 		rankPanel = base.transform.FindChild("mainPanel/rankPanel/panel").gameObject;
@@ -101,36 +101,36 @@ public class sdPVP15V15Wnd : MonoBehaviour
 		copyitem.SetActive(false);
 		friItem = base.transform.FindChild("InviteWnd/dragpanel/item").gameObject;
 		invitePanel = base.transform.FindChild("InviteWnd").gameObject;
-		GameObject gameObject3 = base.transform.FindChild("mainPanel/leftFrame/ButtonApply").gameObject;
-		UIEventListener uIEventListener7 = UIEventListener.Get(gameObject3);
-		uIEventListener7.onClick = ClickStart;
-		GameObject gameObject4 = base.transform.FindChild("mainPanel/btn_guild").gameObject;
-		UIEventListener uIEventListener8 = UIEventListener.Get(gameObject4);
-		uIEventListener8.onClick = Invite_Click;
-		GameObject gameObject5 = base.transform.FindChild("mainPanel/btn_invite").gameObject;
-		UIEventListener uIEventListener9 = UIEventListener.Get(gameObject5);
-		uIEventListener9.onClick = ShowInvite;
-		GameObject gameObject6 = base.transform.FindChild("mainPanel/btn_introduce").gameObject;
-		UIEventListener uIEventListener10 = UIEventListener.Get(gameObject6);
-		uIEventListener10.onClick = ShowIntroduce;
-		GameObject gameObject7 = base.transform.FindChild("InviteWnd/btn_close").gameObject;
-		UIEventListener uIEventListener11 = UIEventListener.Get(gameObject7);
-		uIEventListener11.onClick = CloseInvite;
-		GameObject gameObject8 = base.transform.FindChild("waitPanel/btn/close_invite").gameObject;
-		UIEventListener uIEventListener12 = UIEventListener.Get(gameObject8);
-		uIEventListener12.onClick = OnCloseWaitingPanel;
-		GameObject gameObject9 = base.transform.FindChild("introduceWnd/PopwndFrame/frame1/close_copy").gameObject;
-		UIEventListener uIEventListener13 = UIEventListener.Get(gameObject9);
-		uIEventListener13.onClick = CloseIntroduce;
-		GameObject gameObject10 = base.transform.FindChild("mainPanel/leftFrame/buffBtn0").gameObject;
-		UIEventListener uIEventListener14 = UIEventListener.Get(gameObject10);
-		uIEventListener14.onClick = ClickBuff0;
-		GameObject gameObject11 = base.transform.FindChild("mainPanel/leftFrame/buffBtn1").gameObject;
-		UIEventListener uIEventListener15 = UIEventListener.Get(gameObject11);
-		uIEventListener15.onClick = ClickBuff1;
-		GameObject gameObject12 = base.transform.FindChild("mainPanel/leftFrame/buffBtn2").gameObject;
-		UIEventListener uIEventListener16 = UIEventListener.Get(gameObject12);
-		uIEventListener16.onClick = ClickBuff2;
+		GameObject applyButton = base.transform.FindChild("mainPanel/leftFrame/ButtonApply").gameObject;
+		UIEventListener applyListener = UIEventListener.Get(applyButton);
+		applyListener.onClick = ClickStart;
+		GameObject guildButton = base.transform.FindChild("mainPanel/btn_guild").gameObject;
+		UIEventListener guildListener = UIEventListener.Get(guildButton);
+		guildListener.onClick = Invite_Click;
+		GameObject inviteButton = base.transform.FindChild("mainPanel/btn_invite").gameObject;
+		UIEventListener inviteListener = UIEventListener.Get(inviteButton);
+		inviteListener.onClick = ShowInvite;
+		GameObject introduceButton = base.transform.FindChild("mainPanel/btn_introduce").gameObject;
+		UIEventListener introduceListener = UIEventListener.Get(introduceButton);
+		introduceListener.onClick = ShowIntroduce;
+		GameObject closeInviteButton = base.transform.FindChild("InviteWnd/btn_close").gameObject;
+		UIEventListener closeInviteListener = UIEventListener.Get(closeInviteButton);
+		closeInviteListener.onClick = CloseInvite;
+		GameObject cancelWaitButton = base.transform.FindChild("waitPanel/btn/close_invite").gameObject;
+		UIEventListener cancelWaitListener = UIEventListener.Get(cancelWaitButton);
+		cancelWaitListener.onClick = OnCloseWaitingPanel;
+		GameObject closeIntroduceButton = base.transform.FindChild("introduceWnd/PopwndFrame/frame1/close_copy").gameObject;
+		UIEventListener closeIntroduceListener = UIEventListener.Get(closeIntroduceButton);
+		closeIntroduceListener.onClick = CloseIntroduce;
+		GameObject buff0Button = base.transform.FindChild("mainPanel/leftFrame/buffBtn0").gameObject;
+		UIEventListener buff0Listener = UIEventListener.Get(buff0Button);
+		buff0Listener.onClick = ClickBuff0;
+		GameObject buff1Button = base.transform.FindChild("mainPanel/leftFrame/buffBtn1").gameObject;
+		UIEventListener buff1Listener = UIEventListener.Get(buff1Button);
+		buff1Listener.onClick = ClickBuff1;
+		GameObject buff2Button = base.transform.FindChild("mainPanel/leftFrame/buffBtn2").gameObject;
+		UIEventListener buff2Listener = UIEventListener.Get(buff2Button);
+		buff2Listener.onClick = ClickBuff2;
 	}
 
 	private void OnCloseWaitingPanel(GameObject go)
@@ -237,8 +237,8 @@ public class sdPVP15V15Wnd : MonoBehaviour
 	{
 		for (int i = 0; i < 3; i++)
 		{
-			UISprite component = base.transform.FindChild("mainPanel/leftFrame/buffBtn" + i + "/Background").GetComponent<UISprite>();
-			component.color = new Color(1f, 1f, 1f, 1f);
+			UISprite buffSprite = base.transform.FindChild("mainPanel/leftFrame/buffBtn" + i + "/Background").GetComponent<UISprite>();
+			buffSprite.color = new Color(1f, 1f, 1f, 1f);
 		}
 		if (Singleton<sdPVP15V15Mgr>.Instance.buyBuffs.Count != 0)
 		{
@@ -246,13 +246,13 @@ public class sdPVP15V15Wnd : MonoBehaviour
 			for (int j = 0; j < Singleton<sdPVP15V15Mgr>.Instance.buyBuffs.Count; j++)
 			{
 				// buffIndex must be 0 to 2 to match a button. For any other value FindChild
-				// returns null, and GetComponent on it throws before the null check on component2
+				// returns null, and GetComponent on it throws before the null check on boughtSprite
 				// is reached.
 				int buffIndex = Singleton<sdPVP15V15Mgr>.Instance.GetBuffIndex(Singleton<sdPVP15V15Mgr>.Instance.buyBuffs[j], ref costNum);
-				UISprite component2 = base.transform.FindChild("mainPanel/leftFrame/buffBtn" + buffIndex + "/Background").GetComponent<UISprite>();
-				if (component2 != null)
+				UISprite boughtSprite = base.transform.FindChild("mainPanel/leftFrame/buffBtn" + buffIndex + "/Background").GetComponent<UISprite>();
+				if (boughtSprite != null)
 				{
-					component2.color = new Color(0.5f, 0.5f, 0.5f, 1f);
+					boughtSprite.color = new Color(0.5f, 0.5f, 0.5f, 1f);
 				}
 			}
 		}
@@ -286,9 +286,9 @@ public class sdPVP15V15Wnd : MonoBehaviour
 	{
 		roleInfo.color = sdConfDataMgr.Instance().GetMilitaryColor(Singleton<sdGlobalDatabase>.Instance.mainChar.MilitaryLevel);
 		roleInfo.text = Singleton<sdGlobalDatabase>.Instance.mainChar.Name + " Lv." + Singleton<sdGlobalDatabase>.Instance.mainChar.Level;
-		int job2 = Singleton<sdGlobalDatabase>.Instance.mainChar.Job;
-		sdConfDataMgr.Instance().LoadJobAtlas(job2, job);
-		job.spriteName = sdConfDataMgr.Instance().GetJobIcon(job2);
+		int jobId = Singleton<sdGlobalDatabase>.Instance.mainChar.Job;
+		sdConfDataMgr.Instance().LoadJobAtlas(jobId, job);
+		job.spriteName = sdConfDataMgr.Instance().GetJobIcon(jobId);
 		score.ShowScore(((sdPlayerProperty)Singleton<sdGlobalDatabase>.Instance.mainChar.Property).TotalAttack);
 	}
 
@@ -426,70 +426,70 @@ public class sdPVP15V15Wnd : MonoBehaviour
 		for (i = 0; i < netMsg.m_Ack.m_RankCount; i++)
 		{
 			SRankRole sRankRole = netMsg.m_Ack.m_Rank[i];
-			GameObject gameObject = null;
-			Transform transform = rankPanel.transform.FindChild("item" + i);
-			if (transform != null)
+			GameObject rowObject = null;
+			Transform rowTransform = rankPanel.transform.FindChild("item" + i);
+			if (rowTransform != null)
 			{
-				gameObject = transform.gameObject;
+				rowObject = rowTransform.gameObject;
 			}
 			else
 			{
-				gameObject = Object.Instantiate(copyitem) as GameObject;
-				gameObject.name = "item" + i;
-				gameObject.transform.parent = rankPanel.transform;
-				gameObject.transform.localScale = Vector3.one;
+				rowObject = Object.Instantiate(copyitem) as GameObject;
+				rowObject.name = "item" + i;
+				rowObject.transform.parent = rankPanel.transform;
+				rowObject.transform.localScale = Vector3.one;
 				// Each cloned row sits 100 units below the template per index. For example, item3
 				// is placed at the template's y minus 300.
-				gameObject.transform.localPosition = new Vector3(copyitem.transform.localPosition.x, copyitem.transform.localPosition.y - i * 100, copyitem.transform.localPosition.z);
-				gameObject.transform.localRotation = Quaternion.identity;
+				rowObject.transform.localPosition = new Vector3(copyitem.transform.localPosition.x, copyitem.transform.localPosition.y - i * 100, copyitem.transform.localPosition.z);
+				rowObject.transform.localRotation = Quaternion.identity;
 			}
-			gameObject.SetActive(true);
-			GameObject gameObject2 = gameObject.transform.FindChild("Sprite_rank").gameObject;
-			GameObject gameObject3 = gameObject.transform.FindChild("ranking").gameObject;
-			gameObject2.SetActive(true);
-			UISprite component = gameObject2.GetComponent<UISprite>();
+			rowObject.SetActive(true);
+			GameObject rankIcon = rowObject.transform.FindChild("Sprite_rank").gameObject;
+			GameObject rankNumber = rowObject.transform.FindChild("ranking").gameObject;
+			rankIcon.SetActive(true);
+			UISprite rankSprite = rankIcon.GetComponent<UISprite>();
 			// Only the top three ranks get a medal sprite. From the fourth rank on, the sprite is
 			// hidden and only the number label shows.
 			if (i == 0)
 			{
-				component.spriteName = "h";
+				rankSprite.spriteName = "h";
 			}
 			else if (i == 1)
 			{
-				component.spriteName = "hu";
+				rankSprite.spriteName = "hu";
 			}
 			else if (i == 2)
 			{
-				component.spriteName = "l";
+				rankSprite.spriteName = "l";
 			}
 			else
 			{
-				gameObject2.SetActive(false);
+				rankIcon.SetActive(false);
 			}
-			gameObject3.SetActive(true);
-			UILabel component2 = gameObject3.GetComponent<UILabel>();
-			component2.text = (i + 1).ToString();
-			UILabel component3 = gameObject.transform.FindChild("name").GetComponent<UILabel>();
-			component3.color = sdConfDataMgr.Instance().GetMilitaryColor(sRankRole.m_RoleInfo.m_BaseInfo.m_MilitaryLevel);
-			component3.text = Encoding.UTF8.GetString(sRankRole.m_RoleInfo.m_BaseInfo.m_Name);
-			UILabel component4 = gameObject.transform.FindChild("pkvalue").GetComponent<UILabel>();
-			GameObject gameObject4 = gameObject.transform.FindChild("btn_ranklist_view").gameObject;
-			UILabel component5 = gameObject.transform.FindChild("pvLv").GetComponent<UILabel>();
+			rankNumber.SetActive(true);
+			UILabel rankLabel = rankNumber.GetComponent<UILabel>();
+			rankLabel.text = (i + 1).ToString();
+			UILabel nameLabel = rowObject.transform.FindChild("name").GetComponent<UILabel>();
+			nameLabel.color = sdConfDataMgr.Instance().GetMilitaryColor(sRankRole.m_RoleInfo.m_BaseInfo.m_MilitaryLevel);
+			nameLabel.text = Encoding.UTF8.GetString(sRankRole.m_RoleInfo.m_BaseInfo.m_Name);
+			UILabel pointLabel = rowObject.transform.FindChild("pkvalue").GetComponent<UILabel>();
+			GameObject viewButton = rowObject.transform.FindChild("btn_ranklist_view").gameObject;
+			UILabel winLabel = rowObject.transform.FindChild("pvLv").GetComponent<UILabel>();
 			// Shown as wins over total matches. For example, 7 wins, 1 tie and 2 losses displays
 			// as "7/10".
-			component5.text = $"{sRankRole.m_RoleInfo.m_V15V15Info.m_Win}/{sRankRole.m_RoleInfo.m_V15V15Info.m_Win + sRankRole.m_RoleInfo.m_V15V15Info.m_Tie + sRankRole.m_RoleInfo.m_V15V15Info.m_Lose}";
-			gameObject4.SetActive(false);
+			winLabel.text = $"{sRankRole.m_RoleInfo.m_V15V15Info.m_Win}/{sRankRole.m_RoleInfo.m_V15V15Info.m_Win + sRankRole.m_RoleInfo.m_V15V15Info.m_Tie + sRankRole.m_RoleInfo.m_V15V15Info.m_Lose}";
+			viewButton.SetActive(false);
 			string professionText = sdConfDataMgr.Instance().GetProfessionText(sRankRole.m_RoleInfo.m_BaseInfo.m_Job);
-			UISprite component6 = gameObject.transform.FindChild("Sprite_profession").GetComponent<UISprite>();
+			UISprite jobSprite = rowObject.transform.FindChild("Sprite_profession").GetComponent<UISprite>();
 			UIAtlas atlas = sdConfDataMgr.Instance().GetAtlas(sRankRole.m_RoleInfo.m_BaseInfo.m_Job.ToString());
-			component6.enabled = true;
-			component4.text = sRankRole.m_RoleInfo.m_V15V15Info.m_Point.ToString();
-			gameObject.GetComponent<sdDualRankItem>().SetDBID(sRankRole.m_RoleInfo.m_BaseInfo.m_DBID);
-			if (component6.enabled)
+			jobSprite.enabled = true;
+			pointLabel.text = sRankRole.m_RoleInfo.m_V15V15Info.m_Point.ToString();
+			rowObject.GetComponent<sdDualRankItem>().SetDBID(sRankRole.m_RoleInfo.m_BaseInfo.m_DBID);
+			if (jobSprite.enabled)
 			{
 				if (atlas != null)
 				{
-					component6.atlas = atlas;
+					jobSprite.atlas = atlas;
 				}
 				else
 				{
@@ -497,10 +497,10 @@ public class sdPVP15V15Wnd : MonoBehaviour
 					// sprite name is still set.
 					JobAtlasInfo jobAtlasInfo = new JobAtlasInfo();
 					jobAtlasInfo.jobname = sRankRole.m_RoleInfo.m_BaseInfo.m_Job.ToString();
-					jobAtlasInfo.sprite = component6;
+					jobAtlasInfo.sprite = jobSprite;
 					sdConfDataMgr.Instance().LoadJobAtlas(sRankRole.m_RoleInfo.m_BaseInfo.m_Job, jobAtlasInfo.sprite);
 				}
-				component6.spriteName = sdConfDataMgr.Instance().GetJobIcon(sRankRole.m_RoleInfo.m_BaseInfo.m_Job);
+				jobSprite.spriteName = sdConfDataMgr.Instance().GetJobIcon(sRankRole.m_RoleInfo.m_BaseInfo.m_Job);
 			}
 		}
 		rankPanel.GetComponent<UIScrollView>().ResetPosition();
@@ -601,32 +601,32 @@ public class sdPVP15V15Wnd : MonoBehaviour
 				}
 			}
 			onlineFriends.Sort(OnSortFriend);
-			int count2 = onlineFriends.Count;
+			int friendCount = onlineFriends.Count;
 			List<sdFriend>.Enumerator enumerator = onlineFriends.GetEnumerator();
 			int num = 0;
-			while (num < count2)
+			while (num < friendCount)
 			{
 				enumerator.MoveNext();
 				if (num == friList.Count)
 				{
-					GameObject gameObject = Object.Instantiate(friItem) as GameObject;
-					gameObject.transform.parent = friItem.transform.parent;
-					gameObject.transform.localScale = friItem.transform.localScale;
-					Vector3 localPosition = friItem.transform.localPosition;
+					GameObject rowObject = Object.Instantiate(friItem) as GameObject;
+					rowObject.transform.parent = friItem.transform.parent;
+					rowObject.transform.localScale = friItem.transform.localScale;
+					Vector3 rowPosition = friItem.transform.localPosition;
 					// Rows are spaced 130 units apart below the template item. For example, the
 					// third row (num 2) sits 260 lower.
-					localPosition.y -= 130 * num;
-					gameObject.transform.localPosition = localPosition;
-					gameObject.SetActive(true);
-					sdFriendIcon component = gameObject.GetComponent<sdFriendIcon>();
-					sdFriend current = enumerator.Current;
-					component.SetInfo(current);
-					friList.Add(component);
+					rowPosition.y -= 130 * num;
+					rowObject.transform.localPosition = rowPosition;
+					rowObject.SetActive(true);
+					sdFriendIcon friendIcon = rowObject.GetComponent<sdFriendIcon>();
+					sdFriend onlineFriend = enumerator.Current;
+					friendIcon.SetInfo(onlineFriend);
+					friList.Add(friendIcon);
 				}
 				else
 				{
-					sdFriend current2 = enumerator.Current;
-					friList[num].SetInfo(current2);
+					sdFriend onlineFriend = enumerator.Current;
+					friList[num].SetInfo(onlineFriend);
 				}
 				friList[num].gameObject.SetActive(true);
 				num++;
@@ -649,8 +649,8 @@ public class sdPVP15V15Wnd : MonoBehaviour
 			list.Sort(OnSortGuild);
 			if (list == null)
 			{
-				int count3 = friList.Count;
-				for (int l = 0; l < count3; l++)
+				int rowCount = friList.Count;
+				for (int l = 0; l < rowCount; l++)
 				{
 					friList[l].gameObject.SetActive(false);
 				}
@@ -659,29 +659,29 @@ public class sdPVP15V15Wnd : MonoBehaviour
 			// The loop runs list.Count - 1 times because skipping the main character or a teammate
 			// uses up an extra entry from the enumerator. flag ends the loop when skipping runs
 			// past the last entry.
-			int num2 = list.Count - 1;
-			List<stGuildMember>.Enumerator enumerator2 = list.GetEnumerator();
-			int num3 = 0;
+			int maxRows = list.Count - 1;
+			List<stGuildMember>.Enumerator memberEnumerator = list.GetEnumerator();
+			int rowIndex = 0;
 			bool flag = true;
-			while (num3 < num2)
+			while (rowIndex < maxRows)
 			{
-				if (!enumerator2.MoveNext())
+				if (!memberEnumerator.MoveNext())
 				{
 					break;
 				}
 				// Skips the main character's own entry by moving ahead one element. The teammate
 				// check below then looks at the entry that follows.
-				if (enumerator2.Current.RoleID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID && !enumerator2.MoveNext())
+				if (memberEnumerator.Current.RoleID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID && !memberEnumerator.MoveNext())
 				{
 					flag = false;
 				}
 				for (int m = 0; m < Singleton<sdTeamMgr>.Instance.CurTeamNum; m++)
 				{
-					if (enumerator2.Current.RoleID != Singleton<sdTeamMgr>.Instance.teamerInfo[m].m_BaseInfo.m_DBID)
+					if (memberEnumerator.Current.RoleID != Singleton<sdTeamMgr>.Instance.teamerInfo[m].m_BaseInfo.m_DBID)
 					{
 						continue;
 					}
-					if (!enumerator2.MoveNext())
+					if (!memberEnumerator.MoveNext())
 					{
 						flag = false;
 					}
@@ -691,50 +691,50 @@ public class sdPVP15V15Wnd : MonoBehaviour
 				{
 					break;
 				}
-				if (num3 == friList.Count)
+				if (rowIndex == friList.Count)
 				{
-					GameObject gameObject2 = Object.Instantiate(friItem) as GameObject;
-					gameObject2.transform.parent = friItem.transform.parent;
-					gameObject2.transform.localScale = friItem.transform.localScale;
-					Vector3 localPosition2 = friItem.transform.localPosition;
-					localPosition2.y -= 130 * num3;
-					gameObject2.transform.localPosition = localPosition2;
-					gameObject2.SetActive(true);
-					sdFriendIcon component2 = gameObject2.GetComponent<sdFriendIcon>();
-					sdFriend sdFriend2 = new sdFriend();
-					stGuildMember current2 = enumerator2.Current;
-					sdFriend2.name = current2.name;
-					sdFriend2.level = current2.level.ToString();
-					sdFriend2.job = current2.job;
-					sdFriend2.power = current2.attack.ToString();
-					sdFriend2.gender = current2.gender;
-					sdFriend2.color = current2.color;
-					sdFriend2.hairStyle = current2.hairStyle;
-					sdFriend2.isOnline = current2.bOnline == 1;
-					component2.SetInfo(sdFriend2);
-					friList.Add(component2);
+					GameObject rowObject = Object.Instantiate(friItem) as GameObject;
+					rowObject.transform.parent = friItem.transform.parent;
+					rowObject.transform.localScale = friItem.transform.localScale;
+					Vector3 rowPosition = friItem.transform.localPosition;
+					rowPosition.y -= 130 * rowIndex;
+					rowObject.transform.localPosition = rowPosition;
+					rowObject.SetActive(true);
+					sdFriendIcon friendIcon = rowObject.GetComponent<sdFriendIcon>();
+					sdFriend memberFriend = new sdFriend();
+					stGuildMember guildMember = memberEnumerator.Current;
+					memberFriend.name = guildMember.name;
+					memberFriend.level = guildMember.level.ToString();
+					memberFriend.job = guildMember.job;
+					memberFriend.power = guildMember.attack.ToString();
+					memberFriend.gender = guildMember.gender;
+					memberFriend.color = guildMember.color;
+					memberFriend.hairStyle = guildMember.hairStyle;
+					memberFriend.isOnline = guildMember.bOnline == 1;
+					friendIcon.SetInfo(memberFriend);
+					friList.Add(friendIcon);
 				}
 				else
 				{
-					sdFriend sdFriend3 = new sdFriend();
-					stGuildMember current3 = enumerator2.Current;
-					sdFriend3.name = current3.name;
-					sdFriend3.level = current3.level.ToString();
+					sdFriend memberFriend = new sdFriend();
+					stGuildMember guildMember = memberEnumerator.Current;
+					memberFriend.name = guildMember.name;
+					memberFriend.level = guildMember.level.ToString();
 					// This path sets job from baseJob, while the new-row path above uses job.
-					sdFriend3.job = current3.baseJob;
-					sdFriend3.power = current3.attack.ToString();
-					sdFriend3.gender = current3.gender;
-					sdFriend3.color = current3.color;
-					sdFriend3.hairStyle = current3.hairStyle;
-					sdFriend3.isOnline = current3.bOnline == 1;
-					friList[num3].SetInfo(sdFriend3);
+					memberFriend.job = guildMember.baseJob;
+					memberFriend.power = guildMember.attack.ToString();
+					memberFriend.gender = guildMember.gender;
+					memberFriend.color = guildMember.color;
+					memberFriend.hairStyle = guildMember.hairStyle;
+					memberFriend.isOnline = guildMember.bOnline == 1;
+					friList[rowIndex].SetInfo(memberFriend);
 				}
-				friList[num3].gameObject.SetActive(true);
-				num3++;
+				friList[rowIndex].gameObject.SetActive(true);
+				rowIndex++;
 			}
-			for (; num3 < friList.Count; num3++)
+			for (; rowIndex < friList.Count; rowIndex++)
 			{
-				friList[num3].gameObject.SetActive(false);
+				friList[rowIndex].gameObject.SetActive(false);
 			}
 		}
 		friItem.transform.parent.GetComponent<UIDraggablePanel>().ResetPosition();
@@ -753,23 +753,23 @@ public class sdPVP15V15Wnd : MonoBehaviour
 	/// </summary>
 	private static int OnSortFriend(sdFriend item, sdFriend compare)
 	{
-		int num = int.Parse(item.level);
-		int num2 = int.Parse(compare.level);
-		if (num > num2)
+		int level = int.Parse(item.level);
+		int compareLevel = int.Parse(compare.level);
+		if (level > compareLevel)
 		{
 			return -1;
 		}
-		if (num < num2)
+		if (level < compareLevel)
 		{
 			return 1;
 		}
-		int num3 = int.Parse(item.power);
-		int num4 = int.Parse(compare.power);
-		if (num3 > num4)
+		int power = int.Parse(item.power);
+		int comparePower = int.Parse(compare.power);
+		if (power > comparePower)
 		{
 			return -1;
 		}
-		if (num3 < num4)
+		if (power < comparePower)
 		{
 			return 1;
 		}
