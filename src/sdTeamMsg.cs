@@ -146,10 +146,10 @@ public class sdTeamMsg : UnityEngine.Object
         GameObject uiFight = Singleton<sdUICharacter>.Instance.GetFightUi();
         if (uiFight != null)
         {
-            sdFightUi_1 fightui1 = uiFight.GetComponent<sdFightUi_1>();
-            if (fightui1 != null)
+            sdFightUi_1 fightUi = uiFight.GetComponent<sdFightUi_1>();
+            if (fightUi != null)
             {
-                fightui1.SetGuildWarFlag(curFlagDBID);
+                fightUi.SetGuildWarFlag(curFlagDBID);
             }
         }
 	}
@@ -204,10 +204,10 @@ public class sdTeamMsg : UnityEngine.Object
 		// so an inactive UI can pick them up later.
 		if(SDFightUi != null && SDFightUi.activeInHierarchy)
 		{
-			sdFightUi_1 fightUi1 = SDFightUi.GetComponent<sdFightUi_1>();
-			if(fightUi1 != null)
+			sdFightUi_1 fightUi = SDFightUi.GetComponent<sdFightUi_1>();
+			if(fightUi != null)
 			{
-				fightUi1.SetTeamScore();
+				fightUi.SetTeamScore();
 			}
 		}
 
@@ -822,12 +822,12 @@ public class sdTeamMsg : UnityEngine.Object
 			}
 			else
 			{
-				sdFightUi_1 fightui1 = uiFight.GetComponent<sdFightUi_1>();
-				if(fightui1 != null)
+				sdFightUi_1 fightUi = uiFight.GetComponent<sdFightUi_1>();
+				if(fightUi != null)
 				{
-					fightui1.SetGuildWarName();
-				    fightui1.SetTeamer();
-				    fightui1.SetEnemyCamps();
+					fightUi.SetGuildWarName();
+				    fightUi.SetTeamer();
+				    fightUi.SetEnemyCamps();
 				}
 			}
 		}
@@ -1073,9 +1073,9 @@ public class sdTeamMsg : UnityEngine.Object
 			&& Singleton<sdTeamMgr>.Instance.teamerInfo != null
 			&& Singleton<sdTeamMgr>.Instance.teamerInfo[0].m_BaseInfo.m_DBID != netMsg.m_Teams[0].m_BaseInfo.m_DBID)
 		{
-			string str1 = System.Text.Encoding.UTF8.GetString(Singleton<sdTeamMgr>.Instance.teamerInfo[0].m_BaseInfo.m_Name).Trim('\0');
-			string str2 = System.Text.Encoding.UTF8.GetString(netMsg.m_Teams[0].m_BaseInfo.m_Name).Trim('\0');
-			Singleton<sdUICharacter>.Instance.ShowMsgLine(string.Format(sdConfDataMgr.Instance().GetShowStr("TeamLeaderChange"), str1, str2), Color.yellow);
+			string oldLeaderName = System.Text.Encoding.UTF8.GetString(Singleton<sdTeamMgr>.Instance.teamerInfo[0].m_BaseInfo.m_Name).Trim('\0');
+			string newLeaderName = System.Text.Encoding.UTF8.GetString(netMsg.m_Teams[0].m_BaseInfo.m_Name).Trim('\0');
+			Singleton<sdUICharacter>.Instance.ShowMsgLine(string.Format(sdConfDataMgr.Instance().GetShowStr("TeamLeaderChange"), oldLeaderName, newLeaderName), Color.yellow);
 		}
 		
 		// The old teamerInfo is read above before it is overwritten here, so the comparison must
@@ -1529,19 +1529,19 @@ public class sdTeamMsg : UnityEngine.Object
 		Singleton<sdBattleMgr>.Instance.jiesuanScore = netMsg.m_Point;
 		//判断成功了没
 
-		EventDelegate ev1 = new EventDelegate(WorldShareMsg);
+		EventDelegate shareEvent = new EventDelegate(WorldShareMsg);
 
-		EventDelegate ev2 =new EventDelegate(JumpMainCity);
+		EventDelegate cityEvent =new EventDelegate(JumpMainCity);
 		//显示胜利宝箱
-		CliProto.SC_TREASURE_CHEST_NTF msg2 = new CliProto.SC_TREASURE_CHEST_NTF();
-		msg2.m_LevelID = 0;
-		msg2.m_CurGetStar = 0;
-		msg2.m_QuickEnd = 0;
-		msg2.m_Money = 0;
-		msg2.m_Experience = 0;
-		msg2.m_PetAboutCount = 0;
-		msg2.m_GetCount = 0;
-		msg2.m_TempCount = 0;
+		CliProto.SC_TREASURE_CHEST_NTF chestMsg = new CliProto.SC_TREASURE_CHEST_NTF();
+		chestMsg.m_LevelID = 0;
+		chestMsg.m_CurGetStar = 0;
+		chestMsg.m_QuickEnd = 0;
+		chestMsg.m_Money = 0;
+		chestMsg.m_Experience = 0;
+		chestMsg.m_PetAboutCount = 0;
+		chestMsg.m_GetCount = 0;
+		chestMsg.m_TempCount = 0;
 		Singleton<sdUICharacter>.Instance.lastLevelList.Clear();
 		LastLevelInfo last;
 		last = new LastLevelInfo();
@@ -1606,18 +1606,18 @@ public class sdTeamMsg : UnityEngine.Object
 		// totals stored before the assignments at the end, so those must stay last.
 		if( netMsg.m_RoleInfo.m_Tie > Singleton<sdBattleMgr>.Instance.numTie)
 		{
-			Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.End, "jx", ev2, "zdtj", ev1, false, string.Empty, null, string.Empty, null);
+			Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.End, "jx", cityEvent, "zdtj", shareEvent, false, string.Empty, null, string.Empty, null);
 		}
 		else if( netMsg.m_RoleInfo.m_Win > Singleton<sdBattleMgr>.Instance.numWin)
 		{
-			Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.Victory, "jx", ev2, "zdtj", ev1, false, string.Empty, null, string.Empty, null);
+			Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.Victory, "jx", cityEvent, "zdtj", shareEvent, false, string.Empty, null, string.Empty, null);
 		}
 		else
 		{
-			Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.Fail, "jx", ev2, "zdtj", ev1, false, string.Empty, null, string.Empty, null);
+			Singleton<sdUICharacter>.Instance.SetJiesuanInfo(ResultType.Fail, "jx", cityEvent, "zdtj", shareEvent, false, string.Empty, null, string.Empty, null);
 		}
 		//把宝箱替换了
-		Singleton<sdUICharacter>.Instance.SetJiesuanMsg(msg2);
+		Singleton<sdUICharacter>.Instance.SetJiesuanMsg(chestMsg);
 		Singleton<sdUICharacter>.Instance.ShowJiesuanWnd(1);
 		Singleton<sdBattleMgr>.Instance.rank = netMsg.m_RoleInfo.m_Rank;
 		Singleton<sdBattleMgr>.Instance.score = netMsg.m_RoleInfo.m_Point;
@@ -1935,18 +1935,18 @@ public class sdTeamMsg : UnityEngine.Object
 			
 			if( netMsg.m_RoleDBID == Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID )
 			{
-				string str1 = sdConfDataMgr.Instance().GetMilitartyColorStr(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.MilitaryLevel);
-				string str2 = string.Format( sdConfDataMgr.Instance().GetShowStr("successBuyBuffTip"), str1, Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name, "[ff6b00]" /*通过土豪购买*/,  name);
-				Singleton<sdUICharacter>.Instance.ShowMsgLine(str2, Color.white);
+				string militaryColor = sdConfDataMgr.Instance().GetMilitartyColorStr(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.MilitaryLevel);
+				string buyTip = string.Format( sdConfDataMgr.Instance().GetShowStr("successBuyBuffTip"), militaryColor, Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name, "[ff6b00]" /*通过土豪购买*/,  name);
+				Singleton<sdUICharacter>.Instance.ShowMsgLine(buyTip, Color.white);
 				// The buff is applied locally only for the buyer. Other players' purchases only
 				// show a notice.
 				SetActorBuffInfo(Singleton<sdGlobalDatabase>.Instance.mainChar as sdMainChar, netMsg.m_BuffID, info.TargetType);
 				if(Singleton<sdUICharacter>.Instance.GetFightUi())
 				{
-					sdFightUi_1 fightui1 = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
-					if( fightui1 )
+					sdFightUi_1 fightUi = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
+					if( fightUi )
 					{
-						fightui1.RefreshTeamChallengeBuffInfoPnl(false, netMsg.m_BuffID);
+						fightUi.RefreshTeamChallengeBuffInfoPnl(false, netMsg.m_BuffID);
 					}
 				}
 			}
@@ -1959,9 +1959,9 @@ public class sdTeamMsg : UnityEngine.Object
 						continue;
 					if( chr.DBID == netMsg.m_RoleDBID )
 					{
-						string str1 = sdConfDataMgr.Instance().GetMilitartyColorStr(chr.MilitaryLevel);
-						string str2 = string.Format( sdConfDataMgr.Instance().GetShowStr("successBuyBuffTip"), str1, chr.Name, "[ff6b00]" /*通过土豪购买*/, name);
-						Singleton<sdUICharacter>.Instance.ShowMsgLine(str2, Color.white);	
+						string militaryColor = sdConfDataMgr.Instance().GetMilitartyColorStr(chr.MilitaryLevel);
+						string buyTip = string.Format( sdConfDataMgr.Instance().GetShowStr("successBuyBuffTip"), militaryColor, chr.Name, "[ff6b00]" /*通过土豪购买*/, name);
+						Singleton<sdUICharacter>.Instance.ShowMsgLine(buyTip, Color.white);	
 					}
 				}
 			}
@@ -2087,10 +2087,10 @@ public class sdTeamMsg : UnityEngine.Object
 									
 					if(Singleton<sdUICharacter>.Instance.GetFightUi())
 					{
-						sdFightUi_1 fightui1 = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
-						if( fightui1 )
+						sdFightUi_1 fightUi = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
+						if( fightUi )
 						{
-							fightui1.RefreshTeamChallengeBuffInfoPnl(false, info.m_Buffs[j].m_BuffID);
+							fightUi.RefreshTeamChallengeBuffInfoPnl(false, info.m_Buffs[j].m_BuffID);
 						}
 					}
 				}
@@ -2107,10 +2107,10 @@ public class sdTeamMsg : UnityEngine.Object
 		Singleton<sdTeamMgr>.Instance.m_TeamChallengeHasKillBossNums = netMsg.m_Count;
 		if(Singleton<sdUICharacter>.Instance.GetFightUi())
 		{
-			sdFightUi_1 fightui1 = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
-			if( fightui1 )
+			sdFightUi_1 fightUi = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
+			if( fightUi )
 			{
-				fightui1.setHasKillBossNum ( netMsg.m_Count );
+				fightUi.setHasKillBossNum ( netMsg.m_Count );
 			}
 		}
 	}
@@ -2131,18 +2131,18 @@ public class sdTeamMsg : UnityEngine.Object
 		{
 			if( netMsg.m_RoleDBID == Singleton<sdGlobalDatabase>.Instance.mainChar.DBID )
 			{
-				string str1 = sdConfDataMgr.Instance().GetMilitartyColorStr(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.MilitaryLevel);
-				string str2 = string.Format( sdConfDataMgr.Instance().GetShowStr("successBuyBuffTip"), str1, Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name, "[ff6b00]" /*通过土豪购买*/, sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyTimeName") + sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyAddTime") );
-				Singleton<sdUICharacter>.Instance.ShowMsgLine(str2, Color.white);
+				string militaryColor = sdConfDataMgr.Instance().GetMilitartyColorStr(Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.MilitaryLevel);
+				string buyTip = string.Format( sdConfDataMgr.Instance().GetShowStr("successBuyBuffTip"), militaryColor, Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.Name, "[ff6b00]" /*通过土豪购买*/, sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyTimeName") + sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyAddTime") );
+				Singleton<sdUICharacter>.Instance.ShowMsgLine(buyTip, Color.white);
 				// The bought count comes from the acknowledgement for the local buyer. The
 				// broadcast below also sets it.
 				Singleton<sdTeamMgr>.Instance.m_TeamChallengeHasBuyTimeCount = netMsg.m_Count;
 				if(Singleton<sdUICharacter>.Instance.GetFightUi())
 				{
-					sdFightUi_1 fightui1 = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
-					if( fightui1 )
+					sdFightUi_1 fightUi = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
+					if( fightUi )
 					{
-						fightui1.RefreshTeamChallengeBuffInfoPnl(true, 0);
+						fightUi.RefreshTeamChallengeBuffInfoPnl(true, 0);
 					}
 				}
 			}
@@ -2155,9 +2155,9 @@ public class sdTeamMsg : UnityEngine.Object
 						continue;
 					if( chr.DBID == netMsg.m_RoleDBID)
 					{
-						string str1 = sdConfDataMgr.Instance().GetMilitartyColorStr(chr.MilitaryLevel);
-						string str2 = string.Format( sdConfDataMgr.Instance().GetShowStr("successBuyBuffTip"), str1, chr.Name, "[ff6b00]" /*通过土豪购买*/, sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyTimeName") + sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyAddTime") );
-						Singleton<sdUICharacter>.Instance.ShowMsgLine(str2, Color.white);	
+						string militaryColor = sdConfDataMgr.Instance().GetMilitartyColorStr(chr.MilitaryLevel);
+						string buyTip = string.Format( sdConfDataMgr.Instance().GetShowStr("successBuyBuffTip"), militaryColor, chr.Name, "[ff6b00]" /*通过土豪购买*/, sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyTimeName") + sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyAddTime") );
+						Singleton<sdUICharacter>.Instance.ShowMsgLine(buyTip, Color.white);	
 					}
 				}
 			}
@@ -2178,10 +2178,10 @@ public class sdTeamMsg : UnityEngine.Object
 				Singleton<sdTeamMgr>.Instance.m_TeamChallengeHasBuyTimeCount = (int)info.m_Count;
 				if(Singleton<sdUICharacter>.Instance.GetFightUi())
 				{
-					sdFightUi_1 fightui1 = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
-					if( fightui1 )
+					sdFightUi_1 fightUi = Singleton<sdUICharacter>.Instance.GetFightUi().GetComponent<sdFightUi_1>();
+					if( fightUi )
 					{
-						fightui1.RefreshTeamChallengeBuffInfoPnl(true, 0);					
+						fightUi.RefreshTeamChallengeBuffInfoPnl(true, 0);					
 					}
 				}
 			}
