@@ -375,29 +375,29 @@ public class sdUIPetTrainingWnd : MonoBehaviour
             {
                 // Each shown stat is the pet's base value plus the equipment bonus for the
                 // matching property index, 21 through 26.
-                UILabel label1 = m_propModelProp.transform.FindChild("lbPtHit/text").GetComponent<UILabel>();
+                UILabel hitLabel = m_propModelProp.transform.FindChild("lbPtHit/text").GetComponent<UILabel>();
                 int iEquipNum = GetPetEquipPropByIndex(21);
-                label1.text = (m_PetInfo.Hit + iEquipNum).ToString();
+                hitLabel.text = (m_PetInfo.Hit + iEquipNum).ToString();
 
-                UILabel label2 = m_propModelProp.transform.FindChild("lbPtDodge/text").GetComponent<UILabel>();
+                UILabel dodgeLabel = m_propModelProp.transform.FindChild("lbPtDodge/text").GetComponent<UILabel>();
                 iEquipNum = GetPetEquipPropByIndex(22);
-                label2.text = (m_PetInfo.Dodge + iEquipNum).ToString();
+                dodgeLabel.text = (m_PetInfo.Dodge + iEquipNum).ToString();
 
-                UILabel label3 = m_propModelProp.transform.FindChild("lbPtCri/text").GetComponent<UILabel>();
+                UILabel criLabel = m_propModelProp.transform.FindChild("lbPtCri/text").GetComponent<UILabel>();
                 iEquipNum = GetPetEquipPropByIndex(23);
-                label3.text = (m_PetInfo.Cri + iEquipNum).ToString();
+                criLabel.text = (m_PetInfo.Cri + iEquipNum).ToString();
 
-                UILabel label4 = m_propModelProp.transform.FindChild("lbPtFlex/text").GetComponent<UILabel>();
+                UILabel flexLabel = m_propModelProp.transform.FindChild("lbPtFlex/text").GetComponent<UILabel>();
                 iEquipNum = GetPetEquipPropByIndex(24);
-                label4.text = (m_PetInfo.Flex + iEquipNum).ToString();
+                flexLabel.text = (m_PetInfo.Flex + iEquipNum).ToString();
 
-                UILabel label5 = m_propModelProp.transform.FindChild("lbPtCriDmg/text").GetComponent<UILabel>();
+                UILabel criDmgLabel = m_propModelProp.transform.FindChild("lbPtCriDmg/text").GetComponent<UILabel>();
                 iEquipNum = GetPetEquipPropByIndex(25);
-                label5.text = (m_PetInfo.CriDmg + iEquipNum).ToString();
+                criDmgLabel.text = (m_PetInfo.CriDmg + iEquipNum).ToString();
 
-                UILabel label6 = m_propModelProp.transform.FindChild("lbPtCriDmgDef/text").GetComponent<UILabel>();
+                UILabel criDmgDefLabel = m_propModelProp.transform.FindChild("lbPtCriDmgDef/text").GetComponent<UILabel>();
                 iEquipNum = GetPetEquipPropByIndex(26);
-                label6.text = (m_PetInfo.CriDmgDef + iEquipNum).ToString();
+                criDmgDefLabel.text = (m_PetInfo.CriDmgDef + iEquipNum).ToString();
             }
         }
         ReflashPetZL();
@@ -1066,8 +1066,8 @@ public class sdUIPetTrainingWnd : MonoBehaviour
         {
             if (ie.MoveNext())
             {
-                sdUIPetSecondPropItem item1 = ie.Value as sdUIPetSecondPropItem;
-                if (item1.m_ExtNum != 0)
+                sdUIPetSecondPropItem propItem = ie.Value as sdUIPetSecondPropItem;
+                if (propItem.m_ExtNum != 0)
                 {
                     SetMyPetNeedAccept(true);
                     break;
@@ -1219,15 +1219,15 @@ public class sdUIPetTrainingWnd : MonoBehaviour
         }
         if (m_MyPetsPanel && iTotalPets > 0)
         {
-            float x1 = m_MyPetsPanel.transform.localPosition.x;
-            float x2 = 167f;
+            float panelX = m_MyPetsPanel.transform.localPosition.x;
+            float petWidth = 167f;
             // The panel moves left by index * 167 and its clip offset moves right by the same
             // amount, so the clipped window follows the contents. An index of 5 gives a shift of
             // 835.
             m_MyPetsPanel.transform.localPosition =
-                new Vector3(x1 - index * x2, m_MyPetsPanel.transform.localPosition.y, m_MyPetsPanel.transform.localPosition.z);
+                new Vector3(panelX - index * petWidth, m_MyPetsPanel.transform.localPosition.y, m_MyPetsPanel.transform.localPosition.z);
             Vector2 clipOffset = m_MyPetsPanel.gameObject.GetComponent<UIPanel>().clipOffset;
-            m_MyPetsPanel.transform.gameObject.GetComponent<UIPanel>().clipOffset = new Vector2(clipOffset.x + index * x2, clipOffset.y);
+            m_MyPetsPanel.transform.gameObject.GetComponent<UIPanel>().clipOffset = new Vector2(clipOffset.x + index * petWidth, clipOffset.y);
         }
     }
 
