@@ -302,11 +302,11 @@ public class ChaosEnterPanel : Singleton<ChaosEnterPanel>
     /// </summary>
     long StringToLong(string t)
     {
-        string[] tt = t.Split(':');
+        string[] parts = t.Split(':');
         
-        long tt1 = long.Parse(tt[0]) * 3600;
-        long tt2 = long.Parse(tt[1]) * 60;
-        return tt1 + tt2;
+        long hourSeconds = long.Parse(parts[0]) * 3600;
+        long minuteSeconds = long.Parse(parts[1]) * 60;
+        return hourSeconds + minuteSeconds;
     }
 
     /// <summary>
