@@ -188,10 +188,10 @@ public class sdUIPetUpSuccessPnl : MonoBehaviour {
 		}
 
 		//设置文字
-		int iTempID = (int)petProperty.TemplateID * 100 + m_iUp_Old;
-		int iTempID1 = (int)petProperty.TemplateID * 100 + m_iUp_New;
+		int iOldUpID = (int)petProperty.TemplateID * 100 + m_iUp_Old;
+		int iNewUpID = (int)petProperty.TemplateID * 100 + m_iUp_New;
 		sdHashtable hashTable = null;
-		hashTable = sdConfDataMgr.Instance().GetPetUp(iTempID);
+		hashTable = sdConfDataMgr.Instance().GetPetUp(iOldUpID);
 		if(hashTable != null && hashTable["UpCoe"].ToString() != string.Empty)
 		{
 			// UpCoe is stored scaled by 1000 and divided with integer division, so 1500 shows as 1
@@ -201,7 +201,7 @@ public class sdUIPetUpSuccessPnl : MonoBehaviour {
 			// Only the old label carries the caption. The new label shows the bare number.
 			m_txtsm_old.GetComponent<UILabel>().text = "戰魂成長率：" + iCur.ToString(); 
 		}
-		hashTable = sdConfDataMgr.Instance().GetPetUp(iTempID1);
+		hashTable = sdConfDataMgr.Instance().GetPetUp(iNewUpID);
 		if(hashTable != null && hashTable["UpCoe"].ToString() != string.Empty)
 		{
 			int iCur = int.Parse(hashTable["UpCoe"].ToString());
