@@ -326,22 +326,22 @@ public class sditemsourceicon : MonoBehaviour
         //地图指示器
         int ix = 100;
         int iy = 100;
-        sdHashtable table1 = sdConfDataMgr.Instance().GetTable("worldmappath");
+        sdHashtable pathTable = sdConfDataMgr.Instance().GetTable("worldmappath");
         // Same packing as in OnOk: thousands give the world and the tens digit of the remainder
         // give the map spot, so 12063 gives world 12 and spot 6.
-        int worldid1 = m_iData / 1000;
-        int campid1 = m_iData % 1000;
-        int loactionid1 = campid1 / 10;
-        sdHashtable badspot1 = table1[worldid1] as sdHashtable;
+        int worldId = m_iData / 1000;
+        int campId = m_iData % 1000;
+        int locationId = campId / 10;
+        sdHashtable worldRow = pathTable[worldId] as sdHashtable;
         // The b6w and b6h sizes are read for every spot but used only for spot 6; the other spots
         // get a fixed 85x85.
-        ix = (int)badspot1["b6w"];
-        iy = (int)badspot1["b6h"];
-        if (loactionid1 == 6)
+        ix = (int)worldRow["b6w"];
+        iy = (int)worldRow["b6h"];
+        if (locationId == 6)
         {
             if (atlas != null)
             {
-                UISpriteData sprite = atlas.GetSprite("P" + badspot1["b" + loactionid1]);
+                UISpriteData sprite = atlas.GetSprite("P" + worldRow["b" + locationId]);
                 if (sprite != null)
                 {
                     // Scales spot 6 so its longer side is 100 and keeps its aspect ratio; b6w 50
