@@ -446,17 +446,17 @@ public class sdGuildManager :  Singleton<sdGuildManager>
     {
         // Guild names arrive as fixed-size UTF-8 byte buffers, so trailing NUL padding is trimmed
         // before the case-insensitive compare.
-        string name1 = Encoding.UTF8.GetString(first.m_GuildName).Trim('\0');
-        string name2 = Encoding.UTF8.GetString(second.m_GuildName).Trim('\0');
-        return string.Compare(name1, name2, true);
+        string firstName = Encoding.UTF8.GetString(first.m_GuildName).Trim('\0');
+        string secondName = Encoding.UTF8.GetString(second.m_GuildName).Trim('\0');
+        return string.Compare(firstName, secondName, true);
     }
 
     static int SortByChairman(SGuildListInfo first, SGuildListInfo second)
     {
-        string name1 = Encoding.UTF8.GetString(first.m_PresidentName).Trim('\0');
-        string name2 = Encoding.UTF8.GetString(second.m_PresidentName).Trim('\0');
+        string firstName = Encoding.UTF8.GetString(first.m_PresidentName).Trim('\0');
+        string secondName = Encoding.UTF8.GetString(second.m_PresidentName).Trim('\0');
 
-        return string.Compare(name1, name2, true);
+        return string.Compare(firstName, secondName, true);
     }
 
     static int SortByMembers(SGuildListInfo first, SGuildListInfo second)
