@@ -181,13 +181,13 @@ public class sdSkillProperty
         // Returns true on the first passive skill that can be raised; an empty list gives false.
         for (var i = 0; i < passiveSkill.Count; i++)
         {
-            var sdSkillProperty = passiveSkill.ValueByIndex(i) as sdSkillProperty;
-            var sdSkillProperty2 = Singleton<sdGameSkillMgr>.Instance.GetMaxLvSkillByClassId(sdSkillProperty.dwClassID);
+            var passive = passiveSkill.ValueByIndex(i) as sdSkillProperty;
+            var maxLevelSkill = Singleton<sdGameSkillMgr>.Instance.GetMaxLvSkillByClassId(passive.dwClassID);
             // If the class has a max-level record, that record's level-up check decides; otherwise
             // the character level against nLearnLevel decides.
-            if (sdSkillProperty2 != null)
+            if (maxLevelSkill != null)
             {
-                if (sdSkillProperty2.CanLevelUp(actor))
+                if (maxLevelSkill.CanLevelUp(actor))
                 {
                     return true;
                 }
@@ -195,7 +195,7 @@ public class sdSkillProperty
             else
             {
                 var property = actor.Property;
-                if (property.Level >= sdSkillProperty.nLearnLevel)
+                if (property.Level >= passive.nLearnLevel)
                 {
                     return true;
                 }
@@ -215,18 +215,18 @@ public class sdSkillProperty
         var passiveSkill = sdConfDataMgr.GetPassiveSkill(dwTemplateID, AllSkill);
         for (var i = 0; i < passiveSkill.Count; i++)
         {
-            var sdSkillProperty = passiveSkill.ValueByIndex(i) as sdSkillProperty;
-            var sdSkillProperty2 = Singleton<sdGameSkillMgr>.Instance.GetMaxLvSkillByClassId(sdSkillProperty.dwClassID);
-            if (sdSkillProperty2 != null)
+            var passive = passiveSkill.ValueByIndex(i) as sdSkillProperty;
+            var maxLevelSkill = Singleton<sdGameSkillMgr>.Instance.GetMaxLvSkillByClassId(passive.dwClassID);
+            if (maxLevelSkill != null)
             {
-                if (sdSkillProperty2.CanLevelUp(mainProp, AllSkill))
+                if (maxLevelSkill.CanLevelUp(mainProp, AllSkill))
                 {
                     return true;
                 }
             }
             else
             {
-                if (mainProp.Level >= sdSkillProperty.nLearnLevel)
+                if (mainProp.Level >= passive.nLearnLevel)
                 {
                     return true;
                 }
