@@ -70,15 +70,15 @@ public class sdGuildMineWnd : MonoBehaviour
             int dayOfWeek = int.Parse(param[0]);
             dayOfWeek = Math.Abs(dayOfWeek);
             dayOfWeek = dayOfWeek >= 7 ? 0 : dayOfWeek;
-            string time1 = param[1];
-            string time2 = param[2];
+            string startTime = param[1];
+            string endTime = param[2];
             
             if (dt.DayOfWeek == (DayOfWeek)dayOfWeek)
             {
-                string[] ss1 = time1.Split(':');
-                string[] ss2 = time2.Split(':');
-                DateTime st = new DateTime(dt.Year, dt.Month, dt.Day, int.Parse(ss1[0]), int.Parse(ss1[1]), int.Parse(ss1[2]));
-                DateTime end = new DateTime(dt.Year, dt.Month, dt.Day, int.Parse(ss2[0]), int.Parse(ss2[1]), int.Parse(ss2[2]));
+                string[] startParts = startTime.Split(':');
+                string[] endParts = endTime.Split(':');
+                DateTime st = new DateTime(dt.Year, dt.Month, dt.Day, int.Parse(startParts[0]), int.Parse(startParts[1]), int.Parse(startParts[2]));
+                DateTime end = new DateTime(dt.Year, dt.Month, dt.Day, int.Parse(endParts[0]), int.Parse(endParts[1]), int.Parse(endParts[2]));
                 DateTime maxEnd = end.AddMinutes(2);
                 if (dt > end && dt < maxEnd)
                 {
