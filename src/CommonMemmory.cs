@@ -288,9 +288,9 @@ public class CommonMemmory : Singleton<CommonMemmory>
 		try
 		{
 			string str = string.Empty;
-			byte[] bts2 =   System.Text.Encoding.ASCII.GetBytes(str);
+			byte[] bytes =   System.Text.Encoding.ASCII.GetBytes(str);
 			FileStream stream = new FileStream(logpath,FileMode.Create);
-			stream.Write(bts2,0,bts2.Length);
+			stream.Write(bytes,0,bytes.Length);
 			stream.Close();
 
 			Debug.Log("Clear Memory log");
@@ -907,9 +907,9 @@ public class CSVCreater
 	{
 		try
 		{
-			byte[] bts2 = {0xEF,0xBB, 0xBF};
+			byte[] bom = {0xEF,0xBB, 0xBF};
 			FileStream stream = new FileStream(path,FileMode.Create);
-			stream.Write(bts2,0,bts2.Length);
+			stream.Write(bom,0,bom.Length);
 			stream.Close();
 		}catch(Exception ex)
 		{
