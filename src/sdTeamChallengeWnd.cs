@@ -347,7 +347,7 @@ public class sdTeamChallengeWnd : MonoBehaviour
         {
             GameObject root = obj;
             GameObject scrollView = root.transform.FindChild("Scroll View").gameObject;
-            GameObject itemGo0 = scrollView.transform.FindChild("item0").gameObject;
+            GameObject itemTemplate = scrollView.transform.FindChild("item0").gameObject;
             int i = 0;
             HeaderProto.STeamChRankAck rankInfo = Singleton<sdTeamMgr>.Instance.m_TeamChallengeSigleRankInfo;
             // The check covers a missing reply, an empty level list and a null first entry.
@@ -381,13 +381,13 @@ public class sdTeamChallengeWnd : MonoBehaviour
                 }
                 else
                 {
-                    itemGo = Object.Instantiate(itemGo0) as GameObject;
+                    itemGo = Object.Instantiate(itemTemplate) as GameObject;
                     itemGo.name = "item" + i.ToString();
                     itemGo.transform.parent = scrollView.transform;
                     itemGo.transform.localScale = Vector3.one;
-                    itemGo.transform.localPosition = new Vector3(itemGo0.transform.localPosition.x,
-                        itemGo0.transform.localPosition.y - i * offsetY,
-                        itemGo0.transform.localPosition.z);
+                    itemGo.transform.localPosition = new Vector3(itemTemplate.transform.localPosition.x,
+                        itemTemplate.transform.localPosition.y - i * offsetY,
+                        itemTemplate.transform.localPosition.z);
                     itemGo.transform.localRotation = Quaternion.identity;
                 }
                 if (itemGo)
