@@ -62,11 +62,11 @@ public class sdPetShortCutIcon : UnityEngine.MonoBehaviour
             base.gameObject.GetComponent<UnityEngine.BoxCollider>().enabled = true;
             this.SetTeamColor(new UnityEngine.Color(0.5f, 0.5f, 0.5f, 1f));
         }
-        UnityEngine.Transform transform = base.gameObject.transform.FindChild("Pet1");
-        UnityEngine.Transform transform2 = base.gameObject.transform.FindChild("Pet2");
-        transform.localScale = UnityEngine.Vector3.one;
-        transform2.localScale = UnityEngine.Vector3.one;
-        transform2.localPosition = new UnityEngine.Vector3(35f, 0f, 0f);
+        UnityEngine.Transform pet1Slot = base.gameObject.transform.FindChild("Pet1");
+        UnityEngine.Transform pet2Slot = base.gameObject.transform.FindChild("Pet2");
+        pet1Slot.localScale = UnityEngine.Vector3.one;
+        pet2Slot.localScale = UnityEngine.Vector3.one;
+        pet2Slot.localPosition = new UnityEngine.Vector3(35f, 0f, 0f);
         // A team with no companions is scaled to zero to hide it; with one companion the empty
         // slot is hidden, and when only Pet2 exists it is moved into Pet1's place.
         if (this.Pet_DBID1 == 0uL && this.Pet_DBID2 == 0uL)
@@ -77,12 +77,12 @@ public class sdPetShortCutIcon : UnityEngine.MonoBehaviour
         {
             if (this.Pet_DBID1 == 0uL)
             {
-                transform.localScale = UnityEngine.Vector3.zero;
-                transform2.localPosition = new UnityEngine.Vector3(-48f, 0f, 0f);
+                pet1Slot.localScale = UnityEngine.Vector3.zero;
+                pet2Slot.localPosition = new UnityEngine.Vector3(-48f, 0f, 0f);
             }
             else
             {
-                transform2.localScale = UnityEngine.Vector3.zero;
+                pet2Slot.localScale = UnityEngine.Vector3.zero;
             }
         }
         if (this.mPetCD1 != null)
