@@ -27,7 +27,7 @@ public class sdGuildPartyIntroduce : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		GameObject item0 = scrollView.FindChild ("item0").gameObject;
+		GameObject itemTemplate = scrollView.FindChild ("item0").gameObject;
 		sdHashtable tableAtt = sdConfDataMgr.Instance ().GetTable ("guildpartyintroduce");
 		for(int i=0; i<tableAtt.Count; i++)
 		{
@@ -42,9 +42,9 @@ public class sdGuildPartyIntroduce : MonoBehaviour
 			}
 			else
 			{
-				go = GameObject.Instantiate(item0) as GameObject;	
+				go = GameObject.Instantiate(itemTemplate) as GameObject;	
 				go.transform.parent = scrollView;
-				go.transform.localPosition = new Vector3(item0.transform.localPosition.x, item0.transform.localPosition.y - 45*i, item0.transform.localPosition.z);
+				go.transform.localPosition = new Vector3(itemTemplate.transform.localPosition.x, itemTemplate.transform.localPosition.y - 45*i, itemTemplate.transform.localPosition.z);
 				go.transform.localScale = Vector3.one;
 				go.transform.localRotation = Quaternion.identity;
 			}
