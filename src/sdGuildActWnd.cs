@@ -17,10 +17,10 @@ public class sdGuildActWnd : MonoBehaviour
     {
         // This relies on the instantiated window keeping its "(Clone)" name.
         var wnd = GameObject.Find("GuildAct(Clone)");
-        var wndBG = wnd.transform.FindChild("ActFrame").FindChild("btn_ActClose").gameObject;
-        UIEventListener.Get(wndBG).onClick = Close_wnd;
-        var wndBG2 = wnd.transform.FindChild("bg_grey").gameObject;
-        UIEventListener.Get(wndBG2).onClick = Close_wnd;
+        var closeButton = wnd.transform.FindChild("ActFrame").FindChild("btn_ActClose").gameObject;
+        UIEventListener.Get(closeButton).onClick = Close_wnd;
+        var greyBackground = wnd.transform.FindChild("bg_grey").gameObject;
+        UIEventListener.Get(greyBackground).onClick = Close_wnd;
    }
 
     private void Close_wnd(GameObject obj)
