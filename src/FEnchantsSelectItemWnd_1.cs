@@ -372,13 +372,13 @@ public class FEnchantsSelectItemWnd_1 : MonoBehaviour
     /// </summary>
     public void _RefreshItems(int nType)
     {
-        Hashtable ht = Singleton<sdGameItemMgr>.Instance.GetAllFashionItem(7, -1);
+        Hashtable bagFashions = Singleton<sdGameItemMgr>.Instance.GetAllFashionItem(7, -1);
         //我的东西
         int index = 0;
         float fColumSpace = 110.0f;
         float fRaceSpace = -110.0f;
         
-        int size = ht.Count;
+        int size = bagFashions.Count;
         GameObject btnArrowBar = root.transform.FindChild("ArrowBar").gameObject;
         btnArrowBar.SetActive(true);
         
@@ -386,7 +386,7 @@ public class FEnchantsSelectItemWnd_1 : MonoBehaviour
         scrollView.enabled = true;
         
         List<sdGameItem> list = new List<sdGameItem>();
-        foreach (DictionaryEntry de in ht)
+        foreach (DictionaryEntry de in bagFashions)
         {
             if (de.Value != null)
             {                
@@ -394,8 +394,8 @@ public class FEnchantsSelectItemWnd_1 : MonoBehaviour
             }
         }
         
-        Hashtable ht2 = Singleton<sdGlobalDatabase>.Instance.mainChar.fashionInfo;
-        foreach (DictionaryEntry de in ht2)
+        Hashtable wornFashions = Singleton<sdGlobalDatabase>.Instance.mainChar.fashionInfo;
+        foreach (DictionaryEntry de in wornFashions)
         {
             sdGameItem gameItem = (sdGameItem)de.Value;
             
