@@ -220,22 +220,22 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 		{
 			if (netMsg.m_MainTaskID == s_FinishedMainTaskId)
 			{
-				Mission mission2 = sdConfDataMgr.Instance().m_missionDB[s_FinishedMainTaskId] as Mission;
-				if (mission2.ActualExp != 0)
+				Mission mission = sdConfDataMgr.Instance().m_missionDB[s_FinishedMainTaskId] as Mission;
+				if (mission.ActualExp != 0)
 				{
 					Singleton<GetItemTips>.Instance.Init("領取成功：", new GetItemTips.ItemInfo[3]
 					{
-						new GetItemTips.ItemInfo(mission2.r0_ItemID, mission2.r0_Count),
-						new GetItemTips.ItemInfo(mission2.r1_ItemID, mission2.r1_Count),
-						new GetItemTips.ItemInfo(300, mission2.ActualExp)
+						new GetItemTips.ItemInfo(mission.r0_ItemID, mission.r0_Count),
+						new GetItemTips.ItemInfo(mission.r1_ItemID, mission.r1_Count),
+						new GetItemTips.ItemInfo(300, mission.ActualExp)
 					}, 3, 0.3f);
 				}
 				else
 				{
 					Singleton<GetItemTips>.Instance.Init("領取成功：", new GetItemTips.ItemInfo[2]
 					{
-						new GetItemTips.ItemInfo(mission2.r0_ItemID, mission2.r0_Count),
-						new GetItemTips.ItemInfo(mission2.r1_ItemID, mission2.r1_Count)
+						new GetItemTips.ItemInfo(mission.r0_ItemID, mission.r0_Count),
+						new GetItemTips.ItemInfo(mission.r1_ItemID, mission.r1_Count)
 					}, 2, 0.3f);
 				}
 				Singleton<GetItemTips>.Instance.OpenPanel(false);
@@ -297,9 +297,9 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			{
 				return;
 			}
-			MissionInfo missionInfo2 = new MissionInfo();
-			missionInfo2.missionId = netMsg.m_MainTaskID;
-			_everydayMissionInfos.Add(netMsg.m_MainTaskID, missionInfo2);
+			MissionInfo missionInfo = new MissionInfo();
+			missionInfo.missionId = netMsg.m_MainTaskID;
+			_everydayMissionInfos.Add(netMsg.m_MainTaskID, missionInfo);
 		}
 		RefreshViewItem();
 	}
@@ -446,14 +446,14 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			// Example: para0 = 6, para1 = 3 gives (((6-1)/4+1)*10 + (5%4)+1)*1000 + 10 + 3 =
 			// (20+2)*1000 + 13 = 22013. Integer division is intended here, so any change to the
 			// level id scheme must be mirrored in this formula.
-			int num2 = (((nLevelIndex - 1) / 4 + 1) * 10 + (nLevelIndex - 1) % 4 + 1) * 1000 + 10 + num;
-			if (!sdWorldMapPath.IsLevelValid(num2))
+			int levelId = (((nLevelIndex - 1) / 4 + 1) * 10 + (nLevelIndex - 1) % 4 + 1) * 1000 + 10 + num;
+			if (!sdWorldMapPath.IsLevelValid(levelId))
 			{
 				Singleton<sdUICharacter>.Instance.ShowOkMsg("此戰役未開放！");
 			}
 			else
 			{
-				Singleton<sdUICharacter>.Instance.ShowLevelPrepare(num2);
+				Singleton<sdUICharacter>.Instance.ShowLevelPrepare(levelId);
 			}
 		}
 	}
@@ -878,32 +878,32 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 		case 1:
 		{
 			conditionCheckInfo.exist = true;
-			int num3 = 0;
+			int level = 0;
 			if (sdGameLevel.instance != null && Singleton<sdGlobalDatabase>.Instance.mainChar != null)
 			{
-				num3 = Singleton<sdGlobalDatabase>.Instance.mainChar.Property.Level;
+				level = Singleton<sdGlobalDatabase>.Instance.mainChar.Property.Level;
 			}
 			else
 			{
 				sdPlayerInfo lastSelectRole = SDNetGlobal.GetLastSelectRole();
 				if (lastSelectRole != null)
 				{
-					num3 = lastSelectRole.mLevel;
+					level = lastSelectRole.mLevel;
 				}
 			}
-			if (num3 >= para0 || bPass)
+			if (level >= para0 || bPass)
 			{
 				conditionCheckInfo.pass = true;
 				conditionCheckInfo.descText = desc + "[00FF00]  (" + para0 + "/" + para0 + ")";
 				return true;
 			}
 			conditionCheckInfo.pass = false;
-			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num3 + "/" + para0 + ")";
+			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + level + "/" + para0 + ")";
 			return false;
 		}
 		case 2:
 		{
-			int num3 = 0;
+			int passiveCount = 0;
 			sdHashtable = Singleton<sdGameSkillMgr>.Instance.GetSkillList();
 			int count = sdHashtable.Count;
 			for (int i = 0; i < count; i++)
@@ -911,18 +911,18 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 				sdSkillProperty sdSkillProperty = sdHashtable.ValueByIndex(i) as sdSkillProperty;
 				if (sdSkillProperty.IsLearn == 1 && sdSkillProperty.byIsPassive == 1 && sdSkillProperty.byLevel >= para1)
 				{
-					num3++;
+					passiveCount++;
 				}
 			}
 			conditionCheckInfo.exist = true;
-			if (num3 >= para0 || bPass)
+			if (passiveCount >= para0 || bPass)
 			{
 				conditionCheckInfo.pass = true;
 				conditionCheckInfo.descText = desc + "[00FF00]  (" + para0 + "/" + para0 + ")";
 				return true;
 			}
 			conditionCheckInfo.pass = false;
-			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num3 + "/" + para0 + ")";
+			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + passiveCount + "/" + para0 + ")";
 			return false;
 		}
 		case 3:
@@ -963,57 +963,57 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			return false;
 		case 5:
 		{
-			int num3 = 0;
+			int matchCount = 0;
 			sdGameItemList allItem = Singleton<sdGameItemMgr>.Instance.GetAllItem(2);
 			for (int i = 0; i < allItem.Count; i++)
 			{
 				sdGameItem sdGameItem = allItem[i];
-				bool flag = false;
-				bool flag2 = false;
-				bool flag3 = false;
+				bool qualityOk = false;
+				bool levelOk = false;
+				bool upLevelOk = false;
 				if (para0 == 0)
 				{
-					flag = true;
+					qualityOk = true;
 				}
 				else if (sdGameItem.quility >= para0)
 				{
-					flag = true;
+					qualityOk = true;
 				}
 				if (para1 == 0)
 				{
-					flag2 = true;
+					levelOk = true;
 				}
 				else if (sdGameItem.level >= para1)
 				{
-					flag2 = true;
+					levelOk = true;
 				}
 				if (para2 == 0)
 				{
-					flag3 = true;
+					upLevelOk = true;
 				}
 				else if (sdGameItem.upLevel >= para2)
 				{
-					flag3 = true;
+					upLevelOk = true;
 				}
-				if (flag && flag2 && flag3)
+				if (qualityOk && levelOk && upLevelOk)
 				{
-					num3++;
+					matchCount++;
 				}
 			}
 			conditionCheckInfo.exist = true;
-			if (num3 >= para3 || bPass)
+			if (matchCount >= para3 || bPass)
 			{
 				conditionCheckInfo.pass = true;
 				conditionCheckInfo.descText = desc + "[00FF00]  (" + para3 + "/" + para3 + ")";
 				return true;
 			}
 			conditionCheckInfo.pass = false;
-			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num3 + "/" + para3 + ")";
+			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + matchCount + "/" + para3 + ")";
 			return false;
 		}
 		case 6:
 		{
-			int num3 = 0;
+			int gemCount = 0;
 			sdGameItemList allItem = Singleton<sdGameItemMgr>.Instance.GetAllItem(2);
 			for (int i = 0; i < allItem.Count; i++)
 			{
@@ -1027,20 +1027,20 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 						int level = itemById.Level;
 						if (level >= para1)
 						{
-							num3++;
+							gemCount++;
 						}
 					}
 				}
 			}
 			conditionCheckInfo.exist = true;
-			if (num3 >= para0 || bPass)
+			if (gemCount >= para0 || bPass)
 			{
 				conditionCheckInfo.pass = true;
 				conditionCheckInfo.descText = desc + "[00FF00]  (" + para0 + "/" + para0 + ")";
 				return true;
 			}
 			conditionCheckInfo.pass = false;
-			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num3 + "/" + para0 + ")";
+			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + gemCount + "/" + para0 + ")";
 			return false;
 		}
 		case 7:
@@ -1056,52 +1056,52 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			return false;
 		case 8:
 		{
-			int num3 = 0;
+			int petCount = 0;
 			Dictionary<ulong, sdPetProperty> petList = Singleton<sdNewPetMgr>.Instance.GetPetList();
 			foreach (KeyValuePair<ulong, sdPetProperty> item in petList)
 			{
-				sdPetProperty value3 = item.Value;
-				bool flag4 = false;
-				bool flag5 = false;
-				bool flag6 = false;
+				sdPetProperty pet = item.Value;
+				bool upOk = false;
+				bool levelOk = false;
+				bool tupoOk = false;
 				if (para0 == 0)
 				{
-					flag4 = true;
+					upOk = true;
 				}
-				else if (value3.Up >= para0)
+				else if (pet.Up >= para0)
 				{
-					flag4 = true;
+					upOk = true;
 				}
 				if (para1 == 0)
 				{
-					flag5 = true;
+					levelOk = true;
 				}
-				else if (value3.Level >= para1)
+				else if (pet.Level >= para1)
 				{
-					flag5 = true;
+					levelOk = true;
 				}
 				if (para2 == 0)
 				{
-					flag6 = true;
+					tupoOk = true;
 				}
-				else if (value3.Tupo >= para2)
+				else if (pet.Tupo >= para2)
 				{
-					flag6 = true;
+					tupoOk = true;
 				}
-				if (flag6 && flag5 && flag4)
+				if (tupoOk && levelOk && upOk)
 				{
-					num3++;
+					petCount++;
 				}
 			}
 			conditionCheckInfo.exist = true;
-			if (num3 >= para3 || bPass)
+			if (petCount >= para3 || bPass)
 			{
 				conditionCheckInfo.pass = true;
 				conditionCheckInfo.descText = desc + "[00FF00]  (" + para3 + "/" + para3 + ")";
 				return true;
 			}
 			conditionCheckInfo.pass = false;
-			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num3 + "/" + para3 + ")";
+			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + petCount + "/" + para3 + ")";
 			return false;
 		}
 		case 9:
@@ -1178,7 +1178,7 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			return false;
 		case 15:
 		{
-			int num3 = 0;
+			int passiveLevelSum = 0;
 			sdHashtable = Singleton<sdGameSkillMgr>.Instance.GetSkillList();
 			// An empty skill table returns false before exist is set, so the row is left as it
 			// was.
@@ -1192,18 +1192,18 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 				sdSkillProperty sdSkillProperty = sdHashtable.ValueByIndex(i) as sdSkillProperty;
 				if (sdSkillProperty.IsLearn == 1 && sdSkillProperty.byIsPassive == 1)
 				{
-					num3 += sdSkillProperty.byLevel;
+					passiveLevelSum += sdSkillProperty.byLevel;
 				}
 			}
 			conditionCheckInfo.exist = true;
-			if (num3 >= para0 || bPass)
+			if (passiveLevelSum >= para0 || bPass)
 			{
 				conditionCheckInfo.pass = true;
 				conditionCheckInfo.descText = desc + "[00FF00]  (" + para0 + "/" + para0 + ")";
 				return true;
 			}
 			conditionCheckInfo.pass = false;
-			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num3 + "/" + para0 + ")";
+			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + passiveLevelSum + "/" + para0 + ")";
 			return false;
 		}
 		case 16:
@@ -1272,25 +1272,25 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			return false;
 		case 30:
 		{
-			int num3 = 0;
+			int itemCount = 0;
 			sdGameItemList allItem = Singleton<sdGameItemMgr>.Instance.GetAllItem(1, -1);
 			for (int i = 0; i < allItem.Count; i++)
 			{
 				sdGameItem sdGameItem = allItem[i];
 				if (para0 == sdGameItem.templateID)
 				{
-					num3 += sdGameItem.count;
+					itemCount += sdGameItem.count;
 				}
 			}
 			conditionCheckInfo.exist = true;
-			if (num3 >= para1 || bPass)
+			if (itemCount >= para1 || bPass)
 			{
 				conditionCheckInfo.pass = true;
 				conditionCheckInfo.descText = desc + "[00FF00]  (" + para1 + "/" + para1 + ")";
 				return true;
 			}
 			conditionCheckInfo.pass = false;
-			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num3 + "/" + para1 + ")";
+			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + itemCount + "/" + para1 + ")";
 			return false;
 		}
 		case 31:
@@ -1312,52 +1312,52 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			return false;
 		case 34:
 		{
-			int num3 = 0;
+			int matchCount = 0;
 			Hashtable allSpellItem = Singleton<sdGameItemMgr>.Instance.GetAllSpellItem(2, -1);
 			foreach (DictionaryEntry item in allSpellItem)
 			{
 				sdGameItem sdGameItem = item.Value as sdGameItem;
-				bool flag7 = false;
-				bool flag8 = false;
-				bool flag9 = false;
+				bool qualityOk = false;
+				bool levelOk = false;
+				bool upLevelOk = false;
 				if (para0 == 0)
 				{
-					flag7 = true;
+					qualityOk = true;
 				}
 				else if (sdGameItem.quility >= para0)
 				{
-					flag7 = true;
+					qualityOk = true;
 				}
 				if (para1 == 0)
 				{
-					flag8 = true;
+					levelOk = true;
 				}
 				else if (sdGameItem.level >= para1)
 				{
-					flag8 = true;
+					levelOk = true;
 				}
 				if (para2 == 0)
 				{
-					flag9 = true;
+					upLevelOk = true;
 				}
 				else if (sdGameItem.upLevel >= para2)
 				{
-					flag9 = true;
+					upLevelOk = true;
 				}
-				if (flag7 && flag8 && flag9)
+				if (qualityOk && levelOk && upLevelOk)
 				{
-					num3++;
+					matchCount++;
 				}
 			}
 			conditionCheckInfo.exist = true;
-			if (num3 >= para3 || bPass)
+			if (matchCount >= para3 || bPass)
 			{
 				conditionCheckInfo.pass = true;
 				conditionCheckInfo.descText = desc + "[00FF00]  (" + para3 + "/" + para3 + ")";
 				return true;
 			}
 			conditionCheckInfo.pass = false;
-			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + num3 + "/" + para3 + ")";
+			conditionCheckInfo.descText = desc + "[FFFFFF]  (" + matchCount + "/" + para3 + ")";
 			return false;
 		}
 		case 50:
@@ -1433,23 +1433,23 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 				_conditionCheckInfos.Add(key, conditionCheckInfo);
 			}
 		}
-		foreach (int key2 in _everydayMissionInfos.Keys)
+		foreach (int key in _everydayMissionInfos.Keys)
 		{
-			MissionInfo missionInfo2 = _everydayMissionInfos[key2];
-			Mission mission2 = sdConfDataMgr.Instance().m_missionDB[missionInfo2.missionId] as Mission;
-			if (mission2 != null)
+			MissionInfo missionInfo = _everydayMissionInfos[key];
+			Mission mission = sdConfDataMgr.Instance().m_missionDB[missionInfo.missionId] as Mission;
+			if (mission != null)
 			{
-				ConditionCheckInfo conditionCheckInfo2 = new ConditionCheckInfo();
-				bool bPass2 = missionInfo2.bFinished;
+				ConditionCheckInfo conditionCheckInfo = new ConditionCheckInfo();
+				bool bPass = missionInfo.bFinished;
 				// A daily mission lights the indicator only when its condition holds, it is not
 				// yet claimed, and the character is at or above the daily opening level. bFinished
 				// is passed as bPass, so claimed missions always read as passed.
-				if (CheckCondition(mission2.c0_Condtion, mission2.c0_Para0, mission2.c0_Para1, mission2.c0_Para2, mission2.c0_Para3, mission2.TaskDecription0, missionInfo2.cd00, missionInfo2.cd01, missionInfo2.cd02, bPass2, ref conditionCheckInfo2) && !missionInfo2.bFinished && Singleton<sdGlobalDatabase>.Instance.mainChar != null && Singleton<sdGlobalDatabase>.Instance.mainChar.Level >= ms_nEverydayTaskOpenLevel)
+				if (CheckCondition(mission.c0_Condtion, mission.c0_Para0, mission.c0_Para1, mission.c0_Para2, mission.c0_Para3, mission.TaskDecription0, missionInfo.cd00, missionInfo.cd01, missionInfo.cd02, bPass, ref conditionCheckInfo) && !missionInfo.bFinished && Singleton<sdGlobalDatabase>.Instance.mainChar != null && Singleton<sdGlobalDatabase>.Instance.mainChar.Level >= ms_nEverydayTaskOpenLevel)
 				{
 					_everydayMissionPass = true;
 				}
-				conditionCheckInfo2.finished = missionInfo2.bFinished;
-				_conditionCheckInfos.Add(key2, conditionCheckInfo2);
+				conditionCheckInfo.finished = missionInfo.bFinished;
+				_conditionCheckInfos.Add(key, conditionCheckInfo);
 			}
 		}
 		if (m_goWndRoot != null)
@@ -1521,17 +1521,17 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 	/// </summary>
 	private static int SortbyExperience(int first, int second)
 	{
-		Mission mission = sdConfDataMgr.Instance().m_missionDB[first] as Mission;
-		Mission mission2 = sdConfDataMgr.Instance().m_missionDB[second] as Mission;
-		if (mission.Exp == 0)
+		Mission firstMission = sdConfDataMgr.Instance().m_missionDB[first] as Mission;
+		Mission secondMission = sdConfDataMgr.Instance().m_missionDB[second] as Mission;
+		if (firstMission.Exp == 0)
 		{
-			if (mission2.Exp == 0)
+			if (secondMission.Exp == 0)
 			{
 				return 0;
 			}
 			return 1;
 		}
-		if (mission2.Exp == 0)
+		if (secondMission.Exp == 0)
 		{
 			return -1;
 		}
@@ -1540,137 +1540,137 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 
 	private void RefreshViewItem(GameObject root, Dictionary<int, MissionInfo> missionInfos)
 	{
-		List<int> list = new List<int>();
-		List<int> list2 = new List<int>();
-		List<int> list3 = new List<int>();
+		List<int> reservedIds = new List<int>();
+		List<int> pendingIds = new List<int>();
+		List<int> finishedIds = new List<int>();
 		foreach (KeyValuePair<int, MissionInfo> missionInfo in missionInfos)
 		{
 			// Ids from 10000 through 20000 always go first and keep their dictionary order,
 			// whatever their finished or pass state.
 			if (missionInfo.Key >= 10000 && missionInfo.Key <= 20000)
 			{
-				list.Add(missionInfo.Key);
+				reservedIds.Add(missionInfo.Key);
 			}
 			else if (missionInfo.Value.bFinished)
 			{
-				list3.Add(missionInfo.Key);
+				finishedIds.Add(missionInfo.Key);
 			}
 			else
 			{
-				list2.Add(missionInfo.Key);
+				pendingIds.Add(missionInfo.Key);
 			}
 		}
-		List<int> list4 = new List<int>();
-		if (list2.Count > 0)
+		List<int> passedIds = new List<int>();
+		if (pendingIds.Count > 0)
 		{
-			bool flag = false;
-			// Moves every unfinished mission whose condition exists and has passed into list4, one
+			bool scanDone = false;
+			// Moves every unfinished mission whose condition exists and has passed into passedIds, one
 			// per pass, restarting the scan after each removal because removing while indexing
-			// would skip the next entry. The loop ends once a full scan finds none or list2 is
-			// empty. Every id in list2 must have an entry in _conditionCheckInfos, or the indexer
+			// would skip the next entry. The loop ends once a full scan finds none or pendingIds is
+			// empty. Every id in pendingIds must have an entry in _conditionCheckInfos, or the indexer
 			// throws.
-			while (!flag)
+			while (!scanDone)
 			{
-				for (int i = 0; i < list2.Count; i++)
+				for (int i = 0; i < pendingIds.Count; i++)
 				{
-					int num = list2[i];
+					int num = pendingIds[i];
 					if (_conditionCheckInfos[num].exist && _conditionCheckInfos[num].pass)
 					{
-						list4.Add(num);
-						list2.Remove(num);
-						flag = false;
+						passedIds.Add(num);
+						pendingIds.Remove(num);
+						scanDone = false;
 						break;
 					}
-					flag = true;
+					scanDone = true;
 				}
-				if (list2.Count == 0)
+				if (pendingIds.Count == 0)
 				{
-					flag = true;
+					scanDone = true;
 				}
 			}
 		}
 		// The comparer only splits zero-Exp missions from the rest; List.Sort is not stable, so
 		// order within each group is not preserved.
-		list2.Sort(SortbyExperience);
-		List<int> list5 = new List<int>();
-		for (int j = 0; j < list.Count; j++)
+		pendingIds.Sort(SortbyExperience);
+		List<int> orderedIds = new List<int>();
+		for (int j = 0; j < reservedIds.Count; j++)
 		{
-			int item = list[j];
-			list5.Add(item);
+			int id = reservedIds[j];
+			orderedIds.Add(id);
 		}
-		for (int k = 0; k < list4.Count; k++)
+		for (int k = 0; k < passedIds.Count; k++)
 		{
-			int item2 = list4[k];
-			list5.Add(item2);
+			int id = passedIds[k];
+			orderedIds.Add(id);
 		}
-		for (int l = 0; l < list2.Count; l++)
+		for (int l = 0; l < pendingIds.Count; l++)
 		{
-			int item3 = list2[l];
-			list5.Add(item3);
+			int id = pendingIds[l];
+			orderedIds.Add(id);
 		}
-		for (int m = 0; m < list3.Count; m++)
+		for (int m = 0; m < finishedIds.Count; m++)
 		{
-			int item4 = list3[m];
-			list5.Add(item4);
+			int id = finishedIds[m];
+			orderedIds.Add(id);
 		}
 		// The final order is: the reserved id range, then claimable, then still in progress, then
-		// finished. num2 counts only rows actually shown, so skipped missions leave no gaps in the
+		// finished. rowIndex counts only rows actually shown, so skipped missions leave no gaps in the
 		// Item_n names or positions.
-		int num2 = 0;
-		for (int n = 0; n < list5.Count; n++)
+		int rowIndex = 0;
+		for (int n = 0; n < orderedIds.Count; n++)
 		{
-			int num3 = list5[n];
-			Mission mission = sdConfDataMgr.Instance().m_missionDB[num3] as Mission;
-			bool flag2 = true;
+			int missionId = orderedIds[n];
+			Mission mission = sdConfDataMgr.Instance().m_missionDB[missionId] as Mission;
+			bool visible = true;
 			// Conditions 7 and 8 are hidden until the level with id 12011 is valid. If that level
-			// is missing from levelInfos, flag2 stays true and the row is shown.
+			// is missing from levelInfos, visible stays true and the row is shown.
 			if (mission.c0_Condtion == 7 || mission.c0_Condtion == 8)
 			{
-				for (int num4 = 0; num4 < sdLevelInfo.levelInfos.Length; num4++)
+				for (int levelIdx = 0; levelIdx < sdLevelInfo.levelInfos.Length; levelIdx++)
 				{
-					if (sdLevelInfo.levelInfos[num4].ID == 12011)
+					if (sdLevelInfo.levelInfos[levelIdx].ID == 12011)
 					{
-						flag2 = sdLevelInfo.levelInfos[num4].valid;
+						visible = sdLevelInfo.levelInfos[levelIdx].valid;
 						break;
 					}
 				}
 			}
-			if (!flag2)
+			if (!visible)
 			{
 				continue;
 			}
 			GameObject gameObject = null;
 			// Rows are reused by slot name. A reused row's buttons are renamed to the new mission
 			// id, because the click handlers parse the id back out of the button name.
-			Transform transform = root.transform.FindChild("MissionView/PanelGrid").FindChild("Item_" + num2);
+			Transform transform = root.transform.FindChild("MissionView/PanelGrid").FindChild("Item_" + rowIndex);
 			if (transform == null)
 			{
-				gameObject = CreateItem(root, num2, num3);
+				gameObject = CreateItem(root, rowIndex, missionId);
 			}
 			else
 			{
 				gameObject = transform.gameObject;
-				gameObject.transform.name = "Item_" + num2;
-				int num5 = 0;
-				for (int num6 = 0; num6 < gameObject.transform.childCount; num6++)
+				gameObject.transform.name = "Item_" + rowIndex;
+				int renamedCount = 0;
+				for (int childIdx = 0; childIdx < gameObject.transform.childCount; childIdx++)
 				{
-					Transform child = gameObject.transform.GetChild(num6);
+					Transform child = gameObject.transform.GetChild(childIdx);
 					if (child != null)
 					{
 						if (child.gameObject.name.Contains("ButtonGoto"))
 						{
-							child.gameObject.name = "ButtonGoto" + num3;
-							num5++;
+							child.gameObject.name = "ButtonGoto" + missionId;
+							renamedCount++;
 						}
 						else if (child.gameObject.name.Contains("ButtonGet"))
 						{
-							child.gameObject.name = "ButtonGet" + num3;
-							num5++;
+							child.gameObject.name = "ButtonGet" + missionId;
+							renamedCount++;
 						}
 					}
 					// Stops once both buttons are renamed, so a later child whose name also
 					// contains these words is not renamed as well.
-					if (num5 == 2)
+					if (renamedCount == 2)
 					{
 						break;
 					}
@@ -1678,7 +1678,7 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			}
 			gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 			// Rows are laid out by hand 170 units apart, not by a grid component.
-			gameObject.transform.localPosition = new Vector3(0f, (float)num2 * -170f, 0f);
+			gameObject.transform.localPosition = new Vector3(0f, (float)rowIndex * -170f, 0f);
 			gameObject.SetActive(true);
 			if (root.transform.name.Contains("EverydayMission"))
 			{
@@ -1695,11 +1695,11 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			// 130)^1.8, truncated. Example: Exp = 100 at level 30 gives 100 * 1.5 * (40/130)^1.8,
 			// about 150 * 0.120 = 18. At level 120 the factor is 1.0 and the same mission shows
 			// 150.
-			int num7 = (int)((float)mission.Exp * 1.5f * Mathf.Pow(((float)level + 10f) / 130f, 1.8f));
+			int actualExp = (int)((float)mission.Exp * 1.5f * Mathf.Pow(((float)level + 10f) / 130f, 1.8f));
 			// The computed value is written back into the shared config record. The reward popup
 			// in RemoveMainTaskNotify reads ActualExp, so the list has to be drawn before a claim
 			// for the popup to show the level-scaled amount.
-			mission.ActualExp = num7;
+			mission.ActualExp = actualExp;
 			gameObject.transform.FindChild("Award/$item1").gameObject.SetActive(false);
 			gameObject.transform.FindChild("Award/Item1Num").gameObject.SetActive(false);
 			gameObject.transform.FindChild("Award/$item2").gameObject.SetActive(false);
@@ -1717,14 +1717,14 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			{
 				gameObject.transform.FindChild("Award/$item2").gameObject.SetActive(true);
 				gameObject.transform.FindChild("Award/Item2Num").gameObject.SetActive(true);
-				sdItemProperty itemById2 = sdConfDataMgr.Instance().GetItemById(r1_ItemID);
+				sdItemProperty itemById = sdConfDataMgr.Instance().GetItemById(r1_ItemID);
 				gameObject.transform.FindChild("Award/$item2").GetComponent<sdItemIcon_1>().SetInfo((ulong)r1_ItemID);
-				Color itemQuilityColor2 = sdConfDataMgr.Instance().GetItemQuilityColor(itemById2.Quility);
-				gameObject.transform.FindChild("Award/Item2Num").GetComponent<UILabel>().text = string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(itemQuilityColor2)) + itemById2.ShowName + "[ffffff] x " + r1_Count;
+				Color itemQuilityColor = sdConfDataMgr.Instance().GetItemQuilityColor(itemById.Quility);
+				gameObject.transform.FindChild("Award/Item2Num").GetComponent<UILabel>().text = string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(itemQuilityColor)) + itemById.ShowName + "[ffffff] x " + r1_Count;
 			}
 			// Without experience the third slot is hidden. When r1 is also empty, slot two is
 			// hidden again here, although the r1 block above already left it off.
-			if (num7 == 0)
+			if (actualExp == 0)
 			{
 				if (r1_ItemID == 0)
 				{
@@ -1744,24 +1744,24 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 				// Experience takes the first free award slot: slot two when there is no second
 				// item, otherwise slot three. Item id 300 is used as the experience icon here and
 				// in the claim popup.
-				string text = string.Empty;
-				string text2 = string.Empty;
+				string iconPath = string.Empty;
+				string countPath = string.Empty;
 				if (r1_ItemID == 0)
 				{
-					text = "Award/$item2";
-					text2 = "Award/Item2Num";
+					iconPath = "Award/$item2";
+					countPath = "Award/Item2Num";
 				}
 				else
 				{
-					text = "Award/$item3";
-					text2 = "Award/Item3Num";
+					iconPath = "Award/$item3";
+					countPath = "Award/Item3Num";
 				}
-				gameObject.transform.FindChild(text).gameObject.SetActive(true);
-				gameObject.transform.FindChild(text2).gameObject.SetActive(true);
-				sdItemProperty itemById3 = sdConfDataMgr.Instance().GetItemById(300);
-				gameObject.transform.FindChild(text).GetComponent<sdItemIcon_1>().SetInfo(300uL);
-				Color itemQuilityColor3 = sdConfDataMgr.Instance().GetItemQuilityColor(itemById3.Quility);
-				gameObject.transform.FindChild(text2).GetComponent<UILabel>().text = string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(itemQuilityColor3)) + itemById3.ShowName + "[ffffff] x " + num7;
+				gameObject.transform.FindChild(iconPath).gameObject.SetActive(true);
+				gameObject.transform.FindChild(countPath).gameObject.SetActive(true);
+				sdItemProperty expItem = sdConfDataMgr.Instance().GetItemById(300);
+				gameObject.transform.FindChild(iconPath).GetComponent<sdItemIcon_1>().SetInfo(300uL);
+				Color expQuilityColor = sdConfDataMgr.Instance().GetItemQuilityColor(expItem.Quility);
+				gameObject.transform.FindChild(countPath).GetComponent<UILabel>().text = string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(expQuilityColor)) + expItem.ShowName + "[ffffff] x " + actualExp;
 				if (r1_ItemID == 0)
 				{
 					gameObject.transform.FindChild("Award/$item3").gameObject.SetActive(false);
@@ -1776,30 +1776,30 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 			missionGotoInfo.para1 = mission.c0_Para1;
 			missionGotoInfo.para2 = mission.c0_Para2;
 			missionGotoInfo.para3 = mission.c0_Para3;
-			missionGotoInfo.cd0 = missionInfos[num3].cd00;
-			missionGotoInfo.cd1 = missionInfos[num3].cd01;
-			missionGotoInfo.cd2 = missionInfos[num3].cd02;
+			missionGotoInfo.cd0 = missionInfos[missionId].cd00;
+			missionGotoInfo.cd1 = missionInfos[missionId].cd01;
+			missionGotoInfo.cd2 = missionInfos[missionId].cd02;
 			// Dictionary.Add throws on a duplicate key. This relies on RefreshViewItem() clearing
 			// _missionGotos and _goodsGet first, and on the two mission dictionaries never sharing
 			// an id.
-			_missionGotos.Add(num3, missionGotoInfo);
-			UIEventListener.Get(gameObject.transform.FindChild("ButtonGoto" + num3).gameObject).onClick = OnMissionGoto;
-			_goodsGet.Add(gameObject.transform.FindChild("ButtonGet" + num3).gameObject, num3);
-			UIEventListener.Get(gameObject.transform.FindChild("ButtonGet" + num3).gameObject).onClick = OnGoodsGetBtn;
-			RefreshMissionDescription(gameObject, _conditionCheckInfos[num3], num3);
-			num2++;
+			_missionGotos.Add(missionId, missionGotoInfo);
+			UIEventListener.Get(gameObject.transform.FindChild("ButtonGoto" + missionId).gameObject).onClick = OnMissionGoto;
+			_goodsGet.Add(gameObject.transform.FindChild("ButtonGet" + missionId).gameObject, missionId);
+			UIEventListener.Get(gameObject.transform.FindChild("ButtonGet" + missionId).gameObject).onClick = OnGoodsGetBtn;
+			RefreshMissionDescription(gameObject, _conditionCheckInfos[missionId], missionId);
+			rowIndex++;
 		}
 		// Rows left over from a longer earlier list are hidden rather than destroyed, so they can
 		// be reused next time.
 		int childCount = root.transform.FindChild("MissionView/PanelGrid").childCount;
-		while (num2 < childCount)
+		while (rowIndex < childCount)
 		{
-			Transform transform2 = root.transform.FindChild("MissionView/PanelGrid").FindChild("Item_" + num2);
-			if (transform2 != null)
+			Transform row = root.transform.FindChild("MissionView/PanelGrid").FindChild("Item_" + rowIndex);
+			if (row != null)
 			{
-				transform2.gameObject.SetActive(false);
+				row.gameObject.SetActive(false);
 			}
-			num2++;
+			rowIndex++;
 		}
 		root.transform.FindChild("MissionView").gameObject.GetComponent<UIScrollView>().ResetPosition();
 	}
@@ -1875,51 +1875,51 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 
 	private void DayPointsRewardBoxOnClick(GameObject obj)
 	{
-		string obj2 = obj.name;
+		string boxName = obj.name;
 		// Box objects are named box1..box4. Removing "box" leaves the reward number, which is also
 		// the gift id sent and the id stored in mGotDayPointRewardIDs.
-		obj2 = obj2.Substring(3);
-		int num = int.Parse(obj2);
-		bool flag = false;
-		if (num == 1)
+		boxName = boxName.Substring(3);
+		int rewardId = int.Parse(boxName);
+		bool enoughPoints = false;
+		if (rewardId == 1)
 		{
 			if (iCurDayPoints >= sdConfDataMgr.Instance().m_DayPointAwardDB[0].NeedPoint)
 			{
-				flag = true;
+				enoughPoints = true;
 			}
 		}
-		else if (num == 2)
+		else if (rewardId == 2)
 		{
 			if (iCurDayPoints >= sdConfDataMgr.Instance().m_DayPointAwardDB[1].NeedPoint)
 			{
-				flag = true;
+				enoughPoints = true;
 			}
 		}
-		else if (num == 3)
+		else if (rewardId == 3)
 		{
 			if (iCurDayPoints >= sdConfDataMgr.Instance().m_DayPointAwardDB[2].NeedPoint)
 			{
-				flag = true;
+				enoughPoints = true;
 			}
 		}
-		else if (num == 4 && iCurDayPoints >= sdConfDataMgr.Instance().m_DayPointAwardDB[3].NeedPoint)
+		else if (rewardId == 4 && iCurDayPoints >= sdConfDataMgr.Instance().m_DayPointAwardDB[3].NeedPoint)
 		{
-			flag = true;
+			enoughPoints = true;
 		}
-		bool flag2 = false;
-		if (mGotDayPointRewardIDs.Contains(num))
+		bool received = false;
+		if (mGotDayPointRewardIDs.Contains(rewardId))
 		{
-			flag2 = true;
+			received = true;
 		}
 		// The request goes out only when enough points exist and the box is not yet claimed. Any
 		// other click shows a preview of the contents, plus a notice if it was already received.
-		if (flag && !flag2)
+		if (enoughPoints && !received)
 		{
-			sdMissionMsg.Send_CS_GIFT_RECEIVE_DP_REQ(num);
+			sdMissionMsg.Send_CS_GIFT_RECEIVE_DP_REQ(rewardId);
 		}
 		else
 		{
-			DayPointAward dayPointAwardItemByID = sdConfDataMgr.Instance().GetDayPointAwardItemByID(num);
+			DayPointAward dayPointAwardItemByID = sdConfDataMgr.Instance().GetDayPointAwardItemByID(rewardId);
 			sdMissionMsg.iDayPointGetItemTID[0] = dayPointAwardItemByID.ItemID1;
 			sdMissionMsg.iDayPointGetItemCount[0] = dayPointAwardItemByID.ItemNum1;
 			sdMissionMsg.iDayPointGetItemTID[1] = dayPointAwardItemByID.ItemID2;
@@ -1936,7 +1936,7 @@ public class MissionPanel2 : Singleton<MissionPanel2>
 				new sdRewardPreview.ItemInfo(sdMissionMsg.iDayPointGetItemTID[3], sdMissionMsg.iDayPointGetItemCount[3], sdMissionMsg.uuDayPointGetItemUID[3])
 			}, 4, 0f);
 			Singleton<sdRewardPreview>.Instance.OpenPanel();
-			if (flag2)
+			if (received)
 			{
 				Singleton<sdUICharacter>.Instance.ShowMsgLine(sdConfDataMgr.Instance().GetShowStr("dayPointRewardRecieved"), Color.yellow);
 			}
