@@ -891,15 +891,15 @@ class sdRoleWnd_1 : MonoBehaviour
                     if (level_item >= iLevel)
                     {
                         upInfoValue.transform.GetChild(0).FindChild(objname).gameObject.SetActive(true);
-                        string str1 = string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect"),iLevel);
-                        upInfoValue.transform.GetChild(0).FindChild(objname).GetComponent<UILabel>().text = string.Format("[{0}]{1}{2} +{3}", sdConfDataMgr.Instance().GetColorHex(Color.green), str1, sdConfDataMgr.Instance().GetShowStr(kvpProp.Key), kvpProp.Value.ToString());
+                        string levelEffect = string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect"),iLevel);
+                        upInfoValue.transform.GetChild(0).FindChild(objname).GetComponent<UILabel>().text = string.Format("[{0}]{1}{2} +{3}", sdConfDataMgr.Instance().GetColorHex(Color.green), levelEffect, sdConfDataMgr.Instance().GetShowStr(kvpProp.Key), kvpProp.Value.ToString());
 
                     }
                     else
                     {
                         upInfoValue.transform.GetChild(0).FindChild(objname).gameObject.SetActive(true);
-                        string str1 = string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect"),iLevel);
-                        upInfoValue.transform.GetChild(0).FindChild(objname).GetComponent<UILabel>().text = string.Format("[{0}]{1}{2}", sdConfDataMgr.Instance().GetColorHex(Color.grey), str1, string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect1"), sdConfDataMgr.Instance().GetShowStr(kvpProp.Key), kvpProp.Value.ToString(),iLevel));
+                        string levelEffect = string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect"),iLevel);
+                        upInfoValue.transform.GetChild(0).FindChild(objname).GetComponent<UILabel>().text = string.Format("[{0}]{1}{2}", sdConfDataMgr.Instance().GetColorHex(Color.grey), levelEffect, string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect1"), sdConfDataMgr.Instance().GetShowStr(kvpProp.Key), kvpProp.Value.ToString(),iLevel));
 
                         // Remembers the effect that the next upgrade unlocks, for the centre
                         // floating text and the highlight.
@@ -1028,13 +1028,13 @@ class sdRoleWnd_1 : MonoBehaviour
         string strSpec = string.Empty;
         bool bSpec = false;
 
-        sdItemProperty prop1 = sdConfDataMgr.Instance().GetItemById(makeUpFromItem.templateID);                     //生成旧特效
+        sdItemProperty oldProp = sdConfDataMgr.Instance().GetItemById(makeUpFromItem.templateID);                     //生成旧特效
         // Highest group level of the old template. Group entries above it are reported as newly
         // opened by forging.
         int maxVisualGroup = 0; 
-        if (prop1.UpGroup != 0 && prop1.MaxUp != 0)
+        if (oldProp.UpGroup != 0 && oldProp.MaxUp != 0)
         {
-            int iGroup = prop1.UpGroup;
+            int iGroup = oldProp.UpGroup;
             SortedDictionary<int, Dictionary<string, int>> dicUpGroup = sdConfDataMgr.Instance().GetItemUpGroup(iGroup);
             foreach (KeyValuePair<int, Dictionary<string, int>> kvpLevel in dicUpGroup)
             {
@@ -1076,11 +1076,11 @@ class sdRoleWnd_1 : MonoBehaviour
 
         Hashtable HashItem2 = sdConfDataMgr.Instance().GetProperty(makeUpFromItem.templateID);
 
-        int value2 = 0;
+        int oldValue = 0;
         int value = 0;
-        string prop2 = string.Empty;
+        string propName = string.Empty;
 
-        // Every entry overwrites value and prop2, so only the last property in the table is
+        // Every entry overwrites value and propName, so only the last property in the table is
         // compared.
         foreach (DictionaryEntry de in HashItem1)																	//创造后的数据
         {
@@ -1095,26 +1095,26 @@ class sdRoleWnd_1 : MonoBehaviour
             {
                 value = int.Parse(de.Value.ToString());
             }
-            prop2 = de.Key.ToString();
+            propName = de.Key.ToString();
         }
 
-        foreach (DictionaryEntry item2 in HashItem2)																//创造前的数据
+        foreach (DictionaryEntry oldEntry in HashItem2)																//创造前的数据
         {
             sdHashtable HashOldItemUp    	= sdConfDataMgr.Instance().GetItemUp (makeUpFromItem.templateID,makeUpFromItem.upLevel);			//旧表
             sdItemProperty property = sdConfDataMgr.Instance().GetItemById(makeUpFromItem.templateID);
             if (HashOldItemUp != null)
             {
                 float hunamPerz = float.Parse(HashOldItemUp["UpMainTypeCoe"].ToString());
-                value2 = (int)((int.Parse(item2.Value.ToString()) + property.MainBase) * (1f + hunamPerz / 10000f));
+                oldValue = (int)((int.Parse(oldEntry.Value.ToString()) + property.MainBase) * (1f + hunamPerz / 10000f));
             }
             else
             {
-                value2 = int.Parse(item2.Value.ToString());
+                oldValue = int.Parse(oldEntry.Value.ToString());
             }
         }
 
         // For each suit, the description of the last non-zero skill of the last sap is used, for
-        // both the new item (str) and the old one (str2).
+        // both the new item (str) and the old one (oldSuitDesc).
         if (prop.SuitID != 0)                                       //如果有套装
         {
             string str = string.Empty;
@@ -1151,11 +1151,11 @@ class sdRoleWnd_1 : MonoBehaviour
                     }
                 }
             }
-            string str2 = string.Empty;
+            string oldSuitDesc = string.Empty;
 
-            if (prop1.SuitID != 0)
+            if (oldProp.SuitID != 0)
             {
-                suithash = sdConfDataMgr.Instance().GetSuit(prop1.SuitID);
+                suithash = sdConfDataMgr.Instance().GetSuit(oldProp.SuitID);
                 if (suithash != null)
                 {
                     for (int i = 0; i < 5; i++)
@@ -1183,7 +1183,7 @@ class sdRoleWnd_1 : MonoBehaviour
                                 continue;
                             }
                             key = string.Format("Skill{0}.Desc", j + 1);
-                            str2 = string.Format("{0}", id[key].ToString());
+                            oldSuitDesc = string.Format("{0}", id[key].ToString());
                         }
                     }
                 }
@@ -1195,13 +1195,13 @@ class sdRoleWnd_1 : MonoBehaviour
             }
 
             // Without an old suit text the line reads as a gain; with one it reads old → new.
-            if (str2 == string.Empty)
+            if (oldSuitDesc == string.Empty)
             {
                 strSpec += string.Format("{0}: [{1}]{2}", sdConfDataMgr.Instance().GetShowStr("GetItemSpec"), sdConfDataMgr.Instance().GetColorHex(Color.green), str);
             }
             else
             {
-                strSpec += string.Format("{0}: {1} {4} [{2}]{3}", sdConfDataMgr.Instance().GetShowStr("ItemSpec"), str2, sdConfDataMgr.Instance().GetColorHex(Color.green), str, sdConfDataMgr.Instance().GetShowStr("Arrow"));
+                strSpec += string.Format("{0}: {1} {4} [{2}]{3}", sdConfDataMgr.Instance().GetShowStr("ItemSpec"), oldSuitDesc, sdConfDataMgr.Instance().GetColorHex(Color.green), str, sdConfDataMgr.Instance().GetShowStr("Arrow"));
             }
 
             hashtable["value"] = strSpec;
@@ -1213,7 +1213,7 @@ class sdRoleWnd_1 : MonoBehaviour
             Singleton<sdUICharacter>.Instance.SetProperty("ItemMake_Spec", hashtable);
         }
 
-        hashtable["value"] = string.Format("{0}: {1} {4} [{2}]{3}", prop2, value2, sdConfDataMgr.Instance().GetColorHex(Color.green), value, sdConfDataMgr.Instance().GetShowStr("Arrow"));
+        hashtable["value"] = string.Format("{0}: {1} {4} [{2}]{3}", propName, oldValue, sdConfDataMgr.Instance().GetColorHex(Color.green), value, sdConfDataMgr.Instance().GetShowStr("Arrow"));
         Singleton<sdUICharacter>.Instance.SetProperty("ItemMake_Value", hashtable);
         hashtable["value"] = string.Format("{0}: {1} {4} [{2}]{3}", sdConfDataMgr.Instance().GetShowStr("Score"), makeUpFromItem.score, sdConfDataMgr.Instance().GetColorHex(Color.green), item.score, sdConfDataMgr.Instance().GetShowStr("Arrow")); ;
         Singleton<sdUICharacter>.Instance.SetProperty("ItemMake_Score", hashtable);
@@ -1349,12 +1349,12 @@ class sdRoleWnd_1 : MonoBehaviour
 				Hashtable itemHashtable = Singleton<sdIconMgr>.Instance.GetIconList(PanelType.Panel_ItemMake);
 				if (itemHashtable.ContainsKey(0))
 				{
-					sdItemIcon_1 icon1 = itemHashtable[0] as sdItemIcon_1;
-					icon1.SetInfo(id);
+					sdItemIcon_1 icon = itemHashtable[0] as sdItemIcon_1;
+					icon.SetInfo(id);
 				}
 				if (itemHashtable.ContainsKey(1))
 				{
-					sdItemIcon_1 icon1 = itemHashtable[1] as sdItemIcon_1;
+					sdItemIcon_1 icon = itemHashtable[1] as sdItemIcon_1;
 					int templateID = int.Parse(HashItem["P1.ItemID"].ToString());
 					
 					int level = sdGameItemMgr.Instance.upItem.upLevel;
@@ -1398,22 +1398,22 @@ class sdRoleWnd_1 : MonoBehaviour
 					sdGameItemMgr.Instance.tempMakeItem.instanceID = ulong.MaxValue;
 					sdGameItemMgr.Instance.tempMakeItem.gemNum = sdGameItemMgr.Instance.upItem.gemNum;
 					sdGameItemMgr.Instance.tempMakeItem.gemList = sdGameItemMgr.Instance.upItem.gemList;
-					icon1.SetInfo((ulong)templateID);
+					icon.SetInfo((ulong)templateID);
 				}
 				int money = int.Parse(HashItem["Front.Money"].ToString());
 				sdPlayerProperty property = sdGlobalDatabase.Instance.MainCharBaseProp;
-				string moneyStr1 = string.Empty;
+				string moneyStr = string.Empty;
 				if ((Int64)property.NonMoney < money)
 				{
-					moneyStr1 = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.red), money.ToString());
+					moneyStr = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.red), money.ToString());
 				}
 				else
 				{
-					moneyStr1 = money.ToString();
+					moneyStr = money.ToString();
 				}
-				Hashtable hashtable1 = new Hashtable();
-				hashtable1["value"] = moneyStr1;
-				Singleton<sdUICharacter>.Instance.SetProperty("ItemMake_Money", hashtable1);
+				Hashtable moneyTable = new Hashtable();
+				moneyTable["value"] = moneyStr;
+				Singleton<sdUICharacter>.Instance.SetProperty("ItemMake_Money", moneyTable);
 
 				// Material icons are filled from slot 2 upward, one per recipe line. The slots
 				// after the last one filled are cleared.
@@ -1426,8 +1426,8 @@ class sdRoleWnd_1 : MonoBehaviour
 					int Item_Value = (int)HashItem[value];
 					if (itemHashtable.ContainsKey(need))
 					{
-						sdItemIcon_1 icon2 = itemHashtable[need] as sdItemIcon_1;
-						icon2.SetInfo((ulong)Item_ID, Item_Value);
+						sdItemIcon_1 icon = itemHashtable[need] as sdItemIcon_1;
+						icon.SetInfo((ulong)Item_ID, Item_Value);
 						++need;
 					}
 				}
@@ -1435,8 +1435,8 @@ class sdRoleWnd_1 : MonoBehaviour
 				{
 					if (itemHashtable.ContainsKey(i))
 					{
-						sdItemIcon_1 icon2 = itemHashtable[i] as sdItemIcon_1;
-						icon2.SetInfo(0);
+						sdItemIcon_1 icon = itemHashtable[i] as sdItemIcon_1;
+						icon.SetInfo(0);
 					}
 				}
 
@@ -2324,7 +2324,7 @@ class sdRoleWnd_1 : MonoBehaviour
         Singleton<sdUICharacter>.Instance.SetProperty("Tip_Item_Name", hashtable);
 
         Hashtable prop = sdConfDataMgr.Instance().GetProperty(itemdata.templateID);
-        string str2 = string.Empty;
+        string attrText = string.Empty;
         int count = 0;																										//属性数目
         foreach (DictionaryEntry de in prop)
         {
@@ -2334,18 +2334,18 @@ class sdRoleWnd_1 : MonoBehaviour
             {
                 continue;
             }
-            str2 += string.Format("[{0}]",sdConfDataMgr.Instance().GetColorHex(Color.green));
+            attrText += string.Format("[{0}]",sdConfDataMgr.Instance().GetColorHex(Color.green));
             if (de.Key.ToString() == "Atk")
             {
-                str2 += sdConfDataMgr.Instance().GetShowStr(de.Key.ToString());
+                attrText += sdConfDataMgr.Instance().GetShowStr(de.Key.ToString());
             }
             else
             {
-                str2 += de.Key;
+                attrText += de.Key;
             }
-            str2 += "+";
-            str2 += value.ToString();
-            str2 += "\n";
+            attrText += "+";
+            attrText += value.ToString();
+            attrText += "\n";
             ++count;
             // At most 6 extra stat lines are shown.
             if (count == 6)
@@ -2354,7 +2354,7 @@ class sdRoleWnd_1 : MonoBehaviour
             }
         }
 
-        hashtable["value"] = str2;
+        hashtable["value"] = attrText;
         Singleton<sdUICharacter>.Instance.SetProperty("Tip_Item_Att", hashtable);
 
         int height = 0;
@@ -2385,9 +2385,9 @@ class sdRoleWnd_1 : MonoBehaviour
 							sdConfDataMgr.Instance().LoadItemAtlas(gemProperty.IconID, this.SetItemAtlas1);
                             gemIcon1.spriteName = gemProperty.IconPath;
                             string gemStr = string.Empty;
-                            Hashtable hashtable1 = sdConfDataMgr.Instance().GetGemProperty(tmp);
+                            Hashtable gemAttrs = sdConfDataMgr.Instance().GetGemProperty(tmp);
 
-                            foreach (DictionaryEntry de in hashtable1)
+                            foreach (DictionaryEntry de in gemAttrs)
                             {
                                 gemStr += string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(Color.green));
                                 gemStr += sdConfDataMgr.Instance().GetShowStr(de.Key.ToString());
@@ -2414,9 +2414,9 @@ class sdRoleWnd_1 : MonoBehaviour
 							sdConfDataMgr.Instance().LoadItemAtlas(gemProperty.IconID, this.SetItemAtlas2);
                             gemIcon2.spriteName = gemProperty.IconPath;
                             string gemStr = string.Empty;
-                            Hashtable hashtable1 = sdConfDataMgr.Instance().GetGemProperty(tmp);
+                            Hashtable gemAttrs = sdConfDataMgr.Instance().GetGemProperty(tmp);
 
-                            foreach (DictionaryEntry de in hashtable1)
+                            foreach (DictionaryEntry de in gemAttrs)
                             {
                                 gemStr += string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(Color.green));
                                 gemStr += sdConfDataMgr.Instance().GetShowStr(de.Key.ToString());
@@ -2443,9 +2443,9 @@ class sdRoleWnd_1 : MonoBehaviour
 							sdConfDataMgr.Instance().LoadItemAtlas(gemProperty.IconID, this.SetItemAtlas3);
                             gemIcon3.spriteName = gemProperty.IconPath;
                             string gemStr = string.Empty;
-                            Hashtable hashtable1 = sdConfDataMgr.Instance().GetGemProperty(tmp);
+                            Hashtable gemAttrs = sdConfDataMgr.Instance().GetGemProperty(tmp);
 
-                            foreach (DictionaryEntry de in hashtable1)
+                            foreach (DictionaryEntry de in gemAttrs)
                             {
                                 gemStr += string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(Color.green));
                                 gemStr += sdConfDataMgr.Instance().GetShowStr(de.Key.ToString());
@@ -2514,14 +2514,14 @@ class sdRoleWnd_1 : MonoBehaviour
                     if (currentLevel >= level)
                     {
                         upInfo.transform.FindChild(objname).gameObject.SetActive(true);
-                        string str1 = string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect"), level);
-                        upInfo.transform.FindChild(objname).GetComponent<UILabel>().text = string.Format("[{0}]{1}{2} +{3}", sdConfDataMgr.Instance().GetColorHex(Color.green), str1, sdConfDataMgr.Instance().GetShowStr(kvpProp.Key), kvpProp.Value.ToString());
+                        string levelEffect = string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect"), level);
+                        upInfo.transform.FindChild(objname).GetComponent<UILabel>().text = string.Format("[{0}]{1}{2} +{3}", sdConfDataMgr.Instance().GetColorHex(Color.green), levelEffect, sdConfDataMgr.Instance().GetShowStr(kvpProp.Key), kvpProp.Value.ToString());
                     }
                     else
                     {
                         upInfo.transform.FindChild(objname).gameObject.SetActive(true);
-                        string str1 = string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect"), level);
-                        upInfo.transform.FindChild(objname).GetComponent<UILabel>().text = string.Format("[{0}]{1}{2}", sdConfDataMgr.Instance().GetColorHex(Color.grey), str1, string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect1"), sdConfDataMgr.Instance().GetShowStr(kvpProp.Key), kvpProp.Value.ToString(), level));
+                        string levelEffect = string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect"), level);
+                        upInfo.transform.FindChild(objname).GetComponent<UILabel>().text = string.Format("[{0}]{1}{2}", sdConfDataMgr.Instance().GetColorHex(Color.grey), levelEffect, string.Format(sdConfDataMgr.Instance().GetShowStr("itemUpLevelEffect1"), sdConfDataMgr.Instance().GetShowStr(kvpProp.Key), kvpProp.Value.ToString(), level));
                     }
                     ++index_group;
                 }
@@ -2841,8 +2841,8 @@ class sdRoleWnd_1 : MonoBehaviour
                 go.transform.localPosition = pos;
                 go.transform.localScale = icon.transform.localScale;
                 go.SetActive(true);
-                sdItemIcon_1 icon1 = go.GetComponent<sdItemIcon_1>();
-                icon1.SetInfo(0);
+                sdItemIcon_1 itemIcon = go.GetComponent<sdItemIcon_1>();
+                itemIcon.SetInfo(0);
             }
         }
 
@@ -2879,11 +2879,11 @@ class sdRoleWnd_1 : MonoBehaviour
 
             while (enm1.MoveNext())
             {
-                sdItemIcon_1 icon1 = enm1.Value as sdItemIcon_1;
-                if (icon1 != null && icon1.index >= htItem.Count)
+                sdItemIcon_1 itemIcon = enm1.Value as sdItemIcon_1;
+                if (itemIcon != null && itemIcon.index >= htItem.Count)
                 {
-                    icon1.SetInfo(0);
-                    icon1.gameObject.SetActive(true);
+                    itemIcon.SetInfo(0);
+                    itemIcon.gameObject.SetActive(true);
                 }
             }
         }
@@ -2902,10 +2902,10 @@ class sdRoleWnd_1 : MonoBehaviour
                 {
                     break;
                 }
-                sdItemIcon_1 icon1 = (sdItemIcon_1)enm.Value;
-                num = icon1.index;
-                icon1.SetInfo(I.instanceID);
-                icon1.gameObject.SetActive(true);
+                sdItemIcon_1 itemIcon = (sdItemIcon_1)enm.Value;
+                num = itemIcon.index;
+                itemIcon.SetInfo(I.instanceID);
+                itemIcon.gameObject.SetActive(true);
             }
         }
 
@@ -2924,17 +2924,17 @@ class sdRoleWnd_1 : MonoBehaviour
         {
             if (enm != null)
             {
-                sdItemIcon_1 icon1 = (sdItemIcon_1)enm.Value;
+                sdItemIcon_1 itemIcon = (sdItemIcon_1)enm.Value;
                
-                if (icon1.index >= num)
+                if (itemIcon.index >= num)
                 {
-                    icon1.gameObject.SetActive(false);
+                    itemIcon.gameObject.SetActive(false);
                 }
                 else
                 {
-                    icon1.gameObject.SetActive(true);
+                    itemIcon.gameObject.SetActive(true);
                 }
-                icon1.SetInfo(0);
+                itemIcon.SetInfo(0);
             }
         }
 
@@ -3271,15 +3271,15 @@ class sdRoleWnd_1 : MonoBehaviour
                 }
 
                 sdHashtable id = guildhashtable[n] as sdHashtable;
-                string str1 = id["Type"].ToString();
-                if (str1 == "0")
+                string propKey = id["Type"].ToString();
+                if (propKey == "0")
                 {
                     continue;
                 }
-                str1 = "Guild" + str1;
+                propKey = "Guild" + propKey;
                 // Per is divided by 100 with integer division, so 1250 shows as 12.
                 hashtable["value"] = string.Format("{0}", (int)id["Per"] / 100);
-                Singleton<sdUICharacter>.Instance.SetProperty(str1, hashtable);
+                Singleton<sdUICharacter>.Instance.SetProperty(propKey, hashtable);
             }
         }
 
@@ -3358,10 +3358,10 @@ class sdRoleWnd_1 : MonoBehaviour
                 int childCount = transform.childCount;
                 for (int i = 0; i < childCount; i++)
                 {
-                    Transform transf1 = transform.GetChild(i);
-                    if (transf1.gameObject.name == "item(Clone)")
+                    Transform child = transform.GetChild(i);
+                    if (child.gameObject.name == "item(Clone)")
                     {
-                        GameObject.Destroy(transf1.gameObject);
+                        GameObject.Destroy(child.gameObject);
                     }
                 }
             }
@@ -3372,9 +3372,9 @@ class sdRoleWnd_1 : MonoBehaviour
                 int childCount = transform.childCount;
                 for (int i = 0; i < childCount; i++)
                 {
-                    Transform transf1 = transform.GetChild(i);
-                    Transform transf2 = transf1.FindChild("icon");
-                    sdBigMemory.ClearSprite(transf2);
+                    Transform child = transform.GetChild(i);
+                    Transform iconTrans = child.FindChild("icon");
+                    sdBigMemory.ClearSprite(iconTrans);
                 }
             }
 
