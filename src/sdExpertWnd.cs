@@ -80,26 +80,26 @@ internal class sdExpertWnd : MonoBehaviour
 		sdSkillProperty expertSkill = Singleton<sdGameSkillMgr>.Instance.GetExpertSkill(101);
 		if (expertSkill != null)
 		{
-			string text = expertSkill.ExpertClass;
+			string wordSprite = expertSkill.ExpertClass;
 			if (expertSkill.IsLearn == 0)
 			{
 				this.tab1.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj3";
-				text += "2";
+				wordSprite += "2";
 				this.tab1.transform.FindChild("active").GetComponent<UILabel>().text = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.red), sdConfDataMgr.Instance().GetShowStr("NoLearn"));
 			}
 			else
 			{
 				this.tab1.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj2";
 			}
-			this.tab1.transform.FindChild("word").GetComponent<UISprite>().spriteName = text;
+			this.tab1.transform.FindChild("word").GetComponent<UISprite>().spriteName = wordSprite;
 		}
 		expertSkill = Singleton<sdGameSkillMgr>.Instance.GetExpertSkill(102);
 		if (expertSkill != null)
 		{
-			string text2 = expertSkill.ExpertClass;
+			string wordSprite = expertSkill.ExpertClass;
 			if (expertSkill.IsLearn == 0)
 			{
-				text2 += "2";
+				wordSprite += "2";
 				this.tab2.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj3";
 				this.tab2.transform.FindChild("active").GetComponent<UILabel>().text = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.red), sdConfDataMgr.Instance().GetShowStr("NoLearn"));
 			}
@@ -107,15 +107,15 @@ internal class sdExpertWnd : MonoBehaviour
 			{
 				this.tab2.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj2";
 			}
-			this.tab2.transform.FindChild("word").GetComponent<UISprite>().spriteName = text2;
+			this.tab2.transform.FindChild("word").GetComponent<UISprite>().spriteName = wordSprite;
 		}
 		expertSkill = Singleton<sdGameSkillMgr>.Instance.GetExpertSkill(103);
 		if (expertSkill != null)
 		{
-			string text3 = expertSkill.ExpertClass;
+			string wordSprite = expertSkill.ExpertClass;
 			if (expertSkill.IsLearn == 0)
 			{
-				text3 += "2";
+				wordSprite += "2";
 				this.tab3.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj3";
 				this.tab3.transform.FindChild("active").GetComponent<UILabel>().text = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.red), sdConfDataMgr.Instance().GetShowStr("NoLearn"));
 			}
@@ -123,7 +123,7 @@ internal class sdExpertWnd : MonoBehaviour
 			{
 				this.tab3.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj2";
 			}
-			this.tab3.transform.FindChild("word").GetComponent<UISprite>().spriteName = text3;
+			this.tab3.transform.FindChild("word").GetComponent<UISprite>().spriteName = wordSprite;
 		}
 		this.SetAcNum(Singleton<sdGameSkillMgr>.Instance.ACCount);
 		this.skillBg.GetComponent<UIButton>().normalSprite = string.Empty;
@@ -255,8 +255,8 @@ internal class sdExpertWnd : MonoBehaviour
 			']'
 		});
 		text = string.Empty;
-		int num2 = array.Length;
-		for (int i = 0; i < num2; i++)
+		int pieceCount = array.Length;
+		for (int i = 0; i < pieceCount; i++)
 		{
 			if (i % 2 == 1)
 			{
@@ -275,67 +275,67 @@ internal class sdExpertWnd : MonoBehaviour
 		{
 			return;
 		}
-		sdSkillProperty maxLvSkillByClassId = Singleton<sdGameSkillMgr>.Instance.GetMaxLvSkillByClassId(expertPassiveSkill[0].dwClassID);
+		sdSkillProperty passive1 = Singleton<sdGameSkillMgr>.Instance.GetMaxLvSkillByClassId(expertPassiveSkill[0].dwClassID);
 		bool flag = false;
 		// Three cases for a passive: never learned, where the level-1 entry is offered as the next
 		// step; learned below its cap, where the description stays on the current level but name,
 		// price and level come from the next level; or maxed, where the button is hidden and the
 		// max marker shown.
-		if (maxLvSkillByClassId == null)
+		if (passive1 == null)
 		{
-			maxLvSkillByClassId = expertPassiveSkill[0];
-			this.passive1Des.text = maxLvSkillByClassId.Description;
+			passive1 = expertPassiveSkill[0];
+			this.passive1Des.text = passive1.Description;
 			flag = true;
 		}
-		else if (maxLvSkillByClassId.byLevel != maxLvSkillByClassId.MaxLevel)
+		else if (passive1.byLevel != passive1.MaxLevel)
 		{
-			this.passive1Des.text = maxLvSkillByClassId.Description;
+			this.passive1Des.text = passive1.Description;
 			// NextLevel / 100 turns the stored next-level value into the id GetSelfSkill expects;
 			// the same conversion is used when upgrading.
-			maxLvSkillByClassId = sdConfDataMgr.Instance().GetSelfSkill(maxLvSkillByClassId.NextLevel / 100);
+			passive1 = sdConfDataMgr.Instance().GetSelfSkill(passive1.NextLevel / 100);
 			flag = true;
 		}
 		else
 		{
-			this.passive1Des.text = maxLvSkillByClassId.Description;
+			this.passive1Des.text = passive1.Description;
 		}
-		this.passive1Name.text = maxLvSkillByClassId.strName;
+		this.passive1Name.text = passive1.strName;
 		this.passive1Price.gameObject.SetActive(flag);
 		this.passive1Btn.gameObject.SetActive(flag);
 		this.skillMax1.SetActive(!flag);
-		this.passive1Price.text = maxLvSkillByClassId.dwCostArcaneCrystal.ToString();
+		this.passive1Price.text = passive1.dwCostArcaneCrystal.ToString();
 		// When an upgrade is offered, the shown entry is one level ahead, so one is subtracted to
 		// show the level owned now; an unlearned passive shows 0.
-		int value = (!flag) ? maxLvSkillByClassId.byLevel : (maxLvSkillByClassId.byLevel - 1);
-		this.passive1Level.text = string.Format("{0} / {1}", value, maxLvSkillByClassId.MaxLevel);
+		int ownedLevel1 = (!flag) ? passive1.byLevel : (passive1.byLevel - 1);
+		this.passive1Level.text = string.Format("{0} / {1}", ownedLevel1, passive1.MaxLevel);
 		// The learn buttons act on these entries, so they have to match what is shown.
-		this.curskill1 = maxLvSkillByClassId;
-		sdSkillProperty maxLvSkillByClassId2 = Singleton<sdGameSkillMgr>.Instance.GetMaxLvSkillByClassId(expertPassiveSkill[1].dwClassID);
+		this.curskill1 = passive1;
+		sdSkillProperty passive2 = Singleton<sdGameSkillMgr>.Instance.GetMaxLvSkillByClassId(expertPassiveSkill[1].dwClassID);
 		flag = false;
-		if (maxLvSkillByClassId2 == null)
+		if (passive2 == null)
 		{
-			maxLvSkillByClassId2 = expertPassiveSkill[1];
-			this.passive2Des.text = maxLvSkillByClassId2.Description;
+			passive2 = expertPassiveSkill[1];
+			this.passive2Des.text = passive2.Description;
 			flag = true;
 		}
-		else if (maxLvSkillByClassId2.byLevel != maxLvSkillByClassId2.MaxLevel)
+		else if (passive2.byLevel != passive2.MaxLevel)
 		{
-			this.passive2Des.text = maxLvSkillByClassId2.Description;
-			maxLvSkillByClassId2 = sdConfDataMgr.Instance().GetSelfSkill(maxLvSkillByClassId2.NextLevel / 100);
+			this.passive2Des.text = passive2.Description;
+			passive2 = sdConfDataMgr.Instance().GetSelfSkill(passive2.NextLevel / 100);
 			flag = true;
 		}
 		else
 		{
-			this.passive2Des.text = maxLvSkillByClassId2.Description;
+			this.passive2Des.text = passive2.Description;
 		}
-		this.passive2Name.text = maxLvSkillByClassId2.strName;
+		this.passive2Name.text = passive2.strName;
 		this.passive2Price.gameObject.SetActive(flag);
-		this.passive2Price.text = maxLvSkillByClassId2.dwCostArcaneCrystal.ToString();
+		this.passive2Price.text = passive2.dwCostArcaneCrystal.ToString();
 		this.passive2Btn.gameObject.SetActive(flag);
 		this.skillMax2.SetActive(!flag);
-		int value2 = (!flag) ? maxLvSkillByClassId2.byLevel : (maxLvSkillByClassId2.byLevel - 1);
-		this.passive2Level.text = string.Format("{0} / {1}", value2, maxLvSkillByClassId2.MaxLevel);
-		this.curskill2 = maxLvSkillByClassId2;
+		int ownedLevel2 = (!flag) ? passive2.byLevel : (passive2.byLevel - 1);
+		this.passive2Level.text = string.Format("{0} / {1}", ownedLevel2, passive2.MaxLevel);
+		this.curskill2 = passive2;
 		this.curIndex = index;
 		if (expertSkill.IsLearn == 0)
 		{
@@ -374,7 +374,7 @@ internal class sdExpertWnd : MonoBehaviour
 			{
 				// Resetting is offered only when at least one passive has a level above zero; the
 				// learn button moves so it does not overlap the forget button.
-				if (value > 0 || value2 > 0)
+				if (ownedLevel1 > 0 || ownedLevel2 > 0)
 				{
 					this.forgetBtn.SetActive(true);
 				}
@@ -423,26 +423,26 @@ internal class sdExpertWnd : MonoBehaviour
 		expertSkill = Singleton<sdGameSkillMgr>.Instance.GetExpertSkill(101);
 		if (expertSkill != null)
 		{
-			string text2 = expertSkill.ExpertClass;
+			string wordSprite = expertSkill.ExpertClass;
 			if (expertSkill.IsLearn == 0)
 			{
 				this.tab1.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj3";
-				text2 += "2";
+				wordSprite += "2";
 				this.tab1.transform.FindChild("active").GetComponent<UILabel>().text = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.red), sdConfDataMgr.Instance().GetShowStr("NoLearn"));
 			}
 			else
 			{
 				this.tab1.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj2";
 			}
-			this.tab1.transform.FindChild("word").GetComponent<UISprite>().spriteName = text2;
+			this.tab1.transform.FindChild("word").GetComponent<UISprite>().spriteName = wordSprite;
 		}
 		expertSkill = Singleton<sdGameSkillMgr>.Instance.GetExpertSkill(102);
 		if (expertSkill != null)
 		{
-			string text3 = expertSkill.ExpertClass;
+			string wordSprite = expertSkill.ExpertClass;
 			if (expertSkill.IsLearn == 0)
 			{
-				text3 += "2";
+				wordSprite += "2";
 				this.tab2.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj3";
 				this.tab2.transform.FindChild("active").GetComponent<UILabel>().text = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.red), sdConfDataMgr.Instance().GetShowStr("NoLearn"));
 			}
@@ -450,15 +450,15 @@ internal class sdExpertWnd : MonoBehaviour
 			{
 				this.tab2.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj2";
 			}
-			this.tab2.transform.FindChild("word").GetComponent<UISprite>().spriteName = text3;
+			this.tab2.transform.FindChild("word").GetComponent<UISprite>().spriteName = wordSprite;
 		}
 		expertSkill = Singleton<sdGameSkillMgr>.Instance.GetExpertSkill(103);
 		if (expertSkill != null)
 		{
-			string text4 = expertSkill.ExpertClass;
+			string wordSprite = expertSkill.ExpertClass;
 			if (expertSkill.IsLearn == 0)
 			{
-				text4 += "2";
+				wordSprite += "2";
 				this.tab3.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj3";
 				this.tab3.transform.FindChild("active").GetComponent<UILabel>().text = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(Color.red), sdConfDataMgr.Instance().GetShowStr("NoLearn"));
 			}
@@ -466,7 +466,7 @@ internal class sdExpertWnd : MonoBehaviour
 			{
 				this.tab3.transform.FindChild("bg").GetComponent<UISprite>().spriteName = "jnzj2";
 			}
-			this.tab3.transform.FindChild("word").GetComponent<UISprite>().spriteName = text4;
+			this.tab3.transform.FindChild("word").GetComponent<UISprite>().spriteName = wordSprite;
 		}
 		this.SetAcNum(Singleton<sdGameSkillMgr>.Instance.ACCount);
 	}
@@ -688,7 +688,7 @@ internal class sdExpertWnd : MonoBehaviour
 	/// </summary>
 	private int getForgetDiamond()
 	{
-		int num = 100;
+		int price = 100;
 		int expertResetCT = sdGameSkillMgr.ExpertResetCT;
 		Debug.Log("getForgetDiamond ExpertResetCT " + expertResetCT);
 		if (sdConfDataMgr.Instance().m_expertReset.Count > expertResetCT)
@@ -696,50 +696,50 @@ internal class sdExpertWnd : MonoBehaviour
 			SkillResetExpert skillResetExpert = sdConfDataMgr.Instance().m_expertReset[expertResetCT];
 			if (skillResetExpert != null)
 			{
-				num = skillResetExpert.CostCash;
+				price = skillResetExpert.CostCash;
 				if (skillResetExpert.BackTime > 0)
 				{
-					ulong num2 = Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime;
+					ulong serverNow = Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime;
 					// The subtraction below is unsigned, so it runs only when the clock is ahead
 					// of the last reset time; otherwise it would wrap to a huge elapsed time.
-					if (num2 > sdGameSkillMgr.ExpertResetTM)
+					if (serverNow > sdGameSkillMgr.ExpertResetTM)
 					{
-						ulong num3 = num2 - sdGameSkillMgr.ExpertResetTM;
+						ulong elapsed = serverNow - sdGameSkillMgr.ExpertResetTM;
 						// BackTime is in hours while the clock sum is compared in milliseconds, so
 						// 24 becomes 24*60*60*1000 = 86,400,000.
-						ulong num4 = (ulong)((long)skillResetExpert.BackTime * 60L * 60L * 1000L);
+						ulong backTimeMs = (ulong)((long)skillResetExpert.BackTime * 60L * 60L * 1000L);
 						// The non-negative check keeps the fallback row index inside the table; a
 						// BackCount larger than the reset count keeps the full price.
-						if (num3 > num4 && sdGameSkillMgr.ExpertResetCT - skillResetExpert.BackCount >= 0)
+						if (elapsed > backTimeMs && sdGameSkillMgr.ExpertResetCT - skillResetExpert.BackCount >= 0)
 						{
-							SkillResetExpert skillResetExpert2 = sdConfDataMgr.Instance().m_expertReset[sdGameSkillMgr.ExpertResetCT - skillResetExpert.BackCount];
-							if (skillResetExpert2 != null)
+							SkillResetExpert fallbackRow = sdConfDataMgr.Instance().m_expertReset[sdGameSkillMgr.ExpertResetCT - skillResetExpert.BackCount];
+							if (fallbackRow != null)
 							{
 								Debug.Log(string.Concat(new object[]
 								{
 									"its ResetTime: sdGameSkillMgr.ExpertResetCT=",
 									sdGameSkillMgr.ExpertResetCT,
 									"reset to= ",
-									skillResetExpert2.Index,
+									fallbackRow.Index,
 									" disTime=",
-									num3,
+									elapsed,
 									"t=",
-									num4,
+									backTimeMs,
 									"uuSeverTime=",
-									num2,
+									serverNow,
 									"disTime=",
-									num3,
+									elapsed,
 									"sdGameSkillMgr.ExpertResetTM=",
 									sdGameSkillMgr.ExpertResetTM
 								}));
-								num = skillResetExpert2.CostCash;
+								price = fallbackRow.CostCash;
 							}
 						}
 					}
 				}
 			}
 		}
-		Debug.Log("refresh expert diamond:  + getForgetDiamond()" + num);
-		return num;
+		Debug.Log("refresh expert diamond:  + getForgetDiamond()" + price);
+		return price;
 	}
 }
