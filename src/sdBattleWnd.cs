@@ -471,9 +471,9 @@ public class sdBattleWnd : MonoBehaviour
 	long StringToLong (string t)
 	{
 		string[] time = t.Split(':');
-		long time1 =  long.Parse(time[0]) * 3600;
-		long time2 =  long.Parse(time[1]) * 60;
-		return time1 + time2;
+		long hourSecs =  long.Parse(time[0]) * 3600;
+		long minuteSecs =  long.Parse(time[1]) * 60;
+		return hourSecs + minuteSecs;
 	}
 	
 	/// <summary>
@@ -497,23 +497,23 @@ public class sdBattleWnd : MonoBehaviour
 			
 			int leftHour = leftTime / 3600;
 			int leftMinute = 0;
-			int lefttime1 = leftTime % 3600;
-			if ( lefttime1 > 0)
+			int leftSecond = leftTime % 3600;
+			if ( leftSecond > 0)
 			{
-				leftMinute = lefttime1 /60;
-				// From here lefttime1 holds the remaining seconds, not the seconds within the
+				leftMinute = leftSecond /60;
+				// From here leftSecond holds the remaining seconds, not the seconds within the
 				// hour.
-				lefttime1 = lefttime1 %60;
+				leftSecond = leftSecond %60;
 			}
 			
-			string str1 = "[FFFFFF]離活動開始還有 ";
-			string str2 = string.Empty;
-			string str3 = string.Empty;
-			string str4 = string.Empty;
-			str2 = string.Format("[FF0000]{0}時",leftHour);
-			str3 = string.Format("{0}分",leftMinute.ToString("d2"));
-			str4 = string.Format("{0}秒",lefttime1.ToString("d2"));
-			txt = str1 + str2 + str3 + str4;
+			string prefix = "[FFFFFF]離活動開始還有 ";
+			string hourText = string.Empty;
+			string minuteText = string.Empty;
+			string secondText = string.Empty;
+			hourText = string.Format("[FF0000]{0}時",leftHour);
+			minuteText = string.Format("{0}分",leftMinute.ToString("d2"));
+			secondText = string.Format("{0}秒",leftSecond.ToString("d2"));
+			txt = prefix + hourText + minuteText + secondText;
 		}
 		return true;
 	}
