@@ -438,47 +438,47 @@ public class sdUIActCard : MonoBehaviour
 		if (bGray == true)
 		{
 			// UI color
-			Color huise1 = new Color(0.5f, 0.5f, 0.5f, 1);
-			Color huise2 = new Color(255.0f/255.0f, 200.0f/255.0f, 0, 0.7f);
-			Color huise3 = new Color(255.0f/255.0f, 223.0f/255.0f, 176.0f/255.0f, 0.7f);
+			Color iconColor = new Color(0.5f, 0.5f, 0.5f, 1);
+			Color nameColor = new Color(255.0f/255.0f, 200.0f/255.0f, 0, 0.7f);
+			Color timeColor = new Color(255.0f/255.0f, 223.0f/255.0f, 176.0f/255.0f, 0.7f);
 			if (bg != null)
 			{
-				bg.GetComponent<UISprite>().color = huise1;
+				bg.GetComponent<UISprite>().color = iconColor;
 			}
 			if (card != null)
 			{
-				card.GetComponent<UISprite>().color = huise1;
+				card.GetComponent<UISprite>().color = iconColor;
 			}
 			if (name != null)
 			{
-				name.GetComponent<UILabel>().color = huise2;
+				name.GetComponent<UILabel>().color = nameColor;
 			}
 			if (time != null)
 			{
-				time.GetComponent<UILabel>().color = huise3;
+				time.GetComponent<UILabel>().color = timeColor;
 			}
 		}
 		else
 		{
 			// UI color
-			Color kaifang1 = new Color(255.0f/255.0f, 255.0f/255.0f, 255.0f/255.0f, 1);
-			Color kaifang2 = new Color(255.0f/255.0f, 200.0f/255.0f, 0, 255.0f/255.0f);
-			Color kaifang3 = new Color(255.0f/255.0f, 223.0f/255.0f, 176.0f/255.0f, 255.0f/255.0f);
+			Color iconColor = new Color(255.0f/255.0f, 255.0f/255.0f, 255.0f/255.0f, 1);
+			Color nameColor = new Color(255.0f/255.0f, 200.0f/255.0f, 0, 255.0f/255.0f);
+			Color timeColor = new Color(255.0f/255.0f, 223.0f/255.0f, 176.0f/255.0f, 255.0f/255.0f);
 			if (bg != null)
 			{
-				bg.GetComponent<UISprite>().color = kaifang1;
+				bg.GetComponent<UISprite>().color = iconColor;
 			}
 			if (card != null)
 			{
-				card.GetComponent<UISprite>().color = kaifang1;
+				card.GetComponent<UISprite>().color = iconColor;
 			}
 			if (name != null)
 			{
-				name.GetComponent<UILabel>().color = kaifang2;
+				name.GetComponent<UILabel>().color = nameColor;
 			}
 			if (time != null)
 			{
-				time.GetComponent<UILabel>().color = kaifang3;
+				time.GetComponent<UILabel>().color = timeColor;
 			}
 		}
 	}
