@@ -809,31 +809,31 @@ public class sdTown : MonoBehaviour
 		sdUILoading.ActiveSmallLoadingUI(true, 60f);
         YunEffect[0].SetActive(true);
 
-        TweenAlpha tweener1 = YunEffect[0].GetComponent<TweenAlpha>();
-        tweener1.tweenFactor = 0f;
-        tweener1.PlayForward();
+        TweenAlpha mainFade = YunEffect[0].GetComponent<TweenAlpha>();
+        mainFade.tweenFactor = 0f;
+        mainFade.PlayForward();
         // EventDelegate.Add is called on every show. onFinished tells the phases apart with
         // mYunEffectStep.
-        EventDelegate.Add(tweener1.onFinished, onFinished);
+        EventDelegate.Add(mainFade.onFinished, onFinished);
 
         mYunEffectStep = 1;
 
         for (int i = 1; i < YunEffect.Length; ++i)
         {
-            TweenPosition tweener = YunEffect[i].GetComponent<TweenPosition>();
-            if (tweener != null)
+            TweenPosition positionTween = YunEffect[i].GetComponent<TweenPosition>();
+            if (positionTween != null)
             {
-                tweener.tweenFactor = 0f;
-                tweener.gameObject.transform.localPosition = tweener.from;
-                tweener.PlayForward();
+                positionTween.tweenFactor = 0f;
+                positionTween.gameObject.transform.localPosition = positionTween.from;
+                positionTween.PlayForward();
             }
 
-            TweenAlpha tweener2 = YunEffect[i].GetComponent<TweenAlpha>();
-            if (tweener2 != null)
+            TweenAlpha alphaTween = YunEffect[i].GetComponent<TweenAlpha>();
+            if (alphaTween != null)
             {
-                tweener2.tweenFactor = 0f;
-                tweener2.gameObject.GetComponent<UISprite>().alpha = 0;
-                tweener2.PlayForward();
+                alphaTween.tweenFactor = 0f;
+                alphaTween.gameObject.GetComponent<UISprite>().alpha = 0;
+                alphaTween.PlayForward();
             }
         }
     }
@@ -844,12 +844,12 @@ public class sdTown : MonoBehaviour
     /// </summary>
     void onFinished()
     {
-        TweenAlpha tweener1 = YunEffect[0].GetComponent<TweenAlpha>();
+        TweenAlpha mainFade = YunEffect[0].GetComponent<TweenAlpha>();
         if (mYunEffectStep == 1)
         {
-            tweener1.tweenFactor = 1f;
-            tweener1.duration /= 2;
-            tweener1.PlayReverse();
+            mainFade.tweenFactor = 1f;
+            mainFade.duration /= 2;
+            mainFade.PlayReverse();
 
             int difficulty = Singleton<sdUICharacter>.Instance.iCampaignDifficulty;
             int campId = sdWorldMapPath.GetCampaignValid(difficulty);
@@ -862,22 +862,22 @@ public class sdTown : MonoBehaviour
 
             for (int i = 1; i < YunEffect.Length; ++i)
             {
-                TweenPosition tweener = YunEffect[i].GetComponent<TweenPosition>();
-                if (tweener != null)
+                TweenPosition positionTween = YunEffect[i].GetComponent<TweenPosition>();
+                if (positionTween != null)
                 {
-                    tweener.tweenFactor = 1f;
-                    tweener.duration /= 2;
-                    tweener.delay /= 2;
-                    tweener.PlayReverse();
+                    positionTween.tweenFactor = 1f;
+                    positionTween.duration /= 2;
+                    positionTween.delay /= 2;
+                    positionTween.PlayReverse();
                 }
 
-                TweenAlpha tweener2 = YunEffect[i].GetComponent<TweenAlpha>();
-                if (tweener2 != null)
+                TweenAlpha alphaTween = YunEffect[i].GetComponent<TweenAlpha>();
+                if (alphaTween != null)
                 {
-                    tweener2.tweenFactor = 1;
-                    tweener2.duration /= 3;
-                    tweener2.delay /= 3;
-                    tweener2.PlayReverse();
+                    alphaTween.tweenFactor = 1;
+                    alphaTween.duration /= 3;
+                    alphaTween.delay /= 3;
+                    alphaTween.PlayReverse();
                 }
             }
 
@@ -888,23 +888,23 @@ public class sdTown : MonoBehaviour
         {
             // Step 2 puts back the durations and delays changed in step 1, so the next run plays
             // at its normal speed. Any other change to them must be mirrored in both steps.
-            tweener1.duration *= 2;
+            mainFade.duration *= 2;
             YunEffect[0].SetActive(false);
 
             for (int i = 1; i < YunEffect.Length; ++i)
             {
-                TweenPosition tweener = YunEffect[i].GetComponent<TweenPosition>();
-                if (tweener != null)
+                TweenPosition positionTween = YunEffect[i].GetComponent<TweenPosition>();
+                if (positionTween != null)
                 {
-                    tweener.duration *= 2;
-                    tweener.delay *= 2;
+                    positionTween.duration *= 2;
+                    positionTween.delay *= 2;
                 }
 
-                TweenAlpha tweener2 = YunEffect[i].GetComponent<TweenAlpha>();
-                if (tweener2 != null)
+                TweenAlpha alphaTween = YunEffect[i].GetComponent<TweenAlpha>();
+                if (alphaTween != null)
                 {
-                    tweener2.duration *= 3;
-                    tweener2.delay *= 3;
+                    alphaTween.duration *= 3;
+                    alphaTween.delay *= 3;
                 }
             }
             sdUILoading.ActiveSmallLoadingUI(false, 60f);
