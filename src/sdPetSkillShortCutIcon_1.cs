@@ -24,13 +24,13 @@ public class sdPetSkillShortCutIcon_1 : sdShortCutIcon
 					if (this.cdLabel != null)
 					{
 						// Rounds up for display, so 2.3 s left shows 3 and 0.4 s shows 1.
-						int num = (int)this.cooldown + 1;
-						this.cdLabel.text = num.ToString();
+						int shownSecs = (int)this.cooldown + 1;
+						this.cdLabel.text = shownSecs.ToString();
 					}
-					UISprite component = base.transform.FindChild("Background").GetComponent<UISprite>();
-					if (component != null)
+					UISprite background = base.transform.FindChild("Background").GetComponent<UISprite>();
+					if (background != null)
 					{
-						component.color = new Color(0.5f, 0.5f, 0.5f, 0.8f);
+						background.color = new Color(0.5f, 0.5f, 0.5f, 0.8f);
 					}
 					if (this.cooldown <= 0f && this.cdEffect != null && base.gameObject.active)
 					{
@@ -45,10 +45,10 @@ public class sdPetSkillShortCutIcon_1 : sdShortCutIcon
 				}
 				if (this.maxCd == 0f)
 				{
-					UISprite component2 = base.transform.FindChild("Background").GetComponent<UISprite>();
-					if (component2 != null)
+					UISprite background = base.transform.FindChild("Background").GetComponent<UISprite>();
+					if (background != null)
 					{
-						component2.color = new Color(1f, 1f, 1f, 1f);
+						background.color = new Color(1f, 1f, 1f, 1f);
 					}
 					if (this.cdLabel != null)
 					{
@@ -62,7 +62,7 @@ public class sdPetSkillShortCutIcon_1 : sdShortCutIcon
 			// The skill mode polls at most once every 0.1 s instead of every frame.
 			this.mLastUpdateTime = Time.time;
 			GameObject gameObject = sdGameLevel.instance.gameObject;
-			sdTuiTuLogic component3 = gameObject.GetComponent<sdTuiTuLogic>();
+			sdTuiTuLogic tuiTuLogic = gameObject.GetComponent<sdTuiTuLogic>();
 			if (this.actor)
 			{
 				if (!this.actor.Initialized)
@@ -95,15 +95,15 @@ public class sdPetSkillShortCutIcon_1 : sdShortCutIcon
 					if (!this.mIsButtonEnable)
 					{
 						this.mIsButtonEnable = true;
-						UISprite componentInChildren = base.gameObject.transform.GetComponentInChildren<UISprite>();
-						if (componentInChildren != null)
+						UISprite sprite = base.gameObject.transform.GetComponentInChildren<UISprite>();
+						if (sprite != null)
 						{
-							componentInChildren.color = new Color(1f, 1f, 1f, 1f);
+							sprite.color = new Color(1f, 1f, 1f, 1f);
 						}
-						UILabel componentInChildren2 = base.gameObject.transform.GetComponentInChildren<UILabel>();
-						if (componentInChildren2 != null)
+						UILabel label = base.gameObject.transform.GetComponentInChildren<UILabel>();
+						if (label != null)
 						{
-							componentInChildren2.text = string.Empty;
+							label.text = string.Empty;
 						}
 					}
 				}
@@ -112,20 +112,20 @@ public class sdPetSkillShortCutIcon_1 : sdShortCutIcon
 					if (this.mIsButtonEnable)
 					{
 						this.mIsButtonEnable = false;
-						UISprite componentInChildren3 = base.gameObject.transform.GetComponentInChildren<UISprite>();
-						if (componentInChildren3 != null)
+						UISprite sprite = base.gameObject.transform.GetComponentInChildren<UISprite>();
+						if (sprite != null)
 						{
-							componentInChildren3.color = new Color(0.5f, 0.5f, 0.5f, 0.8f);
+							sprite.color = new Color(0.5f, 0.5f, 0.5f, 0.8f);
 						}
 					}
 					// The countdown label is rewritten on every poll while the skill is not ready.
-					UILabel componentInChildren4 = base.gameObject.transform.GetComponentInChildren<UILabel>();
-					if (componentInChildren4 != null)
+					UILabel label = base.gameObject.transform.GetComponentInChildren<UILabel>();
+					if (label != null)
 					{
 						int cD = skill.GetCD();
 						// GetCD is scaled by 0.001 and rounded up the same way, so 4500 shows 5.
-						int num2 = (int)((float)cD * 0.001f) + 1;
-						componentInChildren4.text = num2.ToString();
+						int shownSecs = (int)((float)cD * 0.001f) + 1;
+						label.text = shownSecs.ToString();
 					}
 				}
 			}
