@@ -213,11 +213,11 @@ public class sdGuildWarjiesuanWnd : MonoBehaviour
 			}
 			gameObject.SetActive(true);
 			sdGameActor mainChar = Singleton<sdGlobalDatabase>.Instance.mainChar;
-			UISprite component = gameObject.transform.FindChild("color/Sprite_head").GetComponent<UISprite>();
-			sdConfDataMgr.Instance().SetHeadPic(mainChar.Property.Sex, mainChar.HairStyle, mainChar.SkinColor, component);
-			UILabel component2 = gameObject.transform.FindChild("Label_name").GetComponent<UILabel>();
-			component2.text = mainChar.Name + " Lv." + mainChar.Level.ToString();
-			component2.color = sdConfDataMgr.Instance().GetMilitaryColor(mainChar.MilitaryLevel);
+			UISprite headSprite = gameObject.transform.FindChild("color/Sprite_head").GetComponent<UISprite>();
+			sdConfDataMgr.Instance().SetHeadPic(mainChar.Property.Sex, mainChar.HairStyle, mainChar.SkinColor, headSprite);
+			UILabel nameLabel = gameObject.transform.FindChild("Label_name").GetComponent<UILabel>();
+			nameLabel.text = mainChar.Name + " Lv." + mainChar.Level.ToString();
+			nameLabel.color = sdConfDataMgr.Instance().GetMilitaryColor(mainChar.MilitaryLevel);
 			int j;
 			// At most 4 item icons (item0 to item3) are shown. Slots past m_ItemCount are hidden
 			// by the second loop, which continues from the same j.
@@ -227,29 +227,29 @@ public class sdGuildWarjiesuanWnd : MonoBehaviour
 				{
 					break;
 				}
-				sdItemIcon_1 component3 = gameObject.transform.FindChild("item" + j.ToString()).GetComponent<sdItemIcon_1>();
-				if (component3 != null)
+				sdItemIcon_1 itemIcon = gameObject.transform.FindChild("item" + j.ToString()).GetComponent<sdItemIcon_1>();
+				if (itemIcon != null)
 				{
-					component3.gameObject.SetActive(true);
-					component3.SetInfo((ulong)msg.m_Items.m_Items[j].m_TID, msg.m_Items.m_Items[j].m_CT);
+					itemIcon.gameObject.SetActive(true);
+					itemIcon.SetInfo((ulong)msg.m_Items.m_Items[j].m_TID, msg.m_Items.m_Items[j].m_CT);
 				}
 			}
 			for (; j < 4; j++)
 			{
-				sdItemIcon_1 component4 = gameObject.transform.FindChild("item" + j.ToString()).GetComponent<sdItemIcon_1>();
-				if (component4 != null)
+				sdItemIcon_1 itemIcon = gameObject.transform.FindChild("item" + j.ToString()).GetComponent<sdItemIcon_1>();
+				if (itemIcon != null)
 				{
-					component4.gameObject.SetActive(false);
+					itemIcon.gameObject.SetActive(false);
 				}
 			}
 			num++;
 		}
 		while (num < 5)
 		{
-			Transform transform2 = base.gameObject.transform.FindChild("main/player" + num.ToString());
-			if (transform2 != null)
+			Transform slot = base.gameObject.transform.FindChild("main/player" + num.ToString());
+			if (slot != null)
 			{
-				transform2.gameObject.SetActive(false);
+				slot.gameObject.SetActive(false);
 			}
 			num++;
 		}
@@ -322,15 +322,15 @@ public class sdGuildWarjiesuanWnd : MonoBehaviour
 				else
 				{
 					gameObject.SetActive(true);
-					UISprite component = gameObject.transform.FindChild("color/Sprite_head").GetComponent<UISprite>();
-					sdConfDataMgr.Instance().SetHeadPic(sRoleRsServerInfo.m_BaseInfo.m_Sex, sRoleRsServerInfo.m_BaseInfo.m_HairStyle, sRoleRsServerInfo.m_BaseInfo.m_SkinColor, component);
+					UISprite headSprite = gameObject.transform.FindChild("color/Sprite_head").GetComponent<UISprite>();
+					sdConfDataMgr.Instance().SetHeadPic(sRoleRsServerInfo.m_BaseInfo.m_Sex, sRoleRsServerInfo.m_BaseInfo.m_HairStyle, sRoleRsServerInfo.m_BaseInfo.m_SkinColor, headSprite);
 					string @string = System.Text.Encoding.UTF8.GetString(sRoleRsServerInfo.m_BaseInfo.m_Name);
 					// A one-element char array holds '\0', so Trim strips NUL padding from the
 					// fixed-size name buffer.
 					char[] trimChars = new char[1];
-					UILabel component2 = gameObject.transform.FindChild("Label_name").GetComponent<UILabel>();
-					component2.text = @string.Trim(trimChars) + " Lv." + sRoleRsServerInfo.m_BaseInfo.m_Level.ToString();
-					component2.color = sdConfDataMgr.Instance().GetMilitaryColor(sRoleRsServerInfo.m_BaseInfo.m_MilitaryLevel);
+					UILabel nameLabel = gameObject.transform.FindChild("Label_name").GetComponent<UILabel>();
+					nameLabel.text = @string.Trim(trimChars) + " Lv." + sRoleRsServerInfo.m_BaseInfo.m_Level.ToString();
+					nameLabel.color = sdConfDataMgr.Instance().GetMilitaryColor(sRoleRsServerInfo.m_BaseInfo.m_MilitaryLevel);
 					int j;
 					for (j = 0; j < 4; j++)
 					{
@@ -338,19 +338,19 @@ public class sdGuildWarjiesuanWnd : MonoBehaviour
 						{
 							break;
 						}
-						sdItemIcon_1 component3 = gameObject.transform.FindChild("item" + j.ToString()).GetComponent<sdItemIcon_1>();
-						if (component3 != null)
+						sdItemIcon_1 itemIcon = gameObject.transform.FindChild("item" + j.ToString()).GetComponent<sdItemIcon_1>();
+						if (itemIcon != null)
 						{
-							component3.gameObject.SetActive(true);
-							component3.SetInfo((ulong)msg.m_Self.m_Items.m_Items[j].m_TID, msg.m_Self.m_Items.m_Items[j].m_CT);
+							itemIcon.gameObject.SetActive(true);
+							itemIcon.SetInfo((ulong)msg.m_Self.m_Items.m_Items[j].m_TID, msg.m_Self.m_Items.m_Items[j].m_CT);
 						}
 					}
 					for (; j < 4; j++)
 					{
-						sdItemIcon_1 component4 = gameObject.transform.FindChild("item" + j.ToString()).GetComponent<sdItemIcon_1>();
-						if (component4 != null)
+						sdItemIcon_1 itemIcon = gameObject.transform.FindChild("item" + j.ToString()).GetComponent<sdItemIcon_1>();
+						if (itemIcon != null)
 						{
-							component4.gameObject.SetActive(false);
+							itemIcon.gameObject.SetActive(false);
 						}
 					}
 					num++;
@@ -359,10 +359,10 @@ public class sdGuildWarjiesuanWnd : MonoBehaviour
 		}
 		while (num < 5)
 		{
-			Transform transform2 = base.gameObject.transform.FindChild("main/player" + num.ToString());
-			if (transform2 != null)
+			Transform slot = base.gameObject.transform.FindChild("main/player" + num.ToString());
+			if (slot != null)
 			{
-				transform2.gameObject.SetActive(false);
+				slot.gameObject.SetActive(false);
 			}
 			num++;
 		}
