@@ -809,17 +809,17 @@ public class sdActorMsg : UnityEngine.Object
             }
         }
 
-        GameObject obj1 = UnityEngine.Object.Instantiate(obj) as GameObject;
-        if (obj1 != null)
+        GameObject petObj = UnityEngine.Object.Instantiate(obj) as GameObject;
+        if (petObj != null)
         {
             // The prefab's local monster script is removed and sdNetPet is added in its place, so
             // the pet is driven by network messages instead of local AI.
-            sdGameMonster monster = obj1.GetComponent<sdGameMonster>();
+            sdGameMonster monster = petObj.GetComponent<sdGameMonster>();
             monster.enabled = false;
             sdGameLevel.instance.actorMgr.RemoveActor(monster);
             GameObject.Destroy(monster);
 
-            sdNetPet pet = obj1.AddComponent<sdNetPet>();
+            sdNetPet pet = petObj.AddComponent<sdNetPet>();
 
             sdHashtable skillSummonTable = sdConfDataMgr.Instance().skillSummonPetProperty;
             if (skillSummonTable != null && skillSummonTable.ContainsKey(pro.TemplateID))
@@ -837,10 +837,10 @@ public class sdActorMsg : UnityEngine.Object
             if (sdGameLevel.instance.levelType == sdGameLevel.LevelType.PVP_Sync || sdGameLevel.instance.levelType == sdGameLevel.LevelType.DualBattle)
             {
                 pet.ChangeGroupID(GroupIDType.GIT_MonsterB);
-                sdGameActor monster1 = sdGameLevel.instance.FindNetCharByDBID(sdBattleMgr.Instance.pvpId);
-                if (monster1 != null)
+                sdGameActor opponent = sdGameLevel.instance.FindNetCharByDBID(sdBattleMgr.Instance.pvpId);
+                if (opponent != null)
                 {
-                    monster1.Retainer.Add(pet);
+                    opponent.Retainer.Add(pet);
                 }
             }
             else
@@ -1985,18 +1985,18 @@ public class sdActorMsg : UnityEngine.Object
             if (obj.DBID == sdGlobalDatabase.Instance.mainChar.DBID)
             {
                 sdUICharacter.Instance.HideRelive();
-                CS_MOVE_SYNC_NTF ccref1 = sdActorMsg.MOVE_SYNC;
-                ccref1.m_ObjID = obj.DBID;
-                ccref1.m_TimeStamp = sdGlobalDatabase.Instance.ServerTimeNow();
-                ccref1.m_Type = (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_END;
+                CS_MOVE_SYNC_NTF moveEnd = sdActorMsg.MOVE_SYNC;
+                moveEnd.m_ObjID = obj.DBID;
+                moveEnd.m_TimeStamp = sdGlobalDatabase.Instance.ServerTimeNow();
+                moveEnd.m_Type = (byte)HeaderProto.EMoveActionType.MOVE_ACTION_TYPE_END;
 
                 Vector3 pos = sdGlobalDatabase.Instance.mainChar.transform.position;
                 Vector3 fwd = sdGlobalDatabase.Instance.mainChar.transform.forward;
-                ccref1.m_Position.m_X = (int)(pos.x * 1000);
-                ccref1.m_Position.m_Y = (int)(pos.y * 1000);
-                ccref1.m_Position.m_Z = (int)(pos.z * 1000);
-                ccref1.m_Position.m_Orientation = sdActorMsg.ClientDirection2Server(fwd);
-                SDNetGlobal.SendMessage(ccref1);
+                moveEnd.m_Position.m_X = (int)(pos.x * 1000);
+                moveEnd.m_Position.m_Y = (int)(pos.y * 1000);
+                moveEnd.m_Position.m_Z = (int)(pos.z * 1000);
+                moveEnd.m_Position.m_Orientation = sdActorMsg.ClientDirection2Server(fwd);
+                SDNetGlobal.SendMessage(moveEnd);
             }
         }
         else if (refMSG.m_Result == 1)
@@ -3168,9 +3168,9 @@ public class sdActorMsg : UnityEngine.Object
                         if (!baseNetChar.HideAvatar)
                         {
                             sdHashtable avatarTable = sdConfDataMgr.Instance().GetTable("dmdscreatureconfig.avatartemplete");
-                            foreach (DictionaryEntry item1 in baseNetChar.fashionInfo)
+                            foreach (DictionaryEntry entry in baseNetChar.fashionInfo)
                             {
-                                sdGameItem aItem = (sdGameItem)item1.Value;
+                                sdGameItem aItem = (sdGameItem)entry.Value;
                                 int equipMax = 0;
                                 if (!avatarTable.ContainsKey(aItem.templateID))
                                 {
@@ -4112,8 +4112,8 @@ public class sdActorMsg : UnityEngine.Object
                 {
                     if (pet.DBID ==DBID)
                     {
-                        int cur1 = pet.GetCurrentHP();
-                        pet.AddHP(-cur1);
+                        int curHP = pet.GetCurrentHP();
+                        pet.AddHP(-curHP);
                         return;
                     }
                 }
@@ -4133,8 +4133,8 @@ public class sdActorMsg : UnityEngine.Object
                     // first match is removed.
                     if (pet.templateId == info.m_Tid)
                     {
-                        int cur1 = pet.GetCurrentHP();
-                        pet.AddHP(-cur1);
+                        int curHP = pet.GetCurrentHP();
+                        pet.AddHP(-curHP);
                         
                         // In the synced modes the replaced summon's death is sent as full-HP
                         // self-damage, so other clients remove it as well.
@@ -4164,13 +4164,13 @@ public class sdActorMsg : UnityEngine.Object
                 } 
                 else 
                 {
-                    sdNetPet pet1 = actor.Retainer[i] as sdNetPet;
-                    if (pet1 != null)
+                    sdNetPet netPet = actor.Retainer[i] as sdNetPet;
+                    if (netPet != null)
                     {
-                        if (pet1.Property.DBID == info.m_ObjID)
+                        if (netPet.Property.DBID == info.m_ObjID)
                         {
                             actor.Retainer.RemoveAt(i);
-                            GameObject.Destroy(pet1.gameObject);
+                            GameObject.Destroy(netPet.gameObject);
                             return;
                         }
                     } 
