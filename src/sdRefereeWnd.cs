@@ -176,9 +176,9 @@ public class sdRefereeWnd : MonoBehaviour
                     pObjList.transform.parent = m_template.transform.parent;
                     pObjList.transform.localPosition = m_template.transform.localPosition;
                     pObjList.transform.localScale = m_template.transform.localScale;
-                    Vector3 v3 = pObjList.transform.localPosition;
-                    v3.y -= 115 * pSize;
-                    pObjList.transform.localPosition = v3;
+                    Vector3 pos = pObjList.transform.localPosition;
+                    pos.y -= 115 * pSize;
+                    pObjList.transform.localPosition = pos;
                     // Keys are insertion indexes 0..n-1. Rows are then walked in key order.
                     m_ItemList.Add(m_ItemList.Count, pObjList.GetComponent<sdRefereeAwardItem>());
                     pSize++;
@@ -197,8 +197,8 @@ public class sdRefereeWnd : MonoBehaviour
             }
             while (o.MoveNext())
             {
-                sdRefereeAwardItem srai2 = o.Value as sdRefereeAwardItem;
-                srai2.ReflashItem(RefereeType.Type_None, -1);
+                sdRefereeAwardItem srai = o.Value as sdRefereeAwardItem;
+                srai.ReflashItem(RefereeType.Type_None, -1);
             }
             // The arrow hint shows only when there are more than two awards, meaning the list has
             // something to scroll to.
@@ -386,9 +386,9 @@ public class sdRefereeWnd : MonoBehaviour
                     // Both level figures in this text come from recommendedTabLmtLevel, the same
                     // limit that RefreshOthersTitleTabs uses to hide the search tab.
                     int refTabOpenLevel = int.Parse(sdConfDataMgr.Instance().GetConfigValue("recommendedTabLmtLevel").ToString());
-                    string tips3 = string.Empty;
-                    tips3 = "[FFE2B9]您可以讓您的朋友在新建角色後（" + refTabOpenLevel + "級以下）打開推薦有禮搜索您的角色ID，以便綁定推薦關係。達到領獎條件後，獎勵會以郵件形式發送至郵箱。角色等級超過" + refTabOpenLevel + "級後，不能再搜索其他玩家成為被推薦人。";
-                    desc.text = tips3;
+                    string tips = string.Empty;
+                    tips = "[FFE2B9]您可以讓您的朋友在新建角色後（" + refTabOpenLevel + "級以下）打開推薦有禮搜索您的角色ID，以便綁定推薦關係。達到領獎條件後，獎勵會以郵件形式發送至郵箱。角色等級超過" + refTabOpenLevel + "級後，不能再搜索其他玩家成為被推薦人。";
+                    desc.text = tips;
                 }
             }
             if (m_DescID != null)
@@ -404,22 +404,22 @@ public class sdRefereeWnd : MonoBehaviour
         }
         if (m_Desc != null)
         {
-            UILabel desc2 = m_Desc.GetComponent<UILabel>();
-            if ((bool)desc2)
+            UILabel desc = m_Desc.GetComponent<UILabel>();
+            if ((bool)desc)
             {
                 // The other tabs quote a different setting, refereeTabOpenLevel: the level at
                 // which this role can itself be chosen as a recommender.
                 int num = int.Parse(sdConfDataMgr.Instance().GetConfigValue("refereeTabOpenLevel").ToString());
                 if (Singleton<sdRefereeMgr>.Instance.m_RoleReCommendedIDCount <= 0)
                 {
-                    desc2.text = "[FFE2B9]您當前無任何綁定的推薦人，綁定後才可領取相應的獎勵。\n當您的角色達到" + num + "級後，也可以被其他玩家填寫為推薦人。";
+                    desc.text = "[FFE2B9]您當前無任何綁定的推薦人，綁定後才可領取相應的獎勵。\n當您的角色達到" + num + "級後，也可以被其他玩家填寫為推薦人。";
                 }
                 else
                 {
                     // The name comes from a fixed-size byte buffer, so the trailing NUL padding is
                     // trimmed before display.
                     string name = Encoding.UTF8.GetString(Singleton<sdRefereeMgr>.Instance.m_RoleReCommendedInfo.m_Name).TrimEnd('\0');
-                    desc2.text = "[FFE2B9]您當前綁定的推薦人為： " + name + "   達到領獎條件後，獎勵會以郵件形式發送至您的郵箱。\n當您的角色達到" + num + "級後，也可以被其他玩家填寫為推薦人。";
+                    desc.text = "[FFE2B9]您當前綁定的推薦人為： " + name + "   達到領獎條件後，獎勵會以郵件形式發送至您的郵箱。\n當您的角色達到" + num + "級後，也可以被其他玩家填寫為推薦人。";
                 }
             }
         }
