@@ -199,11 +199,11 @@ public class sdUISpellBagWnd : MonoBehaviour
 		}
 
 		IDictionaryEnumerator de = new SortedList(spellBagList).GetEnumerator();
-		ArrayList sortedlist0 = new ArrayList( equipspells.Values );
-		if( sortedlist0 != null )
+		ArrayList sortedSpells = new ArrayList( equipspells.Values );
+		if( sortedSpells != null )
 		{
-			sortedlist0.Sort(new bagSpellSort());
-			foreach(sdGameItem item in sortedlist0)
+			sortedSpells.Sort(new bagSpellSort());
+			foreach(sdGameItem item in sortedSpells)
 			{
 				de.MoveNext();
 				// The enumerator itself is never null, so these checks never stop the loop. The
@@ -728,16 +728,16 @@ public class sdUISpellBagWnd : MonoBehaviour
 
 						// A two-digit upgrade level takes more width, so the icon shifts further
 						// right: 58 instead of 45, measured from the left edge of the label.
-						int offset1 = 0;
+						int iconOffset = 0;
 						if (spellitem.upLevel >= 10)
 						{
-							offset1 = 58;
+							iconOffset = 58;
 						}
                         else if (spellitem.upLevel < 10)
 						{
-							offset1 = 45;
+							iconOffset = 45;
 						}
-						int width = 0 - txtName.GetComponent<UILabel>().width / 2 + offset1;
+						int width = 0 - txtName.GetComponent<UILabel>().width / 2 + iconOffset;
 
 						tzIcon.transform.localPosition = new Vector3(width, 0.0f, 0.0f);
 
