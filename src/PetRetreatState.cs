@@ -210,10 +210,10 @@ public class PetRetreatState : BehaviourState
         float v2x = v2.x;
         float v2y = v2.z;
 
-        float s0 = TriangleArea(v0x, v0y, v1x, v1y, v2x, v2y);
-        float s1 = TriangleArea(v0x, v0y, v1x, v1y, x, y) + TriangleArea(v0x, v0y, x, y, v2x, v2y) + TriangleArea(x, y, v1x, v1y, v2x, v2y);
+        float wholeArea = TriangleArea(v0x, v0y, v1x, v1y, v2x, v2y);
+        float splitArea = TriangleArea(v0x, v0y, v1x, v1y, x, y) + TriangleArea(v0x, v0y, x, y, v2x, v2y) + TriangleArea(x, y, v1x, v1y, v2x, v2y);
 
-        if (Mathf.Abs(s0 - s1) <= 0.01f)
+        if (Mathf.Abs(wholeArea - splitArea) <= 0.01f)
         {
             return true;
         }
