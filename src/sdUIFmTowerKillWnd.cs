@@ -189,20 +189,20 @@ public class sdUIFmTowerKillWnd : MonoBehaviour
 			// empty slots marked by the max value.
 			int iAllAtk = (int)sdConfDataMgr.Instance().PlayerScore();
 			
-			ulong petid0 = Singleton<sdNewPetMgr>.Instance.mPetAllTeam[0];
-			if (petid0 != ulong.MaxValue)
+			ulong petId = Singleton<sdNewPetMgr>.Instance.mPetAllTeam[0];
+			if (petId != ulong.MaxValue)
 			{
-				sdPetProperty petproperty_1 = Singleton<sdNewPetMgr>.Instance.GetPetInfo(petid0);
+				sdPetProperty petproperty_1 = Singleton<sdNewPetMgr>.Instance.GetPetInfo(petId);
 				if (petproperty_1 != null)
 				{
 					iAllAtk += petproperty_1.TotalAttack;
 				}
 			}
 			
-			petid0 = Singleton<sdNewPetMgr>.Instance.mPetAllTeam[1];
-			if (petid0 != ulong.MaxValue)
+			petId = Singleton<sdNewPetMgr>.Instance.mPetAllTeam[1];
+			if (petId != ulong.MaxValue)
 			{
-				sdPetProperty petproperty_2 = Singleton<sdNewPetMgr>.Instance.GetPetInfo(petid0);
+				sdPetProperty petproperty_2 = Singleton<sdNewPetMgr>.Instance.GetPetInfo(petId);
 				if (petproperty_2 != null)
 				{
 					iAllAtk += petproperty_2.TotalAttack;
