@@ -132,7 +132,7 @@ public class sdTeamChallengeRewardWnd : MonoBehaviour
             string rewards = rewards1_TID + "-" + rewards1_count + ";" + rewards2_TID + "-" + rewards2_count + ";" + rewards3_TID + "-" + rewards3_count;
             string[] rewardArray = rewards.Split(new char[] { ';' });
 
-            int i1 = 0;
+            int entryIndex = 0;
             int rewardIndex = 1;
             for (rewardIndex = 1; rewardIndex <= rewardArray.Length; rewardIndex++)
             {
@@ -141,7 +141,7 @@ public class sdTeamChallengeRewardWnd : MonoBehaviour
                 itemIconScript.panelType = PanelType.Panel_PVPRankReward;
                 // An entry yields two parts only when neither the TID nor the count contains '-'.
                 // Otherwise the icon for that slot is left as it was.
-                string[] rewardInfo = rewardArray[i1].Split(new char[] { '-' });
+                string[] rewardInfo = rewardArray[entryIndex].Split(new char[] { '-' });
                 if (rewardInfo.Length == 2)
                 {
                     int itemId = int.Parse(rewardInfo[0]);
@@ -154,7 +154,7 @@ public class sdTeamChallengeRewardWnd : MonoBehaviour
                     }
                     itemIconScript.SetInfo((ulong)itemId, int.Parse(rewardInfo[1]));
                 }
-                i1++;
+                entryIndex++;
             }
 
             for (; rewardIndex <= rewardArray.Length; rewardIndex++)
