@@ -15,8 +15,8 @@ public class sdPetDrugEffectWnd : MonoBehaviour
         GameObject obj = gameObject.transform.FindChild("Frame/ButtonUse").gameObject;
         UIEventListener.Get(obj).onClick = Close_Click;
 
-        GameObject obj1 = gameObject.transform.FindChild("bg_grey2").gameObject;
-        UIEventListener.Get(obj1).onClick = Close_Click;
+        GameObject closeBg = gameObject.transform.FindChild("bg_grey2").gameObject;
+        UIEventListener.Get(closeBg).onClick = Close_Click;
     }
 
     /// <summary>
