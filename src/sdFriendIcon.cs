@@ -25,13 +25,13 @@ public class sdFriendIcon : MonoBehaviour
 
         strName = fri.name;
 
-        string str1 = sdConfDataMgr.Instance().GetMilitartyColorStr(fri.militaryLevel);
+        string militaryColor = sdConfDataMgr.Instance().GetMilitartyColorStr(fri.militaryLevel);
 
         int gen = fri.gender;
         int hairStyle = fri.hairStyle;
         int iColor = fri.color;
 
-        name.text = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(str1), fri.name);
+        name.text = string.Format("[{0}]{1}", sdConfDataMgr.Instance().GetColorHex(militaryColor), fri.name);
 
         sdConfDataMgr.Instance().SetHeadPic(gen, hairStyle, iColor, icon);
 
