@@ -509,9 +509,9 @@ public class ChangeJobUI : MonoBehaviour
 		param.info = "audio";
 		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately(info.audioPlayerPath, OnLoadAudio, param);
 		
-		ResLoadParams param2 = new ResLoadParams();
-		param2.info = "audio2";
-		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately(info.audioPath, OnLoadAudio, param2);
+		ResLoadParams audioParam = new ResLoadParams();
+		audioParam.info = "audio2";
+		Singleton<sdResourceMgr>.Instance.LoadResourceImmediately(info.audioPath, OnLoadAudio, audioParam);
 		
 	}
 	
