@@ -307,7 +307,7 @@ public class sdGuildMineInfoWnd : MonoBehaviour
 				{
 					//显示时分秒
 					int tim = msremaintime / 1000;
-					int hour2 = tim / 3600;
+					int leftHour = tim / 3600;
 					int min = 0;
 					int sec = tim % 3600;
 					
@@ -317,7 +317,7 @@ public class sdGuildMineInfoWnd : MonoBehaviour
 						sec = sec % 60;
 					}
 					
-					string time = string.Format("{0:D2}:{1:D2}:{2:D2}", hour2, min, sec);
+					string time = string.Format("{0:D2}:{1:D2}:{2:D2}", leftHour, min, sec);
 					
 					lbTimeV.GetComponent<UILabel>().text = "[ffffff]"+time;
 				}
