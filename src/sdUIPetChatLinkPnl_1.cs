@@ -301,11 +301,10 @@ public class sdUIPetChatLinkPnl_1 : MonoBehaviour
 		{
 			this.m_panSkill.SetActive(true);
 			this.ReflashSkillUI();
-			sdRadioButton[] componentsInChildren = base.gameObject.GetComponentsInChildren<sdRadioButton>();
-			sdRadioButton[] array = componentsInChildren;
-			for (int i = 0; i < array.Length; i++)
+			sdRadioButton[] radioButtons = base.gameObject.GetComponentsInChildren<sdRadioButton>();
+			for (int i = 0; i < radioButtons.Length; i++)
 			{
-				sdRadioButton radioButton = array[i];
+				sdRadioButton radioButton = radioButtons[i];
 				if (radioButton.gameObject.name == "RbGrowJn")
 				{
 					radioButton.Active(true);
@@ -316,45 +315,42 @@ public class sdUIPetChatLinkPnl_1 : MonoBehaviour
 		else if (iIndex == 3)
 		{
 			this.m_panEquip.SetActive(true);
-			sdRadioButton[] componentsInChildren2 = base.gameObject.GetComponentsInChildren<sdRadioButton>();
-			sdRadioButton[] array2 = componentsInChildren2;
-			for (int j = 0; j < array2.Length; j++)
+			sdRadioButton[] radioButtons = base.gameObject.GetComponentsInChildren<sdRadioButton>();
+			for (int j = 0; j < radioButtons.Length; j++)
 			{
-				sdRadioButton radioButton2 = array2[j];
-				if (radioButton2.gameObject.name == "RbGrowZb")
+				sdRadioButton radioButton = radioButtons[j];
+				if (radioButton.gameObject.name == "RbGrowZb")
 				{
-					radioButton2.Active(true);
-					Singleton<sdUICharacter>.Instance.ActiceRadioBtn(radioButton2);
+					radioButton.Active(true);
+					Singleton<sdUICharacter>.Instance.ActiceRadioBtn(radioButton);
 				}
 			}
 		}
 		else if (iIndex == 4)
 		{
 			this.m_panHy.SetActive(true);
-			sdRadioButton[] componentsInChildren3 = base.gameObject.GetComponentsInChildren<sdRadioButton>();
-			sdRadioButton[] array3 = componentsInChildren3;
-			for (int k = 0; k < array3.Length; k++)
+			sdRadioButton[] radioButtons = base.gameObject.GetComponentsInChildren<sdRadioButton>();
+			for (int k = 0; k < radioButtons.Length; k++)
 			{
-				sdRadioButton radioButton3 = array3[k];
-				if (radioButton3.gameObject.name == "RbGrowHy")
+				sdRadioButton radioButton = radioButtons[k];
+				if (radioButton.gameObject.name == "RbGrowHy")
 				{
-					radioButton3.Active(true);
-					Singleton<sdUICharacter>.Instance.ActiceRadioBtn(radioButton3);
+					radioButton.Active(true);
+					Singleton<sdUICharacter>.Instance.ActiceRadioBtn(radioButton);
 				}
 			}
 		}
 		else if (iIndex == 5)
 		{
 			this.m_panSx.SetActive(true);
-			sdRadioButton[] componentsInChildren4 = base.gameObject.GetComponentsInChildren<sdRadioButton>();
-			sdRadioButton[] array4 = componentsInChildren4;
-			for (int l = 0; l < array4.Length; l++)
+			sdRadioButton[] radioButtons = base.gameObject.GetComponentsInChildren<sdRadioButton>();
+			for (int l = 0; l < radioButtons.Length; l++)
 			{
-				sdRadioButton radioButton4 = array4[l];
-				if (radioButton4.gameObject.name == "RbGrowSx")
+				sdRadioButton radioButton = radioButtons[l];
+				if (radioButton.gameObject.name == "RbGrowSx")
 				{
-					radioButton4.Active(true);
-					Singleton<sdUICharacter>.Instance.ActiceRadioBtn(radioButton4);
+					radioButton.Active(true);
+					Singleton<sdUICharacter>.Instance.ActiceRadioBtn(radioButton);
 				}
 			}
 		}
@@ -647,27 +643,27 @@ public class sdUIPetChatLinkPnl_1 : MonoBehaviour
 	{
 		if (this.m_equip0 != null)
 		{
-			sdUIPetEquipIcon component = this.m_equip0.GetComponent<sdUIPetEquipIcon>();
-			if (component != null)
+			sdUIPetEquipIcon equipIcon = this.m_equip0.GetComponent<sdUIPetEquipIcon>();
+			if (equipIcon != null)
 			{
-				component.ReflashPetEquipIcon1(this.m_equipData0);
-				component.m_iPetID = (int)this.m_PetInfo.TemplateID;
-				component.SetPetLevel((int)this.m_PetInfo.Level);
+				equipIcon.ReflashPetEquipIcon1(this.m_equipData0);
+				equipIcon.m_iPetID = (int)this.m_PetInfo.TemplateID;
+				equipIcon.SetPetLevel((int)this.m_PetInfo.Level);
 				if (this.m_iEquipSelectedIndex == 0)
 				{
-					component.SetSelect(true);
+					equipIcon.SetSelect(true);
 					if (this.m_equipProp != null)
 					{
-						sdUIPetEquipProp component2 = this.m_equipProp.GetComponent<sdUIPetEquipProp>();
-						if (component2 != null)
+						sdUIPetEquipProp equipProp = this.m_equipProp.GetComponent<sdUIPetEquipProp>();
+						if (equipProp != null)
 						{
-							component2.ReflashPetEquipProp1(this.m_equipData0);
+							equipProp.ReflashPetEquipProp1(this.m_equipData0);
 						}
 					}
 				}
 				else
 				{
-					component.SetSelect(false);
+					equipIcon.SetSelect(false);
 				}
 				// The position passed here follows the same Character order as the slot mapping
 				// above, so slot 0 asks for position 3. The icon is marked as equippable when any
@@ -676,119 +672,119 @@ public class sdUIPetChatLinkPnl_1 : MonoBehaviour
 				int count = petEquipByPos.Count;
 				if (count > 0)
 				{
-					component.SetCan(true);
+					equipIcon.SetCan(true);
 				}
 				else
 				{
-					component.SetCan(false);
+					equipIcon.SetCan(false);
 				}
 			}
 		}
 		if (this.m_equip1 != null)
 		{
-			sdUIPetEquipIcon component3 = this.m_equip1.GetComponent<sdUIPetEquipIcon>();
-			if (component3 != null)
+			sdUIPetEquipIcon equipIcon = this.m_equip1.GetComponent<sdUIPetEquipIcon>();
+			if (equipIcon != null)
 			{
-				component3.ReflashPetEquipIcon1(this.m_equipData1);
-				component3.m_iPetID = (int)this.m_PetInfo.TemplateID;
-				component3.SetPetLevel((int)this.m_PetInfo.Level);
+				equipIcon.ReflashPetEquipIcon1(this.m_equipData1);
+				equipIcon.m_iPetID = (int)this.m_PetInfo.TemplateID;
+				equipIcon.SetPetLevel((int)this.m_PetInfo.Level);
 				if (this.m_iEquipSelectedIndex == 1)
 				{
-					component3.SetSelect(true);
+					equipIcon.SetSelect(true);
 					if (this.m_equipProp != null)
 					{
-						sdUIPetEquipProp component4 = this.m_equipProp.GetComponent<sdUIPetEquipProp>();
-						if (component4 != null)
+						sdUIPetEquipProp equipProp = this.m_equipProp.GetComponent<sdUIPetEquipProp>();
+						if (equipProp != null)
 						{
-							component4.ReflashPetEquipProp1(this.m_equipData1);
+							equipProp.ReflashPetEquipProp1(this.m_equipData1);
 						}
 					}
 				}
 				else
 				{
-					component3.SetSelect(false);
+					equipIcon.SetSelect(false);
 				}
-				Hashtable petEquipByPos2 = Singleton<sdNewPetMgr>.Instance.getPetEquipByPos(1, (int)this.m_PetInfo.TemplateID, (int)this.m_PetInfo.Level);
-				int count2 = petEquipByPos2.Count;
-				if (count2 > 0)
+				Hashtable petEquipByPos = Singleton<sdNewPetMgr>.Instance.getPetEquipByPos(1, (int)this.m_PetInfo.TemplateID, (int)this.m_PetInfo.Level);
+				int count = petEquipByPos.Count;
+				if (count > 0)
 				{
-					component3.SetCan(true);
+					equipIcon.SetCan(true);
 				}
 				else
 				{
-					component3.SetCan(false);
+					equipIcon.SetCan(false);
 				}
 			}
 		}
 		if (this.m_equip2 != null)
 		{
-			sdUIPetEquipIcon component5 = this.m_equip2.GetComponent<sdUIPetEquipIcon>();
-			if (component5 != null)
+			sdUIPetEquipIcon equipIcon = this.m_equip2.GetComponent<sdUIPetEquipIcon>();
+			if (equipIcon != null)
 			{
-				component5.ReflashPetEquipIcon1(this.m_equipData2);
-				component5.m_iPetID = (int)this.m_PetInfo.TemplateID;
-				component5.SetPetLevel((int)this.m_PetInfo.Level);
+				equipIcon.ReflashPetEquipIcon1(this.m_equipData2);
+				equipIcon.m_iPetID = (int)this.m_PetInfo.TemplateID;
+				equipIcon.SetPetLevel((int)this.m_PetInfo.Level);
 				if (this.m_iEquipSelectedIndex == 2)
 				{
-					component5.SetSelect(true);
+					equipIcon.SetSelect(true);
 					if (this.m_equipProp != null)
 					{
-						sdUIPetEquipProp component6 = this.m_equipProp.GetComponent<sdUIPetEquipProp>();
-						if (component6 != null)
+						sdUIPetEquipProp equipProp = this.m_equipProp.GetComponent<sdUIPetEquipProp>();
+						if (equipProp != null)
 						{
-							component6.ReflashPetEquipProp1(this.m_equipData2);
+							equipProp.ReflashPetEquipProp1(this.m_equipData2);
 						}
 					}
 				}
 				else
 				{
-					component5.SetSelect(false);
+					equipIcon.SetSelect(false);
 				}
-				Hashtable petEquipByPos3 = Singleton<sdNewPetMgr>.Instance.getPetEquipByPos(0, (int)this.m_PetInfo.TemplateID, (int)this.m_PetInfo.Level);
-				int count3 = petEquipByPos3.Count;
-				if (count3 > 0)
+				Hashtable petEquipByPos = Singleton<sdNewPetMgr>.Instance.getPetEquipByPos(0, (int)this.m_PetInfo.TemplateID, (int)this.m_PetInfo.Level);
+				int count = petEquipByPos.Count;
+				if (count > 0)
 				{
-					component5.SetCan(true);
+					equipIcon.SetCan(true);
 				}
 				else
 				{
-					component5.SetCan(false);
+					equipIcon.SetCan(false);
 				}
 			}
 		}
 		if (this.m_equip3 != null)
 		{
-			sdUIPetEquipIcon component7 = this.m_equip3.GetComponent<sdUIPetEquipIcon>();
-			if (component7 != null)
+			sdUIPetEquipIcon equipIcon = this.m_equip3.GetComponent<sdUIPetEquipIcon>();
+			if (equipIcon != null)
 			{
-				component7.ReflashPetEquipIcon1(this.m_equipData3);
-				component7.m_iPetID = (int)this.m_PetInfo.TemplateID;
-				component7.SetPetLevel((int)this.m_PetInfo.Level);
+				equipIcon.ReflashPetEquipIcon1(this.m_equipData3);
+				equipIcon.m_iPetID = (int)this.m_PetInfo.TemplateID;
+				equipIcon.SetPetLevel((int)this.m_PetInfo.Level);
 				if (this.m_iEquipSelectedIndex == 3)
 				{
-					component7.SetSelect(true);
+					equipIcon.SetSelect(true);
 					if (this.m_equipProp != null)
 					{
-						sdUIPetEquipProp component8 = this.m_equipProp.GetComponent<sdUIPetEquipProp>();
-						if (component8 != null)
+						sdUIPetEquipProp equipProp = this.m_equipProp.GetComponent<sdUIPetEquipProp>();
+						if (equipProp != null)
 						{
-							component8.ReflashPetEquipProp1(this.m_equipData3);
+							equipProp.ReflashPetEquipProp1(this.m_equipData3);
 						}
 					}
 				}
 				else
 				{
-					component7.SetSelect(false);
+					equipIcon.SetSelect(false);
 				}
-				Hashtable petEquipByPos4 = Singleton<sdNewPetMgr>.Instance.getPetEquipByPos(2, (int)this.m_PetInfo.TemplateID, (int)this.m_PetInfo.Level);
-				int count4 = petEquipByPos4.Count;
-				if (count4 > 0)
+				Hashtable petEquipByPos = Singleton<sdNewPetMgr>.Instance.getPetEquipByPos(2, (int)this.m_PetInfo.TemplateID, (int)this.m_PetInfo.Level);
+				int count = petEquipByPos.Count;
+				if (count > 0)
 				{
-					component7.SetCan(true);
+					equipIcon.SetCan(true);
 				}
 				else
 				{
-					component7.SetCan(false);
+					equipIcon.SetCan(false);
 				}
 			}
 		}
@@ -1156,10 +1152,10 @@ public class sdUIPetChatLinkPnl_1 : MonoBehaviour
 		}
 		else if (iValue >= 10 && iValue < 100)
 		{
-			int iNum = iValue / 10;
-			int iNum2 = iValue % 10;
-			this.SetPicNum(this.m_num5, iNum);
-			this.SetPicNum(this.m_num4, iNum2);
+			int tens = iValue / 10;
+			int ones = iValue % 10;
+			this.SetPicNum(this.m_num5, tens);
+			this.SetPicNum(this.m_num4, ones);
 			this.SetPicUnVisible(this.m_num3);
 			this.SetPicUnVisible(this.m_num2);
 			this.SetPicUnVisible(this.m_num1);
@@ -1167,67 +1163,67 @@ public class sdUIPetChatLinkPnl_1 : MonoBehaviour
 		}
 		else if (iValue >= 100 && iValue < 1000)
 		{
-			int iNum3 = iValue / 100;
+			int hundreds = iValue / 100;
 			int rest = iValue % 100;
-			int iNum4 = rest / 10;
-			int iNum5 = rest % 10;
-			this.SetPicNum(this.m_num5, iNum3);
-			this.SetPicNum(this.m_num4, iNum4);
-			this.SetPicNum(this.m_num3, iNum5);
+			int tens = rest / 10;
+			int ones = rest % 10;
+			this.SetPicNum(this.m_num5, hundreds);
+			this.SetPicNum(this.m_num4, tens);
+			this.SetPicNum(this.m_num3, ones);
 			this.SetPicUnVisible(this.m_num2);
 			this.SetPicUnVisible(this.m_num1);
 			this.SetPicUnVisible(this.m_num0);
 		}
 		else if (iValue >= 1000 && iValue < 10000)
 		{
-			int iNum6 = iValue / 1000;
-			int rest2 = iValue % 1000;
-			int iNum7 = rest2 / 100;
-			rest2 %= 100;
-			int iNum8 = rest2 / 10;
-			int iNum9 = rest2 % 10;
-			this.SetPicNum(this.m_num5, iNum6);
-			this.SetPicNum(this.m_num4, iNum7);
-			this.SetPicNum(this.m_num3, iNum8);
-			this.SetPicNum(this.m_num2, iNum9);
+			int thousands = iValue / 1000;
+			int rest = iValue % 1000;
+			int hundreds = rest / 100;
+			rest %= 100;
+			int tens = rest / 10;
+			int ones = rest % 10;
+			this.SetPicNum(this.m_num5, thousands);
+			this.SetPicNum(this.m_num4, hundreds);
+			this.SetPicNum(this.m_num3, tens);
+			this.SetPicNum(this.m_num2, ones);
 			this.SetPicUnVisible(this.m_num1);
 			this.SetPicUnVisible(this.m_num0);
 		}
 		else if (iValue >= 10000 && iValue < 100000)
 		{
-			int iNum10 = iValue / 10000;
-			int rest3 = iValue % 10000;
-			int iNum11 = rest3 / 1000;
-			rest3 %= 1000;
-			int iNum12 = rest3 / 100;
-			rest3 %= 100;
-			int iNum13 = rest3 / 10;
-			int iNum14 = rest3 % 10;
-			this.SetPicNum(this.m_num5, iNum10);
-			this.SetPicNum(this.m_num4, iNum11);
-			this.SetPicNum(this.m_num3, iNum12);
-			this.SetPicNum(this.m_num2, iNum13);
-			this.SetPicNum(this.m_num1, iNum14);
+			int tenThousands = iValue / 10000;
+			int rest = iValue % 10000;
+			int thousands = rest / 1000;
+			rest %= 1000;
+			int hundreds = rest / 100;
+			rest %= 100;
+			int tens = rest / 10;
+			int ones = rest % 10;
+			this.SetPicNum(this.m_num5, tenThousands);
+			this.SetPicNum(this.m_num4, thousands);
+			this.SetPicNum(this.m_num3, hundreds);
+			this.SetPicNum(this.m_num2, tens);
+			this.SetPicNum(this.m_num1, ones);
 			this.SetPicUnVisible(this.m_num0);
 		}
 		else if (iValue >= 100000 && iValue < 1000000)
 		{
-			int iNum15 = iValue / 100000;
-			int rest4 = iValue % 100000;
-			int iNum16 = rest4 / 10000;
-			rest4 %= 10000;
-			int iNum17 = rest4 / 1000;
-			rest4 %= 1000;
-			int iNum18 = rest4 / 100;
-			rest4 %= 100;
-			int iNum19 = rest4 / 10;
-			int iNum20 = rest4 % 10;
-			this.SetPicNum(this.m_num5, iNum15);
-			this.SetPicNum(this.m_num4, iNum16);
-			this.SetPicNum(this.m_num3, iNum17);
-			this.SetPicNum(this.m_num2, iNum18);
-			this.SetPicNum(this.m_num1, iNum19);
-			this.SetPicNum(this.m_num0, iNum20);
+			int hundredThousands = iValue / 100000;
+			int rest = iValue % 100000;
+			int tenThousands = rest / 10000;
+			rest %= 10000;
+			int thousands = rest / 1000;
+			rest %= 1000;
+			int hundreds = rest / 100;
+			rest %= 100;
+			int tens = rest / 10;
+			int ones = rest % 10;
+			this.SetPicNum(this.m_num5, hundredThousands);
+			this.SetPicNum(this.m_num4, tenThousands);
+			this.SetPicNum(this.m_num3, thousands);
+			this.SetPicNum(this.m_num2, hundreds);
+			this.SetPicNum(this.m_num1, tens);
+			this.SetPicNum(this.m_num0, ones);
 		}
 		else
 		{
