@@ -500,8 +500,8 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 if (para2 == 0)
                 {
                     sdWorldMapPath.UpdateLevelProgress();
-                    int levelProgress2 = sdWorldMapPath.GetLevelProgress(para3 - 1);
-                    Singleton<sdUICharacter>.Instance.ShowLevelPrepare(levelProgress2);
+                    int levelProgress = sdWorldMapPath.GetLevelProgress(para3 - 1);
+                    Singleton<sdUICharacter>.Instance.ShowLevelPrepare(levelProgress);
                 }
                 else
                 {
@@ -723,10 +723,10 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
     /// </summary>
     private Vector3 GoNearby(Vector3 v, float min, float max)
     {
-        float num = UnityEngine.Random.value * (max - min) + min;
-        float num2 = (UnityEngine.Random.value - 0.5f) * 360f;
-        v.x += num * Mathf.Cos(num2);
-        v.z += num * Mathf.Sin(num2);
+        float distance = UnityEngine.Random.value * (max - min) + min;
+        float angle = (UnityEngine.Random.value - 0.5f) * 360f;
+        v.x += distance * Mathf.Cos(angle);
+        v.z += distance * Mathf.Sin(angle);
         return v;
     }
 
@@ -913,7 +913,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
             // them.
             case 2:
             {
-                int num = 0;
+                int passiveSkillCount = 0;
                 sdHashtable skillList = Singleton<sdGameSkillMgr>.Instance.GetSkillList();
                 int count = skillList.Count;
                 for (int i = 0; i < count; i++)
@@ -925,13 +925,13 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                         {
                             if (sdSkillProperty.byLevel >= para1)
                             {
-                                num++;
+                                passiveSkillCount++;
                             }
                         }
                     }
                 }
                 conditionCheckInfo.exist = true;
-                if (num >= para0)
+                if (passiveSkillCount >= para0)
                 {
                     conditionCheckInfo.pass = true;
                     conditionCheckInfo.descText = string.Concat(new string[]
@@ -950,7 +950,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 {
                     desc,
                     "[FFFFFF]  (",
-                    num.ToString(),
+                    passiveSkillCount.ToString(),
                     "/",
                     para0.ToString(),
                     ")"
@@ -1035,45 +1035,45 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
             {
                 // Counts items that meet every set threshold (quality para0, level para1, upgrade
                 // level para2) and needs para3 of them. A threshold of 0 is ignored.
-                int num2 = 0;
+                int itemCount = 0;
                 sdGameItemList allItem = Singleton<sdGameItemMgr>.Instance.GetAllItem(2, -1);
                 for (int i = 0; i < allItem.Count; i++)
                 {
                     sdGameItem sdGameItem = allItem[i];
-                    bool flag = false;
-                    bool flag2 = false;
-                    bool flag3 = false;
+                    bool qualityOk = false;
+                    bool levelOk = false;
+                    bool upLevelOk = false;
                     if (para0 == 0)
                     {
-                        flag = true;
+                        qualityOk = true;
                     }
                     else if (sdGameItem.quility >= para0)
                     {
-                        flag = true;
+                        qualityOk = true;
                     }
                     if (para1 == 0)
                     {
-                        flag2 = true;
+                        levelOk = true;
                     }
                     else if (sdGameItem.level >= para1)
                     {
-                        flag2 = true;
+                        levelOk = true;
                     }
                     if (para2 == 0)
                     {
-                        flag3 = true;
+                        upLevelOk = true;
                     }
                     else if (sdGameItem.upLevel >= para2)
                     {
-                        flag3 = true;
+                        upLevelOk = true;
                     }
-                    if (flag && flag2 && flag3)
+                    if (qualityOk && levelOk && upLevelOk)
                     {
-                        num2++;
+                        itemCount++;
                     }
                 }
                 conditionCheckInfo.exist = true;
-                if (num2 >= para3)
+                if (itemCount >= para3)
                 {
                     conditionCheckInfo.pass = true;
                     conditionCheckInfo.descText = string.Concat(new string[]
@@ -1092,7 +1092,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 {
                     desc,
                     "[FFFFFF]  (",
-                    num2.ToString(),
+                    itemCount.ToString(),
                     "/",
                     para3.ToString(),
                     ")"
@@ -1101,29 +1101,29 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
             }
             case 6:
             {
-                int num3 = 0;
-                sdGameItemList allItem2 = Singleton<sdGameItemMgr>.Instance.GetAllItem(2, -1);
-                for (int j = 0; j < allItem2.Count; j++)
+                int gemCount = 0;
+                sdGameItemList allItem = Singleton<sdGameItemMgr>.Instance.GetAllItem(2, -1);
+                for (int j = 0; j < allItem.Count; j++)
                 {
-                    sdGameItem sdGameItem2 = allItem2[j];
+                    sdGameItem sdGameItem = allItem[j];
                     // Counts socketed gems of level para1 or more across all items, needing para0.
                     // Gem ids missing from the item table are skipped.
-                    for (int k = 0; k < sdGameItem2.gemNum; k++)
+                    for (int k = 0; k < sdGameItem.gemNum; k++)
                     {
-                        int itemId = sdGameItem2.gemList[k];
+                        int itemId = sdGameItem.gemList[k];
                         sdItemProperty itemById = sdConfDataMgr.Instance().GetItemById(itemId);
                         if (itemById != null)
                         {
-                            int level2 = itemById.Level;
-                            if (level2 >= para1)
+                            int gemLevel = itemById.Level;
+                            if (gemLevel >= para1)
                             {
-                                num3++;
+                                gemCount++;
                             }
                         }
                     }
                 }
                 conditionCheckInfo.exist = true;
-                if (num3 >= para0)
+                if (gemCount >= para0)
                 {
                     conditionCheckInfo.pass = true;
                     conditionCheckInfo.descText = string.Concat(new string[]
@@ -1142,7 +1142,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 {
                     desc,
                     "[FFFFFF]  (",
-                    num3.ToString(),
+                    gemCount.ToString(),
                     "/",
                     para0.ToString(),
                     ")"
@@ -1180,7 +1180,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
             {
                 // Pet counterpart of case 5, with Up para0, Level para1, Tupo para2 and count
                 // para3. A threshold of 0 is ignored.
-                int num4 = 0;
+                int petCount = 0;
                 Dictionary<ulong, sdPetProperty> petList = Singleton<sdNewPetMgr>.Instance.GetPetList();
                 using (Dictionary<ulong, sdPetProperty>.Enumerator enumerator = petList.GetEnumerator())
                 {
@@ -1188,41 +1188,41 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                     {
                         KeyValuePair<ulong, sdPetProperty> current = enumerator.Current;
                         sdPetProperty value = current.Value;
-                        bool flag4 = false;
-                        bool flag5 = false;
-                        bool flag6 = false;
+                        bool upOk = false;
+                        bool levelOk = false;
+                        bool tupoOk = false;
                         if (para0 == 0)
                         {
-                            flag4 = true;
+                            upOk = true;
                         }
                         else if (value.Up >= para0)
                         {
-                            flag4 = true;
+                            upOk = true;
                         }
                         if (para1 == 0)
                         {
-                            flag5 = true;
+                            levelOk = true;
                         }
                         else if (value.Level >= para1)
                         {
-                            flag5 = true;
+                            levelOk = true;
                         }
                         if (para2 == 0)
                         {
-                            flag6 = true;
+                            tupoOk = true;
                         }
                         else if (value.Tupo >= para2)
                         {
-                            flag6 = true;
+                            tupoOk = true;
                         }
-                        if (flag6 && flag5 && flag4)
+                        if (tupoOk && levelOk && upOk)
                         {
-                            num4++;
+                            petCount++;
                         }
                     }
                 }
                 conditionCheckInfo.exist = true;
-                if (num4 >= para3)
+                if (petCount >= para3)
                 {
                     conditionCheckInfo.pass = true;
                     conditionCheckInfo.descText = string.Concat(new string[]
@@ -1241,7 +1241,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 {
                     desc,
                     "[FFFFFF]  (",
-                    num4.ToString(),
+                    petCount.ToString(),
                     "/",
                     para3.ToString(),
                     ")"
@@ -1419,24 +1419,24 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 return false;
             case 15:
             {
-                int num5 = 0;
-                sdHashtable skillList2 = Singleton<sdGameSkillMgr>.Instance.GetSkillList();
-                int count2 = skillList2.Count;
-                for (int i = 0; i < count2; i++)
+                int passiveLevelSum = 0;
+                sdHashtable skillList = Singleton<sdGameSkillMgr>.Instance.GetSkillList();
+                int count = skillList.Count;
+                for (int i = 0; i < count; i++)
                 {
-                    sdSkillProperty sdSkillProperty2 = skillList2.ValueByIndex(i) as sdSkillProperty;
-                    if (sdSkillProperty2.IsLearn == 1)
+                    sdSkillProperty sdSkillProperty = skillList.ValueByIndex(i) as sdSkillProperty;
+                    if (sdSkillProperty.IsLearn == 1)
                     {
-                        if (sdSkillProperty2.byIsPassive == 1)
+                        if (sdSkillProperty.byIsPassive == 1)
                         {
                             // Sums the levels of learned passive skills instead of counting
                             // skills, for example levels 3 + 2 + 5 = 10 against para0.
-                            num5 += (int)sdSkillProperty2.byLevel;
+                            passiveLevelSum += (int)sdSkillProperty.byLevel;
                         }
                     }
                 }
                 conditionCheckInfo.exist = true;
-                if (num5 >= para0)
+                if (passiveLevelSum >= para0)
                 {
                     conditionCheckInfo.pass = true;
                     conditionCheckInfo.descText = string.Concat(new string[]
@@ -1455,7 +1455,7 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 {
                     desc,
                     "[FFFFFF]  (",
-                    num5.ToString(),
+                    passiveLevelSum.ToString(),
                     "/",
                     para0.ToString(),
                     ")"
@@ -1532,38 +1532,38 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
         this._conditionCheckInfos.Clear();
         // These three objects are the ones stored in the list, so readers see the values from the
         // latest call.
-        BranchMissionPanel.ConditionCheckInfo conditionCheckInfo = new BranchMissionPanel.ConditionCheckInfo();
-        BranchMissionPanel.ConditionCheckInfo conditionCheckInfo2 = new BranchMissionPanel.ConditionCheckInfo();
-        BranchMissionPanel.ConditionCheckInfo conditionCheckInfo3 = new BranchMissionPanel.ConditionCheckInfo();
+        BranchMissionPanel.ConditionCheckInfo c0Check = new BranchMissionPanel.ConditionCheckInfo();
+        BranchMissionPanel.ConditionCheckInfo c1Check = new BranchMissionPanel.ConditionCheckInfo();
+        BranchMissionPanel.ConditionCheckInfo c2Check = new BranchMissionPanel.ConditionCheckInfo();
         foreach (int current in this._missionInfos.Keys)
         {
             BranchMissionPanel.MissionInfo missionInfo = this._missionInfos[current];
             Mission mission = sdConfDataMgr.Instance().m_missionDB[missionInfo.missionId] as Mission;
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            if (this.CheckCondition(mission.c0_Condtion, mission.c0_Para0, mission.c0_Para1, mission.c0_Para2, mission.c0_Para3, mission.TaskDecription0, missionInfo.cd00, missionInfo.cd01, missionInfo.cd02, ref conditionCheckInfo))
+            bool c0Passed = false;
+            bool c1Passed = false;
+            bool c2Passed = false;
+            if (this.CheckCondition(mission.c0_Condtion, mission.c0_Para0, mission.c0_Para1, mission.c0_Para2, mission.c0_Para3, mission.TaskDecription0, missionInfo.cd00, missionInfo.cd01, missionInfo.cd02, ref c0Check))
             {
-                flag = true;
+                c0Passed = true;
             }
-            if (this.CheckCondition(mission.c1_Condtion, mission.c1_Para0, mission.c1_Para1, mission.c1_Para2, mission.c1_Para3, mission.TaskDecription1, missionInfo.cd10, missionInfo.cd11, missionInfo.cd12, ref conditionCheckInfo2))
+            if (this.CheckCondition(mission.c1_Condtion, mission.c1_Para0, mission.c1_Para1, mission.c1_Para2, mission.c1_Para3, mission.TaskDecription1, missionInfo.cd10, missionInfo.cd11, missionInfo.cd12, ref c1Check))
             {
-                flag2 = true;
+                c1Passed = true;
             }
-            if (this.CheckCondition(mission.c2_Condtion, mission.c2_Para0, mission.c2_Para1, mission.c2_Para2, mission.c2_Para3, mission.TaskDecription2, missionInfo.cd20, missionInfo.cd21, missionInfo.cd22, ref conditionCheckInfo3))
+            if (this.CheckCondition(mission.c2_Condtion, mission.c2_Para0, mission.c2_Para1, mission.c2_Para2, mission.c2_Para3, mission.TaskDecription2, missionInfo.cd20, missionInfo.cd21, missionInfo.cd22, ref c2Check))
             {
-                flag3 = true;
+                c2Passed = true;
             }
-            if (flag && flag2 && flag3)
+            if (c0Passed && c1Passed && c2Passed)
             {
-                this._conditionCheckInfos.Add(conditionCheckInfo);
-                this._conditionCheckInfos.Add(conditionCheckInfo2);
-                this._conditionCheckInfos.Add(conditionCheckInfo3);
+                this._conditionCheckInfos.Add(c0Check);
+                this._conditionCheckInfos.Add(c1Check);
+                this._conditionCheckInfos.Add(c2Check);
                 return true;
             }
-            this._conditionCheckInfos.Add(conditionCheckInfo);
-            this._conditionCheckInfos.Add(conditionCheckInfo2);
-            this._conditionCheckInfos.Add(conditionCheckInfo3);
+            this._conditionCheckInfos.Add(c0Check);
+            this._conditionCheckInfos.Add(c1Check);
+            this._conditionCheckInfos.Add(c2Check);
             // Only the first mission is evaluated.
             break;
         }
@@ -1653,10 +1653,10 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                     {
                         this.m_goWndRoot.transform.FindChild("Iconframe/$item2").gameObject.SetActive(true);
                         this.m_goWndRoot.transform.FindChild("Iconframe/Item2Name").gameObject.SetActive(true);
-                        sdItemProperty itemById2 = sdConfDataMgr.Instance().GetItemById(r1_ItemID);
+                        sdItemProperty itemById = sdConfDataMgr.Instance().GetItemById(r1_ItemID);
                         this.m_goWndRoot.transform.FindChild("Iconframe/$item2").GetComponent<sdItemIcon_1>().SetInfo((ulong)r1_ItemID, r1_Count);
-                        Color itemQuilityColor2 = sdConfDataMgr.Instance().GetItemQuilityColor(itemById2.Quility);
-                        this.m_goWndRoot.transform.FindChild("Iconframe/Item2Name").GetComponent<UILabel>().text = string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(itemQuilityColor2)) + itemById2.ShowName;
+                        Color itemQuilityColor = sdConfDataMgr.Instance().GetItemQuilityColor(itemById.Quility);
+                        this.m_goWndRoot.transform.FindChild("Iconframe/Item2Name").GetComponent<UILabel>().text = string.Format("[{0}]", sdConfDataMgr.Instance().GetColorHex(itemQuilityColor)) + itemById.ShowName;
                     }
                     else
                     {
@@ -1684,24 +1684,24 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
                 }
                 if (this.m_goWndRoot != null)
                 {
-                    GameObject gameObject2 = this.m_goWndRoot.transform.FindChild("Iconframe/GetBtn").gameObject;
-                    GameObject gameObject3 = UnityEngine.Object.Instantiate(gameObject2) as GameObject;
-                    gameObject3.name = "GetBtn" + this._currMissionId.ToString();
-                    gameObject3.transform.parent = this.m_goWndRoot.transform.FindChild("Iconframe/BtnRoot").gameObject.transform;
+                    GameObject getBtnTemplate = this.m_goWndRoot.transform.FindChild("Iconframe/GetBtn").gameObject;
+                    GameObject getBtn = UnityEngine.Object.Instantiate(getBtnTemplate) as GameObject;
+                    getBtn.name = "GetBtn" + this._currMissionId.ToString();
+                    getBtn.transform.parent = this.m_goWndRoot.transform.FindChild("Iconframe/BtnRoot").gameObject.transform;
                     // Both clones sit at the same spot. RefreshMissionDescription shows exactly
                     // one of them.
-                    gameObject3.transform.localPosition = new Vector3(155f, 0f, 0f);
-                    gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-                    gameObject3.SetActive(true);
-                    UIEventListener.Get(gameObject3).onClick = new UIEventListener.VoidDelegate(this.OnGetBtn);
-                    GameObject gameObject4 = this.m_goWndRoot.transform.FindChild("Iconframe/GotoBtn").gameObject;
-                    GameObject gameObject5 = UnityEngine.Object.Instantiate(gameObject4) as GameObject;
-                    gameObject5.name = "GotoBtn" + this._currMissionId.ToString();
-                    gameObject5.transform.parent = this.m_goWndRoot.transform.FindChild("Iconframe/BtnRoot").gameObject.transform;
-                    gameObject5.transform.localPosition = new Vector3(155f, 0f, 0f);
-                    gameObject5.transform.localScale = new Vector3(1f, 1f, 1f);
-                    gameObject5.SetActive(true);
-                    UIEventListener.Get(gameObject5).onClick = new UIEventListener.VoidDelegate(this.OnMissionGoto);
+                    getBtn.transform.localPosition = new Vector3(155f, 0f, 0f);
+                    getBtn.transform.localScale = new Vector3(1f, 1f, 1f);
+                    getBtn.SetActive(true);
+                    UIEventListener.Get(getBtn).onClick = new UIEventListener.VoidDelegate(this.OnGetBtn);
+                    GameObject gotoBtnTemplate = this.m_goWndRoot.transform.FindChild("Iconframe/GotoBtn").gameObject;
+                    GameObject gotoBtn = UnityEngine.Object.Instantiate(gotoBtnTemplate) as GameObject;
+                    gotoBtn.name = "GotoBtn" + this._currMissionId.ToString();
+                    gotoBtn.transform.parent = this.m_goWndRoot.transform.FindChild("Iconframe/BtnRoot").gameObject.transform;
+                    gotoBtn.transform.localPosition = new Vector3(155f, 0f, 0f);
+                    gotoBtn.transform.localScale = new Vector3(1f, 1f, 1f);
+                    gotoBtn.SetActive(true);
+                    UIEventListener.Get(gotoBtn).onClick = new UIEventListener.VoidDelegate(this.OnMissionGoto);
                     // Needs _conditionCheckInfos filled by an earlier CheckMissionFinished,
                     // otherwise index 0 throws.
                     this._conditionCheckInfos[0].isBoss = (int)mission.IsBOSS;
@@ -1733,13 +1733,13 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
         {
             root.transform.FindChild("MiniBranchTaskGetBtn").gameObject.SetActive(true);
             root.transform.FindChild("MiniBranchTaskGotoBtn").gameObject.SetActive(false);
-            // Keeps the text before the first full-width parenthesis. When none occurs, array[0]
+            // Keeps the text before the first full-width parenthesis. When none occurs, descParts[0]
             // is the whole text, colour codes included.
-            string[] array = conditionCheckInfo.descText.Split(new char[]
+            string[] descParts = conditionCheckInfo.descText.Split(new char[]
             {
                 '（'
             });
-            root.transform.FindChild("Desc").GetComponent<UILabel>().text = array[0];
+            root.transform.FindChild("Desc").GetComponent<UILabel>().text = descParts[0];
             Mission mission = sdConfDataMgr.Instance().m_missionDB[missioninfo.missionId] as Mission;
             root.transform.FindChild("State").GetComponent<UILabel>().text = (mission.c0_Condtion == 0) ? "[00ff00]點擊前往" : "[00ff00]前往領取";
             root.transform.FindChild("redpoint").gameObject.SetActive(mission.c0_Condtion != 0);
@@ -1749,11 +1749,11 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
             root.transform.FindChild("redpoint").gameObject.SetActive(false);
             root.transform.FindChild("MiniBranchTaskGetBtn").gameObject.SetActive(false);
             root.transform.FindChild("MiniBranchTaskGotoBtn").gameObject.SetActive(true);
-            string[] array2 = conditionCheckInfo.descText.Split(new char[]
+            string[] descParts = conditionCheckInfo.descText.Split(new char[]
             {
                 '（'
             });
-            root.transform.FindChild("Desc").GetComponent<UILabel>().text = array2[0];
+            root.transform.FindChild("Desc").GetComponent<UILabel>().text = descParts[0];
             root.transform.FindChild("State").GetComponent<UILabel>().text = "[ffffff]點擊前往";
         }
     }
@@ -1884,10 +1884,10 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
             this._currMissionId = 0;
             if (this.m_goWndRoot.transform.FindChild("MainFrame/NpcRoot").childCount > 0)
             {
-                Transform transform = this.m_goWndRoot.transform.FindChild("MainFrame/NpcRoot");
-                foreach (Transform transform2 in transform)
+                Transform npcRoot = this.m_goWndRoot.transform.FindChild("MainFrame/NpcRoot");
+                foreach (Transform npc in npcRoot)
                 {
-                    transform2.gameObject.SetActive(false);
+                    npc.gameObject.SetActive(false);
                 }
             }
             this.m_goWndRoot.transform.FindChild("MainFrame/Title/Text").gameObject.SetActive(false);
@@ -1898,10 +1898,10 @@ public class BranchMissionPanel : Singleton<BranchMissionPanel>
             // with the same names.
             if (this.m_goWndRoot.transform.FindChild("Iconframe/BtnRoot").childCount > 0)
             {
-                Transform transform3 = this.m_goWndRoot.transform.FindChild("Iconframe/BtnRoot");
-                foreach (Transform transform4 in transform3)
+                Transform btnRoot = this.m_goWndRoot.transform.FindChild("Iconframe/BtnRoot");
+                foreach (Transform btn in btnRoot)
                 {
-                    UnityEngine.Object.Destroy(transform4.gameObject);
+                    UnityEngine.Object.Destroy(btn.gameObject);
                 }
                 CommonMemmory.ClearResource();
             }
