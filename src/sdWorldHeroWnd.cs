@@ -788,8 +788,8 @@ public class sdWorldHeroWnd : MonoBehaviour {
                         // m_WarResult 0 is a win ("sl"). Any other value is a loss.
                         iswin.spriteName = info.m_WarResult == 0 ? "sl" : "fl";
 
-                        string text = "[ffffff]";
-                        text += GetTime(info.m_WarTime);
+                        string reportText = "[ffffff]";
+                        reportText += GetTime(info.m_WarTime);
 
                         UILabel lb1 = go.transform.FindChild("Label1").GetComponent<UILabel>();
                         UILabel lb2 = go.transform.FindChild("Label2").GetComponent<UILabel>();
@@ -807,35 +807,35 @@ public class sdWorldHeroWnd : MonoBehaviour {
                                     {
                                         if (info.m_Rank > 0)
                                         {
-                                            text += "[0090ff]你[ffffff]挑戰了[ea5e11]" + info.m_Name + "[ffffff]，你勝利了，排名";
-                                            string text2 = "[00ff00]" + info.m_Rank.ToString() + "名。";
+                                            reportText += "[0090ff]你[ffffff]挑戰了[ea5e11]" + info.m_Name + "[ffffff]，你勝利了，排名";
+                                            string rankText = "[00ff00]" + info.m_Rank.ToString() + "名。";
 
-                                            lb1.text = text;
-                                            lb2.text = text2;
+                                            lb1.text = reportText;
+                                            lb2.text = rankText;
 
                                             rank_changed.spriteName = "up1";
                                         }
                                         else
                                         {
-                                            text += "[0090ff]你[ffffff]挑戰了[ea5e11]" + info.m_Name + "[ffffff]，你勝利了，排名沒有變化。";
-                                            lb1.text = text;                                            
+                                            reportText += "[0090ff]你[ffffff]挑戰了[ea5e11]" + info.m_Name + "[ffffff]，你勝利了，排名沒有變化。";
+                                            lb1.text = reportText;                                            
                                         }
                                     }
                                     else
                                     {
                                         if (info.m_Rank < 0)
                                         {                                            
-                                            text += "[0090ff]你[ffffff]挑戰了[ea5e11]" + info.m_Name + "[ffffff]，你失敗了，排名";
-                                            string text2 = "[ff0000]" + ((-info.m_Rank).ToString()) + "名。";
+                                            reportText += "[0090ff]你[ffffff]挑戰了[ea5e11]" + info.m_Name + "[ffffff]，你失敗了，排名";
+                                            string rankText = "[ff0000]" + ((-info.m_Rank).ToString()) + "名。";
 
-                                            lb1.text = text;
-                                            lb2.text = text2;
+                                            lb1.text = reportText;
+                                            lb2.text = rankText;
                                             rank_changed.spriteName = "down1";
                                         }
                                         else
                                         {
-                                            text += "[0090ff]你[ffffff]挑戰了[ea5e11]" + info.m_Name + "[ffffff]，你失敗了，排名沒有變化。";
-                                            lb1.text = text;
+                                            reportText += "[0090ff]你[ffffff]挑戰了[ea5e11]" + info.m_Name + "[ffffff]，你失敗了，排名沒有變化。";
+                                            lb1.text = reportText;
                                         }
                                     }
                                 }
@@ -846,18 +846,18 @@ public class sdWorldHeroWnd : MonoBehaviour {
                                     {
                                         if (info.m_Rank > 0)
                                         {
-                                            text += "[ea5e11]" + info.m_Name + "[ffffff]挑戰了[0090ff]你[ffffff]，你勝利了，排名";
-                                            string text2 = "[00ff00]" + info.m_Rank.ToString() + "名。";
+                                            reportText += "[ea5e11]" + info.m_Name + "[ffffff]挑戰了[0090ff]你[ffffff]，你勝利了，排名";
+                                            string rankText = "[00ff00]" + info.m_Rank.ToString() + "名。";
 
-                                            lb1.text = text;
-                                            lb2.text = text2;
+                                            lb1.text = reportText;
+                                            lb2.text = rankText;
 
                                             rank_changed.spriteName = "up1";
                                         }
                                         else
                                         {
-                                            text += "[ea5e11]" + info.m_Name + "[ffffff]挑戰了[0090ff]你[ffffff]，你勝利了，排名沒有變化。";
-                                            lb1.text = text;
+                                            reportText += "[ea5e11]" + info.m_Name + "[ffffff]挑戰了[0090ff]你[ffffff]，你勝利了，排名沒有變化。";
+                                            lb1.text = reportText;
 
                                         }
                                     }
@@ -865,18 +865,18 @@ public class sdWorldHeroWnd : MonoBehaviour {
                                     {
                                         if (info.m_Rank < 0)
                                         {
-                                            text += "[ea5e11]" + info.m_Name + "[ffffff]挑戰了[0090ff]你[ffffff]，你失敗了，排名";
-                                            string text2 = "[ff0000]" + ((-info.m_Rank).ToString()) + "名。";
+                                            reportText += "[ea5e11]" + info.m_Name + "[ffffff]挑戰了[0090ff]你[ffffff]，你失敗了，排名";
+                                            string rankText = "[ff0000]" + ((-info.m_Rank).ToString()) + "名。";
 
-                                            lb1.text = text;
-                                            lb2.text = text2;
+                                            lb1.text = reportText;
+                                            lb2.text = rankText;
                                             rank_changed.spriteName = "down1";
 
                                         }
                                         else
                                         {
-                                            text += "[ea5e11]" + info.m_Name + "[ffffff]挑戰了[0090ff]你[ffffff]，你失敗了，排名沒有變化。";
-                                            lb1.text = text;
+                                            reportText += "[ea5e11]" + info.m_Name + "[ffffff]挑戰了[0090ff]你[ffffff]，你失敗了，排名沒有變化。";
+                                            lb1.text = reportText;
 
                                         }
                                     }
@@ -888,18 +888,18 @@ public class sdWorldHeroWnd : MonoBehaviour {
                                     {
                                         if (info.m_Rank > 0)
                                         {
-                                            text += "[0090ff]你[ffffff]復仇了[ea5e11]" + info.m_Name + "[ffffff]，你勝利了，排名";
-                                            string text2 = "[00ff00]" + info.m_Rank.ToString() + "名。";
+                                            reportText += "[0090ff]你[ffffff]復仇了[ea5e11]" + info.m_Name + "[ffffff]，你勝利了，排名";
+                                            string rankText = "[00ff00]" + info.m_Rank.ToString() + "名。";
 
-                                            lb1.text = text;
-                                            lb2.text = text2;
+                                            lb1.text = reportText;
+                                            lb2.text = rankText;
 
                                             rank_changed.spriteName = "up1";
                                         }
                                         else
                                         {
-                                            text += "[0090ff]你[ffffff]復仇了[ea5e11]" + info.m_Name + "[ffffff]，你勝利了，排名沒有變化。";
-                                            lb1.text = text;
+                                            reportText += "[0090ff]你[ffffff]復仇了[ea5e11]" + info.m_Name + "[ffffff]，你勝利了，排名沒有變化。";
+                                            lb1.text = reportText;
 
                                         }
                                     }
@@ -907,18 +907,18 @@ public class sdWorldHeroWnd : MonoBehaviour {
                                     {
                                         if (info.m_Rank < 0)
                                         {
-                                            text += "[0090ff]你[ffffff]復仇了[ea5e11]" + info.m_Name + "[ffffff]，你失敗了，排名";
-                                            string text2 = "[ff0000]" + ((-info.m_Rank).ToString()) + "名。";
+                                            reportText += "[0090ff]你[ffffff]復仇了[ea5e11]" + info.m_Name + "[ffffff]，你失敗了，排名";
+                                            string rankText = "[ff0000]" + ((-info.m_Rank).ToString()) + "名。";
 
-                                            lb1.text = text;
-                                            lb2.text = text2;
+                                            lb1.text = reportText;
+                                            lb2.text = rankText;
                                             rank_changed.spriteName = "down1";
 
                                         }
                                         else
                                         {
-                                            text += "[0090ff]你[ffffff]復仇了[ea5e11]" + info.m_Name + "[ffffff]，你失敗了，排名沒有變化。";
-                                            lb1.text = text;
+                                            reportText += "[0090ff]你[ffffff]復仇了[ea5e11]" + info.m_Name + "[ffffff]，你失敗了，排名沒有變化。";
+                                            lb1.text = reportText;
 
                                         }
                                     }
@@ -930,18 +930,18 @@ public class sdWorldHeroWnd : MonoBehaviour {
                                     {
                                         if (info.m_Rank > 0)
                                         {
-                                            text += "[ea5e11]" + info.m_Name + "[ffffff]復仇了[0090ff]你[ffffff]，你勝利了，排名";
-                                            string text2 = "[00ff00]" + info.m_Rank.ToString() + "名。";
+                                            reportText += "[ea5e11]" + info.m_Name + "[ffffff]復仇了[0090ff]你[ffffff]，你勝利了，排名";
+                                            string rankText = "[00ff00]" + info.m_Rank.ToString() + "名。";
 
-                                            lb1.text = text;
-                                            lb2.text = text2;
+                                            lb1.text = reportText;
+                                            lb2.text = rankText;
 
                                             rank_changed.spriteName = "up1";
                                         }
                                         else
                                         {
-                                            text += "[ea5e11]" + info.m_Name + "[ffffff]復仇了[0090ff]你[ffffff]，你勝利了，排名沒有變化。";
-                                            lb1.text = text;
+                                            reportText += "[ea5e11]" + info.m_Name + "[ffffff]復仇了[0090ff]你[ffffff]，你勝利了，排名沒有變化。";
+                                            lb1.text = reportText;
 
                                         }
 
@@ -950,17 +950,17 @@ public class sdWorldHeroWnd : MonoBehaviour {
                                     {
                                         if (info.m_Rank < 0)
                                         {
-                                            text += "[ea5e11]" + info.m_Name + "[ffffff]復仇了[0090ff]你[ffffff]，你失敗了，排名";
-                                            string text2 = "[ff0000]" + ((-info.m_Rank).ToString()) + "名。";
+                                            reportText += "[ea5e11]" + info.m_Name + "[ffffff]復仇了[0090ff]你[ffffff]，你失敗了，排名";
+                                            string rankText = "[ff0000]" + ((-info.m_Rank).ToString()) + "名。";
 
-                                            lb1.text = text;
-                                            lb2.text = text2;
+                                            lb1.text = reportText;
+                                            lb2.text = rankText;
                                             rank_changed.spriteName = "down1";
                                         }
                                         else
                                         {
-                                            text += "[ea5e11]" + info.m_Name + "[ffffff]復仇了[0090ff]你[ffffff]，你失敗了，排名沒有變化。";
-                                            lb1.text = text;
+                                            reportText += "[ea5e11]" + info.m_Name + "[ffffff]復仇了[0090ff]你[ffffff]，你失敗了，排名沒有變化。";
+                                            lb1.text = reportText;
 
                                         }
                                     }
