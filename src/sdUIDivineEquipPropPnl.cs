@@ -197,7 +197,7 @@ public class sdUIDivineEquipPropPnl : MonoBehaviour
                 {
                     r1 = item.MainType2;
                 }
-				int value2 = item.Get(r1);
+				int statValue = item.Get(r1);
                 string showP = sdConfDataMgr.Instance().GetShowStr(sdActorInterface.BasePropertyName[r1]);
 
                 preObj = m_ObjSimpleList[index];
@@ -225,7 +225,7 @@ public class sdUIDivineEquipPropPnl : MonoBehaviour
 				preObj.transform.localPosition = vec;
 				// Title
                 preObj.transform.FindChild("txtTitle").gameObject.GetComponent<UILabel>().text = "[FFBB6A]" + showP + ": ";
-		        preObj.transform.FindChild("txtNum").gameObject.GetComponent<UILabel>().text = value2.ToString();
+		        preObj.transform.FindChild("txtNum").gameObject.GetComponent<UILabel>().text = statValue.ToString();
 				// Value
                 preObj.transform.FindChild("txtNum").localPosition = new Vector3(preObj.transform.FindChild("txtTitle").localPosition.x + preObj.transform.FindChild("txtTitle").gameObject.GetComponent<UILabel>().width,
                     preObj.transform.FindChild("txtTitle").localPosition.y, 0.0f);
@@ -460,8 +460,8 @@ public class sdUIDivineEquipPropPnl : MonoBehaviour
                 // hundredths of a percent. For example, a base of 200 with coe 1500 gives 200 ×
                 // 0.15 = 30.
                 int value = prop.Get(r1) + item.upLevel * prop.MainBase;
-                int value2 = prop.Get(r1);
-                int value3 = item.upLevel * prop.MainBase;
+                int baseValue = prop.Get(r1);
+                int bonusValue = item.upLevel * prop.MainBase;
 
                 DivineEquipUpItem upItem = null;
                 if (prop != null && item.upLevel != 0)
@@ -471,7 +471,7 @@ public class sdUIDivineEquipPropPnl : MonoBehaviour
                     upItem = sdConfDataMgr.Instance().GetDivineEquipUpItem(prop, item.upLevel);
                     int coe = upItem.iUpMainTypeCoe;
                     string showCoe = (coe / 100).ToString();
-                    value3 = (int)(value2 * (coe / 10000.0f));
+                    bonusValue = (int)(baseValue * (coe / 10000.0f));
                 }
                 string showP = sdConfDataMgr.Instance().GetShowStr(sdActorInterface.BasePropertyName[r1]);
 
@@ -501,13 +501,13 @@ public class sdUIDivineEquipPropPnl : MonoBehaviour
 
                 // A zero bonus, either from level 0 or from rounding down, shows only the base
                 // value. Otherwise the bonus is appended in green, as in "200 +30".
-                if (item.upLevel == 0 || value3 == 0)
+                if (item.upLevel == 0 || bonusValue == 0)
                 {
-                    preObj.transform.FindChild("txtNum").gameObject.GetComponent<UILabel>().text = value2.ToString();
+                    preObj.transform.FindChild("txtNum").gameObject.GetComponent<UILabel>().text = baseValue.ToString();
                 }
                 else
                 {
-                    preObj.transform.FindChild("txtNum").gameObject.GetComponent<UILabel>().text = string.Format("{0}[{1}] +{2}", value2, sdConfDataMgr.Instance().GetColorHex(Color.green), value3);
+                    preObj.transform.FindChild("txtNum").gameObject.GetComponent<UILabel>().text = string.Format("{0}[{1}] +{2}", baseValue, sdConfDataMgr.Instance().GetColorHex(Color.green), bonusValue);
                 }
                 
                 preObj.transform.FindChild("txtNum").localPosition = new Vector3(preObj.transform.FindChild("txtTitle").localPosition.x + preObj.transform.FindChild("txtTitle").gameObject.GetComponent<UILabel>().width, 
@@ -862,13 +862,13 @@ public class sdUIDivineEquipPropPnl : MonoBehaviour
                     // entry for each of tiers 1 to 12.
                     int coe = cur.iUpMainTypeCoe;
                     int lastValue = 0;
-                    DivineEquipUpItem cur2 = null;
+                    DivineEquipUpItem prevUpItem = null;
                     if (i > 1 && prop != null)
                     {
-                        cur2 = sdConfDataMgr.Instance().GetDivineEquipUpItem(prop, i - 1);
-                        if (cur2 != null)
+                        prevUpItem = sdConfDataMgr.Instance().GetDivineEquipUpItem(prop, i - 1);
+                        if (prevUpItem != null)
                         {
-                            lastValue = cur2.iUpMainTypeCoe;
+                            lastValue = prevUpItem.iUpMainTypeCoe;
                         }
                     }
                     // The coefficients are cumulative, so each tier shows only its own step in
