@@ -590,13 +590,13 @@ public class sdTeamPVPWnd_1 : MonoBehaviour
 				res = res % 60;
 			}
 			string t = "[FFFFFF]離活動開始還有 ";			
-			string tmp = string.Empty;
-			string num = string.Empty;
-			string num1 = string.Empty;
-			tmp = string.Format("[FF0000]{0}時", hour);
-			num = string.Format("{0}分", min);
-			num1 = string.Format("{0}秒", res);
-			txt = t + tmp + num + num1;
+			string hourText = string.Empty;
+			string minuteText = string.Empty;
+			string secondText = string.Empty;
+			hourText = string.Format("[FF0000]{0}時", hour);
+			minuteText = string.Format("{0}分", min);
+			secondText = string.Format("{0}秒", res);
+			txt = t + hourText + minuteText + secondText;
 		}
 		return true;
 	}
