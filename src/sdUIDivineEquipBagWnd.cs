@@ -308,27 +308,27 @@ public class sdUIDivineEquipBagWnd : MonoBehaviour
 			return;
 		}
 		
-		System.Collections.Hashtable items = Singleton<sdGameItemMgr>.Instance.GetAllDivineEquipItem( (int)sdConfDefineManager.ItemTypeId.DivineEquip, m_iEquipPos );
-		System.Collections.Hashtable items2 = Singleton<sdGameItemMgr>.Instance.GetAllDivineEquipItem( (int)sdConfDefineManager.ItemTypeId.DivineEquipBag,m_iEquipPos );
+		System.Collections.Hashtable equippedItems = Singleton<sdGameItemMgr>.Instance.GetAllDivineEquipItem( (int)sdConfDefineManager.ItemTypeId.DivineEquip, m_iEquipPos );
+		System.Collections.Hashtable bagItems = Singleton<sdGameItemMgr>.Instance.GetAllDivineEquipItem( (int)sdConfDefineManager.ItemTypeId.DivineEquipBag,m_iEquipPos );
 		
-		int count = items.Count + items2.Count;
+		int count = equippedItems.Count + bagItems.Count;
 		
-		int num2 = 0;
+		int padCount = 0;
 		// Grid has at least 20 cells; above that it is padded to a full row of 4. E.g. 23 items
-		// gives num2 = 1 and count = 24; 12 items gives num2 = 8 and count = 20.
+		// gives padCount = 1 and count = 24; 12 items gives padCount = 8 and count = 20.
 		if (count < 20)
         {
-            num2 = 20 - count;
+            padCount = 20 - count;
             count = 20;
         }
         else
         {
-            int num3 = count % 4;
-            if (num3 > 0)
+            int remainder = count % 4;
+            if (remainder > 0)
             {
-                num2 = 4 - num3;
+                padCount = 4 - remainder;
             }
-            count += num2;
+            count += padCount;
         }
 		
 		int iTempCount = m_DivineEquipList.Count;
@@ -371,13 +371,13 @@ public class sdUIDivineEquipBagWnd : MonoBehaviour
 		// Equipped pieces are filled first, then stored pieces, then padding cells, and every
 		// remaining cell is cleared.
 		System.Collections.IDictionaryEnumerator enumerator = new System.Collections.SortedList( m_DivineEquipList ).GetEnumerator();
-		System.Collections.ArrayList items1 = new System.Collections.ArrayList( items.Values );			
-		if ( items1 != null )
+		System.Collections.ArrayList equippedList = new System.Collections.ArrayList( equippedItems.Values );			
+		if ( equippedList != null )
 		{
 			IComparer sorter = new DivineEquipBagSort();
-			items1.Sort( sorter );
+			equippedList.Sort( sorter );
 			
-			foreach ( sdGameItem item1 in items1 )
+			foreach ( sdGameItem item in equippedList )
 			{
 				// The enumerator reference is never null, so this check never stops the loop. The
 				// cell count covers all items only because count was computed from the same two
@@ -389,11 +389,11 @@ public class sdUIDivineEquipBagWnd : MonoBehaviour
 				}
 
                 sdUIDivineEquipIcon dibagicon = (sdUIDivineEquipIcon)enumerator.Value;
-                dibagicon.SetInfo(item1.instanceID, (int)sdConfDefineManager.ItemTypeId.DivineEquip);
+                dibagicon.SetInfo(item.instanceID, (int)sdConfDefineManager.ItemTypeId.DivineEquip);
 				
 				// ulong.MaxValue and 0 both mean nothing is selected, so an empty cell never shows
 				// as selected.
-				if ( item1.instanceID == m_uuSelectDBID && m_uuSelectDBID != ulong.MaxValue && m_uuSelectDBID!=0 )
+				if ( item.instanceID == m_uuSelectDBID && m_uuSelectDBID != ulong.MaxValue && m_uuSelectDBID!=0 )
 				{
 					dibagicon.SetSelected( true );
 				}
@@ -407,12 +407,12 @@ public class sdUIDivineEquipBagWnd : MonoBehaviour
             }
 		}
 
-        System.Collections.ArrayList items3 = new System.Collections.ArrayList(items2.Values);
-        if (items3 != null)
+        System.Collections.ArrayList bagList = new System.Collections.ArrayList(bagItems.Values);
+        if (bagList != null)
 		{
             IComparer sorter = new DivineEquipBagSort();
-            items3.Sort(sorter);
-            foreach (sdGameItem item1 in items3)
+            bagList.Sort(sorter);
+            foreach (sdGameItem item in bagList)
 			{
 				enumerator.MoveNext();
 				if ( enumerator == null ) 
@@ -421,9 +421,9 @@ public class sdUIDivineEquipBagWnd : MonoBehaviour
 				}
 				
 				sdUIDivineEquipIcon dibagicon =	(sdUIDivineEquipIcon)enumerator.Value;
-                dibagicon.SetInfo(item1.instanceID, (int)sdConfDefineManager.ItemTypeId.DivineEquip);
+                dibagicon.SetInfo(item.instanceID, (int)sdConfDefineManager.ItemTypeId.DivineEquip);
 				
-				if ( item1.instanceID == m_uuSelectDBID && m_uuSelectDBID != ulong.MaxValue && m_uuSelectDBID != 0 )
+				if ( item.instanceID == m_uuSelectDBID && m_uuSelectDBID != ulong.MaxValue && m_uuSelectDBID != 0 )
 				{
 					dibagicon.SetSelected( true );
 				}
@@ -438,7 +438,7 @@ public class sdUIDivineEquipBagWnd : MonoBehaviour
 		}
 		
 		// -- 补充剩余的格子
-		for( int i =0; i < num2; i++ )
+		for( int i =0; i < padCount; i++ )
 		{
 			enumerator.MoveNext();
 			if ( enumerator == null ) 
