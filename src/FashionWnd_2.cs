@@ -1582,16 +1582,16 @@ public class FashionWnd_2 : MonoBehaviour
 			}
 			return;
 		}
-		foreach (DictionaryEntry entry2 in Singleton<sdGlobalDatabase>.Instance.mainChar.fashionInfo)
+		foreach (DictionaryEntry entry in Singleton<sdGlobalDatabase>.Instance.mainChar.fashionInfo)
 		{
-			sdGameItem fashion2 = (sdGameItem)entry2.Value;
-			if (fashion2.templateIDTransform > 0)
+			sdGameItem fashion = (sdGameItem)entry.Value;
+			if (fashion.templateIDTransform > 0)
 			{
-				FTransform[fashion2.subClass].SetInfo((ulong)fashion2.templateIDTransform);
+				FTransform[fashion.subClass].SetInfo((ulong)fashion.templateIDTransform);
 			}
 			else
 			{
-				FTransform[fashion2.subClass].SetInfo(0uL);
+				FTransform[fashion.subClass].SetInfo(0uL);
 			}
 		}
 	}
@@ -1745,9 +1745,9 @@ public class FashionWnd_2 : MonoBehaviour
 			}
 			return;
 		}
-		foreach (DictionaryEntry entry2 in m_saveFashionforTransform)
+		foreach (DictionaryEntry entry in m_saveFashionforTransform)
 		{
-			sdGameItem gameItem = (sdGameItem)entry2.Value;
+			sdGameItem gameItem = (sdGameItem)entry.Value;
 			if (gameItem != null && gameItem.subClass == Pos)
 			{
 				UnityEngine.Debug.Log("gameItem.templateID == " + gameItem.templateID);
@@ -1785,20 +1785,20 @@ public class FashionWnd_2 : MonoBehaviour
 			}
 			return;
 		}
-		foreach (DictionaryEntry entry2 in m_saveFashionforTransform)
+		foreach (DictionaryEntry entry in m_saveFashionforTransform)
 		{
-			sdGameItem fashion2 = (sdGameItem)entry2.Value;
-			if (fashion2 != null && fashion2.subClass == pos)
+			sdGameItem fashion = (sdGameItem)entry.Value;
+			if (fashion != null && fashion.subClass == pos)
 			{
-				if (fashion2.templateIDTransform > 0)
+				if (fashion.templateIDTransform > 0)
 				{
-					FTransform[fashion2.subClass].SetInfo((ulong)fashion2.templateIDTransform);
-					FTransform[fashion2.subClass].gameObject.transform.FindChild("Fx_Tishi1Prefab").gameObject.SetActive(false);
+					FTransform[fashion.subClass].SetInfo((ulong)fashion.templateIDTransform);
+					FTransform[fashion.subClass].gameObject.transform.FindChild("Fx_Tishi1Prefab").gameObject.SetActive(false);
 				}
 				else
 				{
-					FTransform[fashion2.subClass].SetInfo(0uL);
-					FTransform[fashion2.subClass].gameObject.transform.FindChild("Fx_Tishi1Prefab").gameObject.SetActive(false);
+					FTransform[fashion.subClass].SetInfo(0uL);
+					FTransform[fashion.subClass].gameObject.transform.FindChild("Fx_Tishi1Prefab").gameObject.SetActive(false);
 				}
 			}
 		}
@@ -2121,25 +2121,25 @@ public class FashionWnd_2 : MonoBehaviour
 			{
 				continue;
 			}
-			sdItemProperty itemById2 = sdConfDataMgr.Instance().GetItemById(cartItem.templateID);
-			if (itemById2 != null && itemById2.SubClass >= 0 && itemById2.SubClass < FEquips.Length)
+			sdItemProperty itemById = sdConfDataMgr.Instance().GetItemById(cartItem.templateID);
+			if (itemById != null && itemById.SubClass >= 0 && itemById.SubClass < FEquips.Length)
 			{
-				FEquips[itemById2.SubClass].gameObject.transform.FindChild("shoppingcart").gameObject.SetActive(true);
-				FEquips[itemById2.SubClass].SetInfo(cartItem.instanceID);
+				FEquips[itemById.SubClass].gameObject.transform.FindChild("shoppingcart").gameObject.SetActive(true);
+				FEquips[itemById.SubClass].SetInfo(cartItem.instanceID);
 				// The goods uid and shelf position are stored on the icon so that clicking the
 				// slot can find the cart entry and the shop listing again.
-				FEquips[itemById2.SubClass].fashionUid = (int)cartEntry.Key;
+				FEquips[itemById.SubClass].fashionUid = (int)cartEntry.Key;
 				List<CliProto.SCommonItemInfo> shopItems = shopItem[8];
 				for (int j = 0; j < shopItems.Count; j++)
 				{
 					CliProto.SCommonItemInfo shopItemInfo = shopItems[j];
 					if (shopItemInfo.m_UID == (int)cartEntry.Key)
 					{
-						FEquips[itemById2.SubClass].fashionPos = shopItemInfo.m_Pos;
+						FEquips[itemById.SubClass].fashionPos = shopItemInfo.m_Pos;
 						break;
 					}
 				}
-				GameObject cartStar = FEquips[itemById2.SubClass].transform.FindChild("enchantsStar").gameObject;
+				GameObject cartStar = FEquips[itemById.SubClass].transform.FindChild("enchantsStar").gameObject;
 				cartStar.SetActive(false);
 			}
 		}
