@@ -58,7 +58,6 @@ public class sdUIFmTowerLayer :MonoBehaviour
 		if(iTowerID >30)        //////////////屏蔽第35层礼包////////////////////
 			iTowerID = iTowerID-5;
 		m_iTowerID = iTowerID;
-		int iTowerID1 = iFingerTowerID;
 		// Reset first; only the current-floor branches below set it back to true.
 		m_bSelectLayer = false;
 		
@@ -93,7 +92,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 		{
 			num.GetComponent<UILabel>().text = m_iTowerID.ToString();
 			// The current floor and those above it get a gold number; cleared floors get grey.
-			if(m_iTowerID >= iTowerID1)
+			if(m_iTowerID >= iFingerTowerID)
 				num.GetComponent<UILabel>().color = new Color(180.0f/255.0f, 170.0f/255.0f, 0.0f);
 			else
 				num.GetComponent<UILabel>().color = new Color(105.0f/255.0f, 105.0f/255.0f, 105.0f/255.0f);
@@ -106,7 +105,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 		// cleared.
 		if(iType == 0)     ///杀怪
 		{
-			if(m_iTowerID == iTowerID1)
+			if(m_iTowerID == iFingerTowerID)
 			{
 				m_bSelectLayer = true;
 				if(bg)
@@ -142,7 +141,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 					icon.GetComponent<UISprite>().spriteName = "12";
 				
 			}
-			else if(m_iTowerID > iTowerID1)
+			else if(m_iTowerID > iFingerTowerID)
 			{
 				if(bg)
 					bg.GetComponent<UISprite>().spriteName = "16";
@@ -173,7 +172,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 				if(icon)
 					icon.GetComponent<UISprite>().spriteName = "12";
 			}
-			else if(m_iTowerID < iTowerID1)
+			else if(m_iTowerID < iFingerTowerID)
 			{
 				if(bg)
 					bg.GetComponent<UISprite>().spriteName = "16b";
@@ -207,7 +206,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 		}
 		else if(iType == 1)     ///宝箱
 		{
-			if(m_iTowerID == iTowerID1)
+			if(m_iTowerID == iFingerTowerID)
 			{
 				m_bSelectLayer = true;
 				if(bg)
@@ -237,7 +236,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 				if(icon)
 					icon.GetComponent<UISprite>().spriteName = "13";
 			}
-			else if(m_iTowerID > iTowerID1)
+			else if(m_iTowerID > iFingerTowerID)
 			{
 				if(bg)
 					bg.GetComponent<UISprite>().spriteName = "16";
@@ -266,7 +265,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 				if(icon)
 					icon.GetComponent<UISprite>().spriteName = "13";
 			}
-			else if(m_iTowerID < iTowerID1)
+			else if(m_iTowerID < iFingerTowerID)
 			{
 				if(bg)
 					bg.GetComponent<UISprite>().spriteName = "16b";
@@ -295,7 +294,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 		}
 		else if(iType == 2)     ///buff
 		{
-			if(m_iTowerID == iTowerID1)
+			if(m_iTowerID == iFingerTowerID)
 			{
 				m_bSelectLayer = true;
 				if(bg)
@@ -326,7 +325,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 					icon.GetComponent<UISprite>().spriteName = "14";
 
 			}
-			else if(m_iTowerID > iTowerID1)
+			else if(m_iTowerID > iFingerTowerID)
 			{
 				if(bg)
 					bg.GetComponent<UISprite>().spriteName = "16";
@@ -352,7 +351,7 @@ public class sdUIFmTowerLayer :MonoBehaviour
 				if(icon)
 					icon.GetComponent<UISprite>().spriteName = "14";
 			}
-			else if(m_iTowerID < iTowerID1)
+			else if(m_iTowerID < iFingerTowerID)
 			{
 				if(bg)
 					bg.GetComponent<UISprite>().spriteName = "16b";
