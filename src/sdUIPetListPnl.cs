@@ -639,53 +639,53 @@ public class sdUIPetListPnl : MonoBehaviour
 	public void OnPlayTweenAnimation()
 	{
 		// show panel animation
-		TweenPosition[] tweens = m_panAnm.GetComponentsInChildren<TweenPosition>();
-		TweenAlpha[] tweens2   = m_panAnm.GetComponentsInChildren<TweenAlpha>();
-		TweenScale[] tweens3   = m_panAnm.GetComponentsInChildren<TweenScale>();				
+		TweenPosition[] positionTweens = m_panAnm.GetComponentsInChildren<TweenPosition>();
+		TweenAlpha[] alphaTweens   = m_panAnm.GetComponentsInChildren<TweenAlpha>();
+		TweenScale[] scaleTweens   = m_panAnm.GetComponentsInChildren<TweenScale>();				
 		
-		if (tweens != null)
+		if (positionTweens != null)
 		{
-			for (int i = 0; i < tweens.Length; i++)
+			for (int i = 0; i < positionTweens.Length; i++)
 			{
 				// Each tween is reset to its start value before playing, so a replay always begins
 				// from "from" rather than from where the last run ended.
-				tweens[i].tweenFactor = 0.0f;
-				tweens[i].gameObject.transform.localPosition = tweens[i].from;
-				tweens[i].PlayForward();	// 执行Tween : from --> to
+				positionTweens[i].tweenFactor = 0.0f;
+				positionTweens[i].gameObject.transform.localPosition = positionTweens[i].from;
+				positionTweens[i].PlayForward();	// 执行Tween : from --> to
 			}
 		}
 		
-		if (tweens2 != null)
+		if (alphaTweens != null)
 		{
-			for (int i = 0; i < tweens2.Length; i++)
+			for (int i = 0; i < alphaTweens.Length; i++)
 			{
-				tweens2[i].tweenFactor  = 0.0f;
+				alphaTweens[i].tweenFactor  = 0.0f;
 				
 				// 针对屬性進行不同的设置
-				UILabel mTemp1 = tweens2[i].gameObject.GetComponent<UILabel>();
-				if (mTemp1 != null)
+				UILabel label = alphaTweens[i].gameObject.GetComponent<UILabel>();
+				if (label != null)
 				{
-					mTemp1.alpha = tweens2[i].from;
+					label.alpha = alphaTweens[i].from;
 				}
 				
-				UISprite mTemp2 = tweens2[i].gameObject.GetComponent<UISprite>();
-				if (mTemp2 != null)
+				UISprite sprite = alphaTweens[i].gameObject.GetComponent<UISprite>();
+				if (sprite != null)
 				{
-					mTemp2.alpha = tweens2[i].from;
+					sprite.alpha = alphaTweens[i].from;
 				}
 				
-				tweens2[i].PlayForward();	// 执行Tween : from --> to
+				alphaTweens[i].PlayForward();	// 执行Tween : from --> to
 			}
 		}
 		
-		if (tweens3 != null)
+		if (scaleTweens != null)
 		{
-			for (int i = 0; i < tweens3.Length; i++)
+			for (int i = 0; i < scaleTweens.Length; i++)
 			{
-				tweens3[i].tweenFactor = 0.0f;
+				scaleTweens[i].tweenFactor = 0.0f;
 				// Scale tweens start from zero regardless of their configured "from" value.
-				tweens3[i].gameObject.transform.localScale = Vector3.zero;
-				tweens3[i].PlayForward();
+				scaleTweens[i].gameObject.transform.localScale = Vector3.zero;
+				scaleTweens[i].PlayForward();
 			}
 		}
 	}
