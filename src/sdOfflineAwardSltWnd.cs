@@ -181,20 +181,20 @@ public class sdOfflineAwardSltWnd : MonoBehaviour
 		// Sorting happens before filtering, so the filtered view keeps the same order.
 		tmpSortList.Sort(SPetSmallClass.PetTreasureBagSort);
 		//////////////////////////////////////////////////////////////////////////
-		List<SPetSmallClass> tmpPetList2 = null;
+		List<SPetSmallClass> shownPets = null;
 		if( m_iBagType == 0 )
 		{
-			tmpPetList2 = tmpSortList;
+			shownPets = tmpSortList;
 		}
 		else 
 		{
-			tmpPetList2 = tmpSortList.FindAll( delegate( SPetSmallClass p ) 
+			shownPets = tmpSortList.FindAll( delegate( SPetSmallClass p ) 
 			                                  { 
 				return p.iBaseJob == m_iBagType; 
 			} );
 		}
 		//////////////////////////////////////////////////////////////////////////
-		int cardsCount = tmpPetList2.Count;
+		int cardsCount = shownPets.Count;
 		// Cards are only ever added, never destroyed. Extra cards beyond the current pet count are
 		// hidden with id 0 below, so switching filters reuses them.
 		int petsCountInHashtable = petIconList.Count;
@@ -203,21 +203,21 @@ public class sdOfflineAwardSltWnd : MonoBehaviour
 			cardsCount = cardsCount - petsCountInHashtable;
 			for(int i=0 ; i<cardsCount ; i++)
 			{
-				GameObject s1 = Instantiate( m_PetCard ) as GameObject;
-				s1.GetComponent<sdOfflineAwardPetSltCard>().index = petsCountInHashtable;
-				s1.transform.parent = m_PetCard.transform.parent;
-				s1.transform.localPosition = m_PetCard.transform.localPosition;
-				s1.transform.localScale = m_PetCard.transform.localScale;
-				s1.name = "ptTreasureCard" + petsCountInHashtable.ToString();
-				Vector3 t = s1.transform.localPosition;
+				GameObject card = Instantiate( m_PetCard ) as GameObject;
+				card.GetComponent<sdOfflineAwardPetSltCard>().index = petsCountInHashtable;
+				card.transform.parent = m_PetCard.transform.parent;
+				card.transform.localPosition = m_PetCard.transform.localPosition;
+				card.transform.localScale = m_PetCard.transform.localScale;
+				card.name = "ptTreasureCard" + petsCountInHashtable.ToString();
+				Vector3 t = card.transform.localPosition;
 				// Cards are laid out four per row, 110 units apart. For example, card 5 goes in
 				// row 1, column 1: x +110, y -110.
 				t.y = t.y - 110*(petsCountInHashtable/4);
 				int x = ( petsCountInHashtable % 4 ) * 110;
 				t.x += x;
-				s1.transform.localPosition = t;
+				card.transform.localPosition = t;
 				
-				petIconList.Add( petIconList.Count, s1.GetComponent<sdOfflineAwardPetSltCard>() );
+				petIconList.Add( petIconList.Count, card.GetComponent<sdOfflineAwardPetSltCard>() );
 				
 				++petsCountInHashtable;
 			}
@@ -226,9 +226,9 @@ public class sdOfflineAwardSltWnd : MonoBehaviour
 		int petsCount = 0;
 		// 设置显示
 		int cardIdx = 0;
-		for( int i=0; i<tmpPetList2.Count; i++ )
+		for( int i=0; i<shownPets.Count; i++ )
 		{
-			SPetSmallClass tmpPet = tmpPetList2[i];
+			SPetSmallClass tmpPet = shownPets[i];
 
 			if( cardIdx < petIconList.Count )
 			{
