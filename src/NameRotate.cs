@@ -23,13 +23,13 @@ public class NameRotate : MonoBehaviour {
         {
             return;
         }
-        float a1 = Mathf.Atan2((m_camera.transform.position.x - m_transform.position.x), (m_camera.transform.position.z - m_transform.position.z));
-        float a2 = Mathf.Atan2((m_camera.transform.position.y - m_transform.position.y), (m_camera.transform.position.z - m_transform.position.z));
+        float yaw = Mathf.Atan2((m_camera.transform.position.x - m_transform.position.x), (m_camera.transform.position.z - m_transform.position.z));
+        float pitch = Mathf.Atan2((m_camera.transform.position.y - m_transform.position.y), (m_camera.transform.position.z - m_transform.position.z));
         float pi = Mathf.Acos(-1);
         // Converts radians to degrees; subtracting 180 turns the object's forward axis away from
         // the camera.
-        a1 = a1 / pi * 180 - 180;
-        a2 = -a2 / pi * 180;
-        m_transform.rotation = Quaternion.AngleAxis(a2, new Vector3(1, 0, 0))*Quaternion.AngleAxis(a1, new Vector3(0, 1, 0));
+        yaw = yaw / pi * 180 - 180;
+        pitch = -pitch / pi * 180;
+        m_transform.rotation = Quaternion.AngleAxis(pitch, new Vector3(1, 0, 0))*Quaternion.AngleAxis(yaw, new Vector3(0, 1, 0));
 	}
 }
