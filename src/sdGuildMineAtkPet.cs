@@ -18,15 +18,15 @@ public class sdGuildMineAtkPet : MonoBehaviour
 			{
 				// Pulse rises linearly from 0.5 to 0.5 + num over the first fScaleTime seconds;
 				// with defaults, 0.5 to 0.55 over 0.35 s.
-				float num = 0.5f + this.num * (this.fTime / this.fScaleTime);
-				base.gameObject.transform.localScale = new Vector3(num, num, num);
+				float scale = 0.5f + this.num * (this.fTime / this.fScaleTime);
+				base.gameObject.transform.localScale = new Vector3(scale, scale, scale);
 			}
 			else if (this.fTime > this.fScaleTime && this.fTime <= this.fScaleTime * 2f)
 			{
 				// Falling half mirrors the rise, from 0.5 + num back to 0.5 between fScaleTime and
 				// twice fScaleTime, so one full pulse lasts 0.7 s with defaults.
-				float num2 = 0.5f + this.num * ((this.fScaleTime * 2f - this.fTime) / this.fScaleTime);
-				base.gameObject.transform.localScale = new Vector3(num2, num2, num2);
+				float scale = 0.5f + this.num * ((this.fScaleTime * 2f - this.fTime) / this.fScaleTime);
+				base.gameObject.transform.localScale = new Vector3(scale, scale, scale);
 			}
 			// Unscaled time keeps the pulse running when Time.timeScale is zero, such as while the
 			// game is paused behind this screen.
@@ -65,29 +65,29 @@ public class sdGuildMineAtkPet : MonoBehaviour
 				this.ReflashPetIconUI(this.m_uuDBID);
 				if (sdGuildMineControl.m_GuildMineAtkWnd != null)
 				{
-					sdGuildMineAtkWnd component = sdGuildMineControl.m_GuildMineAtkWnd.GetComponent<sdGuildMineAtkWnd>();
-					if (component != null)
+					sdGuildMineAtkWnd atkWnd = sdGuildMineControl.m_GuildMineAtkWnd.GetComponent<sdGuildMineAtkWnd>();
+					if (atkWnd != null)
 					{
 						// Lets the attack window rebuild its list of assigned pets after one was
 						// withdrawn.
-						component.ReflashAtkPet();
+						atkWnd.ReflashAtkPet();
 					}
 				}
 			}
 			else if (sdGuildMineControl.m_GuildMineAtkWnd != null)
 			{
-				sdGuildMineAtkWnd component2 = sdGuildMineControl.m_GuildMineAtkWnd.GetComponent<sdGuildMineAtkWnd>();
-				if (component2)
+				sdGuildMineAtkWnd atkWnd = sdGuildMineControl.m_GuildMineAtkWnd.GetComponent<sdGuildMineAtkWnd>();
+				if (atkWnd)
 				{
 					// Clicking an unselected card selects it; clicking the selected card clears
 					// the selection. The window decides what m_bSelect becomes, not this method.
 					if (!this.m_bSelect)
 					{
-						component2.OnSelectOneCard(this.m_uuDBID);
+						atkWnd.OnSelectOneCard(this.m_uuDBID);
 					}
 					else
 					{
-						component2.OnResetCardSelected();
+						atkWnd.OnResetCardSelected();
 					}
 				}
 			}
