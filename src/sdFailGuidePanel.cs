@@ -50,9 +50,9 @@ public class sdFailGuidePanel : MonoBehaviour
 				break;
 			}
 		}
-		ulong num = 0uL;
-		int num2 = Singleton<sdNewPetMgr>.Instance.IsPersonCanImprove(ref num);
-		if (num2 != 0)
+		ulong petID = 0uL;
+		int canImprove = Singleton<sdNewPetMgr>.Instance.IsPersonCanImprove(ref petID);
+		if (canImprove != 0)
 		{
 			this.petObj.SetActive(true);
 		}
