@@ -17,11 +17,11 @@ public class sdGuildRewardWnd : MonoBehaviour
     void Awake()
     {
         //点击关闭;
-		GameObject go = transform.FindChild("Sprite/btn_close").gameObject;
-        UIEventListener.Get(go).onClick = Close_Click;
+		GameObject closeBtn = transform.FindChild("Sprite/btn_close").gameObject;
+        UIEventListener.Get(closeBtn).onClick = Close_Click;
 
-		GameObject go2 = transform.FindChild("bg_grey").gameObject;
-		UIEventListener.Get(go2).onClick = Close_Click;
+		GameObject bgGrey = transform.FindChild("bg_grey").gameObject;
+		UIEventListener.Get(bgGrey).onClick = Close_Click;
 
         GameObject goRank = transform.FindChild("bt_rank").gameObject;
         UIEventListener.Get(goRank).onClick = Rank_Click;
@@ -147,12 +147,12 @@ public class sdGuildRewardWnd : MonoBehaviour
             
             // Each row has three icon slots, item0 to item2, fed by Item1 to Item3 in config; a
             // zero ID or count hides the slot.
-            for (int k2 = 0; k2 <= 2; k2++)
+            for (int slot = 0; slot <= 2; slot++)
             {
-                sdItemIcon_1 icon = child.transform.FindChild("item" + k2.ToString()).GetComponent<sdItemIcon_1>();
+                sdItemIcon_1 icon = child.transform.FindChild("item" + slot.ToString()).GetComponent<sdItemIcon_1>();
                 icon.panelType = PanelType.Panel_PVPRankReward;
-                int ItemID = (int)item["Item" + (k2 + 1).ToString() + ".ItemID"];
-                int Amount = (int)item["Item" + (k2 + 1).ToString() + ".Count"];
+                int ItemID = (int)item["Item" + (slot + 1).ToString() + ".ItemID"];
+                int Amount = (int)item["Item" + (slot + 1).ToString() + ".Count"];
                 if (ItemID == 0 || Amount == 0)
                 {
                     icon.gameObject.SetActive(false);
