@@ -28,8 +28,8 @@ public class ChangeJobMgr : Singleton<ChangeJobMgr>
         sdBuff.EnableSendDamage = false;
         // Matching items are locked on the server before the change request is sent, so the lock
         // messages go out ahead of it.
-        Hashtable table = Singleton<sdGameItemMgr>.Instance.GetAllSpellItem(2, -1);
-        foreach (DictionaryEntry entry in table)
+        Hashtable spellItems = Singleton<sdGameItemMgr>.Instance.GetAllSpellItem(2, -1);
+        foreach (DictionaryEntry entry in spellItems)
         {
             sdGameItem item = entry.Value as sdGameItem;
             CliProto.CS_LOCK_RPT get = new CliProto.CS_LOCK_RPT();
@@ -38,10 +38,10 @@ public class ChangeJobMgr : Singleton<ChangeJobMgr>
             get.m_Lock = 1;
             SDNetGlobal.SendMessage(get);
         }
-        Hashtable table1 = Singleton<sdGameItemMgr>.Instance.GetAllDivineEquipItem(2, -1);
-        foreach (DictionaryEntry entry1 in table1)
+        Hashtable divineEquipItems = Singleton<sdGameItemMgr>.Instance.GetAllDivineEquipItem(2, -1);
+        foreach (DictionaryEntry entry in divineEquipItems)
         {
-            sdGameItem item = entry1.Value as sdGameItem;
+            sdGameItem item = entry.Value as sdGameItem;
             CliProto.CS_LOCK_RPT get = new CliProto.CS_LOCK_RPT();
             get.m_UUID = item.instanceID;
             get.m_LockType = 1;
