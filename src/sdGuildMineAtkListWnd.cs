@@ -181,10 +181,10 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 		}
 		list.Sort(Compare2);
 		int count = list.Count;
-		int count2 = petIconList.Count;
-		if (count > count2)
+		int iconCount = petIconList.Count;
+		if (count > iconCount)
 		{
-			count -= count2;
+			count -= iconCount;
 			for (int i = 0; i < count; i++)
 			{
 				GameObject gameObject = Object.Instantiate(petChoseItem) as GameObject;
@@ -193,14 +193,14 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 				gameObject.transform.localScale = petChoseItem.transform.localScale;
 				Vector3 localPosition = gameObject.transform.localPosition;
 				// Each new icon takes the slot after the current count, laid out two per row: row
-				// = count2 / 2 moves it 150 down, column = count2 % 2 moves it 110 right. For
-				// example, the fifth icon (count2 = 4) lands 300 down in the left column.
-				localPosition.y -= 150 * (count2 / 2);
-				int num = count2 % 2 * 110;
+				// = iconCount / 2 moves it 150 down, column = iconCount % 2 moves it 110 right. For
+				// example, the fifth icon (iconCount = 4) lands 300 down in the left column.
+				localPosition.y -= 150 * (iconCount / 2);
+				int num = iconCount % 2 * 110;
 				localPosition.x += num;
 				gameObject.transform.localPosition = localPosition;
 				petIconList.Add(petIconList.Count, gameObject.GetComponent<sdGuildMinePetChooseIcon>());
-				count2++;
+				iconCount++;
 			}
 		}
 		// The icons only ever grow, so spare ones stay in the table. Each sorted pet fills the
@@ -208,17 +208,17 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 		System.Collections.IDictionaryEnumerator iDictionaryEnumerator = new SortedList(petIconList).GetEnumerator();
 		for (int j = 0; j < list.Count; j++)
 		{
-			SPetSmallClass sPetSmallClass2 = list[j];
+			SPetSmallClass sortedPet = list[j];
 			if (iDictionaryEnumerator.MoveNext())
 			{
-				sdGuildMinePetChooseIcon sdGuildMinePetChooseIcon2 = iDictionaryEnumerator.Value as sdGuildMinePetChooseIcon;
-				sdGuildMinePetChooseIcon2.ReflashPetIconUI(sPetSmallClass2.uuPetDBID);
+				sdGuildMinePetChooseIcon icon = iDictionaryEnumerator.Value as sdGuildMinePetChooseIcon;
+				icon.ReflashPetIconUI(sortedPet.uuPetDBID);
 			}
 		}
 		while (iDictionaryEnumerator.MoveNext())
 		{
-			sdGuildMinePetChooseIcon sdGuildMinePetChooseIcon3 = iDictionaryEnumerator.Value as sdGuildMinePetChooseIcon;
-			sdGuildMinePetChooseIcon3.ReflashPetIconUI(0uL);
+			sdGuildMinePetChooseIcon icon = iDictionaryEnumerator.Value as sdGuildMinePetChooseIcon;
+			icon.ReflashPetIconUI(0uL);
 		}
 		if (petChosepanel != null)
 		{
@@ -290,86 +290,86 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 
 	public void ReflashMyPetUI()
 	{
-		int num = 0;
+		int totalAttack = 0;
 		if ((bool)myPet0)
 		{
-			sdGuildMineAtkSltPet component = myPet0.GetComponent<sdGuildMineAtkSltPet>();
-			if ((bool)component)
+			sdGuildMineAtkSltPet slotPet = myPet0.GetComponent<sdGuildMineAtkSltPet>();
+			if ((bool)slotPet)
 			{
 				// Both 0 and ulong.MaxValue mean the slot is empty, and an empty slot is always
 				// drawn with ulong.MaxValue.
 				if (Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[0] == 0L || Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[0] == ulong.MaxValue)
 				{
-					component.ReflashPetIconUI(ulong.MaxValue, 0);
+					slotPet.ReflashPetIconUI(ulong.MaxValue, 0);
 				}
 				else
 				{
-					component.ReflashPetIconUI(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[0], 0);
+					slotPet.ReflashPetIconUI(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[0], 0);
 				}
 				sdPetProperty petInfo = Singleton<sdNewPetMgr>.Instance.GetPetInfo(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[0]);
 				if (petInfo != null)
 				{
-					num += petInfo.TotalAttack;
+					totalAttack += petInfo.TotalAttack;
 				}
 			}
 		}
 		if ((bool)myPet1)
 		{
-			sdGuildMineAtkSltPet component2 = myPet1.GetComponent<sdGuildMineAtkSltPet>();
-			if ((bool)component2)
+			sdGuildMineAtkSltPet slotPet = myPet1.GetComponent<sdGuildMineAtkSltPet>();
+			if ((bool)slotPet)
 			{
 				if (Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[1] == 0L || Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[1] == ulong.MaxValue)
 				{
-					component2.ReflashPetIconUI(ulong.MaxValue, 1);
+					slotPet.ReflashPetIconUI(ulong.MaxValue, 1);
 				}
 				else
 				{
-					component2.ReflashPetIconUI(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[1], 1);
+					slotPet.ReflashPetIconUI(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[1], 1);
 				}
-				sdPetProperty petInfo2 = Singleton<sdNewPetMgr>.Instance.GetPetInfo(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[1]);
-				if (petInfo2 != null)
+				sdPetProperty petInfo = Singleton<sdNewPetMgr>.Instance.GetPetInfo(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[1]);
+				if (petInfo != null)
 				{
-					num += petInfo2.TotalAttack;
+					totalAttack += petInfo.TotalAttack;
 				}
 			}
 		}
 		if ((bool)myPet2)
 		{
-			sdGuildMineAtkSltPet component3 = myPet2.GetComponent<sdGuildMineAtkSltPet>();
-			if ((bool)component3)
+			sdGuildMineAtkSltPet slotPet = myPet2.GetComponent<sdGuildMineAtkSltPet>();
+			if ((bool)slotPet)
 			{
 				if (Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[2] == 0L || Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[2] == ulong.MaxValue)
 				{
-					component3.ReflashPetIconUI(ulong.MaxValue, 2);
+					slotPet.ReflashPetIconUI(ulong.MaxValue, 2);
 				}
 				else
 				{
-					component3.ReflashPetIconUI(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[2], 2);
+					slotPet.ReflashPetIconUI(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[2], 2);
 				}
-				sdPetProperty petInfo3 = Singleton<sdNewPetMgr>.Instance.GetPetInfo(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[2]);
-				if (petInfo3 != null)
+				sdPetProperty petInfo = Singleton<sdNewPetMgr>.Instance.GetPetInfo(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[2]);
+				if (petInfo != null)
 				{
-					num += petInfo3.TotalAttack;
+					totalAttack += petInfo.TotalAttack;
 				}
 			}
 		}
 		if ((bool)myPet3)
 		{
-			sdGuildMineAtkSltPet component4 = myPet3.GetComponent<sdGuildMineAtkSltPet>();
-			if ((bool)component4)
+			sdGuildMineAtkSltPet slotPet = myPet3.GetComponent<sdGuildMineAtkSltPet>();
+			if ((bool)slotPet)
 			{
 				if (Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[3] == 0L || Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[3] == ulong.MaxValue)
 				{
-					component4.ReflashPetIconUI(ulong.MaxValue, 3);
+					slotPet.ReflashPetIconUI(ulong.MaxValue, 3);
 				}
 				else
 				{
-					component4.ReflashPetIconUI(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[3], 3);
+					slotPet.ReflashPetIconUI(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[3], 3);
 				}
-				sdPetProperty petInfo4 = Singleton<sdNewPetMgr>.Instance.GetPetInfo(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[3]);
-				if (petInfo4 != null)
+				sdPetProperty petInfo = Singleton<sdNewPetMgr>.Instance.GetPetInfo(Singleton<sdGuildMineMgr>.Instance.mLstMyAtkPetDBID[3]);
+				if (petInfo != null)
 				{
-					num += petInfo4.TotalAttack;
+					totalAttack += petInfo.TotalAttack;
 				}
 			}
 		}
@@ -377,8 +377,8 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 		{
 			// The label text here ends with a space, while ReflashMyAtkScore uses a colon. The
 			// total also adds in only the slots whose widgets exist.
-			lbAtkValue.GetComponent<UILabel>().text = "戰鬥力 " + num;
-			Singleton<sdGuildMineMgr>.Instance.SetMyFightForce(num);
+			lbAtkValue.GetComponent<UILabel>().text = "戰鬥力 " + totalAttack;
+			Singleton<sdGuildMineMgr>.Instance.SetMyFightForce(totalAttack);
 			// The button is refreshed after SetMyFightForce, because isCanSweep may depend on the
 			// new value.
 			ReflashFightButton();
@@ -446,26 +446,26 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 	{
 		if (resource0 != null)
 		{
-			sdGuildMineAtkListItem component = resource0.GetComponent<sdGuildMineAtkListItem>();
-			if (component != null)
+			sdGuildMineAtkListItem listItem = resource0.GetComponent<sdGuildMineAtkListItem>();
+			if (listItem != null)
 			{
-				component.SetSelect(false);
+				listItem.SetSelect(false);
 			}
 		}
 		if (resource1 != null)
 		{
-			sdGuildMineAtkListItem component2 = resource1.GetComponent<sdGuildMineAtkListItem>();
-			if (component2 != null)
+			sdGuildMineAtkListItem listItem = resource1.GetComponent<sdGuildMineAtkListItem>();
+			if (listItem != null)
 			{
-				component2.SetSelect(false);
+				listItem.SetSelect(false);
 			}
 		}
 		if (resource2 != null)
 		{
-			sdGuildMineAtkListItem component3 = resource2.GetComponent<sdGuildMineAtkListItem>();
-			if (component3 != null)
+			sdGuildMineAtkListItem listItem = resource2.GetComponent<sdGuildMineAtkListItem>();
+			if (listItem != null)
 			{
-				component3.SetSelect(false);
+				listItem.SetSelect(false);
 			}
 		}
 	}
@@ -481,30 +481,30 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 			{
 				resource0.SetActive(true);
 				resource0.transform.localPosition = new Vector3(-380f, 63f, 0f);
-				sdGuildMineAtkListItem component = resource0.GetComponent<sdGuildMineAtkListItem>();
-				if (component != null)
+				sdGuildMineAtkListItem listItem = resource0.GetComponent<sdGuildMineAtkListItem>();
+				if (listItem != null)
 				{
-					component.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[0], 0);
+					listItem.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[0], 0);
 				}
 			}
 			if (resource1 != null)
 			{
 				resource1.SetActive(true);
 				resource1.transform.localPosition = new Vector3(0f, 63f, 0f);
-				sdGuildMineAtkListItem component2 = resource1.GetComponent<sdGuildMineAtkListItem>();
-				if (component2 != null)
+				sdGuildMineAtkListItem listItem = resource1.GetComponent<sdGuildMineAtkListItem>();
+				if (listItem != null)
 				{
-					component2.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[1], 1);
+					listItem.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[1], 1);
 				}
 			}
 			if (resource2 != null)
 			{
 				resource2.SetActive(true);
 				resource2.transform.localPosition = new Vector3(380f, 63f, 0f);
-				sdGuildMineAtkListItem component3 = resource2.GetComponent<sdGuildMineAtkListItem>();
-				if (component3 != null)
+				sdGuildMineAtkListItem listItem = resource2.GetComponent<sdGuildMineAtkListItem>();
+				if (listItem != null)
 				{
-					component3.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[2], 2);
+					listItem.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[2], 2);
 				}
 			}
 		}
@@ -514,20 +514,20 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 			{
 				resource0.SetActive(true);
 				resource0.transform.localPosition = new Vector3(-250f, 63f, 0f);
-				sdGuildMineAtkListItem component4 = resource0.GetComponent<sdGuildMineAtkListItem>();
-				if (component4 != null)
+				sdGuildMineAtkListItem listItem = resource0.GetComponent<sdGuildMineAtkListItem>();
+				if (listItem != null)
 				{
-					component4.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[0], 0);
+					listItem.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[0], 0);
 				}
 			}
 			if (resource1 != null)
 			{
 				resource1.SetActive(true);
 				resource1.transform.localPosition = new Vector3(250f, 63f, 0f);
-				sdGuildMineAtkListItem component5 = resource1.GetComponent<sdGuildMineAtkListItem>();
-				if (component5 != null)
+				sdGuildMineAtkListItem listItem = resource1.GetComponent<sdGuildMineAtkListItem>();
+				if (listItem != null)
 				{
-					component5.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[1], 1);
+					listItem.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[1], 1);
 				}
 			}
 			if (resource2 != null)
@@ -542,10 +542,10 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 			{
 				resource0.SetActive(true);
 				resource0.transform.localPosition = new Vector3(0f, 63f, 0f);
-				sdGuildMineAtkListItem component6 = resource0.GetComponent<sdGuildMineAtkListItem>();
-				if (component6 != null)
+				sdGuildMineAtkListItem listItem = resource0.GetComponent<sdGuildMineAtkListItem>();
+				if (listItem != null)
 				{
-					component6.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[0], 0);
+					listItem.ReflashAtkListUI(Singleton<sdGuildMineMgr>.Instance.mLstSearchEnemy[0], 0);
 				}
 			}
 			if (resource1 != null)
@@ -584,11 +584,11 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 		{
 			if (resource0 != null)
 			{
-				sdGuildMineAtkListItem component7 = resource0.GetComponent<sdGuildMineAtkListItem>();
-				if (component7 != null)
+				sdGuildMineAtkListItem listItem = resource0.GetComponent<sdGuildMineAtkListItem>();
+				if (listItem != null)
 				{
-					component7.SetSelect(true);
-					Singleton<sdGuildMineMgr>.Instance.SetEnemyFightForce(component7.GetPetAttack());
+					listItem.SetSelect(true);
+					Singleton<sdGuildMineMgr>.Instance.SetEnemyFightForce(listItem.GetPetAttack());
 					m_iAtkIndex = 0;
 				}
 			}
@@ -609,27 +609,27 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 		// The current server time is the server start time plus the elapsed time, in the same unit
 		// as m_uuRobClickTimeStamp. The division by 1000 below turns it into seconds, which points
 		// to milliseconds.
-		ulong num = Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime;
-		ulong num2 = 0uL;
+		ulong now = Singleton<sdGlobalDatabase>.Instance.ServerBeginTime + Singleton<sdGlobalDatabase>.Instance.TimeFromServerBeginTime;
+		ulong elapsed = 0uL;
 		// If the stored stamp is later than now, the elapsed time stays 0 instead of wrapping
 		// around as an unsigned value, so the cooldown still applies.
-		if (num > Singleton<sdGuildMineMgr>.Instance.m_uuRobClickTimeStamp)
+		if (now > Singleton<sdGuildMineMgr>.Instance.m_uuRobClickTimeStamp)
 		{
-			num2 = num - Singleton<sdGuildMineMgr>.Instance.m_uuRobClickTimeStamp;
+			elapsed = now - Singleton<sdGuildMineMgr>.Instance.m_uuRobClickTimeStamp;
 		}
-		num2 /= 1000;
+		elapsed /= 1000;
 		// The message shows the remaining seconds. For example, with ms_ResearchTime 30 and 12
 		// seconds elapsed, it reports 18.
-		if (num2 < sdGuildMineMgr.ms_ResearchTime)
+		if (elapsed < sdGuildMineMgr.ms_ResearchTime)
 		{
-			Singleton<sdUICharacter>.Instance.ShowMsgLine("搜索對手功能冷卻中，還需要等待" + (sdGuildMineMgr.ms_ResearchTime - num2) + "秒", MSGCOLOR.Yellow);
+			Singleton<sdUICharacter>.Instance.ShowMsgLine("搜索對手功能冷卻中，還需要等待" + (sdGuildMineMgr.ms_ResearchTime - elapsed) + "秒", MSGCOLOR.Yellow);
 			return;
 		}
 		int iReflashType = 0;
 		sdGuildMineMsg.Send_CS_GUILD_SEARCH_ENEMY_REQ(sdGuildMineMsg.g_iSearchEnemyType, Singleton<sdGuildMineMgr>.Instance.m_bGuildBlackListRevenge ? Singleton<sdGuildMineMgr>.Instance.m_bGuildBlackListRevengeGuildID : 0uL, iReflashType);
 		// The stamp is set only after a request is sent, so a click refused during the cooldown
 		// does not restart it.
-		Singleton<sdGuildMineMgr>.Instance.m_uuRobClickTimeStamp = num;
+		Singleton<sdGuildMineMgr>.Instance.m_uuRobClickTimeStamp = now;
 	}
 
 	public void OnClickGoBtn(int iAtkIndex = 0)
@@ -717,8 +717,8 @@ public class sdGuildMineAtkListWnd : MonoBehaviour
 		{
 			if (iDictionaryEnumerator.MoveNext())
 			{
-				sdGuildMinePetChooseIcon sdGuildMinePetChooseIcon2 = iDictionaryEnumerator.Value as sdGuildMinePetChooseIcon;
-				sdGuildMinePetChooseIcon2.SetSelect(false);
+				sdGuildMinePetChooseIcon icon = iDictionaryEnumerator.Value as sdGuildMinePetChooseIcon;
+				icon.SetSelect(false);
 			}
 		}
 	}
