@@ -67,8 +67,8 @@ public class sdBuyBuffIcon : MonoBehaviour
 		// Offsets the tip by half its background size to the right of and below the icon. For
 		// example, a 200x100 bg moves it +100 x and -50 y.
 		obj.transform.localPosition = new Vector3(this.transform.localPosition.x + componentInChildren.GetComponent<UISprite>().localSize.x / 2f, this.transform.localPosition.y - componentInChildren.GetComponent<UISprite>().localSize.y / 2f, obj.transform.localPosition.z);
-		string text = string.Empty;
-		string text2 = string.Empty;
+		string tipName = string.Empty;
+		string tipDesc = string.Empty;
 		if (this.type == BuyBuffType.Type_Common)
 		{
 			// Common buffs take their name and description from the buff table. Time purchases
@@ -78,24 +78,24 @@ public class sdBuyBuffIcon : MonoBehaviour
 			{
 				return;
 			}
-			text = sBuffProperty.szName_ROLE_NAME_LEN_;
-			text2 = sBuffProperty.szDescription_DESCRIPTION_LEN_;
+			tipName = sBuffProperty.szName_ROLE_NAME_LEN_;
+			tipDesc = sBuffProperty.szDescription_DESCRIPTION_LEN_;
 		}
 		else if (this.type == BuyBuffType.Type_Time)
 		{
 			string showStr = sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyAddTime");
-			text = sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyTimeName") + showStr;
-			text2 = sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyTimeTip") + showStr;
+			tipName = sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyTimeName") + showStr;
+			tipDesc = sdConfDataMgr.Instance().GetShowStr("teamChallengeBuyTimeTip") + showStr;
 		}
-		Transform transform = obj.transform.FindChild("bufftip_name");
-		if (transform != null)
+		Transform nameNode = obj.transform.FindChild("bufftip_name");
+		if (nameNode != null)
 		{
-			transform.GetComponent<UILabel>().text = text;
+			nameNode.GetComponent<UILabel>().text = tipName;
 		}
-		Transform transform2 = obj.transform.FindChild("bufftip_des");
-		if (transform2 != null)
+		Transform descNode = obj.transform.FindChild("bufftip_des");
+		if (descNode != null)
 		{
-			transform2.GetComponent<UILabel>().text = text2;
+			descNode.GetComponent<UILabel>().text = tipDesc;
 		}
 	}
 
@@ -108,17 +108,17 @@ public class sdBuyBuffIcon : MonoBehaviour
 	{
 		if (this.isBought)
 		{
-			UISprite component = this.icon.GetComponent<UISprite>();
+			UISprite iconSprite = this.icon.GetComponent<UISprite>();
 			// Bought icons are tinted half grey, and their scale tween starts from 1 instead of
 			// 1.05.
-			component.color = new Color(0.5f, 0.5f, 0.5f);
+			iconSprite.color = new Color(0.5f, 0.5f, 0.5f);
 			base.gameObject.GetComponent<TweenScale>().from = new Vector3(1f, 1f, 1f);
 			base.gameObject.GetComponent<TweenScale>().style = UITweener.Style.PingPong;
 		}
 		else
 		{
-			UISprite component2 = this.icon.GetComponent<UISprite>();
-			component2.color = new Color(1f, 1f, 1f);
+			UISprite iconSprite = this.icon.GetComponent<UISprite>();
+			iconSprite.color = new Color(1f, 1f, 1f);
 			base.gameObject.GetComponent<TweenScale>().gameObject.GetComponent<TweenScale>().from = new Vector3(1.05f, 1.05f, 1.05f);
 			base.gameObject.GetComponent<TweenScale>().style = UITweener.Style.PingPong;
 		}
