@@ -47,15 +47,15 @@ public class sdPVP15V5CampInfoWnd : MonoBehaviour
 		// Vertical offset for new rows. Each row sits templength below the previous one, so with
 		// 70 the third row is at the template's y minus 140. Reused rows keep the position they
 		// were created at.
-		float num = 0f;
+		float rowY = 0f;
 		for (int i = 0; i < pvpInfo.m_OurCount; i++)
 		{
-			Transform transform = this.ourCampPanel.transform.FindChild("ourCamp" + i);
-			GameObject gameObject = null;
-			if (transform != null)
+			Transform ourRowNode = this.ourCampPanel.transform.FindChild("ourCamp" + i);
+			GameObject ourRow = null;
+			if (ourRowNode != null)
 			{
-				gameObject = this.ourCampPanel.transform.FindChild("ourCamp" + i).gameObject;
-				gameObject.gameObject.SetActive(true);
+				ourRow = this.ourCampPanel.transform.FindChild("ourCamp" + i).gameObject;
+				ourRow.gameObject.SetActive(true);
 			}
 			else
 			{
@@ -64,19 +64,19 @@ public class sdPVP15V5CampInfoWnd : MonoBehaviour
 				ourItem.name = "ourCamp" + i;
 				ourItem.transform.rotation = Quaternion.identity;
 				ourItem.transform.localScale = new Vector3(1f, 1f, 1f);
-				ourItem.transform.localPosition = this.ourNameTemp.transform.localPosition + new Vector3(0f, num, 0f);
+				ourItem.transform.localPosition = this.ourNameTemp.transform.localPosition + new Vector3(0f, rowY, 0f);
 				ourItem.SetActive(true);
-				gameObject = ourItem;
+				ourRow = ourItem;
 			}
-			gameObject.transform.FindChild("label").GetComponent<UILabel>().color = sdConfDataMgr.Instance().GetMilitaryColor((int)pvpInfo.m_OurCamps[i].m_BaseInfo.m_MilitaryLevel);
+			ourRow.transform.FindChild("label").GetComponent<UILabel>().color = sdConfDataMgr.Instance().GetMilitaryColor((int)pvpInfo.m_OurCamps[i].m_BaseInfo.m_MilitaryLevel);
 			// Trim(new char[1]) strips the '\0' characters that pad the fixed-size name bytes
 			// after decoding.
-			gameObject.transform.FindChild("label").GetComponent<UILabel>().text = System.Text.Encoding.UTF8.GetString(pvpInfo.m_OurCamps[i].m_BaseInfo.m_Name).Trim(new char[1]) + " Lv." + pvpInfo.m_OurCamps[i].m_BaseInfo.m_Level;
+			ourRow.transform.FindChild("label").GetComponent<UILabel>().text = System.Text.Encoding.UTF8.GetString(pvpInfo.m_OurCamps[i].m_BaseInfo.m_Name).Trim(new char[1]) + " Lv." + pvpInfo.m_OurCamps[i].m_BaseInfo.m_Level;
 			int job = (int)pvpInfo.m_OurCamps[i].m_BaseInfo.m_Job;
-			UISprite component = gameObject.transform.FindChild("job").GetComponent<UISprite>();
-			sdConfDataMgr.Instance().LoadJobAtlas(job, component);
-			component.spriteName = sdConfDataMgr.Instance().GetJobIcon(job, false);
-			num -= (float)this.templength;
+			UISprite jobIcon = ourRow.transform.FindChild("job").GetComponent<UISprite>();
+			sdConfDataMgr.Instance().LoadJobAtlas(job, jobIcon);
+			jobIcon.spriteName = sdConfDataMgr.Instance().GetJobIcon(job, false);
+			rowY -= (float)this.templength;
 		}
 		// One child is subtracted as the template. Rows beyond m_OurCount are hidden rather than
 		// destroyed, so a later, larger team can reuse them.
@@ -84,23 +84,23 @@ public class sdPVP15V5CampInfoWnd : MonoBehaviour
 		{
 			for (int j = pvpInfo.m_OurCount; j < this.ourCampPanel.transform.childCount - 1; j++)
 			{
-				GameObject gameObject2 = this.ourCampPanel.transform.FindChild("ourCamp" + j).gameObject;
-				if (gameObject2 != null)
+				GameObject spareRow = this.ourCampPanel.transform.FindChild("ourCamp" + j).gameObject;
+				if (spareRow != null)
 				{
-					gameObject2.SetActive(false);
+					spareRow.SetActive(false);
 				}
 			}
 		}
 		// Enemy rows start again at the template's own height.
-		num = 0f;
+		rowY = 0f;
 		for (int k = 0; k < pvpInfo.m_EnemyCount; k++)
 		{
-			Transform transform2 = this.enemyCampPanel.transform.FindChild("enemyCamp" + k);
-			GameObject gameObject3 = null;
-			if (transform2 != null)
+			Transform enemyRowNode = this.enemyCampPanel.transform.FindChild("enemyCamp" + k);
+			GameObject enemyRow = null;
+			if (enemyRowNode != null)
 			{
-				gameObject3 = this.enemyCampPanel.transform.FindChild("enemyCamp" + k).gameObject;
-				gameObject3.gameObject.SetActive(true);
+				enemyRow = this.enemyCampPanel.transform.FindChild("enemyCamp" + k).gameObject;
+				enemyRow.gameObject.SetActive(true);
 			}
 			else
 			{
@@ -109,26 +109,26 @@ public class sdPVP15V5CampInfoWnd : MonoBehaviour
 				enemyItem.name = "enemyCamp" + k;
 				enemyItem.transform.rotation = Quaternion.identity;
 				enemyItem.transform.localScale = new Vector3(1f, 1f, 1f);
-				enemyItem.transform.localPosition = this.enemyNameTemp.transform.localPosition + new Vector3(0f, num, 0f);
+				enemyItem.transform.localPosition = this.enemyNameTemp.transform.localPosition + new Vector3(0f, rowY, 0f);
 				enemyItem.SetActive(true);
-				gameObject3 = enemyItem;
+				enemyRow = enemyItem;
 			}
-			gameObject3.transform.FindChild("label").GetComponent<UILabel>().color = sdConfDataMgr.Instance().GetMilitaryColor((int)pvpInfo.m_EnemyCamps[k].m_BaseInfo.m_MilitaryLevel);
-			gameObject3.transform.FindChild("label").GetComponent<UILabel>().text = System.Text.Encoding.UTF8.GetString(pvpInfo.m_EnemyCamps[k].m_BaseInfo.m_Name).Trim(new char[1]) + " Lv." + pvpInfo.m_EnemyCamps[k].m_BaseInfo.m_Level;
-			int job2 = (int)pvpInfo.m_EnemyCamps[k].m_BaseInfo.m_Job;
-			UISprite component2 = gameObject3.transform.FindChild("job").GetComponent<UISprite>();
-			sdConfDataMgr.Instance().LoadJobAtlas(job2, component2);
-			component2.spriteName = sdConfDataMgr.Instance().GetJobIcon(job2, false);
-			num -= (float)this.templength;
+			enemyRow.transform.FindChild("label").GetComponent<UILabel>().color = sdConfDataMgr.Instance().GetMilitaryColor((int)pvpInfo.m_EnemyCamps[k].m_BaseInfo.m_MilitaryLevel);
+			enemyRow.transform.FindChild("label").GetComponent<UILabel>().text = System.Text.Encoding.UTF8.GetString(pvpInfo.m_EnemyCamps[k].m_BaseInfo.m_Name).Trim(new char[1]) + " Lv." + pvpInfo.m_EnemyCamps[k].m_BaseInfo.m_Level;
+			int job = (int)pvpInfo.m_EnemyCamps[k].m_BaseInfo.m_Job;
+			UISprite jobIcon = enemyRow.transform.FindChild("job").GetComponent<UISprite>();
+			sdConfDataMgr.Instance().LoadJobAtlas(job, jobIcon);
+			jobIcon.spriteName = sdConfDataMgr.Instance().GetJobIcon(job, false);
+			rowY -= (float)this.templength;
 		}
 		if (this.enemyCampPanel.transform.childCount - 1 > pvpInfo.m_EnemyCount)
 		{
 			for (int l = pvpInfo.m_EnemyCount; l < this.enemyCampPanel.transform.childCount - 1; l++)
 			{
-				GameObject gameObject4 = this.enemyCampPanel.transform.FindChild("enemyCamp" + l).gameObject;
-				if (gameObject4 != null)
+				GameObject spareRow = this.enemyCampPanel.transform.FindChild("enemyCamp" + l).gameObject;
+				if (spareRow != null)
 				{
-					gameObject4.SetActive(false);
+					spareRow.SetActive(false);
 				}
 			}
 		}
