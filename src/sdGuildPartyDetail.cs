@@ -283,60 +283,60 @@ public class sdGuildPartyDetail : MonoBehaviour
 					break;
 				}
 				
-				// i1 walks seats and continues into the empty-seat loop; i2 counts log rows and
+				// seatIndex walks seats and continues into the empty-seat loop; logIndex counts log rows and
 				// continues into the hide loop. Both must keep going past their first loops.
-				int i1 = 0;
-				int i2 = 0;
+				int seatIndex = 0;
+				int logIndex = 0;
 				int childCount = scrollView.childCount;
 				int cost = 0;
-				for(; i1<party.party.m_Count; i1++)
+				for(; seatIndex<party.party.m_Count; seatIndex++)
 				{
 					// charIndex is null for types other than beer and food, and m_Count above the
 					// seat count overruns it; both throw here.
-					Transform tr = right.transform.FindChild("char" + charIndex[i1].ToString());
+					Transform tr = right.transform.FindChild("char" + charIndex[seatIndex].ToString());
 					GameObject add = tr.FindChild("Sprite_add").gameObject;
 					add.SetActive(false);
 					GameObject go = tr.gameObject;
 					go.SetActive(true);
 					UILabel lb = tr.FindChild("Label_name").GetComponent<UILabel>();
-					lb.text = System.Text.Encoding.UTF8.GetString(party.party.m_Participants[i1].m_Name).Trim('\0');
+					lb.text = System.Text.Encoding.UTF8.GetString(party.party.m_Participants[seatIndex].m_Name).Trim('\0');
 
 					UISprite head = tr.FindChild("ShowPlayer").GetComponent<UISprite>();
 
-					sdConfDataMgr.Instance().SetHeadPic(party.party.m_Participants[i1].m_Sex, party.party.m_Participants[i1].m_HairStyle, party.party.m_Participants[i1].m_HairColor, head);
+					sdConfDataMgr.Instance().SetHeadPic(party.party.m_Participants[seatIndex].m_Sex, party.party.m_Participants[seatIndex].m_HairStyle, party.party.m_Participants[seatIndex].m_HairColor, head);
 					
-					if(party.party.m_Participants[i1].m_AddedSauce > 0)
+					if(party.party.m_Participants[seatIndex].m_AddedSauce > 0)
 					{
-						GameObject item2 = null;
-						Transform tr2 = scrollView.FindChild("item" + i2.ToString());
-						if(tr2!=null)
+						GameObject logItem = null;
+						Transform logTr = scrollView.FindChild("item" + logIndex.ToString());
+						if(logTr!=null)
 						{
-							item2 = tr2.gameObject;
+							logItem = logTr.gameObject;
 						}
 						else
 						{
 							// Log rows are cloned from item0 only when missing and placed 50 units
 							// apart; later refreshes reuse them by name.
-							item2 = GameObject.Instantiate(item) as GameObject;	
-							item2.transform.parent = scrollView;
-							item2.transform.localPosition = new Vector3(item.transform.localPosition.x, item.transform.localPosition.y - 50*i2, item.transform.localPosition.z);
-							item2.transform.localScale = Vector3.one;
-							item2.transform.localRotation = Quaternion.identity;
+							logItem = GameObject.Instantiate(item) as GameObject;	
+							logItem.transform.parent = scrollView;
+							logItem.transform.localPosition = new Vector3(item.transform.localPosition.x, item.transform.localPosition.y - 50*logIndex, item.transform.localPosition.z);
+							logItem.transform.localScale = Vector3.one;
+							logItem.transform.localRotation = Quaternion.identity;
 						}
-						item2.name = "item" + i2.ToString();
-						item2.SetActive(true);
-						UILabel showname = item2.GetComponent<UILabel>();
+						logItem.name = "item" + logIndex.ToString();
+						logItem.SetActive(true);
+						UILabel showname = logItem.GetComponent<UILabel>();
 						// Shared bonus from seasoning: 3 additions at 10 EP each add 30 to
 						// everyone's stamina.
-						cost += party.party.m_Participants[i1].m_AddedSauce * sauceAddEP;
-						showname.text = "[00ff00]" + lb.text + "[dad0c8]放了" + party.party.m_Participants[i1].m_AddedSauce.ToString() + "次調料，全體獲得體力+[ffd200]" + (party.party.m_Participants[i1].m_AddedSauce * sauceAddEP).ToString();
-						i2++;
+						cost += party.party.m_Participants[seatIndex].m_AddedSauce * sauceAddEP;
+						showname.text = "[00ff00]" + lb.text + "[dad0c8]放了" + party.party.m_Participants[seatIndex].m_AddedSauce.ToString() + "次調料，全體獲得體力+[ffd200]" + (party.party.m_Participants[seatIndex].m_AddedSauce * sauceAddEP).ToString();
+						logIndex++;
 					}
 				}
 				// Remaining seats show the add icon and a cleared portrait.
-				for(; i1 < charIndex.Length; i1++)
+				for(; seatIndex < charIndex.Length; seatIndex++)
 				{
-					Transform tr = right.transform.FindChild("char" + charIndex[i1].ToString());
+					Transform tr = right.transform.FindChild("char" + charIndex[seatIndex].ToString());
 					GameObject add = tr.FindChild("Sprite_add").gameObject;
 					add.SetActive(true);
 					UILabel lb = tr.FindChild("Label_name").GetComponent<UILabel>();
@@ -347,9 +347,9 @@ public class sdGuildPartyDetail : MonoBehaviour
 				}
 				// childCount was read before any clones were added, so rows created in this pass
 				// are never hidden here.
-				for(; i2<childCount; i2++)
+				for(; logIndex<childCount; logIndex++)
 				{
-					Transform tr = scrollView.FindChild("item"+i2.ToString());
+					Transform tr = scrollView.FindChild("item"+logIndex.ToString());
 					if(tr!=null)
 					{
 						tr.gameObject.SetActive(false);
