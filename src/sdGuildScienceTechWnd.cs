@@ -74,26 +74,26 @@ public class sdGuildScienceTechWnd : MonoBehaviour
 		{
 			techType = (int)ETechnicType.ETechnicType_Ability;
 			Transform btn_guildsciencetech_func = root.transform.FindChild("btn_guildsciencetech_func");
-			sdRadioButton btn1 = btn_guildsciencetech_func.GetComponent<sdRadioButton>();
+			sdRadioButton abilityBtn = btn_guildsciencetech_func.GetComponent<sdRadioButton>();
 			
-			UISprite bg1 = btn1.bg.GetComponent<UISprite>();
-			bg1.spriteName = (techType == (int)ETechnicType.ETechnicType_Ability ? btn1.activeBg : btn1.normalBg);
+			UISprite abilityBg = abilityBtn.bg.GetComponent<UISprite>();
+			abilityBg.spriteName = (techType == (int)ETechnicType.ETechnicType_Ability ? abilityBtn.activeBg : abilityBtn.normalBg);
 			
-			UISprite wordBg1 = btn1.word.GetComponent<UISprite>();
-			wordBg1.spriteName = (techType == (int)ETechnicType.ETechnicType_Ability ? btn1.activeWordBg : btn1.normalWordBg);
+			UISprite abilityWordBg = abilityBtn.word.GetComponent<UISprite>();
+			abilityWordBg.spriteName = (techType == (int)ETechnicType.ETechnicType_Ability ? abilityBtn.activeWordBg : abilityBtn.normalWordBg);
 			
-			btn1.isActive = techType == (int)ETechnicType.ETechnicType_Ability;
+			abilityBtn.isActive = techType == (int)ETechnicType.ETechnicType_Ability;
 
 			Transform btn_guildsciencetech_skill = root.transform.FindChild("btn_guildsciencetech_skill");
-			sdRadioButton btn = btn_guildsciencetech_skill.GetComponent<sdRadioButton>();
+			sdRadioButton skillBtn = btn_guildsciencetech_skill.GetComponent<sdRadioButton>();
 
-			UISprite bg = btn.bg.GetComponent<UISprite>();
-			bg.spriteName = (techType == (int)ETechnicType.ETechnicType_Skill ? btn.activeBg : btn.normalBg);
+			UISprite skillBg = skillBtn.bg.GetComponent<UISprite>();
+			skillBg.spriteName = (techType == (int)ETechnicType.ETechnicType_Skill ? skillBtn.activeBg : skillBtn.normalBg);
 
-			UISprite wordBg = btn.word.GetComponent<UISprite>();
-			wordBg.spriteName = (techType == (int)ETechnicType.ETechnicType_Skill ? btn.activeWordBg : btn.normalWordBg);
+			UISprite skillWordBg = skillBtn.word.GetComponent<UISprite>();
+			skillWordBg.spriteName = (techType == (int)ETechnicType.ETechnicType_Skill ? skillBtn.activeWordBg : skillBtn.normalWordBg);
 
-			btn.isActive = techType == (int)ETechnicType.ETechnicType_Skill;
+			skillBtn.isActive = techType == (int)ETechnicType.ETechnicType_Skill;
 
 			// Children are looked up by name "item" + i, so only cards named in that sequence are
 			// hidden.
