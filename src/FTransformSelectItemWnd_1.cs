@@ -51,7 +51,7 @@ public class FTransformSelectItemWnd_1 : MonoBehaviour
         }
         root = fashionWnd.transform.FindChild("FTransformSelectItemWnd").gameObject;
         scrollViewPanel = root.transform.FindChild("panel");
-        template = scrollViewPanel.transform.FindChild("item0").gameObject as GameObject;
+        template = scrollViewPanel.transform.FindChild("item0").gameObject;
         // Hidden because it also acts as grid slot 0. The refresh loops reactivate it when they
         // reuse it.
         template.SetActive(false);
@@ -59,7 +59,7 @@ public class FTransformSelectItemWnd_1 : MonoBehaviour
         Transform t = this.gameObject.transform;
         for (int i = 0; i < mainTab_name.Length; i++)
         {
-            GameObject tab = t.FindChild("sortbutton/maintab").gameObject.transform.FindChild(mainTab_name[i]).gameObject as GameObject;
+            GameObject tab = t.FindChild("sortbutton/maintab").gameObject.transform.FindChild(mainTab_name[i]).gameObject;
             if (tab != null)
             {
                 UIEventListener.Get(tab).onClick = MainTab_Click;
@@ -240,19 +240,19 @@ public class FTransformSelectItemWnd_1 : MonoBehaviour
             for (int i = 0; i < itemCount; i++)
             {
                 Transform item = scrollViewPanel.FindChild("item" + i);
-                GameObject flag = item.FindChild("flag").gameObject as GameObject;
+                GameObject flag = item.FindChild("flag").gameObject;
                 flag.SetActive(false);
             }
 
-            Transform item1 = scrollViewPanel.FindChild("item" + index);
-            if (item1 == null)
+            Transform selectedItem = scrollViewPanel.FindChild("item" + index);
+            if (selectedItem == null)
                 return;
-            ulong itemId = item1.GetComponent<sdItemIcon_1>().itemId;
+            ulong itemId = selectedItem.GetComponent<sdItemIcon_1>().itemId;
             if (itemId == 0)
                 return;
 
-            GameObject flag1 = item1.FindChild("flag").gameObject as GameObject;
-            flag1.SetActive(true);
+            GameObject selectedFlag = selectedItem.FindChild("flag").gameObject;
+            selectedFlag.SetActive(true);
         }
     }
     //刷新上半部分道具列表
@@ -311,7 +311,7 @@ public class FTransformSelectItemWnd_1 : MonoBehaviour
 
             
             temp_scrollObj.gameObject.name = "item" + template_index.ToString();
-            GameObject flag = temp_scrollObj.transform.FindChild("flag").gameObject as GameObject;
+            GameObject flag = temp_scrollObj.transform.FindChild("flag").gameObject;
             flag.SetActive(false);
             temp_scrollObj.SetActive(true);
             temp_scrollObj.GetComponent<sdItemIcon_1>().SetInfo(item.instanceID, item.count);
@@ -345,7 +345,7 @@ public class FTransformSelectItemWnd_1 : MonoBehaviour
 
             
             temp_scrollObj.gameObject.name = "item" + template_index.ToString();
-            GameObject flag = temp_scrollObj.transform.FindChild("flag").gameObject as GameObject;
+            GameObject flag = temp_scrollObj.transform.FindChild("flag").gameObject;
             flag.SetActive(false);
             temp_scrollObj.SetActive(true);
             temp_scrollObj.GetComponent<sdItemIcon_1>().SetInfo(0);
@@ -435,7 +435,7 @@ public class FTransformSelectItemWnd_1 : MonoBehaviour
             
             
             temp_scrollObj.gameObject.name = "item" + template_index.ToString();
-            GameObject flag = temp_scrollObj.transform.FindChild("flag").gameObject as GameObject;
+            GameObject flag = temp_scrollObj.transform.FindChild("flag").gameObject;
             flag.SetActive(false);
             temp_scrollObj.SetActive(true);
             temp_scrollObj.GetComponent<sdItemIcon_1>().SetInfo(item.instanceID, item.count);
@@ -468,7 +468,7 @@ public class FTransformSelectItemWnd_1 : MonoBehaviour
             
             
             temp_scrollObj.gameObject.name = "item" + template_index.ToString();
-            GameObject flag = temp_scrollObj.transform.FindChild("flag").gameObject as GameObject;
+            GameObject flag = temp_scrollObj.transform.FindChild("flag").gameObject;
             flag.SetActive(false);
             temp_scrollObj.SetActive(true);
             temp_scrollObj.GetComponent<sdItemIcon_1>().SetInfo(0);
