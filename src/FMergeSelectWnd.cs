@@ -83,12 +83,12 @@ public class FMergeSelectWnd : MonoBehaviour {
             //取消先前选中物品的“选中”状态
             for(int i = 0 ; i< scrollViewPanel.childCount;++i)
             {
-                Transform tnsf1 = scrollViewPanel.FindChild("item" + i.ToString());
-                if (tnsf1 == null)
+                Transform itemTr = scrollViewPanel.FindChild("item" + i.ToString());
+                if (itemTr == null)
                     continue;
-                if (tnsf1.GetComponent<sdItemIcon_1>().itemId == Uid)
+                if (itemTr.GetComponent<sdItemIcon_1>().itemId == Uid)
                 {
-                    tnsf1.FindChild("flag").gameObject.SetActive(false);
+                    itemTr.FindChild("flag").gameObject.SetActive(false);
                     break;
                 }
             }
