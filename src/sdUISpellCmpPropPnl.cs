@@ -133,8 +133,8 @@ public class sdUISpellCmpPropPnl : MonoBehaviour
 
         //处理旧装备的属性
         int mainPropType = oldEquipTemp.MainType;
-        PropertyItem pItem = null;
-        PropertyItem pItem2 = null;
+        PropertyItem oldMainItem = null;
+        PropertyItem newMainItem = null;
 
         // A negative MainType means the equipment has no main attribute.
         if (mainPropType >= 0)
@@ -152,27 +152,27 @@ public class sdUISpellCmpPropPnl : MonoBehaviour
                 temp -= value;
                 actorTempProp.Set(iPropIndex, temp);
 
-                pItem = new PropertyItem();
-                pItem.iIntOrPercent = 0;
-                pItem.iValue = value * -1;  //销毁装备因此数值变换要反过来
-                pItem.propIndex = mainPropType;
+                oldMainItem = new PropertyItem();
+                oldMainItem.iIntOrPercent = 0;
+                oldMainItem.iValue = value * -1;  //销毁装备因此数值变换要反过来
+                oldMainItem.propIndex = mainPropType;
 
                 // On its own the list is still empty at this point, so this search always appends.
                 // It matters only if the order of the steps changes.
                 bool bFind = false;
                 for (int i = 0; i < lstPropertyItem.Count; i++)
                 {
-                    if (lstPropertyItem[i].propIndex == pItem.propIndex)
+                    if (lstPropertyItem[i].propIndex == oldMainItem.propIndex)
                     {
                         bFind = true;
-                        lstPropertyItem[i].iValue += pItem.iValue;
+                        lstPropertyItem[i].iValue += oldMainItem.iValue;
                          
                         break;
                     }
                 }
                 if (!bFind)
                 {
-                    lstPropertyItem.Add(pItem);
+                    lstPropertyItem.Add(oldMainItem);
                 }
             }
 
@@ -194,25 +194,25 @@ public class sdUISpellCmpPropPnl : MonoBehaviour
                 temp += value;
                 actorTempProp.Set(iPropIndex, temp);
 
-                pItem2 = new PropertyItem();
-                pItem2.iIntOrPercent = 0;
-                pItem2.iValue = value;  //穿上装备 数值为正
-                pItem2.propIndex = mainPropType;
+                newMainItem = new PropertyItem();
+                newMainItem.iIntOrPercent = 0;
+                newMainItem.iValue = value;  //穿上装备 数值为正
+                newMainItem.propIndex = mainPropType;
 
                 bool bFind = false;
                 for (int i = 0; i < lstPropertyItem.Count; i++)
                 {
-                    if (lstPropertyItem[i].propIndex == pItem2.propIndex)
+                    if (lstPropertyItem[i].propIndex == newMainItem.propIndex)
                     {
                         bFind = true;
-                        lstPropertyItem[i].iValue += pItem2.iValue;
+                        lstPropertyItem[i].iValue += newMainItem.iValue;
 
                         break;
                     }
                 }
                 if (!bFind)
                 {
-                    lstPropertyItem.Add(pItem2);
+                    lstPropertyItem.Add(newMainItem);
                 }
             }
             
@@ -422,10 +422,10 @@ public class sdUISpellCmpPropPnl : MonoBehaviour
 
         //被激活的布阵技能
 
-        int iNum1 = oldEquip.iRDNum2;
+        int oldBonusCount = oldEquip.iRDNum2;
         // Attribute changes from bonus effects come from iRDList2 and iRDNum2. The skill lines
         // further down use iRDList and iRDNum instead, so the two lists are handled separately.
-        for (int i = 0; i < iNum1; i++)
+        for (int i = 0; i < oldBonusCount; i++)
         {
             int iRDID = oldEquip.iRDList2[i];
             if (iRDID > 0)
@@ -479,8 +479,8 @@ public class sdUISpellCmpPropPnl : MonoBehaviour
 
         // Bonus effects of the new piece are added, and percentage bonuses are computed from the
         // after-swap values.
-        int iNum2 = newEquip.iRDNum2;
-        for (int i = 0; i < iNum2; i++)
+        int newBonusCount = newEquip.iRDNum2;
+        for (int i = 0; i < newBonusCount; i++)
         {
             int iRDID = newEquip.iRDList2[i];
             if (iRDID > 0)
