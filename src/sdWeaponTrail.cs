@@ -325,37 +325,36 @@ public class sdWeaponTrail : UnityEngine.MonoBehaviour
         
         int k = 4;
         
-        int n1 = (int)n;
-        float r1 = 1.0f;
+        float knotStep = 1.0f;
 
         System.Single t = 0.0f;
-        System.Single[] T = new System.Single[n1 + k];
+        System.Single[] T = new System.Single[n + k];
 		
         // Clamped uniform knots: indices 3..n hold 0..n-3, the first three copy T[3] and the last
         // three copy T[n], so the curve starts and ends on the end points. For n = 4:
         // 0,0,0,0,1,1,1,1.
-        for (int idx = (k - 1); idx < (n1 + k - 3); idx++)
+        for (int idx = (k - 1); idx < (n + k - 3); idx++)
         {
             T[idx] = t;
-            t += r1;
+            t += knotStep;
         }
 
         for (int idx = 0; idx < (k - 1); idx++)
         {
             T[idx] = T[3];
         }
-        for (int idx = (n1 + k - 3); idx < (n1 + k); idx++)
+        for (int idx = (n + k - 3); idx < (n + k); idx++)
         {
-            T[idx] = T[n1];
+            T[idx] = T[n];
         }
 
         
         UnityEngine.Vector3[] poses = new UnityEngine.Vector3[graduality+1];
-        bspLine(ref vertices, ref T, (n1 - 1), k, graduality, ref poses);
+        bspLine(ref vertices, ref T, (n - 1), k, graduality, ref poses);
 
         UnityEngine.Vector3[] poses2 = new UnityEngine.Vector3[graduality+1];
 		
-        bspLine(ref vertices2, ref T, (n1 - 1), k, graduality, ref poses2);
+        bspLine(ref vertices2, ref T, (n - 1), k, graduality, ref poses2);
 
         vertices = new UnityEngine.Vector3[graduality * 2 + 2];
         colors = new UnityEngine.Color[graduality * 2 + 2];
