@@ -465,9 +465,9 @@ public class sdTeamMgr : Singleton<sdTeamMgr>
 		// The input needs at least "H:M". Seconds are ignored, so "10:00" gives 36000. Missing
 		// parts or text that is not a number throw from Parse.
 		string[] s= t.Split(':');
-		long v1 = long.Parse(s[0]) * 3600;// H
-		long v2 = long.Parse(s[1])*60;// M
-		return v1 + v2;
+		long hourSeconds = long.Parse(s[0]) * 3600;// H
+		long minuteSeconds = long.Parse(s[1])*60;// M
+		return hourSeconds + minuteSeconds;
 	}
 
 	/// <summary>
