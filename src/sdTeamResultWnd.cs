@@ -243,7 +243,7 @@ public class sdTeamResultWnd : MonoBehaviour {
                     sdGlobalDatabase.Instance.mainChar.Gender, sdGlobalDatabase.Instance.mainChar.HairStyle,
                     sdGlobalDatabase.Instance.mainChar.SkinColor, sdGlobalDatabase.Instance.mainChar.MilitaryLevel, int.MaxValue, sdGlobalDatabase.Instance.mainChar.Name);
             string name = string.Empty;
-            bool t1 = true;
+            bool player1Free = true;
             // Teammates other than the player go to player1 first, then player2. The name given to
             // player1 is kept so rewards can be routed to the right card.
             for (int i = 0; i < Singleton<sdTeamMgr>.Instance.CurTeamNum; i++)
@@ -251,14 +251,14 @@ public class sdTeamResultWnd : MonoBehaviour {
                 string str = System.Text.Encoding.UTF8.GetString(Singleton<sdTeamMgr>.Instance.teamerInfo[i].m_BaseInfo.m_Name).Trim('\0');
                 if (str == sdGlobalDatabase.Instance.mainChar.Name)
                     continue;
-                if (t1)
+                if (player1Free)
                 {
                     name = str;
                     player1.gameObject.SetActive(true);
                     player1.transform.GetChild(0).GetComponent<sdRoleIcon>().SetInfo(
                         Singleton<sdTeamMgr>.Instance.teamerInfo[i].m_BaseInfo.m_Sex, Singleton<sdTeamMgr>.Instance.teamerInfo[i].m_BaseInfo.m_HairStyle,
                     Singleton<sdTeamMgr>.Instance.teamerInfo[i].m_BaseInfo.m_SkinColor, Singleton<sdTeamMgr>.Instance.teamerInfo[i].m_BaseInfo.m_MilitaryLevel, int.MaxValue, System.Text.Encoding.UTF8.GetString(Singleton<sdTeamMgr>.Instance.teamerInfo[i].m_BaseInfo.m_Name).Trim('\0'));
-                    t1 = false;
+                    player1Free = false;
                 }
                 else
                 {
