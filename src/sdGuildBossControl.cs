@@ -147,10 +147,10 @@ public class sdGuildBossControl : Singleton<sdGuildBossControl>
             if (t != null)
             {
                 // Turns off each card's hint effect before the hide animation.
-                Transform t2 = t.FindChild("Fx_Tishi06");
-                if (t2 != null)
+                Transform hintFx = t.FindChild("Fx_Tishi06");
+                if (hintFx != null)
                 {
-                    t2.gameObject.SetActive(false);
+                    hintFx.gameObject.SetActive(false);
                 }
             }
         }
