@@ -1304,16 +1304,16 @@ public class sdChatBigPanel : MonoBehaviour
         if (iLinkBtnSelected == 1 || iLinkBtnSelected == 2)	//装备界面或技能界面
         {
             Hashtable hashChatItemLinks = null;
-            Hashtable hashChatItemLinks2;
+            Hashtable hashRuneSpellLinks;
             if (iLinkBtnSelected == 1)
             {
                 hashChatItemLinks = Singleton<sdGameItemMgr>.Instance.GetChatLinkEquipItems();
-                hashChatItemLinks2 = null;
+                hashRuneSpellLinks = null;
             }
             else
             {
                 hashChatItemLinks = Singleton<sdGameItemMgr>.Instance.GetAllRealSpellItem(2);   //2为技能
-                hashChatItemLinks2 = Singleton<sdGameItemMgr>.Instance.GetAllRealSpellItem(1);
+                hashRuneSpellLinks = Singleton<sdGameItemMgr>.Instance.GetAllRealSpellItem(1);
                 //符文技能放在技能选项里
             }
 
@@ -1323,9 +1323,9 @@ public class sdChatBigPanel : MonoBehaviour
             {
                 totalCount += hashChatItemLinks.Count;
             }
-            if (hashChatItemLinks2 != null)
+            if (hashRuneSpellLinks != null)
             {
-                totalCount += hashChatItemLinks2.Count;
+                totalCount += hashRuneSpellLinks.Count;
             }
 
             int copyCount = listLinkItem.Count;
@@ -1336,7 +1336,7 @@ public class sdChatBigPanel : MonoBehaviour
                 totalCount = totalCount - copyCount;
                 for (int i = 0; i < totalCount; i++)
                 {
-                    GameObject linkItem = (GameObject)GameObject.Instantiate(copyLinkItem) as GameObject;
+                    GameObject linkItem = (GameObject)GameObject.Instantiate(copyLinkItem);
                     linkItem.name = "linkItem" + copyCount.ToString();
                     linkItem.transform.parent = copyLinkItem.transform.parent;
                     linkItem.transform.localPosition = copyLinkItem.transform.localPosition;
@@ -1380,9 +1380,9 @@ public class sdChatBigPanel : MonoBehaviour
 
             // Filling continues from iIterItem, so the second set follows the first in the same
             // pool without overwriting it.
-            if (hashChatItemLinks2 != null)
+            if (hashRuneSpellLinks != null)
             {
-                ArrayList ChatItemLink = new ArrayList(hashChatItemLinks2.Values);
+                ArrayList ChatItemLink = new ArrayList(hashRuneSpellLinks.Values);
                 if (ChatItemLink != null)
                 {
                     ChatItemLink.Sort(new bagSpellSort());		//按一定方式排序
@@ -1446,7 +1446,7 @@ public class sdChatBigPanel : MonoBehaviour
                 totalCount = totalCount - copyCount;
                 for (int i = 0; i < totalCount; i++)
                 {
-                    GameObject linkItem = (GameObject)GameObject.Instantiate(copyLinkItem) as GameObject;
+                    GameObject linkItem = (GameObject)GameObject.Instantiate(copyLinkItem);
                     linkItem.name = "linkItem" + copyCount.ToString();
                     linkItem.transform.parent = copyLinkItem.transform.parent;
                     linkItem.transform.localPosition = copyLinkItem.transform.localPosition;
