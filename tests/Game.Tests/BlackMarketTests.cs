@@ -29,11 +29,11 @@ public class BlackMarketTests : IClassFixture<TownFixture>
 		TownFixture.Receive(pro);
 	}
 
-	[Fact]
-	public void Bidding_ShowsPrices_RaisesBid_SendsIt_OrRefusesWithoutGold()
+	int Bids() => m_Town.Server.Output.Split(" CS_BLACK_MARKET_BIDDING_REQ").Length;
+
+	// The black market's list from the server: lot 801 (item 1) at 3000 and lot 802 (item 2) at 150.
+	static CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK ReceiveLots()
 	{
-		PlayerLoop.Exceptions.Clear();
-		int Bids() => m_Town.Server.Output.Split(" CS_BLACK_MARKET_BIDDING_REQ").Length;
 		CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK list = new CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK();
 		list.m_Info.m_Count = 2;
 		for (int i = 0; i < list.m_Info.m_Items.Length; i++)
@@ -45,6 +45,14 @@ public class BlackMarketTests : IClassFixture<TownFixture>
 		list.m_Info.m_Items[1].m_ItemUID = 2;
 		list.m_Info.m_Items[1].m_Price = 150;
 		TownFixture.Receive(list);
+		return list;
+	}
+
+	[Fact]
+	public void Bidding_ShowsPrices_RaisesBid_SendsIt_OrRefusesWithoutGold()
+	{
+		PlayerLoop.Exceptions.Clear();
+		CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK list = ReceiveLots();
 
 		Singleton<sdTradeRingMgr>.Instance.OpenTradeRingBatchTipPnl(null, 7, 801);
 		TownFixture.Frames();
@@ -77,18 +85,7 @@ public class BlackMarketTests : IClassFixture<TownFixture>
 	public void Bidding_LotGoneFromList_ConfirmSendsNothing()
 	{
 		PlayerLoop.Exceptions.Clear();
-		int Bids() => m_Town.Server.Output.Split(" CS_BLACK_MARKET_BIDDING_REQ").Length;
-		CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK list = new CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK();
-		list.m_Info.m_Count = 2;
-		for (int i = 0; i < list.m_Info.m_Items.Length; i++)
-			list.m_Info.m_Items[i] = new HeaderProto.SBlackMarketItem();
-		list.m_Info.m_Items[0].m_UID = 801;
-		list.m_Info.m_Items[0].m_ItemUID = 1;
-		list.m_Info.m_Items[0].m_Price = 3000;
-		list.m_Info.m_Items[1].m_UID = 802;
-		list.m_Info.m_Items[1].m_ItemUID = 2;
-		list.m_Info.m_Items[1].m_Price = 150;
-		TownFixture.Receive(list);
+		CliProto.SC_BLACK_MARKET_ITEM_INFO_ACK list = ReceiveLots();
 		Singleton<sdTradeRingMgr>.Instance.OpenTradeRingBatchTipPnl(null, 7, 801);
 		TownFixture.Frames();
 

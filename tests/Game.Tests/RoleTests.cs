@@ -209,12 +209,7 @@ public class RoleTests : IClassFixture<TownFixture>
 	[Fact]
 	public void Titles_FromServer_ShowInWindow_UseSendsRequest()
 	{
-		SC_TITLE_TITLE_LIST_NTF list = new SC_TITLE_TITLE_LIST_NTF();
-		list.m_TitleList.m_Count = 3;
-		list.m_TitleList.m_TitleInfo[0] = Title(1, 2);
-		list.m_TitleList.m_TitleInfo[1] = Title(2, 1);
-		list.m_TitleList.m_TitleInfo[2] = Title(3, 0);
-		TownFixture.Receive(list);
+		ReceiveTitles();
 		sdRoleTitleMgr mgr = Singleton<sdRoleTitleMgr>.Instance;
 		Assert.Equal(1, mgr.curUsedId);
 		Assert.Equal(1, Singleton<sdGlobalDatabase>.Instance.mainChar.TitleID);
@@ -251,8 +246,8 @@ public class RoleTests : IClassFixture<TownFixture>
 		Assert.True(m_Town.ServerGot("CS_TITLE_INSTALL_REQ"));
 	}
 
-	// 称号 1(1级), 2(2级) 已获得, 3 未获得; 打开称号界面
-	static sdRoleTitleWnd OpenTitles()
+	// 称号 1(1级), 2(2级) 已获得, 3 未获得
+	static void ReceiveTitles()
 	{
 		SC_TITLE_TITLE_LIST_NTF list = new SC_TITLE_TITLE_LIST_NTF();
 		list.m_TitleList.m_Count = 3;
@@ -260,6 +255,12 @@ public class RoleTests : IClassFixture<TownFixture>
 		list.m_TitleList.m_TitleInfo[1] = Title(2, 1);
 		list.m_TitleList.m_TitleInfo[2] = Title(3, 0);
 		TownFixture.Receive(list);
+	}
+
+	// 收到称号 1, 2, 3 后打开称号界面
+	static sdRoleTitleWnd OpenTitles()
+	{
+		ReceiveTitles();
 		Singleton<sdUICharacter>.Instance.ShowRoleTitleWnd(true);
 		TownFixture.Frames();
 		return Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd>();

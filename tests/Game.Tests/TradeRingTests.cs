@@ -46,6 +46,18 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		return shown.ToArray();
 	}
 
+	// Presses a confirm button of the batch panel: the request reaches the server stand-in once.
+	void ConfirmSends(GameObject batch, string button, string request)
+	{
+		int sent = m_Town.ServerCount(request);
+		GameObject confirm = batch.transform.Find(button).gameObject;
+		confirm.GetComponent<sdTradeRingBtnClick>();
+		confirm.SendMessage("OnClick");
+		TownFixture.Frames();
+		System.Threading.Thread.Sleep(200);
+		Assert.Equal(sent + 1, m_Town.ServerCount(request));
+	}
+
 	// The role's bag arrives: room for 30, a sword and five training stones.
 	static void ReceiveBag()
 	{
@@ -131,13 +143,7 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		ClickButton("BuyTradeItemBtn");
 		GameObject batch = Singleton<sdTradeRingMgr>.Instance.m_TradeRingBatchTipRoot;
 		Assert.True(batch.GetComponent<sdTradeRingBatchTipPanel>().TradeBatchPnl.activeSelf);
-		int sent = m_Town.ServerCount("CS_MARKET_ITEM_BUY_REQ");
-		GameObject confirm = batch.transform.Find("TradeConfirmBtn").gameObject;
-		confirm.GetComponent<sdTradeRingBtnClick>();
-		confirm.SendMessage("OnClick");
-		TownFixture.Frames();
-		System.Threading.Thread.Sleep(200);
-		Assert.Equal(sent + 1, m_Town.ServerCount("CS_MARKET_ITEM_BUY_REQ"));
+		ConfirmSends(batch, "TradeConfirmBtn", "CS_MARKET_ITEM_BUY_REQ");
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
@@ -253,13 +259,7 @@ public class TradeRingTests : IClassFixture<TownFixture>
 		Assert.Equal("1萬", sale.SaleBatchBigTotalPricePnl.FindChild("TotalPrice").GetComponent<UILabel>().text);
 
 		Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.NonMoney = 1000;
-		int sent = m_Town.ServerCount("CS_MARKET_ITEM_SELL_REQ");
-		GameObject confirm = batch.transform.Find("SaleConfirmBtn").gameObject;
-		confirm.GetComponent<sdTradeRingBtnClick>();
-		confirm.SendMessage("OnClick");
-		TownFixture.Frames();
-		System.Threading.Thread.Sleep(200);
-		Assert.Equal(sent + 1, m_Town.ServerCount("CS_MARKET_ITEM_SELL_REQ"));
+		ConfirmSends(batch, "SaleConfirmBtn", "CS_MARKET_ITEM_SELL_REQ");
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 
