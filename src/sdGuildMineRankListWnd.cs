@@ -477,14 +477,7 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
         // returns early.
         if (Lists == null || Lists.m_Count == 0)
         {
-            for (int j = 0; j < m_RobBlackListGuildItemPnl.transform.childCount - 1; j++)
-            {
-                Transform tfOld = m_RobBlackListGuildItemPnl.transform.FindChild("item" + j.ToString());
-                if (tfOld != null)
-                {
-                    tfOld.gameObject.SetActive(false);
-                }
-            }
+            HideRobBlackListRows(0);
             return;
         }
 
@@ -564,9 +557,14 @@ public class sdGuildMineRankListWnd : MonoBehaviour {
            
         }
 
-        // Same hiding rule as the personal list. Missing names are skipped here instead of
-        // throwing.
-        for (; i < m_RobBlackListGuildItemPnl.transform.childCount - 1; i++)
+        HideRobBlackListRows(i);
+    }
+
+    // Hides the rows from index first on, left from an earlier, longer list. Same hiding rule as
+    // the personal list. Missing names are skipped here instead of throwing.
+    void HideRobBlackListRows(int first)
+    {
+        for (int i = first; i < m_RobBlackListGuildItemPnl.transform.childCount - 1; i++)
         {
             Transform tf = m_RobBlackListGuildItemPnl.transform.FindChild("item" + i.ToString());
             if (tf != null)
