@@ -188,7 +188,7 @@ public class sdUISpellCmpPropPnl : MonoBehaviour
             int value = newEquipTemp.Get(mainPropType) + newEquip.upLevel * newEquipTemp.MainBase;
             int iPropIndex = mainPropType;
             int propOldValue = actorTempProp.Get(iPropIndex);
-            if (value != 0) //被变化的属性值必须大于0 才可以
+            if (value != 0)
             {
                 int temp = propOldValue;
                 temp += value;
