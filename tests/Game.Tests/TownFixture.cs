@@ -33,11 +33,13 @@ public sealed class TownFixture : IDisposable
 		Server.Dispose();
 	}
 
-	// The game's data/ copied to a folder of its own, with the server list pointing at the stand-in's port.
+	// The game's data/ copied to a fresh folder of its own, with the server list pointing at the stand-in's port.
 	public static void UseData(int port)
 	{
 		string source = Path.Combine(AppContext.BaseDirectory, "data");
 		string path = Path.Combine(Path.GetTempPath(), "game_tests_" + port);
+		if (Directory.Exists(path))
+			Directory.Delete(path, true);	// an earlier run on the same port left its PlayerPrefs.txt there
 		foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
 		{
 			string target = Path.Combine(path, Path.GetRelativePath(source, file));
