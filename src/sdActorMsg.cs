@@ -2925,7 +2925,7 @@ public class sdActorMsg : UnityEngine.Object
         else
         {
             sdGameActor actor = sdActorMsg.GetActorByDBID(refMSG.m_RoleDBID);
-            if (actor.GetType() == typeof(sdOtherPVPChar))
+            if (actor != null && actor.GetType() == typeof(sdOtherPVPChar))
             {
                 actor.AddBuff((int)refMSG.m_BuffID, 0, actor);
             }

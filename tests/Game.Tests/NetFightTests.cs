@@ -333,4 +333,14 @@ public class NetFightTests : IClassFixture<TownFixture>
 		Assert.NotEqual(before, icon.localPosition);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
+
+	// Free-for-all: the server's eat-buff answer for a role this client has not loaded (out of its view) is passed over.
+	[Fact]
+	public void Chaos_EatBuffAckForUnloadedRole_PassedOver()
+	{
+		PlayerLoop.Exceptions.Clear();
+		Start(10, sdGameLevel.LevelType.DeadOrAlive);
+		TownFixture.Receive(new CliProto.SC_EAT_BUFF_ACK { m_RoleDBID = 399, m_BuffID = 1 });
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
 }
