@@ -310,12 +310,15 @@ public class GuildMineTests : IClassFixture<TownFixture>
 	}
 
 	[Fact]
-	public void OwnCoinMineDone_NoCrystalMines_RowOpensItsInfo()
+	public void OwnCoinAndEquipMinesDone_NoCrystalMines_RowsOpenTheirInfo()
 	{
-		// No crystal mines; the player's coin mine (the second, 2002) has finished: its row opens its own info.
+		// No crystal mines; the player's coin mine (the second, 2002) and equipment mine (the second, 3002) have
+		// finished: each row opens its own mine's info.
 		ReceiveGuildAndMines();
+		ulong self = Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID;
 		TownFixture.Receive(Mines(1));
-		TownFixture.Receive(Mines(2, (92, "小華"), (Singleton<sdGlobalDatabase>.Instance.MainCharBaseProp.DBID, "礦主")));
+		TownFixture.Receive(Mines(2, (92, "小華"), (self, "礦主")));
+		TownFixture.Receive(Mines(3, (93, "老王"), (self, "裝備礦主")));
 		OpenMineFromGuildActivities();
 		ClickButton(sdGuildMineControl.m_GuildMineWnd, "mines/mapmine1");
 		Assert.Equal("[ff9200]完 成", TownFixture.Label("GuildMineListWnd(Clone)/bottom/mylistmine1/lbWord"));
@@ -323,7 +326,12 @@ public class GuildMineTests : IClassFixture<TownFixture>
 		ClickButton(sdGuildMineControl.m_GuildMineListWnd, "bottom/mylistmine1");
 		GameObject wnd = sdGuildMineControl.m_GuildMineInfoWnd;
 		Assert.True(wnd != null && wnd.activeInHierarchy);
-		Assert.EndsWith("礦主", wnd.transform.Find("panRight/rightTop/lbOwnerV").GetComponent<UILabel>().text);
+		Assert.EndsWith("]礦主", wnd.transform.Find("panRight/rightTop/lbOwnerV").GetComponent<UILabel>().text);
+
+		Singleton<sdGuildMineControl>.Instance.CloseGuildMineInfoWnd();
+		ClickButton(sdGuildMineControl.m_GuildMineListWnd, "bottom/mylistmine2");
+		Assert.True(wnd.activeInHierarchy);
+		Assert.EndsWith("裝備礦主", wnd.transform.Find("panRight/rightTop/lbOwnerV").GetComponent<UILabel>().text);
 		Assert.Empty(PlayerLoop.Exceptions);
 	}
 }
