@@ -81,7 +81,7 @@ public class Tools
 
     public static string getTimeString ( int time )
     {
-        int minute = time / 61; //强制加61秒防止服务器比较快每次分钟值更新慢1秒从小学员从59跳到01
+        int minute = time / 60;
         int hour = minute / 60;
 
         minute %= 60;
