@@ -4609,8 +4609,7 @@ public class sdActorMsg : UnityEngine.Object
                         }
                         if (Singleton<ResourceRetrieveMsg>.Instance.m_ItemList[a] == ResourceRetrieveItemType.Item_PetStone)
                         {
-                            // The first soul-stone entry also checks the second reward's amount.
-                            if (Singleton<ResourceRetrieveMsg>.Instance.m_PTBuyReward2 > 0)
+                            if (Singleton<ResourceRetrieveMsg>.Instance.m_PTBuyReward1 > 0)
                             {
                                 iteminfo_for_diamond[num_for_diamond++] = new GetItemTips.ItemInfo(Singleton<ResourceRetrieveMsg>.Instance.m_PTReward1ID, Singleton<ResourceRetrieveMsg>.Instance.m_PTBuyReward1, System.UInt64.MaxValue);
                             }

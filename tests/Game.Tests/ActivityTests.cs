@@ -175,6 +175,19 @@ public class ActivityTests : IClassFixture<TownFixture>
 		Assert.Equal(new[] { ResourceRetrieveItemType.Item_Exp, ResourceRetrieveItemType.Item_reputation }, shown.Take(2));
 	}
 
+	// Buying all back shows each soul stone bought: only the second (3605) or only the first (3600).
+	[Theory]
+	[InlineData(0, 4, 3605)]
+	[InlineData(4, 0, 3600)]
+	public void ResourceRetrieve_BuyAll_ShowsTheSoulStoneBought(int buy1, int buy2, int shown)
+	{
+		TownFixture.Receive(new SC_OL_REWARDS_INFO_ACK { m_PTReward1ID = 3600, m_PTReward2ID = 3605, m_PTBuyReward1 = buy1, m_PTBuyReward2 = buy2 });
+		TownFixture.Receive(new SC_OL_GET_REWARDS_ACK { m_Type = (int)HeaderProto.EGetOLRewardType.EGetOLRewardType_BuyAll });
+		Assert.Equal(new[] { shown }, Singleton<GetItemTips>.Instance._itemInfos.Select(i => i.m_itemId));
+		Assert.Equal(4, Singleton<GetItemTips>.Instance._itemInfos[0].m_itemNum);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	// The guild world boss fled: the server's result comes back; the award message box tells how the fight ended and its OK opens the results.
 	[Fact]
 	public void AwardMsgDlg_TellsHowTheBossFightEnded_AndItsOkOpensTheResults()
