@@ -4002,10 +4002,10 @@ public class sdActorMsg : UnityEngine.Object
                 if (roleInfoTable != null)
                     Singleton<sdGlobalDatabase>.Instance.mainChar.RemoveBuff((int)roleInfoTable["buffID"]);
 
-                sdRoleTitleWnd wndScr = Singleton<sdUICharacter>.Instance.roleTitleWnd.GetComponent<sdRoleTitleWnd>();
+                sdRoleTitleWnd wndScr = Singleton<sdUICharacter>.Instance.roleTitleWnd?.GetComponent<sdRoleTitleWnd>();
+                sdGlobalDatabase.Instance.mainChar.TitleID = -1;
                 if (wndScr != null)
                 {
-                    sdGlobalDatabase.Instance.mainChar.TitleID = -1;
                     wndScr.MarkObtRoleTitle(false);
                 }
             }

@@ -257,6 +257,18 @@ public class RoleTests : IClassFixture<TownFixture>
 		TownFixture.Receive(list);
 	}
 
+	// 称号界面没打开过(此类别的用例打开过就先卸掉): 服务器收回正在用的称号1, 角色不再戴它
+	[Fact]
+	public void Titles_InUseTakenBack_WithTheWindowNeverOpened_TheRoleWearsNone()
+	{
+		UnityEngine.Object.Destroy(Singleton<sdUICharacter>.Instance.roleTitleWnd);
+		ReceiveTitles();
+		Assert.Equal(1, Singleton<sdGlobalDatabase>.Instance.mainChar.TitleID);
+		TownFixture.Receive(new SC_TITLE_UPDATE_NTF { m_Title = Title(1, 1) });
+		Assert.Equal(-1, Singleton<sdGlobalDatabase>.Instance.mainChar.TitleID);
+		Assert.Empty(PlayerLoop.Exceptions);
+	}
+
 	// 收到称号 1, 2, 3 后打开称号界面
 	static sdRoleTitleWnd OpenTitles()
 	{
